@@ -1,0 +1,29 @@
+using Android.App;
+using Android.Content;
+using LORVINOR.Core;
+
+namespace LORVINOR.Android
+{
+    [Service]
+    public class MigrateIntentService : IntentService
+    {
+        protected override async void OnHandleIntent(Intent intent)
+        {
+            // The "callback" extra is handed to the migration login.
+            var callback = intent.GetStringExtra("callback");
+
+            var authenticationSuccessful = await AuthenticationManager.ProcessFailedLoginForMigration(callback);
+
+            if (authenticationSuccessful)
+            {
+                var intent1 = new Intent(this, typeof(MainActivity));
+                // ClearTop with SingleTop reuses an existing MainActivity instead of stacking a
+                // new one; NewTask is needed to start it from a service.
+                intent1.SetFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop);
+                intent1.PutExtra("IsMigratingUser", true);
+                intent1.AddFlags(ActivityFlags.NewTask);
+                StartActivity(intent1);
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using LORVINOR.Core;
+
+namespace LORVINOR.Android
+{
+    /// <summary>
+    /// On Android every watch call does nothing, and both refresh requests return null.
+    /// </summary>
+    public class WatchService : IWatchService
+    {
+        public Dictionary<string,object> HandleKeytagRefreshRequest() { return null; }
+        public Dictionary<string, object> HandleDefaultWatchSettingsRefreshRequest() { return null; }
+        public void SendKeytagToWatch() { }
+        public void SendLogoutToWatch() { }
+        public void HandleMessageReceivedFromWatch(Dictionary<string, object> message) { }
+    }
+}

@@ -1,0 +1,14 @@
+using Newtonsoft.Json;
+using System.Collections.ObjectModel;
+
+namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.4.0 (Newtonsoft.Json v12.0.0.0)")]
+    public class BffUpgradableOffersListRequest
+    {
+        [JsonProperty("offerIds", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public ObservableCollection<string> OfferIds { get; set; }
+
+        public string ToJson() => JsonConvert.SerializeObject(this, new JsonSerializerSettings());
+        public static BffUpgradableOffersListRequest FromJson(string data) => JsonConvert.DeserializeObject<BffUpgradableOffersListRequest>(data, new JsonSerializerSettings());
+    }
+}

@@ -1,0 +1,24 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
+    using System = global::System;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("NJsonSchema", "10.4.4.0 (Newtonsoft.Json v12.0.0.0)")]
+    public class LinkMembershipResponse
+    {
+        [Newtonsoft.Json.JsonProperty("galdalinMembershipId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string GaldalinMembershipId { get; set; }
+        
+        
+        public string ToJson()
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject((object)this, new Newtonsoft.Json.JsonSerializerSettings());
+        }
+        
+        public static LinkMembershipResponse FromJson(string data)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<LinkMembershipResponse>(data, new Newtonsoft.Json.JsonSerializerSettings());
+        }
+    }
+}

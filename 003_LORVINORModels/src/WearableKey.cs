@@ -1,0 +1,12 @@
+namespace LORVINOR.Models
+{
+    /// <summary>
+    /// None is first, so default(WearableKey) is None.
+    /// </summary>
+    public enum WearableKey
+    {
+        None,
+        AppleHealth,
+        Fitbit
+    }
+}

@@ -1,0 +1,6 @@
+namespace LORVINOR.Forms
+{
+	public partial class ActivityPage : ContentPageBase
+	{
+    }
+}

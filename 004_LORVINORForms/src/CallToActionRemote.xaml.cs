@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace LORVINOR.Forms
+{
+    public partial class CallToActionRemote : ContentView
+    {
+        public CallToActionRemote()
+        {
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Naxam.Controls.Forms;
+using Naxam.Mapbox;
+using Naxam.Mapbox.Annotations;
+using Newtonsoft.Json;
+using LORVINOR.Core;
+using LORVINOR.Core.Interactors;
+using LORVINOR.Forms.Pages.ChooseAClub;
+using LORVINOR.Utilities;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using LORVINOR.Core.Constants;
+using LORVINOR.Core.Shared;
+using LORVINOR.Core.Services;
+
+namespace LORVINOR.Forms
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [DoesNotRequireAdvancedInitialChecks]
+    public partial class ChooseAClubPage : ContentPageBase
+    {
+        protected override void InitComponents()
+        {
+            // Builds the page from its XAML; fields named in the markup stay null until this runs.
+            InitializeComponent();
+        }   
+    }
+}

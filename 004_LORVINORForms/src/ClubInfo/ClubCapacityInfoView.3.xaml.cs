@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace LORVINOR.Forms.ClubInfo
+{
+	public partial class ClubCapacityInfoView : StackLayout
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using LORVINOR.APIProxy.Helper;
+using LORVINOR.APIProxy.Login;
+using LORVINOR.Core.Services;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LORVINOR.Forms
+{
+	public partial class GuidedLoginCredentialsPage : ContentPageBase
+	{
+		public GuidedLoginCredentialsPage()
+		{
+			InitializeComponent();
+
+            // Assigned after InitializeComponent, so the XAML controls exist when the bindings
+            // resolve.
+            BindingContext = new GuidedLoginCredentialsViewModel(this);
+        }
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections.Generic;
+
+namespace LORVINOR.Forms
+{
+    /// <summary>
+    /// Messages between the app and a paired watch, keyed by the member's keytag and its expiration
+    /// date.
+    /// </summary>
+    public interface IWatchService
+    {
+        void SendKeytagToWatch(string keytag, DateTime expirationDate);
+        void SendErrorToWatch(string errorMessage);
+        void SendLogoutToWatch();
+        void HandleAppContextReceivedFromWatch(Dictionary<string, object> appContext);
+        void SendDefaultSettingsToWatch(string text);
+        void SendKeytagAvailability(bool isAvailable);
+
+    }
+}

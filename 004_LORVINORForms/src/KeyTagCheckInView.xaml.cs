@@ -1,0 +1,45 @@
+using System;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using LORVINOR.Forms.ExtensionMethods;
+using static LORVINOR.Core.Dependencies;
+using static LORVINOR.Core.Constants;
+using LORVINOR.OSDepend.Constans;
+
+namespace LORVINOR.Forms
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [XamlFilePath("CheckIn/KeyTagCheckInView.xaml")]
+    public partial class KeyTagCheckInView : ContentView
+    {
+        public KeyTagCheckInView(CheckInViewModel checkInViewModel, ContentPageBase page)
+        {
+            BindingContext = checkInViewModel;
+            InitializeComponent();
+            this.SetBinding(KeyTagProperty, nameof(checkInViewModel.KeyTag));
+        }
+
+        public void RenderQrCode(string content)
+        {
+            // The extended member ID feature uses the large suffix; otherwise the random suffix is
+            // used.
+            var suffix = FeatureAvailability.EnableExtendedMemberId.IsAvailable ? QRCodeSuffix.Large : QRCodeSuffix.Random;
+            var source = QrGeneratoHelper.GenerateQrCode(BarcodeService, content, 300, 300, suffix);
+
+            // The image source must be set on the main thread, while the code above runs on
+            // whichever thread called this method, which may not be the main one.
+            Device.BeginInvokeOnMainThread(() => qrCodeImage.Source = source);
+        }
+
+        public void StartAnimation()
+        {
+            AnimatedGearsView.StartAnimation();
+        }
+
+        public void StopAnimation()
+        {
+            AnimatedGearsView.StopAnimation();
+        }
+    }
+}

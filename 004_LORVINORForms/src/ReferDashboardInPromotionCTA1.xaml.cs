@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LORVINOR.Forms
+{
+    [XamlFilePath("Referrals/ReferDashboardInPromotion/ReferDashboardInPromotionCTA1.xaml")]
+    public partial class ReferDashboardInPromotionCTA1 : ContentView
+    {
+        public ReferDashboardInPromotionCTA1()
+        {
+            // Loads the XAML layout, where all card text is fixed, with no bindings.
+            InitializeComponent();
+        }
+    }
+}

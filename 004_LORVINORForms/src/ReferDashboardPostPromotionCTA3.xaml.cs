@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LORVINOR.Forms
+{
+    [XamlFilePath("Referrals/ReferDashboardPostPromotion/ReferDashboardPostPromotionCTA3.xaml")]
+    public partial class ReferDashboardPostPromotionCTA3 : ContentView
+    {
+        public ReferDashboardPostPromotionCTA3()
+        {
+            // Loads the XAML layout; its count and wording are fixed there.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using LORVINOR.Core;
+using LORVINOR.Forms.Resources;
+using LORVINOR.Forms.Upgrade.Subscription;
+using LORVINOR.Forms.ViewModels;
+using LORVINOR.Models.DTO.GALDALIN.MobileService;
+using Xamarin.Forms;
+
+namespace LORVINOR.Forms.Upgrade
+{
+    /// <summary>
+    /// Base for the upgrade screens. Each Show command fetches eligibility again on every tap and
+    /// leaves the decision to the upgrade handler. The offer page is pushed only if the handler
+    /// invokes the callback.
+    /// </summary>
+    public class BaseMembershipUpgradeViewModel : ViewModelBase
+    {
+        protected readonly IPFX Galdalin;
+        protected readonly IUserManager UserManager;
+        
+        private readonly IMembershipUpgradeHandler _membershipUpgradeHandler;
+
+        private bool _isBusy;
+
+        public BaseMembershipUpgradeViewModel(ContentPageBase pageBase, IPFX galdalin, IUserManager userManager, IMembershipUpgradeHandler membershipUpgradeHandler) : base(pageBase)
+        {
+            Galdalin = galdalin;
+            UserManager = userManager;
+            _membershipUpgradeHandler = membershipUpgradeHandler;
+
+            Title = Strings.SubscriptionText;
+        }
+        
+        public bool IsBusy
+        {
+            get => _isBusy;
+            set => SetProperty(ref _isBusy, value);
+        }
+        
+        public ICommand ShowClassicSubscriptionCommand => LazyCommandInitializer(() => new ExtendedCommand(ShowClassicSubscriptionHandler));
+        public ICommand ShowBcSubscriptionCommand => LazyCommandInitializer(() => new ExtendedCommand(ShowBcSubscriptionHandler));
+        public ICommand ShowTrialToClassicSubscriptionCommand => LazyCommandInitializer(() => new ExtendedCommand(ShowTrialToClassicSubscriptionHandler));
+        /// <summary>
+        /// Closes the modal directly, with no eligibility check and no busy state.
+        /// </summary>
+        public ICommand SkipCommand => LazyCommandInitializer(() => new ExtendedCommand(async () => await PopPageModalAsync()));
+        
+        private async Task ShowClassicSubscriptionHandler()
+        {
+            IsBusy = true;
+            var eligibity = await UserManager.CanUserUpgrade();
+
+            // FirstOrDefault yields null when no offer has that DigitalExperience, so the page
+            // gets null for a missing offer rather than an exception.
+            await _membershipUpgradeHandler.HandleUpgradeEligibilityAsync(Page.Navigation, eligibity.Result, async offers =>
+                await PushPageAsync(
+                    new ClassicPlusSubscriptionPage(
+                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.ClassicUpgrade),
+                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Bc))
+                      ));
+                      
+           
+            // Cleared once the handler's task completes, so the busy indicator covers the whole
+            // check.
+            IsBusy = false;
+        }
+
+        private async Task ShowTrialToClassicSubscriptionHandler()
+        {
+            IsBusy = true;
+            var eligibity = await UserManager.CanUserUpgrade();
+
+            await _membershipUpgradeHandler.HandleUpgradeEligibilityAsync(Page.Navigation, eligibity.Result, async offers =>
+                await PushPageAsync(
+                    new ClassicSubscriptionPage(
+                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.TrialClassic),
+                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Bc))
+                ));
+            
+            IsBusy = false;
+        }
+
+        private async Task ShowBcSubscriptionHandler()
+        {
+            IsBusy = true;
+            var eligibity = await UserManager.CanUserUpgrade();
+
+            // Only the Bc offer is passed here, unlike the two-offer pages above.
+            await _membershipUpgradeHandler.HandleUpgradeEligibilityAsync(Page.Navigation, eligibity.Result, async (offers) =>
+                await PushPageAsync(new BlackCardPlusSubscriptionPage(offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Bc))));
+                      
+           
+            IsBusy = false;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+using LORVINOR.Core;
+
+namespace LORVINOR.Forms.Upgrade
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NonMemberToTrialUpgradePage : BaseMembershipUpgradePage
+    {
+        /// <summary>
+        /// The view model gets this page and resolves its services each time the page is built.
+        /// </summary>
+        public NonMemberToTrialUpgradePage()
+        {
+            InitializeComponent();
+            BindingContext = new NonMemberToTrialUpgradeViewModel(this, Dependencies.GALDALINServices, Dependencies.UserManager, Dependencies.Get<IMembershipUpgradeHandler>());
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using LORVINOR.Core;
+using LORVINOR.Core.Services;
+using TinyIoC;
+using Xamarin.Forms.Xaml;
+
+namespace LORVINOR.Forms.Workouts.Main
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class WorkoutsMainPage : ContentPageBase
+    {
+        public WorkoutsMainPage()
+        {
+            InitializeComponent();
+            // a transparent navigation bar
+            TransparentNavigationPage.SetBackgroundColor(this, Xamarin.Forms.Color.Transparent);
+            // The view model receives this page itself along with the shared services, and the
+            // page's XAML bindings resolve against it.
+            BindingContext = new WorkoutsMainViewModel(
+                page: this,
+                featureAvailability: Dependencies.FeatureAvailability,
+                userManager: Dependencies.UserManager,
+                servicesManager: Dependencies.GALDALINServices
+                );
+        }
+    }
+}

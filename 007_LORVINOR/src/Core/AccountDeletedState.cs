@@ -1,0 +1,14 @@
+using LORVINOR.Core.ServiceInterfaces;
+
+namespace LORVINOR.Core
+{
+  /// <summary>
+  /// App state entered once the member's account has been deleted.
+  /// </summary>
+  public class AccountDeletedState : AppState
+  {
+    public AccountDeletedState()
+    {
+    }
+  }
+}

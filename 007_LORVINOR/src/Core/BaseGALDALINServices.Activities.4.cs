@@ -1,0 +1,37 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using LORVINOR.Core.Interfaces.ExerciseVideos;
+using LORVINOR.Core.Screens.ManageIntegrations;
+using LORVINOR.Models;
+using LORVINOR.Models.DTO.GALDALIN;
+using LORVINOR.Models.DTO.GALDALIN.ActivitiesService;
+using LORVINOR.Models.DTO.GALDALIN.MobileService;
+using LORVINOR.Models.Enums;
+using LORVINOR.Utilities;
+
+namespace LORVINOR.Core
+{
+    public abstract partial class BaseGALDALINServices
+    {
+        // returns exercise videos based on exercise name
+        public async Task<GALDALINServicesResponse<ExerciseVideo>> GetExerciseVideoWithName(string exerciseName)
+        {
+            // Errors are tracked and returned as an Unknown-source response that carries the
+            // exception, so nothing is thrown to the caller.
+            try
+            {
+                // USE LIVE DATA
+                var apiResponse = (await AuthenticatedActivitiesService.GetExerciseVideoResponseAsyncWithName(exerciseName)).LogGALDALINResponse();
+
+                return new GALDALINServicesResponse<ExerciseVideo>(apiResponse.Result);
+            }
+            catch (Exception ex)
+            {
+                ex.TrackException();
+
+                return new GALDALINServicesResponse<ExerciseVideo>(null, GALDALINServicesResponse.Source.Unknown, ex);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace LORVINOR.Core;
+
+/// <summary>
+/// Rules for merging local and remote configuration.
+/// </summary>
+public enum CombineConfigRule
+{
+    LocalPriorToRemoteDefault,
+    LocalOnlyForUnauth
+}

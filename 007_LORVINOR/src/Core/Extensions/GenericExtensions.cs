@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading;
+
+namespace LORVINOR.Core.Extensions;
+
+/// <summary>
+/// Null-aware helpers for lists and dictionaries.
+/// </summary>
+public static class GenericExtensions
+{
+    /// <summary>
+    /// One shared lock for every caller of these static helpers.
+    /// </summary>
+    private static readonly Lock _locker = new();
+
+    #region List
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void AddIfNotNull<T>(this List<T> list, T objectToInsert) where T : class
+    {
+    }
+
+    /// <summary>
+    /// The unmanaged constraint limits T to plain value types such as int or an enum.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void AddIfHasValue<T>(this List<T> list, T? itemToInsert) where T : unmanaged
+    {
+    }
+
+    #endregion
+
+    #region Dictionary
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void AddOrUpdate<T1, T2>(this IDictionary<T1, T2> dict, T1 key, T2 value) where T2 : class
+    {
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void AddOrUpdate<T1, T2>(this IDictionary<T1, T2> dict, IDictionary<T1, T2> values)
+        where T2 : class
+    {
+    }
+
+    /// <summary>
+    /// Stores a whole sequence under one key in a string-valued dictionary.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public static void AddOrUpdate<T1, T2>(this IDictionary<T1, string> dict, T1 key, IEnumerable<T2> list)
+    {
+    }
+
+    #endregion
+}

@@ -1,0 +1,7 @@
+namespace LORVINOR.Core;
+
+public enum FitnessProfilePresentationMode
+{
+    Single,
+    Flow
+}

@@ -1,0 +1,10 @@
+namespace LORVINOR.Core;
+
+/// <summary>
+/// Where a location reading comes from.
+/// </summary>
+public enum GeolocationProvider
+{
+    NonGps,
+    Gps
+}

@@ -1,0 +1,12 @@
+using LORVINOR.Core.Extensions;
+
+namespace LORVINOR.Core
+{
+    /// <summary>
+    /// DisplayName holds the file extension without the dot.
+    /// </summary>
+    public enum ShareFileType
+    {
+        [EnumHelper(DisplayName = "pdf")] PDF,
+    }
+}

@@ -1,0 +1,11 @@
+namespace LORVINOR.Core
+{
+  public class UnauthHomeState : BaseHomeState
+  {
+    public UnauthHomeState() : base()
+    {
+
+    }
+  }
+
+}

@@ -1,0 +1,18 @@
+using System.Collections.ObjectModel;
+
+namespace LORVINOR.Models
+{
+    /// <summary>
+    /// Holds three separate item lists, one per media kind.
+    /// </summary>
+    public class ActivityMedia
+    {
+        public ObservableCollection<ActivityMediaItem> Images { private get; set; }
+        public ObservableCollection<ActivityMediaItem> Icons { private get; set; }
+
+        /// <summary>
+        /// The name is singular, but it holds a collection of items.
+        /// </summary>
+        public ObservableCollection<ActivityMediaItem> Video { private get; set; }
+    }
+}

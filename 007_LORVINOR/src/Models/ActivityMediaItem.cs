@@ -1,0 +1,11 @@
+namespace LORVINOR.Models
+{
+    /// <summary>
+    /// Outside code can set both fields but cannot read them.
+    /// </summary>
+    public class ActivityMediaItem
+    {
+        public string Description { private get; set; }
+        public string Location { private get; set; }
+    }
+}

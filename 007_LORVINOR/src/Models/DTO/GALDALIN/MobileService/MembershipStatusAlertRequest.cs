@@ -1,0 +1,26 @@
+namespace LORVINOR.Models.DTO.GALDALIN.MobileService
+{
+    using System = global::System;
+    
+    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.19.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v13.0.0.0))")]
+    public class MembershipStatusAlertRequest
+    {
+        private string? _galdalinMembershipId;
+        private System.Collections.Generic.IDictionary<string, object>? _additionalProperties;
+
+        [Newtonsoft.Json.JsonProperty("galdalinMembershipId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Include)]
+        public string? GaldalinMembershipId
+        {
+            get { return _galdalinMembershipId; }
+            set { _galdalinMembershipId = value; }
+        }
+
+        [Newtonsoft.Json.JsonExtensionData]
+        public System.Collections.Generic.IDictionary<string, object> AdditionalProperties
+        {
+            get { return _additionalProperties ?? (_additionalProperties = new System.Collections.Generic.Dictionary<string, object>()); }
+            set { _additionalProperties = value; }
+        }
+    }
+
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace LORVINOR.Models.Exceptions
+{
+    /// <summary>
+    /// Takes no message, so the base default message is used.
+    /// </summary>
+    [Serializable]
+    public class DatabaseNotInitializedException : Exception
+    {
+        public DatabaseNotInitializedException()
+        {
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace LORVINOR.Models
+{
+    public class ExerciseVideo
+    {
+        public string Title { private get; set; }
+        /// <summary>
+        /// HashSet keeps one entry per attribute under its equality comparer.
+        /// ExerciseVideoAttributeComparer matches on reference only, so two attributes with equal
+        /// values still count as two entries.
+        /// </summary>
+        public HashSet<ExerciseVideoAttribute> Attributes { private get; set; }
+        public string VideoURL { private get; set; }
+        public string ThumbnailUrl { private get; set; }
+        public string Description { private get; set; }
+        public string GaldalinExerciseId { private get; set; }
+        public List<string> Tips { private get; set; }
+    }
+
+    /// <summary>
+    /// One tag on an exercise video. Each constructor overload takes one of three kinds of value: a
+    /// body part, a type of equipment or a fitness experience.
+    /// </summary>
+    public class ExerciseVideoAttribute
+    {
+        private CategoryTypes _category;
+        private ActivityModelExtension.BodyPart? _bodyPart;
+        private MemberProfile.FitnessExperiences? _fitnessExperience;
+        private ActivityModelExtension.Equipment? _equipment;
+        private int _priority;
+
+        /// <summary>
+        /// These member names, including the spelling ExcerciseTypes, take part in any name-based
+        /// serialization, so renaming one changes what is written.
+        /// </summary>
+        public enum CategoryTypes
+        {
+            MuscleGroups,
+            ExcerciseTypes,
+            Difficulty
+        }
+
+        public CategoryTypes CategoryType { private get; set; }
+        /// <summary>
+        /// This property has no setter, so it can be assigned only in a constructor.
+        /// </summary>
+        public string ResourceName { get; }
+        public ActivityModelExtension.BodyPart? BodyPart { private get; set; }
+        public MemberProfile.FitnessExperiences? Experience { private get; set; }
+        public ActivityModelExtension.Equipment? Equipment { private get; set; }
+        public int Priority { private get; set; }
+
+        public ExerciseVideoAttribute() { }
+
+        public ExerciseVideoAttribute(ActivityModelExtension.BodyPart bodyPart) { }
+
+        public ExerciseVideoAttribute(ActivityModelExtension.Equipment type) { }
+
+        public ExerciseVideoAttribute(MemberProfile.FitnessExperiences experience) { }
+    }
+
+    public class ExerciseVideoAttributeComparer : IEqualityComparer<ExerciseVideoAttribute>
+    {
+        public ExerciseVideoAttributeComparer() { }
+
+        /// <summary>
+        /// Matches only the same instance, or two nulls. Two separately built attributes with the
+        /// same category and values are not equal.
+        /// </summary>
+        public bool Equals(ExerciseVideoAttribute x, ExerciseVideoAttribute y) => ReferenceEquals(x, y);
+
+        /// <summary>
+        /// The hash comes from object identity, which keeps it consistent with Equals. A null
+        /// attribute hashes to 0.
+        /// </summary>
+        public int GetHashCode(ExerciseVideoAttribute obj) => obj == null ? 0 : RuntimeHelpers.GetHashCode(obj);
+    }
+}

@@ -1,0 +1,14 @@
+using LORVINOR.Core.Extensions;
+
+namespace LORVINOR.Models
+{
+    /// <summary>
+    /// None is the zero value, so an unset height unit stays None.
+    /// </summary>
+    public enum HeightUnits
+    {
+        None,
+        Inch,
+        Centimeter
+    }
+}

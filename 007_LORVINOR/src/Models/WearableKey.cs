@@ -1,0 +1,11 @@
+namespace LORVINOR.Models
+{
+    /// <summary>
+    /// None is the zero value, meaning no wearable is linked.
+    /// </summary>
+    public enum WearableKey
+    {
+        None,
+        AppleHealth
+    }
+}

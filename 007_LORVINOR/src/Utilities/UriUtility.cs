@@ -1,0 +1,9 @@
+namespace LORVINOR.Utilities
+{
+    /// <summary>
+    /// A class that holds handy methods for dealing with Uris and urls
+    /// </summary>
+    public static class UriUtility
+    {
+    }
+}
