@@ -41,7 +41,7 @@ namespace Com.Mapbox.Api.Geocoding.V5.Models {
 
 		internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/mapbox/api/geocoding/v5/models/CarmenContext", typeof (CarmenContext));
 		[Register (".ctor", "()V", "")]
-		public CarmenContext () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		public unsafe CarmenContext () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A nonzero Handle means the peer is already bound to a Java object, for example when
 			// Java created the object and activated this managed peer. Creating a second Java
@@ -324,7 +324,7 @@ namespace Com.Mapbox.Api.Geocoding.V5.Models {
 			internal static readonly JniPeerMembers _members = new XAPeerMembers ("com/mapbox/api/geocoding/v5/models/CarmenContext$Builder", typeof (Builder));
 
 			[Register (".ctor", "()V", "")]
-			public Builder () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			public unsafe Builder () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				// Same activation guard as the outer constructor: an already bound peer must not
 				// create another Java builder.

@@ -1,0 +1,29 @@
+// Stand-in for GoogleGson.dll (the Android binding of com.google.gson): Gson, TypeAdapter and TypeAdapterFactory,
+// as the Mapbox binding (006) names them. Their Java side runs on a phone only.
+using System;
+using Android.Runtime;
+
+namespace GoogleGson
+{
+	[Register ("com/google/gson/Gson", DoNotGenerateAcw = true)]
+	public class Gson : Java.Lang.Object
+	{
+		protected Gson (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+
+	[Register ("com/google/gson/TypeAdapter", DoNotGenerateAcw = true)]
+	public abstract class TypeAdapter : Java.Lang.Object
+	{
+		protected TypeAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+	}
+
+	[Register ("com/google/gson/TypeAdapterFactory", "", "GoogleGson.ITypeAdapterFactoryInvoker")]
+	public interface ITypeAdapterFactory : IJavaObject
+	{
+		TypeAdapter Create (Gson p0, GoogleGson.Reflect.TypeToken p1);
+	}
+}

@@ -1,0 +1,14 @@
+// Stand-in for Android.Runtime.XAPeerMembers (Mono.Android.dll): the Xamarin.Android flavour of JniPeerMembers.
+using System;
+using Java.Interop;
+
+namespace Android.Runtime
+{
+	public class XAPeerMembers : JniPeerMembers
+	{
+		public XAPeerMembers (string jniPeerTypeName, Type managedPeerType)
+			: base (jniPeerTypeName, managedPeerType)
+		{
+		}
+	}
+}
