@@ -159,6 +159,25 @@ namespace Android.App
 		{
 		}
 
+		public Android.Views.Window Window { get; } = new Android.Views.Window ();
+		public Android.Views.View ContentView { get; private set; }
+		public bool Cancelable { get; private set; } = true;
+
+		public bool RequestWindowFeature (int featureId)
+		{
+			return true;
+		}
+
+		public void SetCancelable (bool flag)
+		{
+			Cancelable = flag;
+		}
+
+		public void SetContentView (Android.Views.View view)
+		{
+			ContentView = view;
+		}
+
 		public virtual void Show ()
 		{
 		}

@@ -18,6 +18,25 @@ namespace Android.Content.Res
 			return 0;
 		}
 
+		public Android.Graphics.Drawables.Drawable GetDrawable (int id)
+		{
+			return null;
+		}
+
 		public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics ();
+	}
+}
+
+namespace Android.Content.Res
+{
+	// Stand-in for Android.Content.Res.AssetManager: the files packed into the app (fonts...). Here they are read from
+	// the folder "Assets" beside the program.
+	[Register ("android/content/res/AssetManager", DoNotGenerateAcw = true)]
+	public sealed class AssetManager : Java.Lang.Object
+	{
+		public System.IO.Stream Open (string fileName)
+		{
+			return System.IO.File.OpenRead (System.IO.Path.Combine (System.AppContext.BaseDirectory, "Assets", fileName));
+		}
 	}
 }

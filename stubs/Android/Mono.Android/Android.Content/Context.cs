@@ -28,6 +28,18 @@ namespace Android.Content
 			get { return this; }
 		}
 
+		public virtual Android.Content.Res.AssetManager Assets {
+			get { return null; }
+		}
+
+		// The app's own folder for files of a type (pictures...), here under this machine's local application data.
+		public virtual Java.IO.File GetExternalFilesDir (string type)
+		{
+			var dir = System.IO.Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData), "LORVINOR", "files", type ?? string.Empty);
+			System.IO.Directory.CreateDirectory (dir);
+			return new Java.IO.File (dir);
+		}
+
 		public virtual ContentResolver ContentResolver {
 			get { return null; }
 		}
@@ -141,6 +153,12 @@ namespace Android.Content
 			return this;
 		}
 
+		public Intent PutExtra (string name, Android.OS.IParcelable value)
+		{
+			(Extras ??= new Android.OS.Bundle ()).PutParcelable (name, value);
+			return this;
+		}
+
 		public Intent PutExtra (string name, bool value)
 		{
 			(Extras ??= new Android.OS.Bundle ()).PutBoolean (name, value);
@@ -152,6 +170,20 @@ namespace Android.Content
 			(Extras ??= new Android.OS.Bundle ()).PutAll (extras);
 			return this;
 		}
+
+		public Intent SetType (string type)
+		{
+			Type = type;
+			return this;
+		}
+
+		public Intent SetAction (string action)
+		{
+			Action = action;
+			return this;
+		}
+
+		public string Type { get; private set; }
 
 		public Intent SetFlags (ActivityFlags flags)
 		{

@@ -22,7 +22,21 @@ namespace Android.Graphics
 			ToArgb = (a << 24) | ((r & 255) << 16) | ((g & 255) << 8) | (b & 255);
 		}
 
-		public int ToArgb { get; }
+		public int ToArgb { get; private set; }
+
+		public byte A {
+			get { return (byte) ((ToArgb >> 24) & 255); }
+			set { ToArgb = (ToArgb & 0x00FFFFFF) | (value << 24); }
+		}
+
+		public static Color LightGray {
+			get { return new Color (211, 211, 211); }
+		}
+
+		public static explicit operator int (Color color)
+		{
+			return color.ToArgb;
+		}
 
 		public static Color Transparent {
 			get { return new Color (0); }
@@ -188,6 +202,20 @@ namespace Android.Graphics
 		public Typeface SetTypeface (Typeface typeface)
 		{
 			return typeface;
+		}
+
+		public ColorFilter SetColorFilter (ColorFilter filter)
+		{
+			return filter;
+		}
+
+		public Shader SetShader (Shader shader)
+		{
+			return shader;
+		}
+
+		public void GetTextBounds (string text, int start, int end, Rect bounds)
+		{
 		}
 
 		public void SetStyle (Style style)

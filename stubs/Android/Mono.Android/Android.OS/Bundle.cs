@@ -43,6 +43,11 @@ namespace Android.OS
 			strings [key] = value;
 		}
 
+		public void PutParcelable (string key, IParcelable value)
+		{
+			values [key] = (Java.Lang.Object) value;
+		}
+
 		public void PutBoolean (string key, bool value)
 		{
 			values [key] = new Java.Lang.Boolean (value);

@@ -8,6 +8,9 @@ namespace Java.Lang
 	[Register ("java/lang/Boolean", DoNotGenerateAcw = true)]
 	public sealed class Boolean : Java.Lang.Object, Java.IO.ISerializable
 	{
+		public static readonly Boolean True = new Boolean (true);
+		public static readonly Boolean False = new Boolean (false);
+
 		readonly bool value;
 
 		public Boolean (bool value)

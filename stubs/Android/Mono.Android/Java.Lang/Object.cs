@@ -59,6 +59,18 @@ namespace Java.Lang
 			return GetObject<T> (handle, transfer);
 		}
 
+		// A boxed Java number read as a double (as an animator's value is).
+		public static explicit operator double (Java.Lang.Object value)
+		{
+			if (value is Java.Lang.Double d)
+				return d.DoubleValue ();
+			if (value is Java.Lang.Float f)
+				return f.FloatValue ();
+			if (value is Java.Lang.Integer i)
+				return i.IntValue ();
+			throw new InvalidCastException ();
+		}
+
 		public void Dispose ()
 		{
 			Dispose (true);

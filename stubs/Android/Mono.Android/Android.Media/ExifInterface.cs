@@ -1,0 +1,35 @@
+// Stand-in for Android.Media.ExifInterface and Android.Media.Orientation (Mono.Android.dll): reads the EXIF tags of
+// a JPEG. No EXIF reader here: every tag reads as the default asked for.
+using System;
+using System.IO;
+using Android.Runtime;
+
+namespace Android.Media
+{
+	public enum Orientation
+	{
+		Undefined = 0,
+		Normal = 1,
+		Rotate90 = 6,
+		Rotate270 = 8,
+	}
+
+	[Register ("android/media/ExifInterface", DoNotGenerateAcw = true)]
+	public class ExifInterface : Java.Lang.Object
+	{
+		public const string TagOrientation = "Orientation";
+
+		public ExifInterface (string filename)
+		{
+		}
+
+		public ExifInterface (Stream inputStream)
+		{
+		}
+
+		public int GetAttributeInt (string tag, int defaultValue)
+		{
+			return defaultValue;
+		}
+	}
+}
