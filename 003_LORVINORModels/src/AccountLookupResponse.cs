@@ -46,7 +46,11 @@ namespace LORVINOR.Models
             PasswordResetTriggered,
             UnknownEmail,
             GALDALINError,
-            Error
+            Error,
+            /// <summary>
+            /// The lookup failed for a reason other than a service error (no code sent, no response).
+            /// </summary>
+            Unknown
         }
     }
 }

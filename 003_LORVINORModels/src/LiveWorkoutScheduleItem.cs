@@ -1,3 +1,4 @@
+using LORVINOR.Core.Extensions;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using System;

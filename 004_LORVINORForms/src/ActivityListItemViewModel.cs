@@ -11,7 +11,6 @@ using LORVINOR.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Core.Analytics;
 using LORVINOR.Utilities;
 
 namespace LORVINOR.Forms

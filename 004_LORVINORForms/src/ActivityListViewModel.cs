@@ -1,7 +1,5 @@
 using LORVINOR.Core;
 using LORVINOR.Core.Essentials;
-using LORVINOR.DTO.Declarations;
-using LORVINOR.DTO.Responses;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using System;

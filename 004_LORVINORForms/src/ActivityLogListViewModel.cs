@@ -6,11 +6,8 @@ using System.Threading.Tasks;
 using LORVINOR.Core;
 using LORVINOR.Core.Essentials;
 using LORVINOR.DTO;
-using LORVINOR.DTO.GALDALIN.CoachingService;
-using LORVINOR.DTO.GALDALIN.MobileService;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Service.JsonService;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using LORVINOR.DTO.Workouts;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

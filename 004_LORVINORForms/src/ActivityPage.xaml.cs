@@ -9,9 +9,6 @@ using Acr.UserDialogs;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
-using LORVINOR.FrameworkServices;
-using LORVINOR.Core.Services.GALDALIN;
 
 namespace LORVINOR.Forms
 {

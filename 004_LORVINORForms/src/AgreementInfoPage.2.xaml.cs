@@ -1,4 +1,3 @@
-using LORVINOR.Forms.Resources.Localization;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -4,13 +4,10 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.ApiProvider;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Core.Extensions;
-using LORVINOR.Core.ServiceContainers;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Utilities;
-using LORVINOR.OSDepend.DependencyInterfaces;
 using Xamarin.Forms.Internals;
 
 namespace LORVINOR.Forms

@@ -12,6 +12,7 @@ namespace LORVINOR.Forms
         private ImageSource yellowCheck = ImageResourceExtension.GetImageNamed("check-yellow.png");
         private ImageSource purpleCheck = ImageResourceExtension.GetImageNamed("check-purple.png");
         private ImageSource check;
+        private Color textColor;
         private double opacity;
         #endregion
         #region Constructor

@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.DeviceOptions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 

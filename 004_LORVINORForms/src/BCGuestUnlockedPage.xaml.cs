@@ -3,7 +3,6 @@ using LORVINOR.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using LORVINOR.Models;
-using LORVINOR.Core.Services.BlackCardGuest;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.XAML_Extensions;
 

@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

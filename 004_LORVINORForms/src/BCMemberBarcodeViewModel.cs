@@ -1,13 +1,7 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Logging;
-using LORVINOR.Forms.Assets.Pages.BlackCard;
-using LORVINOR.Forms.Controls;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Forms.Services;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.Collections;
-using LORVINOR.Utilities.Web;
 using System;
 using System.ComponentModel;
 using System.Linq;

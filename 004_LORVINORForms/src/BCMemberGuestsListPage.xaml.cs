@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-	[XamlFilePath("BlackCard/BCMemberGuestsListPage.xaml")]
 	public partial class BCMemberGuestsListPage : ContentPageBase
 	{
 		public BCMemberGuestsListPage()

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Core.Essentials;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;

@@ -179,16 +179,15 @@ namespace LORVINOR.Forms
                 {
                     IsAntialias = true,
                     Style = SKPaintStyle.Fill,
-                    Color = TextColor.ToSKColor(),
-                    TextSize = 35
+                    Color = TextColor.ToSKColor()
                 };
                 using SKPaint textPaintGray = new SKPaint
                 {
                     IsAntialias = true,
                     Style = SKPaintStyle.Fill,
-                    Color = SKColors.Gray,
-                    TextSize = 35
+                    Color = SKColors.Gray
                 };
+                using var textFont = new SKFont { Size = 35 };
                 using var linePaint = new SKPaint
                 {
                     Color = LineColor.ToSKColor(),
@@ -224,7 +223,7 @@ namespace LORVINOR.Forms
                                 linedistance = Math.Min((float)((info.Height - 50) * (1 - value.Percent30Minutes)), info.Height - 50 - barwidth);
                                 gradientDistance = linedistance; ;
                                 canvas.DrawLine(info.Width / 15, linedistance, info.Width, gradientDistance, linePaint);
-                                canvas.DrawText("30", 0, linedistance + 10, textPaint);
+                                canvas.DrawText("30", 0, linedistance + 10, textFont, textPaint);
                                 // Once the coloured line exists, the gray fallback label and line
                                 // drawn after the loop are made invisible.
                                 grayLinePaint.Color = SKColors.Transparent;
@@ -275,7 +274,7 @@ namespace LORVINOR.Forms
                             labelStartCordinates = width - 10;
                         }
 
-                        canvas.DrawText(label.ToString(), labelStartCordinates, info.Height - 10, textPaint);
+                        canvas.DrawText(label.ToString(), labelStartCordinates, info.Height - 10, textFont, textPaint);
 
                         // Advance past one bar and one gap.
                         width += barwidth * 2;
@@ -288,7 +287,7 @@ namespace LORVINOR.Forms
                 }
                 // Gray fallback label and top line. They are still visible only when no bar pushed
                 // the maximum above 30; with linedistance still 0, the label sits at y 25.
-                canvas.DrawText("30", 0, (float)(linedistance + 25), textPaintGray);
+                canvas.DrawText("30", 0, (float)(linedistance + 25), textFont, textPaintGray);
                 canvas.DrawLine(info.Width / 15, 0, info.Width, 1, grayLinePaint);
             }
             catch (Exception ex)

@@ -11,6 +11,9 @@ namespace LORVINOR.Forms
 	[XamlFilePath("BillingInfo/BillingHistoryPage.xaml")]
 	public partial class BillingHistoryPage : ContentPageBase
 	{
+		DatePicker HiddenDatePicker;
+		ListView BillingHistoryListView;
+
 		/// <summary>
 		/// Both date frames share OnTapDate; the "Start" or "End" command parameter tells them
 		/// apart for the single hidden picker.
@@ -70,12 +73,12 @@ namespace LORVINOR.Forms
 			BottomGrid.SetValue(AbsoluteLayout.LayoutBoundsProperty, new Rectangle(0, 0, 1, 1));
 			BottomGrid.SetValue(AbsoluteLayout.LayoutFlagsProperty, AbsoluteLayoutFlags.All);
 			BottomGrid.SetValue(StackLayout.SpacingProperty, 0.0);
-			BottomGrid.SetValue(Layout.PaddingProperty, new Thickness(15, 0, 15, 25));
+			BottomGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(15, 0, 15, 25));
 
 			var CalendarLayout = new StackLayout();
 			CalendarLayout.SetValue(StackLayout.OrientationProperty, StackOrientation.Horizontal);
 			CalendarLayout.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Center);
-			CalendarLayout.SetValue(Layout.PaddingProperty, new Thickness(8));
+			CalendarLayout.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(8));
 
 			HiddenDatePicker.SetValue(VisualElement.IsVisibleProperty, false);
 			HiddenDatePicker.Unfocused += DateSelected;
@@ -83,7 +86,7 @@ namespace LORVINOR.Forms
 
 			var StartFrame = new ExtendedFrame();
 			StartFrame.SetValue(Frame.CornerRadiusProperty, 5f);
-			StartFrame.SetValue(Layout.PaddingProperty, new Thickness(13));
+			StartFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(13));
 			StartFrame.SetValue(View.MarginProperty, new Thickness(6, 5, 6, 5));
 			StartFrame.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Start);
 			StartFrame.BackgroundColor = FindResource<Color>("Global-Colors-Date-Background-Grey");
@@ -115,7 +118,7 @@ namespace LORVINOR.Forms
 
 			var EndFrame = new ExtendedFrame();
 			EndFrame.SetValue(Frame.CornerRadiusProperty, 5f);
-			EndFrame.SetValue(Layout.PaddingProperty, new Thickness(13));
+			EndFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(13));
 			EndFrame.SetValue(View.MarginProperty, new Thickness(6, 5, 6, 5));
 			EndFrame.SetValue(View.HorizontalOptionsProperty, LayoutOptions.Start);
 			EndFrame.BackgroundColor = FindResource<Color>("Global-Colors-Date-Background-Grey");

@@ -9,7 +9,6 @@ namespace LORVINOR.Forms
     /// Interaction logic for BillingHistoryPage.xaml
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("BillingInfo/BillingHistoryPage.xaml")]
     public partial class BillingHistoryPage : ContentPageBase
     {
         // View model bindings used by the page layout.

@@ -1,6 +1,5 @@
 using System;
 using LORVINOR.Core;
-using LORVINOR.Core.ViewModels;
 using LORVINOR.Forms.Resources;
 using Xamarin.Forms;
 

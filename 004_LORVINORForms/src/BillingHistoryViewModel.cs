@@ -32,6 +32,8 @@ namespace LORVINOR.Forms
         private DateTime _startDate;
         private DateTime _endDate;
         private bool _isVisibleWarning;
+        private Color _startDateBorder;
+        private Color _endDateBorder;
         private readonly int _maxDateRange;
 
         private readonly LORVINOR.Forms.Resources.IResourceService _resourceService;

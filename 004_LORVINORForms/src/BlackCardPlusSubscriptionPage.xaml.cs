@@ -1,11 +1,8 @@
 using LORVINOR.APIProxy;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
-using LORVINOR.Core.ServiceUtilities;
 using LORVINOR.Forms.Upgrade;
 using LORVINOR.Forms.Upgrade.Subscription;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.OSDepend.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.Resources;
 using System;
 using System.Threading.Tasks;

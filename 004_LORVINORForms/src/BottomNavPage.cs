@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Page = Xamarin.Forms.Page;
+using WebView = Xamarin.Forms.WebView;
 
 namespace LORVINOR.Forms
 {

@@ -1,7 +1,5 @@
 using System;
 using LORVINOR.Core;
-using LORVINOR.Core.UserManager;
-using LORVINOR.Core.Services;
 using LORVINOR.Forms.Upgrade;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;
@@ -282,7 +280,7 @@ namespace LORVINOR.Forms
         /// The event may be raised off the UI thread, so the refresh is marshalled to the main
         /// thread.
         /// </summary>
-        private void UserManager_UserDetailsChanged(object sender, UserDetailsChangedEventArgs e)
+        private void UserManager_UserDetailsChanged(object sender, UserManager.UserDetailsChangedEventArgs e)
             => MainThread.BeginInvokeOnMainThread(RefreshUiAndData);
 
         private void RefreshUiAndData()

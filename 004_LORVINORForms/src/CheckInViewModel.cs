@@ -7,10 +7,8 @@ using LORVINOR.Core;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Forms.Upgrade;
 using LORVINOR.Models;
-using LORVINOR.Models.Upgrade;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
-using LORVINOR.Core.Logic;
 
 namespace LORVINOR.Forms
 {

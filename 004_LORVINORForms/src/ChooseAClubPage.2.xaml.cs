@@ -3,18 +3,12 @@ using Naxam.Mapbox;
 using Naxam.Mapbox.Annotations;
 using Newtonsoft.Json;
 using LORVINOR.Core;
-using LORVINOR.Core.Interactors;
-using LORVINOR.Forms.Pages.ChooseAClub;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using LORVINOR.Core.Constants;
-using LORVINOR.Core.Shared;
-using LORVINOR.Core.Services;
 
 namespace LORVINOR.Forms
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [DoesNotRequireAdvancedInitialChecks]
     public partial class ChooseAClubPage : ContentPageBase
     {

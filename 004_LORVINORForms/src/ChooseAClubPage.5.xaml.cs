@@ -1,5 +1,4 @@
 using LORVINOR.DTO;
-using LORVINOR.Utilities.Common;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

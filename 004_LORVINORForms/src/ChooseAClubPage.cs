@@ -2,11 +2,8 @@ namespace LORVINOR.Forms
 {
 	using Xamarin.Essentials;
 	using Xamarin.Forms;
-	using LORVINOR.Utilities.Logging;
 	using LORVINOR.Core.Interfaces;
-	using LORVINOR.Core.ServiceClasses;
 	using LORVINOR.DTO;
-	using LORVINOR.Utilities.RestApiSDK;
 
 	public partial class ChooseAClubPage : ContentPageBase
 	{

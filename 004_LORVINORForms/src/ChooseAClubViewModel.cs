@@ -13,7 +13,6 @@ using System.Globalization;
 using Xamarin.Essentials;
 using LORVINOR.Core;
 using LORVINOR.Utilities;
-using LORVINOR.Core.Dependencies;
 using System.Collections.ObjectModel;
 using LORVINOR.APIProxy.GALDALIN;
 using LORVINOR.Models.DTO;
@@ -23,9 +22,6 @@ using Naxam.Mapbox.Annotations;
 using Naxam.Controls.Forms;
 using Naxam.Mapbox;
 using Naxam.Mapbox.Platform;
-using LORVINOR.Models.DTO.Services.Location;
-using LORVINOR.Models.Location;
-using LORVINOR.Forms.Application;
 
 namespace LORVINOR.Forms
 {

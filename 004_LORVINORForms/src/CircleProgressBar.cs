@@ -341,7 +341,7 @@ namespace LORVINOR.Forms
                                                                 },
                                                                 null,
                                                                 SKShaderTileMode.Mirror,
-                                                                SKMatrix.MakeTranslation(xPosition, 0));
+                                                                SKMatrix.CreateTranslation(xPosition, 0));
 
                     // End→Start→End over 0–180°, mirrored, so the colours are symmetric and have
                     // no seam at the wrap point.

@@ -12,7 +12,7 @@ namespace LORVINOR.Forms
         {
             // The guest-unlocked view is used only when the home key tag is not requested. The
             // context sets IsShowHomeKeytag before each call.
-            if (UserManager.IsBlackCardGuest && UserManager.UserHasUnlockedBarcode && !IsShowHomeKeytag)
+            if (Dependencies.UserManager.IsBlackCardGuest && Dependencies.UserManager.UserHasUnlockedBarcode && !IsShowHomeKeytag)
             {
                 TrackScreen("BCGuestUnlockedPage");
 

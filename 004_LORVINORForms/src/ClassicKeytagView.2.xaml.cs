@@ -2,8 +2,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Utilities;
-using Amenity = LORVINOR.DTO.BC.Amenity;
-using LORVINOR.DTO.BC;
 using System.Diagnostics.CodeAnalysis;
 
 namespace LORVINOR.Forms

@@ -2,13 +2,6 @@ using LORVINOR.Forms.CustomControls;
 using LORVINOR.Utilities;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Core;
-using LORVINOR.Core.ServiceConnectors;
-using LORVINOR.Core.Services;
-using LORVINOR.Utilities.Scheduling;
-using LORVINOR.Forms.ViewModels;
-using LORVINOR.Utilities.Logging;
-using LORVINOR.Core.ServiceConnectors.Configurations;
-using LORVINOR.Forms.Utilities;
 
 using Xamarin.Essentials;
 using Plugin.PushNotification;

@@ -4,18 +4,13 @@ using LORVINOR.Core;
 using LORVINOR.Core.Essentials;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.DTO.GALDALIN.MobileService.Errors;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
-using LORVINOR.Models.DTO.GALDALIN.MobileService.Errors.ErrorCode;
 using Naxam.Mapbox;
-using LORVINOR.Models.DTO.Mapbox;
 using Xamarin.Essentials;
 using Naxam.Controls.Forms;
 using Naxam.Mapbox.Annotations;
-using LORVINOR.Core.MetricsServices;
 using LORVINOR.Forms.CustomControls;
-using Service.Forms.Views;
 
 namespace LORVINOR.Forms
 {

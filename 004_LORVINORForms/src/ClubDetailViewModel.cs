@@ -1,7 +1,6 @@
 #nullable enable
 
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;

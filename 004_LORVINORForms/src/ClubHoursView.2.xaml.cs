@@ -1,5 +1,4 @@
 using System;
-using LORVINOR.Core.ServiceProxies;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("ClubInfo/ClubHoursView.xaml")]
     public partial class ClubHoursView : ContentView
     {
         public ClubHoursView(ClubInfoViewModel clubInfoViewModel)
@@ -13,9 +12,5 @@ namespace LORVINOR.Forms
             InitializeComponent();
         }
 
-        public ClubHoursView()
-        {
-            InitializeComponent();
-        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LORVINOR.Forms.Controls;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms
@@ -9,6 +8,8 @@ namespace LORVINOR.Forms
     {
         private sealed partial class gm
         {
+            internal object[] parentValues;
+
             #region Load DataTemplate
 
             internal object LoadDataTemplate()
@@ -103,7 +104,7 @@ namespace LORVINOR.Forms
                 {
                     // A provider whose Resources were never created is skipped, so an empty
                     // element does not get a dictionary made just for this lookup.
-                    if (ancestor is IResourcesProvider provider && provider.IsResourcesCreated && provider.Resources.TryGetValue(key, out object value))
+                    if (ancestor is VisualElement provider && provider.Resources != null && provider.Resources.TryGetValue(key, out object value))
                         return value;
                 }
 

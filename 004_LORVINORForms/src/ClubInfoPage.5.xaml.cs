@@ -1,14 +1,11 @@
 using FFImageLoading.Forms;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.ServiceConnectors.ClubInfo;
-using LORVINOR.Forms.EventHandlers;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("ClubInfo/ClubInfoPage.xaml")]
     public partial class ClubInfoPage : ContentPageBase
     {
         /// <summary>

@@ -6,6 +6,8 @@ namespace LORVINOR.Forms
     {
         private sealed partial class go
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var cell = new ExtendedViewCell();

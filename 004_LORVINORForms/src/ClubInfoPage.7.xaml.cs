@@ -1,15 +1,11 @@
 using Acr.UserDialogs;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Core.Services;
-using LORVINOR.FeatureFlagging.Abstractions;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using LORVINOR.Forms.Portable.Accessibility;
 using Location = LORVINOR.Models.DTO.GALDALIN.MobileService.Location;
 
 namespace LORVINOR.Forms

@@ -1,7 +1,6 @@
 namespace LORVINOR.Forms
 {
 	using System.Web;
-	using LORVINOR.Forms.Code.Screens.Groups;
 	using LORVINOR.OSDepend;
 	using Xamarin.Essentials;
 	using Xamarin.Forms;

@@ -8,11 +8,9 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Forms.Portable.Accessibility;
 using LORVINOR.Forms.Resources;
 using Xamarin.Forms;
 using Acr.UserDialogs;
-using LORVINOR.Core.Dependencies;
 using AddressBase = LORVINOR.Models.DTO.GALDALIN.MobileService.AddressBase;
 using GALDALINException = LORVINOR.Models.DTO.GALDALIN.GALDALINException;
 
@@ -56,6 +54,8 @@ namespace LORVINOR.Forms
         private bool showAmenities;
         private string galdalinClubID;
         private string promoCode;
+        private Color pageColor;
+        private Color promoBorder;
         private bool invalidPromoCode;
         private string numStreet;
         private string cityStateZip;

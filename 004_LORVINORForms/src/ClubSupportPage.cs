@@ -1,6 +1,5 @@
 using LORVINOR.Core;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.DTO.GALDALIN.PhoenixFit.Core;
 using LORVINOR.Utilities;
 using System;
 using System.Threading.Tasks;

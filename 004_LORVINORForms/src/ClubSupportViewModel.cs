@@ -15,12 +15,12 @@ namespace LORVINOR.Forms
     {
         private readonly IDeviceService _deviceService;
 
-        private ChooserMode mode;
+        private ChooseAClubPage.ChooserMode mode;
         private string _clubName;
         private string _clubAddress;
         private string _clubPhoneNumber;
 
-        public ClubSupportViewModel(ClubSupportPage page, IDeviceService deviceService, ChooserMode mode, BffExtendedClub homeClub) : base(page)
+        public ClubSupportViewModel(ClubSupportPage page, IDeviceService deviceService, ChooseAClubPage.ChooserMode mode, BffExtendedClub homeClub) : base(page)
         {
             // If execution continues past this check, the ?. chains below leave the fields null
             // instead of throwing, also when Location or Address is missing.
@@ -80,19 +80,19 @@ namespace LORVINOR.Forms
         }
 
         public ICommand CallCommand => LazyCommandInitializer(
-            commandFactory: () => new ExtendedCommand(
+            initializer: () => new ExtendedCommand(
                 action: Call),
-            command: nameof(CallCommand));
+            name: nameof(CallCommand));
 
         public ICommand ChooseAClubCommand => LazyCommandInitializer(
-            commandFactory: () => new ExtendedCommand(
+            initializer: () => new ExtendedCommand(
                 action: ChooseAClub),
-            command: nameof(ChooseAClubCommand));
+            name: nameof(ChooseAClubCommand));
 
         public ICommand RequestFormCommand => LazyCommandInitializer(
-            commandFactory: () => new ExtendedCommand(
+            initializer: () => new ExtendedCommand(
                 action: SubmitRequestForm),
-            command: nameof(RequestFormCommand));
+            name: nameof(RequestFormCommand));
 
         private void Call()
         {

@@ -1,8 +1,6 @@
 using LORVINOR.Utilities;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Core.BusinessServices;
 
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
@@ -12,7 +10,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Workouts/PredefinedWorkouts/CompletedWorkoutPage.xaml")]
     public partial class CompletedWorkoutPage : ContentPageBase
     {
         public CompletedWorkoutPage()

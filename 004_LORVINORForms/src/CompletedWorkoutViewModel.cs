@@ -1,4 +1,3 @@
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Utilities;
 using LORVINOR.Models;
 using System;

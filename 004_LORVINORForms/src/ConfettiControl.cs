@@ -174,7 +174,7 @@ namespace LORVINOR.Forms
             }
 
             path.LineTo(points[0]);
-            path.Transform(SKMatrix.MakeRotationDegrees((float)(360 * rotationPercentage), (float)x, (float)y));
+            path.Transform(SKMatrix.CreateRotationDegrees((float)(360 * rotationPercentage), (float)x, (float)y));
 
             return path;
         }
@@ -210,7 +210,7 @@ namespace LORVINOR.Forms
             }
 
             path.LineTo(points[0]);
-            path.Transform(SKMatrix.MakeRotationDegrees((float)(360 * rotationPercentage), (float)x, (float)y));
+            path.Transform(SKMatrix.CreateRotationDegrees((float)(360 * rotationPercentage), (float)x, (float)y));
 
             return path;
         }

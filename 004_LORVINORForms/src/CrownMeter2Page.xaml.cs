@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LORVINOR.Core;
-using LORVINOR.Utilities.Commands;
-using LORVINOR.Utilities.Extensions;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Xamarin.Forms;

@@ -29,18 +29,6 @@ namespace LORVINOR.Forms
             };
         }
 
-        /// <summary>
-        /// Page resources take priority; only if the key is missing there does lookup fall back to
-        /// the application resources.
-        /// </summary>
-        private Style FindStyle(string key)
-        {
-            object value;
-            if (Resources != null && Resources.TryGetValue(key, out value))
-                return (Style)value;
-            // Throws if the key is absent from the application resources too.
-            return (Style)Application.Current.Resources[key];
-        }
     }
 
     #endregion Internal Functions

@@ -10,7 +10,6 @@ using Xamarin.Forms;
 using System.Windows.Input;
 using System.Globalization;
 using LORVINOR.APIProxy.GALDALIN;
-using LORVINOR.Core.AppInbox;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Core.Extensions;
 using LORVINOR.OSDepend;

@@ -7,8 +7,6 @@ using LORVINOR.Core;
 using static LORVINOR.Core.LinkIntent;
 using LORVINOR.Forms.Behaviors;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.Commands;
-using LORVINOR.Utilities.Extensions;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -9,12 +9,12 @@ namespace LORVINOR.Forms
     public class DeviceService : LORVINOR.Core.IDeviceService
     {
         private readonly IDialogService _dialogService;
-        private readonly IEssentialsService _essentialsService;
+        private readonly LORVINOR.Core.IEssentialsService _essentialsService;
         private readonly IPma3438WorkaroundPlatformService _pma3438WorkaroundPlatformService;
 
         public DeviceService(
             IDialogService dialogService,
-            IEssentialsService essentialsService)
+            LORVINOR.Core.IEssentialsService essentialsService)
         {
             _dialogService = dialogService;
             _essentialsService = essentialsService;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using LORVINOR.Models;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
 using Xamarin.Forms;
 using LORVINOR.Utilities;
 

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using LORVINOR.Core.Services;
 using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
@@ -407,7 +406,7 @@ namespace LORVINOR.Forms
             // stays empty, so every save there is a full save.
             if (carouselViewPosition < 0 || carouselViewPosition >= CarouselItems.Count)
             {
-                await GALDALINServices.UpdateProfile(Height, Weight, FitnessExperience, FitnessGoal, WeightUnit, HeightUnit, ProfilePicture);
+                await Dependencies.GALDALINServices.UpdateProfile(Height, Weight, FitnessExperience, FitnessGoal, WeightUnit, HeightUnit, ProfilePicture);
                 await UpdateWearableDataAsync(Height, Weight, HeightUnit, WeightUnit); 
             }
 
@@ -415,22 +414,22 @@ namespace LORVINOR.Forms
             {
                 // Only the goal is sent; the other values are null and the units are the fixed
                 // Pounds/Inches pair.
-                await GALDALINServices.UpdateProfile(null, null, null, FitnessGoal, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
+                await Dependencies.GALDALINServices.UpdateProfile(null, null, null, FitnessGoal, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
             }
             else if (CarouselItems[carouselViewPosition] == FitnessExperienceViewModel)
             {
-                await GALDALINServices.UpdateProfile(null, null, FitnessExperience, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
+                await Dependencies.GALDALINServices.UpdateProfile(null, null, FitnessExperience, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
             }
             else if (CarouselItems[carouselViewPosition] == HeightWeightViewModel)
             {
                 // Height and weight are sent with their own units, and only this step and the full
                 // save reach the wearables.
-                await GALDALINServices.UpdateProfile(Height, Weight, null, null, WeightUnit, HeightUnit, null);
+                await Dependencies.GALDALINServices.UpdateProfile(Height, Weight, null, null, WeightUnit, HeightUnit, null);
                 await UpdateWearableDataAsync(Height, Weight, HeightUnit, WeightUnit);
             }
             else if (CarouselItems[carouselViewPosition] == PhotoViewModel)
             {
-                await GALDALINServices.UpdateProfile(null, null, null, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, ProfilePicture);
+                await Dependencies.GALDALINServices.UpdateProfile(null, null, null, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, ProfilePicture);
             }
         }
 
@@ -448,7 +447,7 @@ namespace LORVINOR.Forms
 
         public async Task UpdateProfilePicture()
         {
-            await GALDALINServices.UpdateProfile(null, null, null, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, ProfilePicture);
+            await Dependencies.GALDALINServices.UpdateProfile(null, null, null, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, ProfilePicture);
         }
 
     }

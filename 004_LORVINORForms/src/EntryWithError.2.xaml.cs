@@ -1,10 +1,21 @@
-using LORVINOR.Core.Interfaces.Forms;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms
 {
     public partial class EntryWithError : ContentView
     {
+        ContentView View;
+        Grid BackgroundStack;
+        BoxView BackgroundBox, LineError;
+        FFImageLoading.Svg.Forms.SvgCachedImage LeftIconImage, RightIconImage;
+        ExtendedEntry TextField;
+        Label TextLabel, LabelTitle, LabelError;
+        Picker HiddenPicker;
+        DatePicker HiddenDatePicker;
+        TimePicker HiddenTimePicker;
+        bool unIgnoreHiddenDatetask = true, unIgnoreHiddenDateTest, unIgnoreHiddenTimetask = true, unIgnoreHiddenTimeTest;
+        Color _titleColor, _errorColor, _activeBackground, _inactiveBackground;
+
         /// <summary>
         /// Builds the view in code; pickers stay hidden while a value label stands in for the
         /// entry.

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FFImageLoading.Svg.Forms;
-using LORVINOR.Forms.Styling;
 
 namespace LORVINOR.Forms
 {

@@ -315,6 +315,18 @@ namespace LORVINOR.Forms
 
         private readonly Action<T> actionToExecuteSyncWithParam;
 
+        public ExtendedCommand(Action<T> actionToExecuteSyncWithParam, IExecutionDelegate executionDelegate, string commandName, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null)
+            : base(commandName, executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource)
+        {
+            this.actionToExecuteSyncWithParam = actionToExecuteSyncWithParam;
+        }
+
+        public ExtendedCommand(Func<T, Task> functionToExecuteAsyncWithParam, IExecutionDelegate executionDelegate, string commandName, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null)
+            : base(commandName, executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource)
+        {
+            this.functionToExecuteAsyncWithParam = functionToExecuteAsyncWithParam;
+        }
+
         public ExtendedCommand(Action<T> actionToExecuteSyncWithParam, IExecutionDelegate executionDelegate, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null, [CallerMemberName] String calledCommandName = "")
             : this(actionToExecuteSyncWithParam, executionDelegate, ExtendedCommand.GetCommandDefaultAnalyticsName(executionDelegate, calledCommandName), blockWhileExecuting, logLocally, logToAnalyticsService, propertySource)
         {

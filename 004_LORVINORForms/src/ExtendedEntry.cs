@@ -17,6 +17,7 @@ namespace LORVINOR.Forms
         public static readonly BindableProperty HideBorderProperty = BindableProperty.CreateAttached("HideBorder", typeof(bool), typeof(ExtendedEntry), false);
         public static readonly BindableProperty HideEntryLineAndroidProperty = BindableProperty.CreateAttached("HideEntryLineAndroid", typeof(bool), typeof(ExtendedEntry), false);
         public static readonly BindableProperty ShowCustomAndroidCursorProperty = BindableProperty.CreateAttached("ShowCustomAndroidCursor", typeof(bool), typeof(ExtendedEntry), false);
+        public static readonly BindableProperty PasswordVisibilityCommandProperty = BindableProperty.Create("PasswordVisibilityCommand", typeof(System.Windows.Input.ICommand), typeof(ExtendedEntry));
 
         /// <summary>
         /// Gets or sets a value indicating whether this <see cref="T:Xamarin.Forms.Entry"/> has text padding android.

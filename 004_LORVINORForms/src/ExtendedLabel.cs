@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 
@@ -88,7 +87,7 @@ namespace LORVINOR.Forms {
             // Only the first rewrite before the posted callback runs records OldText and the stack
             // trace; later rewrites only update NewText, so a burst gives one event.
             if (currentCasingInfo == null) {
-                currentCasingInfo = new PotentialAutoCasingInfo { OldText = Text, NewText = casedText, StackTrace = Environment.StackTrace };
+                currentCasingInfo = new PotentialAutoCasingInfo { OldText = Text, NewText = casedText, StackTrace = System.Environment.StackTrace };
             } else {
                 currentCasingInfo.NewText = casedText;
             }

@@ -1,6 +1,6 @@
 using System;
 using Xamarin.Forms;
-using LORVINOR.Core.Dependencies;
+using static LORVINOR.Core.Dependencies;
 
 namespace LORVINOR.Forms
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Input;
-using LORVINOR.Core.ViewModels;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Forms;

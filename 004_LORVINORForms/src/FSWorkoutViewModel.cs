@@ -6,14 +6,10 @@ using System.Windows.Input;
 using Acr.UserDialogs;
 using LORVINOR.Core;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.ServiceCalls.GALDALIN;
-using LORVINOR.Core.Services;
-using LORVINOR.Core.ViewModels;
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
-using LORVINOR.Forms.Extensions;
 
 namespace LORVINOR.Forms
 {

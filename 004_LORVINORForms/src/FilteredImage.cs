@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using LORVINOR.DTO.Theming;
-using LORVINOR.Forms.Helpers;
 using LORVINOR.Forms.Resources;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;

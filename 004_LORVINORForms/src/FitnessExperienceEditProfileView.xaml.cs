@@ -3,7 +3,6 @@ namespace LORVINOR.Forms
   using Xamarin.Forms;
   using Xamarin.Forms.Xaml;
 
-  [XamlFilePath("Me/FitnessExperienceEditProfileView.xaml")]
   public partial class FitnessExperienceEditProfileView : ContentView
   {
     #region Construction

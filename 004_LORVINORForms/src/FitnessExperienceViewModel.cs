@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Models.MemberProfile;
 using LORVINOR.Utilities;
 using System.Windows.Input;
 using Xamarin.Forms;

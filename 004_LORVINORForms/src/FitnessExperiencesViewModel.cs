@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Models.MemberProfile;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 

@@ -5,7 +5,6 @@ using LORVINOR.Utilities;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Me/FitnessGoalEditProfileView.xaml")]
     public partial class FitnessGoalEditProfileView : ContentView
     {
         /// <summary>

@@ -1,6 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
-using LORVINOR.Models.MemberProfile;
 using LORVINOR.Utilities;
 using System.Windows.Input;
 

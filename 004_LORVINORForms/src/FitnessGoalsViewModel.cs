@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LORVINOR.Models.MemberProfile;
 using LORVINOR.Utilities;
 using System.Windows.Input;
 

@@ -1,7 +1,3 @@
-using LORVINOR.APIProxy.Core;
-using LORVINOR.Core.Constants;
-using LORVINOR.Core.Converters;
-using LORVINOR.Core.Models;
 using System;
 using Xamarin.Essentials;
 using Xamarin.Forms;

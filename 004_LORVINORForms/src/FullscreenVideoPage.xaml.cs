@@ -8,7 +8,6 @@ using Xamarin.Forms.Xaml;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms

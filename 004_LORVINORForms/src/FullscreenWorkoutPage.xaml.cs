@@ -6,9 +6,7 @@ using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using Xamarin.Forms.Xaml;
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 using LORVINOR.DTO;
-using LORVINOR.OSDepend.Interfaces;
 using LORVINOR.Utilities;
 
 namespace LORVINOR.Forms

@@ -1,7 +1,6 @@
 using Acr.UserDialogs;
 using LORVINOR.Utilities;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Models;
 using System;
 using System.Collections.Generic;
@@ -160,7 +159,7 @@ namespace LORVINOR.Forms
             {
                 ValidationRules = childrenRules,
                 MinimumValidRules = 3,
-                ValidationMessage = Resources.Strings.CreatePasswordValidation_3Rules + Environment.NewLine
+                ValidationMessage = Resources.Strings.CreatePasswordValidation_3Rules + System.Environment.NewLine
             };
 
             List<IValidationRule<string>> parentRules = new List<IValidationRule<string>>

@@ -1,4 +1,3 @@
-using LORVINOR.Core.Constants;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

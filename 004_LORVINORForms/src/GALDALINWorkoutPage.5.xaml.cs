@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 namespace LORVINOR.Forms
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class GALDALINWorkoutPage : ContentPageBase
 	{
 		private DataTemplate CreateExerciseTemplate()

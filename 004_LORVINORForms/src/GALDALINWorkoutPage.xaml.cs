@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -27,7 +26,7 @@ namespace LORVINOR.Forms
         {
             var analyticsBase = base.GetAnalyticsProperties();
             // If no view model is returned, the routine id is added as null.
-            analyticsBase.AddOrUpdate(PropertyKeys.RoutineId, BindingContextTyped<GALDALINWorkoutViewModel>()?.ID);
+            analyticsBase.AddOrUpdate(PropertyKeys.RoutineId, this.BindingContextTyped<GALDALINWorkoutViewModel>()?.ID);
             return analyticsBase;
         }
     }

@@ -1,4 +1,5 @@
 using LORVINOR.Utilities;
+using LORVINOR.Core.Extensions;
 
 namespace LORVINOR.Forms
 {

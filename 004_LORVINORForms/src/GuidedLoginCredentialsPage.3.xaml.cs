@@ -1,6 +1,5 @@
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;
 using LORVINOR.OSDepend;

@@ -1,6 +1,3 @@
-using LORVINOR.APIProxy.Helper;
-using LORVINOR.APIProxy.Login;
-using LORVINOR.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using LORVINOR.Models.MemberProfile;
 using System.Windows.Input;
 using LORVINOR.Utilities;
 

@@ -1,8 +1,4 @@
 using ContextMenu.Forms.Views;
-using LORVINOR.Core.ViewModels.Me;
-using LORVINOR.Core.ViewModels.Me.Enums;
-using LORVINOR.Core.ViewModels.Theming;
-using LORVINOR.Utilities.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -41,15 +41,5 @@ namespace LORVINOR.Forms
             });
         }
 
-        private object FindResource(string key)
-        {
-            // The view's own resources take precedence over application-wide ones. Null is
-            // returned when neither has the key.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
-        }
     }
 }

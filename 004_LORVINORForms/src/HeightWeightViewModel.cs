@@ -1,7 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
-using LORVINOR.Extensions;
-using LORVINOR.Models.MemberProfile;
 using LORVINOR.Utilities;
 using System;
 using System.Linq;

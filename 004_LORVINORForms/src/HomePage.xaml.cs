@@ -10,7 +10,6 @@ using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Forms.Messages;
-using LORVINOR.Core.AppInbox;
 using LORVINOR.Forms.Upgrade;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -18,7 +17,6 @@ using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using static LORVINOR.Core.LinkIntent;
 using System.Linq.Expressions;
 using LORVINOR.Forms.Workouts.Main;
-using LORVINOR.Core.Services.Wearables;
 using PfLocalisedStrings = LORVINOR.Forms.Resources.Strings;
 
 namespace LORVINOR.Forms

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

@@ -23,7 +23,7 @@ namespace LORVINOR.Forms {
 		public void OnAppearing()
 		{
 			// Does nothing when the context is not a CallToActionViewModel.
-			BindingContextTyped<CallToActionViewModel>()?.HomeWorkInsViewModel?.ForceRefresh();
+			this.BindingContextTyped<CallToActionViewModel>()?.HomeWorkInsViewModel?.ForceRefresh();
 		}
 
 		/// <summary>

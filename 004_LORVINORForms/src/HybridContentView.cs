@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LORVINOR.Core;
-using LORVINOR.Core.AuthenticationManager;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 

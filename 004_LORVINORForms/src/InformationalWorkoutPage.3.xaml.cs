@@ -1,15 +1,11 @@
 using FFImageLoading.Forms;
 using LORVINOR.Utilities;
-using LORVINOR.CrossCutting.Enums;
-using LORVINOR.CrossCutting.Extensions;
-using LORVINOR.CrossCutting.Extensions.Common;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using static Xamarin.Forms.NavigationPage;
 
 namespace LORVINOR.Forms
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InformationalWorkoutPage : ContentPageBase
     {
         public InformationalWorkoutPage()

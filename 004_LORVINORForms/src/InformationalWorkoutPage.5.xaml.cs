@@ -2,9 +2,7 @@ using System.Linq;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Naxam.Mapbox.LocationComponent;
-using LORVINOR.Core.ServiceClients;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Services;
 #if TESTUITEST
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;

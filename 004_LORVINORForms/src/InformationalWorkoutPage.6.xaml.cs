@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 namespace LORVINOR.Forms
 {
     [SuppressMessage("ReSharper", "RedundantNameQualifier")]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class InformationalWorkoutPage : ContentPageBase
     {
         private void CreateExampleDataTemplate()

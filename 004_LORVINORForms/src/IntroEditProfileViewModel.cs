@@ -1,17 +1,7 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Adapters.Basic.RestAPI;
 using LORVINOR.Core.Extensions;
-using LORVINOR.Core.Implementation;
-using LORVINOR.Core.ImplementationInterfaces;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Interfaces.APIDefinitions;
-using LORVINOR.Core.Interfaces.Dependencies;
-using LORVINOR.Core.Managers;
-using LORVINOR.Core.Managers.AppStateManagement;
-using LORVINOR.Core.Managers.SplashScreen;
-using LORVINOR.Core.Services;
 using LORVINOR.DTO;
-using LORVINOR.Forms.Managers;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;
 using LORVINOR.Utilities;

@@ -34,7 +34,7 @@ namespace LORVINOR.Forms
         {
             get
             {
-                if (!FeatureAvailability.EnableExtendedMemberId.IsAvailable)
+                if (!Dependencies.FeatureAvailability.EnableExtendedMemberId.IsAvailable)
                 {
                     return QRCodeSuffix.None;
                 }

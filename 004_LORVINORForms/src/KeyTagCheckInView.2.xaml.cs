@@ -1,7 +1,6 @@
 using FFImageLoading.Svg.Forms;
 using LORVINOR.Core;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Services;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
 using Plugin.PushNotification;

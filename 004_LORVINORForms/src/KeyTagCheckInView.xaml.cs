@@ -5,12 +5,10 @@ using Xamarin.Forms.Xaml;
 using LORVINOR.Forms.ExtensionMethods;
 using static LORVINOR.Core.Dependencies;
 using static LORVINOR.Core.Constants;
-using LORVINOR.OSDepend.Constans;
 
 namespace LORVINOR.Forms
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("CheckIn/KeyTagCheckInView.xaml")]
     public partial class KeyTagCheckInView : ContentView
     {
         public KeyTagCheckInView(CheckInViewModel checkInViewModel, ContentPageBase page)

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.Services.Services.Instrumentation;
 using LORVINOR.Models;
 using LORVINOR.Forms.Upgrade;
 using Xamarin.Forms;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using Xamarin.Forms;
 using AndroidPlatformConfiguration = Xamarin.Forms.PlatformConfiguration.Android;
 using AndroidAppCompat = Xamarin.Forms.PlatformConfiguration.AndroidSpecific.AppCompat;

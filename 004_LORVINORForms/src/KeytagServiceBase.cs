@@ -46,12 +46,12 @@ namespace LORVINOR.Forms
         {
             return new MainCheckInViewModel(
                                             contentPage,
-                                            UserManager,
+                                            Dependencies.UserManager,
                                     Get<ILocalizationService>(),
                                     Get<IAmenitiesService>(),
                                     Get<IDialogService>(),
                                     Get<IMembershipUpgradeHandler>(),
-                                            FeatureAvailability);
+                                            Dependencies.FeatureAvailability);
         }
     }
 }

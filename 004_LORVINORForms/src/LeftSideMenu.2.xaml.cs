@@ -7,13 +7,9 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 
 using LORVINOR.Utilities;
-using LORVINOR.Diagnostics;
 using LORVINOR.OSDepend;
-using LORVINOR.FE.Core;
-using LORVINOR.FE.Core.V2;
 using FFImageLoading.Forms;
 
-using DashboardLocalization;
 
 namespace LORVINOR.Forms
 {

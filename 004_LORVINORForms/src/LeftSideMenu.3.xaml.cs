@@ -1,21 +1,17 @@
 using Naxam.Mapbox.Forms;
 using LORVINOR.APIProxy.GALDALIN;
 using LORVINOR.DTO;
-using LORVINOR.DTO.Model;
 using LORVINOR.Core;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using LORVINOR.OSDepend;
-using LORVINOR.OSDepend.Model;
-using LORVINOR.Core.ServiceProxy;
 using Xamarin.Essentials;
 using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LeftSideMenu : ContentPageBase
     {
         public LeftSideMenu(Color pointColor = default(Color))

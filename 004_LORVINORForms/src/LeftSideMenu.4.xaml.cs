@@ -59,7 +59,7 @@ namespace LORVINOR.Forms
                 Grid.SetColumn(innerStack, 0);
                 Grid.SetColumnSpan(innerStack, 3);
                 innerStack.SetBinding(BindableLayout.ItemsSourceProperty, new Binding("MenuItems"));
-                BindableLayout.SetItemTemplate(innerStack, CreateMenuItemTemplate());
+                BindableLayout.SetItemTemplate(innerStack, CreateSubMenuItemTemplate());
                 menuItem.Children.Add(innerStack);
 
                 var spinnerView = new LoadingSpinnerView

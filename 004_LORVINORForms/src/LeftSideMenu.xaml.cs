@@ -2,7 +2,6 @@ using System.Linq;
 using FFImageLoading.Svg.Forms;
 using LORVINOR.Core;
 using LORVINOR.Core.Essentials;
-using LORVINOR.Core.UserManager;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Forms.Upgrade;
 using Xamarin.Forms;
@@ -69,7 +68,7 @@ namespace LORVINOR.Forms
             MainMenuStack.SizeChanged -= MainMenuStack_SizeChanged;
         }
 
-        void UserManager_UserDetailsChanged(object sender, UserDetailsChangedEventArgs e)
+        void UserManager_UserDetailsChanged(object sender, UserManager.UserDetailsChangedEventArgs e)
         {
             // The event may be raised off the UI thread, and the bound view model is updated on
             // the main thread.

@@ -3,7 +3,6 @@ using LORVINOR.Core;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
-using LORVINOR.Core.Dependencies;
 
 namespace LORVINOR.Forms
 {

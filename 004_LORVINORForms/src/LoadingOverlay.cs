@@ -1,7 +1,8 @@
 using Acr.UserDialogs;
 
-using LORVINOR.Core.Analytics;
 using LORVINOR.Utilities;
+using LORVINOR.Core;
+using static LORVINOR.Core.Analytics;
 
 using System;
 

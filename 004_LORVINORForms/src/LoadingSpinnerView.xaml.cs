@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-	[XamlFilePath("CustomControls/LoadingSpinnerView.xaml")]
 	public partial class LoadingSpinnerView : ContentView
 	{
 		#region BindableProperty

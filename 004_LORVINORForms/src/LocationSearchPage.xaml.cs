@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using LORVINOR.Core;
-using LORVINOR.Core.Interfaces.ChooseAClub;
 using LORVINOR.Utilities;
 
 namespace LORVINOR.Forms

@@ -8,7 +8,6 @@ using LORVINOR.DTO;
 using LORVINOR.Core;
 using LORVINOR.Utilities;
 using LORVINOR.OSDepend;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.Resources;
 using Xamarin.Forms;
 

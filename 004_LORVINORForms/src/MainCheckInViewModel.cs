@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.Helpers;
 using LORVINOR.Forms.Upgrade;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;

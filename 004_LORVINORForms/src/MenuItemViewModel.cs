@@ -1,5 +1,4 @@
 using System;
-using LORVINOR.UI.Behavior;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms

@@ -5,7 +5,6 @@ namespace LORVINOR.Forms
     using System.Windows.Input;
     using Acr.UserDialogs;
     using LORVINOR.Core;
-    using LORVINOR.Core.Dependencies;
     using LORVINOR.Models.DTO.GALDALIN.MobileService;
     using LORVINOR.Utilities;
     using Xamarin.Forms;

@@ -1,7 +1,5 @@
 using Acr.UserDialogs;
 
-using LORVINOR.Core.Services;
-using LORVINOR.Forms.Views;
 using LORVINOR.OSDepend;
 
 using Xamarin.Forms;

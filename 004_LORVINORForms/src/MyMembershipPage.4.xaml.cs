@@ -1,11 +1,5 @@
-using LORVINOR.Core.Constants;
 using LORVINOR.Core.Utilities;
-using LORVINOR.Core.Utilities.Extended;
-using LORVINOR.Core.Utilities.Extensions;
-using LORVINOR.Core.ViewModels;
 using LORVINOR.Forms.Resources;
-using LORVINOR.OSDepend.Contracts;
-using LORVINOR.OSDepend.Contracts.Modals;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("MyMembership/MyMembershipPage.xaml")]
     public partial class MyMembershipPage : ContentPageBase
     {
         bool firstAppear;

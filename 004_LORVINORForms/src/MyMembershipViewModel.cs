@@ -10,7 +10,6 @@ using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Strings = LORVINOR.Forms.Resources.Strings;
 using System.IO;
-using LORVINOR.Forms.Services;
 
 namespace LORVINOR.Forms
 {
@@ -29,6 +28,7 @@ namespace LORVINOR.Forms
         private string clubAddress;
         private string clubPhoneNumber;
         private string clubHoursTitle;
+        private Color borderColor;
         private string clubHoursSubtitle;
         private string memberStatus;
         private string announcements;
@@ -365,24 +365,24 @@ namespace LORVINOR.Forms
             // are split by a blank line, e.g. "E", blank line, "S".
             if (!string.IsNullOrWhiteSpace(galdalinClub.Content.Announcements.Emergency))
             {
-                announcements += galdalinClub.Content.Announcements.Emergency + Environment.NewLine;
+                announcements += galdalinClub.Content.Announcements.Emergency + System.Environment.NewLine;
             }
 
             if (!string.IsNullOrWhiteSpace(galdalinClub.Content.Announcements.Status))
             {
                 if (!string.IsNullOrWhiteSpace(announcements))
                 {
-                    announcements += Environment.NewLine;
+                    announcements += System.Environment.NewLine;
                 }
 
-                announcements += galdalinClub.Content.Announcements.Status + Environment.NewLine;
+                announcements += galdalinClub.Content.Announcements.Status + System.Environment.NewLine;
             }
 
             if (!string.IsNullOrWhiteSpace(galdalinClub.Content.Announcements.Standard))
             {
                 if (!string.IsNullOrWhiteSpace(announcements))
                 {
-                    announcements += Environment.NewLine;
+                    announcements += System.Environment.NewLine;
                 }
 
                 announcements += galdalinClub.Content.Announcements.Standard;

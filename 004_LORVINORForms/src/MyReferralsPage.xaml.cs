@@ -4,7 +4,6 @@ using LORVINOR.Forms.Resources;
 using System;
 using LORVINOR.Core;
 using LORVINOR.Utilities;
-using LORVINOR.UIState;
 
 namespace LORVINOR.Forms
 {

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Login/Native/NativeLoginCredentialsPage.xaml")]
     public partial class NativeLoginCredentialsPage : ContentPageBase
     {
         public NativeLoginCredentialsPage()

@@ -2,8 +2,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Core.Factories;
 using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms

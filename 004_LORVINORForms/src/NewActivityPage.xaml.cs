@@ -1,20 +1,15 @@
 using System;
 using System.Collections.Generic;
 using LORVINOR.Core;
-using LORVINOR.Core.Logging;
-using LORVINOR.Core.Services;
 using LORVINOR.DTO;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;
-using LORVINOR.Services.APIProxy;
-using LORVINOR.Services.APIProxy.Exceptions;
 using Xamarin.Forms;
 using LORVINOR.Utilities;
 using Device = Xamarin.Forms.Device;
 
 namespace LORVINOR.Forms
 {
-    [Xamarin.Forms.Xaml.XamlFilePath("Workouts/Activity/NewActivityPage.xaml")]
     public partial class NewActivityPage : ContentPageBase
     {
         private ActivityViewModel _viewModel;

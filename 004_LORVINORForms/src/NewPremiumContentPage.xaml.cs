@@ -1,6 +1,3 @@
-using LORVINOR.API;
-using LORVINOR.Core.PFServices;
-using LORVINOR.Core.ServiceProxies;
 using LORVINOR.Utilities;
 #if (USE_MOCK_API)
 using LORVINOR.APIProxy.Mock;

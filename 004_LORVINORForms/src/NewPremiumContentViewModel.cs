@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using LORVINOR.Core.Dependencies;
 using Device = Xamarin.Forms.Device;
 using LORVINOR.Forms.Resources;
 
@@ -86,12 +85,12 @@ namespace LORVINOR.Forms
         /// <summary>
         ///     Stores last loaded workouts list received from GALDALIN at Workouts endpoint.
         /// </summary>
-        private Workouts lastLoadedWorkouts;
+        private LORVINOR.Models.Workouts lastLoadedWorkouts;
 
         /// <summary>
         ///     Stores last loaded premium workouts list received from GALDALIN at Workouts endpoint.
         /// </summary>
-        private Workouts _lastLoadedPremiumWorkouts;
+        private LORVINOR.Models.Workouts _lastLoadedPremiumWorkouts;
         #endregion
 
         #region Public Properties
@@ -326,7 +325,7 @@ namespace LORVINOR.Forms
         /// Each routine becomes a workout labelled with its collection's name. Collections without
         /// routines are left out. If no group matches, nothing is updated.
         /// </summary>
-        private void ReloadWorkouts(Workouts workouts)
+        private void ReloadWorkouts(LORVINOR.Models.Workouts workouts)
         {          
             foreach (var premiumCategory in workouts.ContentGroups)
             {
@@ -387,7 +386,7 @@ namespace LORVINOR.Forms
 
                         // A new list is made from the group's collections. The collection objects
                         // themselves are shared with the loaded data.
-                        _lastLoadedPremiumWorkouts = new Workouts
+                        _lastLoadedPremiumWorkouts = new LORVINOR.Models.Workouts
                         {
                             Collections = new List<WorkoutCollection>(premiumCategory.Collections)
                         };

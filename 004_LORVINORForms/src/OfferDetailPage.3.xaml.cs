@@ -1,6 +1,3 @@
-using LORVINOR.Core.Services;
-using LORVINOR.Forms.Helpers;
-using LORVINOR.Forms.Renders;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

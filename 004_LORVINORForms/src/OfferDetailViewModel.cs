@@ -5,8 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Core.Services;
 using LORVINOR.Forms.ExtensionMethods;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;

@@ -21,5 +21,21 @@ namespace LORVINOR.Forms
                 PFAssert.Fail($"[PageExtensions.CleanupPage] Page cannot be cleaned up{((Object)page).GetType().ToString()}");
             }
         }
+
+        /// <summary>
+        /// The binding context as T, or null when it is of another type.
+        /// </summary>
+        public static T BindingContextTyped<T>(this BindableObject bindable) where T : class
+        {
+            return bindable?.BindingContext as T;
+        }
+
+        /// <summary>
+        /// The object as T, or null when it is of another type.
+        /// </summary>
+        public static T TryCast<T>(this object obj) where T : class
+        {
+            return obj as T;
+        }
     }
 }

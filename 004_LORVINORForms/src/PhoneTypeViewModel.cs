@@ -1,4 +1,3 @@
-using LORVINOR.Core.ViewModels;
 using LORVINOR.Models;
 using System.Windows.Input;
 

@@ -1,5 +1,3 @@
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Core.Dependencies.Navigation;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Utilities;
 using System;
@@ -7,7 +5,6 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
-using LORVINOR.Core.Dependencies.Permissions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

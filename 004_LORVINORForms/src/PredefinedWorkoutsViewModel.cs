@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Core.Essentials;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
@@ -160,7 +159,7 @@ namespace LORVINOR.Forms
             await TryPushPageAsync(new GALDALINWorkoutPage(parameter));
             Logger.Current.Debug($"Selected Workout: {parameter.Name}");
         }
-		Workouts lastLoadedWorkouts;
+		LORVINOR.Models.Workouts lastLoadedWorkouts;
         /// <summary>
         /// Dereferences lastLoadedWorkouts, so a load must have succeeded before the filter page
         /// opens.
@@ -199,7 +198,7 @@ namespace LORVINOR.Forms
         /// to 9.1.11 are affected: "9.1.11" and "9.1" match, while "9.1.12" does not. Version.Parse
         /// throws if the version string is malformed.
         /// </summary>
-        private async Task<GALDALINServicesResponse<Workouts>> CheckIfForceUpdateNeeded(Task<GALDALINServicesResponse<Workouts>> workouts) {
+        private async Task<GALDALINServicesResponse<LORVINOR.Models.Workouts>> CheckIfForceUpdateNeeded(Task<GALDALINServicesResponse<LORVINOR.Models.Workouts>> workouts) {
             if (Version.Parse(_essentialsService.AppVersionString) <= new Version("9.1.11") &&
                 workouts.Result.Result != null && !workouts.Result.Result.FreeTrainersList.Any() && !workouts.Result.Result.PremiumTrainersList.Any()) {
                 return await this._galdalinServices.GetWorkouts(true);
@@ -220,7 +219,7 @@ namespace LORVINOR.Forms
             WorkoutListState = ExtendedStackLayoutState.Loading;
             await Task.Delay(200);
             var categories = new SmartObservableCollection<WorkoutCategoryViewModel>() as IEnumerable<WorkoutCategoryViewModel>;
-            GALDALINServicesResponse<Workouts> workouts;
+            GALDALINServicesResponse<LORVINOR.Models.Workouts> workouts;
 
             if (_featureAvailability.EnableTrainersWorkaround.IsAvailable) {
                 workouts = await CheckIfForceUpdateNeeded(_galdalinServices.GetWorkouts());
@@ -253,7 +252,7 @@ namespace LORVINOR.Forms
         /// The category list is built on the calling thread. Only the bound properties are replaced
         /// on the main thread.
         /// </summary>
-        private void ReloadWorkouts(Workouts workouts) {
+        private void ReloadWorkouts(LORVINOR.Models.Workouts workouts) {
             var categories = new SmartObservableCollection<WorkoutCategoryViewModel>(); ;
 
             foreach (var collection in workouts.Collections) {

@@ -9,7 +9,7 @@ using Xamarin.Forms;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using LORVINOR.Utilities;
-using LORVINOR.Core.Dependencies;
+using static LORVINOR.Core.Dependencies;
 
 namespace LORVINOR.Forms
 {

@@ -1,7 +1,4 @@
 using FFImageLoading.Svg.Forms;
-using LORVINOR.Resources.Localization;
-using LORVINOR.Services;
-using LORVINOR.ViewModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Referrals/ReferDashboardInPromotion/ReferDashboardInPromotionCTA1.xaml")]
     public partial class ReferDashboardInPromotionCTA1 : ContentView
     {
         public ReferDashboardInPromotionCTA1()

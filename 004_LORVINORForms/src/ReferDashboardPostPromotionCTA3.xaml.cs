@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Referrals/ReferDashboardPostPromotion/ReferDashboardPostPromotionCTA3.xaml")]
     public partial class ReferDashboardPostPromotionCTA3 : ContentView
     {
         public ReferDashboardPostPromotionCTA3()

@@ -1,12 +1,9 @@
 using System;
 using System.Threading.Tasks;
-using LORVINOR.BusinessLogic;
 using LORVINOR.Core;
 using static LORVINOR.Core.Dependencies;
 using Xamarin.Forms;
 using Xamarin.Essentials;
-using LORVINOR.Core.Services.FeatureSwitches;
-using LORVINOR.Utilities.DependencyInjection.TinyIoC;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 

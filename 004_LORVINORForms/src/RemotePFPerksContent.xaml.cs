@@ -1,7 +1,6 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.ServiceContainers;
 using Newtonsoft.Json;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using SkiaSharp.Views.Forms;
@@ -14,6 +13,10 @@ namespace LORVINOR.Forms
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("RemoteConfigurableContent/Xaml/RemoteContents/RemotePFPerksContent.xaml")]
     public partial class RemotePFPerksContent : ContentView
     {
+        Xamarin.Forms.Label PetSubtitleLabel, PetDescriptionLabel, PetLinkLabel, PetPolicy, BASubtitleLabel, BADescriptionLabel, BALinkLabel, TravelTitleLabel, TravelSubtitleLabel, TravelDescriptionLabel, TravelLinkLabel, FlowerSubtitleLabelClassic, FlowerDescriptionLabelClassic, FlowerLinkLabelClassic, FlowerSubtitleLabel, FlowerDescriptionLabel, FlowerLinkLabel, HarrysSubtitleLabelClassic, HarrysDescriptionLabelClassic, HarrysLinkLabelClassic, ReebokTitleLabel, ReebokSubtitleLabel, ReebokDescriptionLabel, ReebokLinkLabel, ReebokTitleLabelClassic, ReebokSubtitleLabelClassic, ReebokDescriptionLabelClassic, HarrysSubtitleLabel, HarrysDescriptionLabel, HarrysLinkLabel, PFTitleLabelClassic, PFSubtitleLabelClassic, PFDescriptionLabelClassic, PFTitleLabel, PFSubtitleLabel, PFDescriptionLabel, PFLinkLabel, PFPolicy, TravelTitleLabelClassic, TravelSubtitleLabelClassic, TravelDescriptionLabelClassic, AGTitleLabel, AGSubtitleLabel, AGDescriptionLabel, AGLinkLabel;
+        FFImageLoading.Svg.Forms.SvgCachedImage PetImage, BAImage, TravelImage, FlowerImageClassic, FlowerImage, HarrysImageClassic, ReebokImage, ReebokImageClassic, HarrysImage, PFImageClassic, PFImage, TravelImageClassic, AGImage;
+        Xamarin.Forms.Grid TravelPerkBC, FlowerPerkClassic, FlowerPerkBC, HarrysPerkClassic, ReebokPerkBC, ReebokPerkClassic, HarrysPerkBC, PFPerkClassic, PFPerkBC, TravelPerkClassic;
+
         /// <summary>
         /// InitializeComponent must run first; every named field below stays null until the XAML
         /// has been loaded.

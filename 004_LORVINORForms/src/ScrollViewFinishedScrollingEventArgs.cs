@@ -1,4 +1,3 @@
-using LORVINOR.Core.Services;
 using System;
 
 namespace LORVINOR.Forms

@@ -1,8 +1,5 @@
 using Acr.UserDialogs;
 using LORVINOR.Core;
-using LORVINOR.Core.BasePages;
-using LORVINOR.Core.Services.Navigation;
-using LORVINOR.Core.ViewModels;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;
 using System.Threading.Tasks;

@@ -5,7 +5,6 @@ using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Sharing/SharingPage.xaml")]
     public partial class SharingPage : ContentPageBase
     {
         public SharingPage(SharingOptionsModel model)

@@ -127,7 +127,7 @@ namespace LORVINOR.Forms
                     },
                     colorPos: null,
                     mode: SKShaderTileMode.Mirror,
-                    localMatrix: SKMatrix.MakeTranslation(x: shimmerGradientWidth, y: 0));
+                    localMatrix: SKMatrix.CreateTranslation(x: shimmerGradientWidth, y: 0));
 
                 paint.Shader = shader;
 

@@ -1,7 +1,5 @@
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.Resources;
 using System.Threading;
-using LORVINOR.Core.Dependencies.Permissions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

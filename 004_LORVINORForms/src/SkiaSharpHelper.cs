@@ -2,9 +2,9 @@ using System.IO;
 using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
-using LORVINOR.Core.Dependencies;
 using SkiaSharp;
 using SkiaSharp.Extended.Svg;
+using static LORVINOR.Core.Dependencies;
 
 namespace LORVINOR.Forms
 {

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using LORVINOR.Core.ServiceConnectors;
-using LORVINOR.Core.Services;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using LORVINOR.Core;
-using LORVINOR.Utilities.Files;
 
 namespace LORVINOR.Forms
 {
@@ -12,6 +9,8 @@ namespace LORVINOR.Forms
     {
         private sealed partial class PhoneTypeItemTemplate
         {
+            internal object[] parentValues;
+
             internal object LoadDataTemplate()
             {
                 var container = new ExtendedContentView
@@ -74,7 +73,7 @@ namespace LORVINOR.Forms
                 {
                     foreach (var parent in parentValues)
                     {
-                        if (parent is IResourcesProvider provider && provider.IsResourcesCreated
+                        if (parent is VisualElement provider && provider.Resources != null
                             && provider.Resources.TryGetValue(key, out var value))
                         {
                             return value;

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using LORVINOR.Core.Services;
-using LORVINOR.Utilities.Models;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms

@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.OSDepend;

@@ -13,9 +13,7 @@ using Naxam.MapboxSDK.Geometry;
 using LORVINOR.Models;
 using ContextMenu;
 using SkiaSharp;
-using LORVINOR.Forms.HomePage;
 using ZXing.Net.Mobile.Forms;
-using LORVINOR.Forms.HomePage.UpdateInClubIndicator;
 
 namespace LORVINOR.Forms
 {

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
 using Xamarin.Essentials;
 
 using Xamarin.Forms;

@@ -8,6 +8,7 @@ namespace LORVINOR.Forms
     {
         public double? Width { get; set; }
         public double? Height { get; set; }
+        public Color FillColor { get; set; }
         public Point StartPoint { get; set; } = new Point(0, -1);
         readonly double _defaultLayoutHeight = 300;
         public double Degree { get; set; } = 0.5;

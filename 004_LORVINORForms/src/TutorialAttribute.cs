@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 
 using LORVINOR.Core;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.Local;
 
 namespace LORVINOR.Forms
 {

@@ -1,8 +1,6 @@
 using LORVINOR.Utilities;
-using LORVINOR.Extensions;
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
-using LORVINOR.Resources;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Exceptions;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms
@@ -30,22 +29,6 @@ namespace LORVINOR.Forms
 
 		}
 
-		void InitializeComponent ()
-		{
-			var stateBehavior = new StatefulContentViewBehavior ();
-			// The view model's ViewState picks which of the three templates below is shown.
-			stateBehavior.SetBinding (StatefulContentViewBehavior.StateProperty, nameof (UpgradeMembershipViewModel.ViewState));
-			stateBehavior.SetValue (StatefulContentViewBehavior.DefaultTemplateProperty, new ControlTemplate (CreateDefaultContent));
-			stateBehavior.SetValue (StatefulContentViewBehavior.ErrorTemplateProperty, new ControlTemplate (CreateErrorContent));
-			stateBehavior.SetValue (StatefulContentViewBehavior.LoadingTemplateProperty, new ControlTemplate (CreateLoadingContent));
-
-			var container = new ContentView {
-				Margin = new Thickness (0, 0, 0, 0)
-			};
-			container.Behaviors.Add (stateBehavior);
-
-			Content = container;
-		}
 
 		internal void Handle_Scrolled(object sender, ScrolledEventArgs e)
 		{

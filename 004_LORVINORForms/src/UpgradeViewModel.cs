@@ -2,7 +2,6 @@ namespace LORVINOR.Forms
 {
 	using System.Windows.Input;
     using LORVINOR.Core;
-	using LORVINOR.Core.Dependencies;
 	using LORVINOR.Utilities;
 	using Xamarin.Essentials;
 	using Xamarin.Forms;

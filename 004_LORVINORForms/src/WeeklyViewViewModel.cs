@@ -3,8 +3,6 @@ using System.Linq;
 using System.Windows.Input;
 using LORVINOR.Core;
 using LORVINOR.DTO;
-using LORVINOR.DTO.Common;
-using LORVINOR.DTO.Dependency;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;

@@ -1,5 +1,3 @@
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Core.Dependencies.Navigation;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using System.Windows.Input;

@@ -1,9 +1,6 @@
-using LORVINOR.Models.MemberProfile;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Models.PredefinedRoutine;
 using System.Collections.Generic;
 using System.Linq;
-using LORVINOR.Models.ActivityModelExtension;
 using LORVINOR.Utilities;
 
 namespace LORVINOR.Forms

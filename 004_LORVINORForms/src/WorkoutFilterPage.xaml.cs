@@ -7,7 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    using Models;
 
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WorkoutFilterPage : ContentPageBase

@@ -19,12 +19,12 @@ namespace LORVINOR.Forms
   {
     private ContentPage _page;
 
-    private Workouts _loadedWorkouts;
+    private LORVINOR.Models.Workouts _loadedWorkouts;
     private SmartObservableCollection<WorkoutCollection> _filteredCollection;
-    private readonly Func<List<WorkoutCollection>, List<FilterChipsViewModel>, Workouts, List<string>, Task> _applyNavigationAction;
+    private readonly Func<List<WorkoutCollection>, List<FilterChipsViewModel>, LORVINOR.Models.Workouts, List<string>, Task> _applyNavigationAction;
     private readonly WorkoutFilterConfig _workoutFilterConfig;
 
-    public WorkoutFilterViewModel(ContentPageBase pageBase, Func<List<WorkoutCollection>, List<FilterChipsViewModel>, Workouts, List<string>, Task> applyNavigationAction, Workouts loadedWorkouts, WorkoutFilterConfig workoutFilterConfig) : base(pageBase)
+    public WorkoutFilterViewModel(ContentPageBase pageBase, Func<List<WorkoutCollection>, List<FilterChipsViewModel>, LORVINOR.Models.Workouts, List<string>, Task> applyNavigationAction, LORVINOR.Models.Workouts loadedWorkouts, WorkoutFilterConfig workoutFilterConfig) : base(pageBase)
     {
       _page = pageBase;
       _loadedWorkouts = loadedWorkouts;

@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms
 {
-    [XamlFilePath("Workouts/WorkoutHistoryPage.xaml")]
     public partial class WorkoutHistoryPage : ContentPageBase
     {
         private WorkoutHistoryViewModel viewModel;

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 using LORVINOR.Utilities;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

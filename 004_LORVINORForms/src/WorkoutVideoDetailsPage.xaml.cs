@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using LORVINOR.Core;
-using LORVINOR.Core.Analytics;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
@@ -55,7 +54,7 @@ namespace LORVINOR.Forms
         {
             var properties = base.GetAnalyticsProperties();
 
-            properties.AddOrUpdate(PropertyKeys.ExerciseId, BindingContextTyped<WorkoutVideoDetailsViewModel>()?.TrackingId);
+            properties.AddOrUpdate(PropertyKeys.ExerciseId, this.BindingContextTyped<WorkoutVideoDetailsViewModel>()?.TrackingId);
 
             return properties;
         }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using LORVINOR.Forms.Feed;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Forms.Scanner;
 using LORVINOR.Core;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using LORVINOR.Core.Purchase;
 
 namespace LORVINOR.OSDepend
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using System.Threading.Tasks;
+using LORVINOR.Core.Interfaces;
 
 namespace LORVINOR.OSDepend
 {

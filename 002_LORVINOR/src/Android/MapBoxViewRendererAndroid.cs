@@ -20,7 +20,6 @@ using Naxam.Mapbox;
 using Naxam.Mapbox.Annotations;
 using Naxam.Mapbox.Platform.Droid;
 using Naxam.Mapbox.Platform.Droid.Extensions;
-using Naxam.Mapbox.Platform.Droid.Layers;
 using LORVINOR.Core;
 using LORVINOR.Forms;
 using LORVINOR.Utilities;

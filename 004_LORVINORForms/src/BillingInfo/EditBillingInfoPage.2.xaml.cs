@@ -1,17 +1,12 @@
 using System;
 using System.Globalization;
 using System.Windows.Input;
-using LORVINOR.Forms.Common.Containers;
-using LORVINOR.Forms.Helpers;
-using LORVINOR.Forms.Port;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms.BillingInfo
 {
     public partial class EditBillingInfoPage : ContentPageBase
     {
-        private StackLayout CreditCardLayout;
-        private StackLayout BankLayout;
 
         #region -- Ctor --
 
@@ -31,118 +26,6 @@ namespace LORVINOR.Forms.BillingInfo
 
         #region -- Layout --
 
-        private void InitializeComponent()
-        {
-            SetBinding(TitleProperty, nameof(EditBillingInfoViewModel.Title));
-            Appearing += (sender, e) => ExecuteCommand(viewModel => viewModel.AppearingCommand);
-
-            var backButton = new Button();
-            backButton.SetBinding(Button.CommandProperty, nameof(EditBillingInfoViewModel.BackCommand));
-
-            var loadingIndicator = new ActivityIndicator();
-            loadingIndicator.SetBinding(ActivityIndicator.IsRunningProperty, nameof(EditBillingInfoViewModel.IsLoading));
-
-            var paymentMethodLabel = new Label();
-            paymentMethodLabel.SetBinding(Label.TextProperty, nameof(EditBillingInfoViewModel.PaymentMethodText));
-
-            CreditCardLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            var creditCardOption = CreatePaymentOption(
-                CreditCardLayout,
-                nameof(EditBillingInfoViewModel.CreditCardLayoutColor),
-                nameof(EditBillingInfoViewModel.IsVisibleCardPayment),
-                nameof(EditBillingInfoViewModel.SetPaymentCreditCardCommand),
-                nameof(EditBillingInfoViewModel.CeditCardLayoutIcon),
-                nameof(EditBillingInfoViewModel.CreditCardText));
-
-            BankLayout = new StackLayout { Orientation = StackOrientation.Horizontal };
-            var bankOption = CreatePaymentOption(
-                BankLayout,
-                nameof(EditBillingInfoViewModel.BankLayoutColor),
-                nameof(EditBillingInfoViewModel.IsVisibleBankPayment),
-                nameof(EditBillingInfoViewModel.SetPaymentBankCommand),
-                nameof(EditBillingInfoViewModel.BankLayoutIcon),
-                nameof(EditBillingInfoViewModel.BankText));
-
-            var expiresLabel = new Label();
-            expiresLabel.SetBinding(Label.TextProperty, nameof(EditBillingInfoViewModel.ExpiresText));
-
-            var expiresLayout = new StackLayout
-            {
-                Orientation = StackOrientation.Horizontal,
-                Children =
-                {
-                    CreatePickerField(
-                        nameof(EditBillingInfoViewModel.MonthText),
-                        nameof(EditBillingInfoViewModel.Month),
-                        nameof(EditBillingInfoViewModel.MonthError),
-                        nameof(EditBillingInfoViewModel.MonthSource),
-                        viewModel => viewModel.ValidateMonthCommand),
-                    CreatePickerField(
-                        nameof(EditBillingInfoViewModel.YearText),
-                        nameof(EditBillingInfoViewModel.Year),
-                        nameof(EditBillingInfoViewModel.YearError),
-                        nameof(EditBillingInfoViewModel.YearSource),
-                        viewModel => viewModel.ValidateYearCommand)
-                }
-            };
-
-            var cardLayout = new StackLayout
-            {
-                Children =
-                {
-                    CreateEntryField(
-                        nameof(EditBillingInfoViewModel.FirstNameText),
-                        nameof(EditBillingInfoViewModel.FirstNameCard),
-                        nameof(EditBillingInfoViewModel.FirstNameCardError),
-                        viewModel => viewModel.ValidateFirstNameCardCommand),
-                    CreateEntryField(
-                        nameof(EditBillingInfoViewModel.LastNameText),
-                        nameof(EditBillingInfoViewModel.LastNameCard),
-                        nameof(EditBillingInfoViewModel.LastNameCardError),
-                        viewModel => viewModel.ValidateLastNameCardCommand),
-                    CreateEntryField(
-                        nameof(EditBillingInfoViewModel.NumberText),
-                        nameof(EditBillingInfoViewModel.NumberCard),
-                        nameof(EditBillingInfoViewModel.NumberCardError),
-                        viewModel => viewModel.ValidateNumberCardCommand,
-                        nameof(EditBillingInfoViewModel.CardIcon)),
-                    expiresLabel,
-                    expiresLayout,
-                    CreateEntryField(
-                        nameof(EditBillingInfoViewModel.CardPostalCodeText),
-                        nameof(EditBillingInfoViewModel.CardPostalCode),
-                        nameof(EditBillingInfoViewModel.CardPostalCodeError),
-                        viewModel => viewModel.ValidateCardPostalCodeCommand)
-                }
-            };
-            cardLayout.SetBinding(IsVisibleProperty, nameof(EditBillingInfoViewModel.IsVisibleBankLayout), converter: new InverseBooleanConverter());
-
-            var bankFormLayout = new StackLayout();
-            bankFormLayout.SetBinding(IsVisibleProperty, nameof(EditBillingInfoViewModel.IsVisibleBankLayout));
-
-            Content = new Grid
-            {
-                Children =
-                {
-                    new ScrollView
-                    {
-                        Content = new StackLayout
-                        {
-                            Children =
-                            {
-                                backButton,
-                                paymentMethodLabel,
-                                creditCardOption,
-                                bankOption,
-                                cardLayout,
-                                bankFormLayout
-                            }
-                        }
-                    },
-                    loadingIndicator
-                }
-            };
-        }
 
         private Frame CreatePaymentOption(StackLayout optionLayout, string colorPath, string visiblePath, string commandPath, string iconPath, string textPath)
         {

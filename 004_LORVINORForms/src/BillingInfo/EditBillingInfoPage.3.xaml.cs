@@ -1,7 +1,5 @@
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Services;
 using LORVINOR.DTO;
-using LORVINOR.Forms.Base;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

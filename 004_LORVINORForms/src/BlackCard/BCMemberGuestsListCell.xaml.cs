@@ -1,8 +1,5 @@
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Interfaces.BlackCard;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.EnumDefinitions;
-using LORVINOR.Utilities.Logger;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;

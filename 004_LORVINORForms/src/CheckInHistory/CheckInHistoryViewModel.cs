@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading;
 using LORVINOR.Core;
 using System.Collections.Generic;
-using LORVINOR.Core.Dependencies;
 using Xamarin.Forms;
 using Xamarin.Essentials;
 using Acr.UserDialogs;

@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 using LORVINOR.Models;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.Models;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Forms.XAML_Extensions;
 

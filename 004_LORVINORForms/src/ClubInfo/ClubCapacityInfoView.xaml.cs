@@ -1,16 +1,9 @@
 namespace LORVINOR.Forms.ClubInfo
 {
-    using LORVINOR.Core.Facades;
     using LORVINOR.Core.Interfaces;
-    using LORVINOR.Core.ServiceAbstractions;
-    using LORVINOR.Core.Services;
-    using LORVINOR.Core.Utilities.EventSystem;
-    using LORVINOR.DTO.Social;
-    using LORVINOR.Utilities.Logs;
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubCapacityInfoView : StackLayout
     {
         public Label ClubNameLabel => this.PrivateClubNameLabel;
@@ -25,10 +18,5 @@ namespace LORVINOR.Forms.ClubInfo
             set { this.Handle.IsVisible = value; }
         }
 
-        public ClubCapacityInfoView()
-        {
-            // Handle and PrivateClubNameLabel stay null until this runs.
-            this.InitializeComponent();
-        }
     }
 }

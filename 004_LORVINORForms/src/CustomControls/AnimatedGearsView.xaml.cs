@@ -1,5 +1,4 @@
 using System.Threading;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.ExtensionMethods;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;

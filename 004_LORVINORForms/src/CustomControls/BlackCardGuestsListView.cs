@@ -5,6 +5,9 @@ namespace LORVINOR.Forms.CustomControls
 {
     public partial class BlackCardGuestsListView : ListView
     {
+        readonly Color _color1;
+        readonly Color _color2;
+
         public BlackCardGuestsListView()
         {
             _color1 = ResourceHelper.Get<Color>(ResourceKeys.Global_Colors_PFPurple);

@@ -2,12 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Forms.DependencyInterfaces;
-using LORVINOR.Utilities.Log;
-using LORVINOR.Core.ServiceConnectors;
-using LORVINOR.Utilities.Constants;
-using LORVINOR.OSDepend.Controls;
 
 namespace LORVINOR.Forms.CustomControls
 {

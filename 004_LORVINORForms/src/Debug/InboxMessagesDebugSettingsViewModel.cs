@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.AppInbox;
 using LORVINOR.OSDepend;
 using LORVINOR.OSDepend.Mocks;
 using Xamarin.Forms;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Acr.UserDialogs;
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;

@@ -1,7 +1,6 @@
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.DataModels.Enums;
 using System;
 using System.Collections.Generic;
 
@@ -37,7 +36,7 @@ namespace LORVINOR.Forms.LiveWorkouts
                 if (String.Equals(mFormattedDate, value, StringComparison.Ordinal))
                     return;
                 mFormattedDate = value;
-                OnPropertyChanged(nameof(FormattedDate));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(FormattedDate)));
             }
         }
 
@@ -53,7 +52,7 @@ namespace LORVINOR.Forms.LiveWorkouts
                 if (String.Equals(mTitle, value, StringComparison.Ordinal))
                     return;
                 mTitle = value;
-                OnPropertyChanged(nameof(Title));
+                OnPropertyChanged(new System.ComponentModel.PropertyChangedEventArgs(nameof(Title)));
             }
         }
     }

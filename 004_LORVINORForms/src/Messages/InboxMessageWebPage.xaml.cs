@@ -1,4 +1,3 @@
-using LORVINOR.Forms.ViewModels;
 using LORVINOR.OSDepend.Salesforce;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

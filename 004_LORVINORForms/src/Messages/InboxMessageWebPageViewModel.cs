@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Dependencies;
 using LORVINOR.OSDepend.Salesforce;
 using System;
 using System.Windows.Input;

@@ -1,23 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Initializers;
 using System.Linq;
 using System.Threading.Tasks;
-using System.Utils;
-using System.Utils.Commands;
-using System.Utils.KeyValuePairStore;
 using System.Windows.Input;
 using Plugin.PushNotification;
 using Xamarin.Forms;
 using LORVINOR.Core;
-using LORVINOR.Core.BaseTypes;
-using LORVINOR.Core.Helpers;
-using LORVINOR.Core.Models;
-using LORVINOR.Core.Services;
-using LORVINOR.OSDepend.Analytics.Attributes.Args;
 using LORVINOR.OSDepend.Salesforce;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.Tools;
 
 namespace LORVINOR.Forms.Messages
 {

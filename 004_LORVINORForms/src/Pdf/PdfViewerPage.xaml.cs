@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.DTO.Model;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Sharpnado.Presentation.Forms;

@@ -1,4 +1,3 @@
-using LORVINOR.Forms.Subscription;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -5,7 +5,6 @@ using System.Windows.Input;
 using LORVINOR.Core;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Forms.Upgrade.Subscription;
-using LORVINOR.Forms.ViewModels;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Xamarin.Forms;
 
@@ -38,6 +37,19 @@ namespace LORVINOR.Forms.Upgrade
         {
             get => _isBusy;
             set => SetProperty(ref _isBusy, value);
+        }
+
+        public System.Collections.ObjectModel.ObservableCollection<UpgradeBenefitModel> BenefitsWithMembershipPlus { get; } = new System.Collections.ObjectModel.ObservableCollection<UpgradeBenefitModel>();
+
+        /// <summary>
+        /// The SVG resources of the benefits' icons.
+        /// </summary>
+        protected static class Image
+        {
+            public const string BlueCoinIcon = "resource://LORVINOR.Forms.Resources.SvgImages.blue_coin.svg";
+            public const string BlueCheckMarkIcon = "resource://LORVINOR.Forms.Resources.SvgImages.blue_check_mark.svg";
+            public const string StopwatchIcon = "resource://LORVINOR.Forms.Resources.SvgImages.stopwatch.svg";
+            public const string Calendar = "resource://LORVINOR.Forms.Resources.SvgImages.calendar.svg";
         }
         
         public ICommand ShowClassicSubscriptionCommand => LazyCommandInitializer(() => new ExtendedCommand(ShowClassicSubscriptionHandler));

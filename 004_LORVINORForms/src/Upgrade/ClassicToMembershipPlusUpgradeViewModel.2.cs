@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.DTO.GALDALIN.Consumer.Responses;
 using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms.Upgrade

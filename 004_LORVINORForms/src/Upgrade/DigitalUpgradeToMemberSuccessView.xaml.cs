@@ -1,5 +1,3 @@
-using LORVINOR.Core.Dependencies;
-using LORVINOR.Forms.Models;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,4 @@
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Forms.Views;
 using System.Windows.Input;
 using Xamarin.Forms;
 

@@ -1,6 +1,5 @@
 using System;
 using LORVINOR.Core;
-using LORVINOR.DTO.GALDALIN.Consumer.Responses;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 
 namespace LORVINOR.Forms.Upgrade

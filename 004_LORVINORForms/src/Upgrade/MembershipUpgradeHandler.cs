@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.DTO.GALDALIN.Consumer.Responses;
 using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms.Upgrade

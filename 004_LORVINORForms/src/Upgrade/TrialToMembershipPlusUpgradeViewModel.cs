@@ -2,8 +2,6 @@ using Acr.UserDialogs;
 using LORVINOR.Core;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Forms.Views;
-using LORVINOR.Forms.Views.Tabbar.Home.MembershipCardPage;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO;
 using LORVINOR.Models.DTO.GALDALIN;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.AppInbox;
 using LORVINOR.Forms.Messages;
 using LORVINOR.OSDepend.Salesforce;
 using LORVINOR.Utilities;

@@ -6,9 +6,6 @@ using LORVINOR.Core;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Forms.Scanner;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.OSDepend.Tools;
-using LORVINOR.UI.Backend;
-using LORVINOR.UI.Forms.Resources;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 

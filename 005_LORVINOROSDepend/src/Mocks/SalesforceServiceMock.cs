@@ -1,4 +1,5 @@
 using LORVINOR.OSDepend.Salesforce;
+using LORVINOR.Core.Salesforce;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -154,6 +155,23 @@ namespace LORVINOR.OSDepend.Mocks
 
         public void Shutdown()
         {
+        }
+
+        public void Restart()
+        {
+        }
+
+        public bool UpdateClientAttributes(Dictionary<string, string> attributes, List<string> tags)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The mock refreshes at once, so there is never a refresh to wait for.
+        /// </summary>
+        public Task WaitRefreshInboxMessagesComplete(TimeSpan timeout)
+        {
+            return Task.CompletedTask;
         }
 
         public void SetInAppMessagesEnabled(bool enabled)

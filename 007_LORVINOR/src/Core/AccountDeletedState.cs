@@ -1,4 +1,3 @@
-using LORVINOR.Core.ServiceInterfaces;
 
 namespace LORVINOR.Core
 {

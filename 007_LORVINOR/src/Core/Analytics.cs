@@ -14,7 +14,10 @@ using LORVINOR.Utilities;
 using AppCenterAnalytics = Microsoft.AppCenter.Analytics.Analytics;
 using static LORVINOR.Core.Analytics.EventKeys;
 using static LORVINOR.Core.Analytics.PropertyKeys;
-using Environment = LORVINOR.Utilities.Environment;
+using Environment = LORVINOR.Core.Environment;
+using LORVINOR.Core.Extensions;
+using APIError = LORVINOR.Models.DTO.GALDALIN.APIError;
+using ErrorResponse = LORVINOR.Models.DTO.GALDALIN.ErrorResponse;
 
 namespace LORVINOR.Core
 {
@@ -519,7 +522,7 @@ namespace LORVINOR.Core
                     AddFirstGroupFromRegex(properties, GALDALINResponseMessage, exception as GALDALINException, "\"message\":\"([^\"]*)\"");
                     // The raw response is added in full here. SanitizeProperties later cuts it to
                     // 125 characters.
-                    properties.Add(GALDALINResponse, (exception as GALDALINException).Response);
+                    properties.Add(PropertyKeys.GALDALINResponse, (exception as GALDALINException).Response);
                 }
                 else if ((object)exception is RefreshTokenHandlerException)
                 {

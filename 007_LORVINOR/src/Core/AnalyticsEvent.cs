@@ -1,4 +1,6 @@
 using System;
+using IFirebaseService = LORVINOR.Core.AnalyticsService.Firebase.IFirebaseAnalyticsProvider;
+using IApptentiveService = LORVINOR.Core.AnalyticsService.Apptentive.IApptentiveAnalyticsProvider;
 
 namespace LORVINOR.Core
 {

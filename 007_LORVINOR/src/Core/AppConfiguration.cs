@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading.Tasks;
-using LORVINOR.APIProxy.Mock.Core;
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;

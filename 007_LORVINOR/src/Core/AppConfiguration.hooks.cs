@@ -1,13 +1,13 @@
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;
 using Newtonsoft.Json;
 using System.Collections.Generic;
-using LORVINOR.APIProxy.Mock.Core;
 using System.ComponentModel;
 
 namespace LORVINOR.Core

@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using LORVINOR.APIProxy.Mock.Core;
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;

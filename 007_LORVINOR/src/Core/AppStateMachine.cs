@@ -1,3 +1,4 @@
+using LORVINOR.Core.Extensions;
 using System;
 using System.Threading.Tasks;
 using Acr.UserDialogs;

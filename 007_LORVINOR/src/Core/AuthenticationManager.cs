@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Web;
 using IdentityModel.Client;
+using IdentityModel.OidcClient;
 using Microsoft.IdentityModel.Tokens;
 using LORVINOR.Models.DTO.Auth;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
@@ -16,6 +17,15 @@ namespace LORVINOR.Core
 {
     public class AuthenticationManager
     {
+        /// <summary>
+        /// The two sign-in paths: LogInNative (credentials in the app) and LogInUniversal (the browser).
+        /// </summary>
+        public enum LoginType
+        {
+            Native,
+            Universal
+        }
+
         private static readonly System.IdentityModel.Tokens.Jwt.JwtSecurityTokenHandler JwtSecurityTokenHandler = new System.IdentityModel.Tokens.Jwt.JwtSecurityTokenHandler();
         /// <summary>
         /// A 30 second margin used in the expiry check below.
@@ -249,7 +259,7 @@ namespace LORVINOR.Core
             }
 
             Analytics.Current.TrackLinkIntent(new LinkIntent(LinkIntent.IntentTypes.Auth0Login), Analytics.LinkAction.Navigating);
-            LORVINOR.Utilities.TaskExtensions.DoNotAwait(Dependencies.Authentication.LaunchOAuth(fromPage,
+            LORVINOR.Core.Extensions.TaskExtensions.DoNotAwait(Dependencies.Authentication.LaunchOAuth(fromPage,
                 () => { browserDisplayed?.Invoke(); },
                 async (bool success, AuthenticationIDPResponse response) =>
                 {
@@ -304,7 +314,7 @@ namespace LORVINOR.Core
                 NameValueCollection queryParams = HttpUtility.ParseQueryString(uri.Query);
                 string email = queryParams.Get("userAuthFailure");
                 var migrationResult = await Dependencies.GALDALINServices.MigrateUser(email, false);
-                if (migrationResult == MobileServiceDTOExtensions.UserMigrationStatus.Initiated)
+                if (migrationResult == MobileServiceDTOExtensions.UserMigrationStatus.MigrationSuccessfullyInitiated)
                 {
                     migrationInitiated = true;
                 }

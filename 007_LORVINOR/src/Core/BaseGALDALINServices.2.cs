@@ -15,7 +15,6 @@ using MethodDecorator;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Models;
 using static LORVINOR.Models.DTO.GALDALIN.MobileService.MobileServiceDTOExtensions;
-using LORVINOR.Models.DTO.GALDALIN.LogService;
 
 namespace LORVINOR.Core
 {
@@ -31,7 +30,7 @@ namespace LORVINOR.Core
             try
             {
                 // A null search query is sent as an empty string.
-                clubServiceResponse = await AuthenticatedMobileService.GetClubsForUserAsync(lat, lon, $"{(string.IsNullOrEmpty(searchQuery) ? "" : searchQuery)}");
+                clubServiceResponse = (await AuthenticatedMobileService.GetClubsAsync(lat, lon, $"{(string.IsNullOrEmpty(searchQuery) ? "" : searchQuery)}")).Result?.Clubs?.ToArray() ?? clubServiceResponse;
             }
             catch (GALDALINException ex)
             {
@@ -65,7 +64,7 @@ namespace LORVINOR.Core
             {
                 // The second argument is always true here, and includeOccupancy is passed through
                 // unchanged, including null.
-                clubServiceResponse = await AuthenticatedMobileService.GetClubInfoForUserAsync(galdalinClubId, true, null, includeOccupancy);
+                clubServiceResponse = (await AuthenticatedMobileService.GetClubByIdAsync(includeOccupancy, galdalinClubId)).Result;
 
             }
             catch (GALDALINException ex)
@@ -77,35 +76,13 @@ namespace LORVINOR.Core
         }
 
         [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<BffExtendedClub> GetHomeClub(bool? includeOccupancy)
-        {
-            try
-            {
-                return (await AuthenticatedMobileService.GetHomeClubAsync(null, includeOccupancy));
-            }
-            catch (GALDALINException ex)
-            {
-                Logger.Current.Error(ex);
-                // The home club call failed, so this falls back to the home club id kept in
-                // settings. The club is then fetched through the club info call, which logs and
-                // returns null on failure instead of throwing.
-                if (!string.IsNullOrEmpty(Settings.User?.HomeClubId?.Value))
-                {
-                    // A GALDALINException thrown again here is not caught by this handler.
-                    return (await GetClubInfo(Settings.User?.HomeClubId?.Value, includeOccupancy));
-                }
-                return null;
-            }
-        }
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
         public async Task<GALDALINServicesResponse<BffSingleOffer>> GetOffer(string galdalinOfferId)
         {
             GALDALINServicesResponse<BffSingleOffer> offerRes = null;
 
             try
             {
-                offerRes = new GALDALINServicesResponse<BffSingleOffer>(false, await AuthenticatedMobileService.GetOfferForUserAsync(galdalinOfferId), string.Empty);
+                offerRes = new GALDALINServicesResponse<BffSingleOffer>(false, (await AuthenticatedMobileService.GetOfferByIDAsync(galdalinOfferId)).Result, string.Empty);
             }
             catch (Exception e)
             {
@@ -133,7 +110,7 @@ namespace LORVINOR.Core
 
             try
             {
-                clubCapacity = new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(false, await AuthenticatedMobileService.GetClubCapacityHistoryForUserAsync(galdalinClubId), string.Empty);
+                clubCapacity = new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(false, (await AuthenticatedMobileService.GetClubCapacityHistoryAsync(galdalinClubId)).Result, string.Empty);
             }
             catch (Exception e)
             {
@@ -160,6 +137,16 @@ namespace LORVINOR.Core
         protected IMobileService AuthenticatedMobileService { get; set; }
         protected IMobileService CdeHostedMobileService { get; set; }
         protected IMobileService UnauthenticatedMobileService { get; set; }
+
+        /// <summary>
+        /// Builds the mobile services (and what they share) for the current sign-in.
+        /// </summary>
+        public abstract void InitializeServices();
+
+        /// <summary>
+        /// Where InitializeServices already sets the unauthenticated service, nothing more is needed.
+        /// </summary>
+        protected virtual Task InitializeUnauthenticatedService(bool overwriteExisting = false, bool withAuth = true) => Task.CompletedTask;
         protected string AcceptLanugage => "en-US";
 
         protected string PlatformName => DeviceInfo.Platform.ToString();
@@ -238,89 +225,13 @@ namespace LORVINOR.Core
 
         public async Task<bool> PostSupportRequest(SupportRequest supportRequest)
         {
-            UserLog userLog = new UserLog()
-            {
-                UserId = Settings.User != null ? Settings.User.GaldalinID.Value : "",
-                Email = supportRequest.HelpQuestion,
-                CreatedDate = System.DateTime.Now,
-                Platform = Device.RuntimePlatform,
-                DeviceUID = Settings.DeviceUID.Value,
-                ApplicationVersion = $"{AppInfo.VersionString} - {AppInfo.BuildString}",
-                AppCenterVersion = $"{AppInfo.VersionString} - {AppInfo.BuildString}",
-                Product = (Device.RuntimePlatform == Device.iOS) ? "iOS Mobile" : "Android Mobile",
-                Message = string.Empty,
-                Exception = string.Empty,
-                MachineName = string.Empty,
-                ServerName = string.Empty,
-                ThreadId = 1,
-                Source = string.Empty,
-                StackTrace = string.Empty,
-                LevelType = "Error",
-                MemberCardNo = Settings.User.MemberNumber.Value,
-                InAppLoggingId = Settings.DeviceUID.Value,
-                Plan = Settings.User.Plan.Name,
-                ICEnabled = true,
-                JavaScriptEnabled = true,
-                Interruption = LogType.FormatEnum("Physical Damage To Device"),
-                Contact = "",
-                AccountName = "",
-                Asset = string.Empty,
-                AccountNumber = "",
-                Application = "MemberServices",
-                Centre = "",
-                User = Settings.User != null ? Settings.User.GaldalinID.Value : "",
-                Connection = "",
-                ConnectionType = "",
-                CorrelationId = Guid.NewGuid().ToString(),
-                Country = "USA",
-            };
-
-            // The request is posted under the host's externallogs path, and the bool result of
-            // that post is returned directly.
-            return await Dependencies.Rest.PostAsync<bool>($"{BaseUrlHost}/api/externallogs", userLog);
+            return await SubmitSupportRequest(supportRequest);
         }
     #region Referrals
         [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
         public async Task<GALDALINServicesResponse<ReferralResponse>> GetReferralsForUser(Action<CachingResponse<ReferralResponse>> referralFetchCompleted = null, bool? autoReset = null)
         {
-            GALDALINServicesResponse<ReferralResponse> serviceResponse = null;
-            // The cache is read under the Referrals key, and the same creation call is passed in
-            // as its start-up step. Without an explicit value, autoReset defaults to true.
-            try
-            {
-                // Use the cache service to handle caching
-                return (await Cache.GetCachedObjectResponse(
-                        // Func for getting the referrals
-                        async () =>
-                        {
-                            // Call the back-end web service asking for the referral information
-                            var mobileServiceResponse = await AuthenticatedMobileService.GetReferralsForUserAsync();
-                            // Convert the response to the object our app uses
-                            return (mobileServiceResponse.Convert());
-                        },
-                        // The Func to create the referral to start the process
-                        CreateReferralsResponse,
-                        // The callback to invoke when the referrals are retrieved
-                        referralFetchCompleted,
-                        // The objects unique id
-                        CachingKeys.Referrals.ToString(),
-                        // The length of time to cache the response
-                        TimeSpan.FromMinutes(Configuration.Get(c => c.Settings.ReferralsRefreshInMinutes)),
-                        // If automatically reset the cache
-                        autoReset ?? true
-                    ));
-            }
-            catch (GALDALINException ex)
-            {
-                // If the creation call also fails, its GALDALINException propagates out of this
-                // handler. Otherwise the method returns null, because serviceResponse is never
-                // assigned.
-                Logger.Current.Error(ex);
-                // The process to query for referrals is not done. We need to create the referral request
-                await CreateReferralsResponse();
-            }
-
-            return serviceResponse;
+            return await GetReferralsForUserWithCache(autoReset, referralFetchCompleted);
         }
 
         public async Task CreateReferralsResponse()
@@ -340,114 +251,10 @@ namespace LORVINOR.Core
 
         #region Loyalty
 
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<GALDALINServicesResponse<LoyaltyDashboardResponse>> GetLoyaltyDashboard()
-        {
-            // Only GALDALINException is logged here before being rethrown. Other exceptions from the
-            // cache or the service pass through without being logged.
-            try
-            {
-                return (await this.Cache.GetCachedObjectResponse(
-                        // Func for getting the loyalty dashboard
-                        async () =>
-                        {
-                            // Call the back-end web service asking for the loyalty dashboard
-                            var mobileServiceResponse = await AuthenticatedMobileService.GetLoyaltyDashboardAsync();
-                            // Convert the response to the object our app uses
-                            return(mobileServiceResponse.Convert());
-                        },
-                        // No Func to start a creation process
-                        null,
-                        // No callback to invoke when the dashboard is retrieved
-                        null,
-                        // The objects unique id
-                        CachingKeys.LoyaltyDashboard.ToString(),
-                        // The length of time to cache the response
-                        TimeSpan.FromMinutes(Configuration.Get(c => c.Settings.LoyaltyDashboardRefreshInMinutes)),
-                        // If automatically reset the cache
-                        true
-                    ));
-
-            }
-            catch (GALDALINException ex)
-            {
-                Logger.Current.Error(ex);
-                // If we make it here, an unknown error has occurred.
-                throw ex;
-            }
-        }
 
         #endregion
 
         public string DigitalMemberPrefix => "GALDALIN.Membership.DigitalMember";
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<AccountLookupResponse> AccountLookup(string email)
-        {
-            return (await AuthenticatedMobileService.GetAccountStatusAsync(email));
-        }
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<UserMigrationStatus> MigrateUser(string email, bool alwaysTry = false)
-        {
-            // alwaysTry is not used. The cast requires the unauthenticated service to be the
-            // concrete MobileService type, or it throws InvalidCastException.
-            return (await ((MobileService)UnauthenticatedMobileService).GetUserMigrationStatusAsync(email));
-        }
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<CreateAccountResponse> SetPassword(string email, string password)
-        {
-            CreateAccountResponse response = null;
-            try
-            {
-                var result = await ((MobileService)UnauthenticatedMobileService).SetUserPasswordAsync(new SetPasswordRequestModel()
-                {
-                    Password = password,
-                    UserName = email
-                });
-
-                // A false result produces no response object, so the method returns null rather
-                // than an error result.
-                if (result)
-                {
-                    response = new CreateAccountResponse() { Result = CreateAccountResult.Success };
-                }
-            }
-            catch (Exception e)
-            {
-                response = ParseCreateAccountException(e);
-            }
-
-            return response;
-        }        
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<CreateAccountResponse> CreateAccount(string firstName, string lastName, string email, string password)
-        {
-            CreateAccountResponse response = null;
-            try
-            {
-                var result = await ((MobileService)UnauthenticatedMobileService).CreateUserAccountAsync(new CreateAccountRequestModel()
-                {
-                    Password = password,
-                    UserName = email,
-                    FirstName = firstName,
-                    LastName = lastName,
-                    EmailAddress = email
-                });
-
-                // The result of the create call is not inspected. Reaching this line without an
-                // exception counts as success.
-                return new CreateAccountResponse() { Result = CreateAccountResult.Success };
-            }
-            catch (Exception e)
-            {
-                response = ParseCreateAccountException(e);
-            }
-
-            return response;
-        }
 
         private CreateAccountResponse ParseCreateAccountException(Exception e)
         {
@@ -456,18 +263,18 @@ namespace LORVINOR.Core
                 // The checks run in order: 409 means the account already exists, and 500 means a
                 // server error. A 400 is mapped only when it carries a typed error body.
                 if (ex.StatusCode == 409)
-                    return new CreateAccountResponse() { Result = CreateAccountResult.AccountAlreadyExists };
+                    return new CreateAccountResponse() { Result = CreateAccountResult.NotUniqueEmail };
                 else if (ex.StatusCode == 500)
-                    return new CreateAccountResponse() { Result = CreateAccountResult.ErrorOccurred };
-                else if (e is GALDALINException<ErrorResponse> ex2 && ex2.StatusCode == 400)
+                    return new CreateAccountResponse() { Result = CreateAccountResult.ServerError };
+                else if (e is GALDALINException<LORVINOR.Models.DTO.GALDALIN.ErrorResponse> ex2 && ex2.StatusCode == 400)
                 {
                     // A 400 whose errors match neither password marker falls through to the final
                     // UnknownError, which carries no message. Only the last else branch keeps the
                     // exception message.
                     if (ex2.Result.Errors.Any(error => error.Message.Contains("PasswordDictionaryError")))
-                        return new CreateAccountResponse() { Result = CreateAccountResult.PasswordContainedInDictionary };
+                        return new CreateAccountResponse() { Result = CreateAccountResult.PasswordTooCommon };
                     else if (ex2.Result.Errors.Any(error => error.Message.Contains("PasswordNoUserInfoError")))
-                        return new CreateAccountResponse() { Result = CreateAccountResult.PasswordContainedUserInfo };
+                        return new CreateAccountResponse() { Result = CreateAccountResult.PasswordContainsUserInformation };
                 }
                 else
                     return new CreateAccountResponse() { Result = CreateAccountResult.UnknownError, Message = ex.Message };
@@ -475,16 +282,6 @@ namespace LORVINOR.Core
             }
 
             return new CreateAccountResponse() { Result = CreateAccountResult.UnknownError };
-        }
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<MembershipLinkingResult> LinkMembership(string abcBarcode, string abcPostalCode)
-        {
-            return (await AuthenticatedMobileService.LinkAccessMemberAndCurrentGALDALINAccountAsync(new ActiveBarcodeCenter()
-            {
-                Barcode = abcBarcode,
-                PostalCode = abcPostalCode
-            })).Convert();
         }
     }
 }

@@ -12,8 +12,6 @@ using LORVINOR.Utilities;
 using PropertyChanged;
 using MethodTimer;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.RequestParameter;
-using LORVINOR.Utilities.Models;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -25,13 +23,13 @@ using System.Runtime.Serialization.Json;
 using System.Text;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
-using Xamarin.Forms.Maps;
-using static LORVINOR.Constants;
+using LORVINOR.Models.DTO.GALDALIN.CdeService;
 using System.IO;
 using System.Security.Cryptography;
 using Xamarin.Forms;
 using MethodDecorator.Fody.Interfaces;
 using LORVINOR.OSDepend;
+using static LORVINOR.Core.GALDALINServicesResponse;
 
 #if (TEST)
 using TT = LORVINOR.Tests.TestTools;
@@ -42,82 +40,7 @@ namespace LORVINOR.Core
 {
     public abstract partial class BaseGALDALINServices : IPFX
     {
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>> GetListOfUpgradableOffersAsync(ObservableCollection<string> offerIds)
-        {
-            try
-            {
-                List<Task<GALDALINResponse<BffSingleOffer>>> singleOfferTasks = new List<Task<GALDALINResponse<BffSingleOffer>>>();
-                foreach (var galdalinOfferId in offerIds)
-                    singleOfferTasks.Add(AuthenticatedMobileService?.GetSingleOfferAsync(galdalinOfferId));
 
-                var responses = await Task.WhenAll(singleOfferTasks);
-
-                var status = GALDALINResponseExtensions.GetStatusFromResponses(responses);
-
-                var success = responses.Where(t => t.IsSuccess()).ToList();
-
-                ObservableCollection<BffSingleOffer> result = new ObservableCollection<BffSingleOffer>();
-                success.ForEach(el => result.Add(el.Result));
-
-                return new GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>(result, GALDALINServicesResponse.Source.Service, null, null);
-            }
-            catch (Exception ex)
-            {
-                Analytics.Current.TrackException(ex);
-                return new GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>(null, GALDALINServicesResponse.Source.Service, null);
-            }
-        }
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<GALDALINServicesResponse<Stream>> GenerateAgreementPreviewAsync(string galdalinOfferId)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService?.GenerateAgreementPreviewAsync(galdalinOfferId);
-
-                var result = GALDALINResponseExtensions.LogGALDALINResponse(response, Source);
-
-                if (result != null && ((GALDALINResponse)result).StatusCode == (int)HttpStatusCode.OK)
-                {
-                    var plainTextStream = new MemoryStream();
-                    byte[] last16Bytes = new byte[AES256GCMEncryptionTool.NONCE_LEN_BS];
-                    result.Result.Stream.Seek(-last16Bytes.Length, SeekOrigin.End);
-                    result.Result.Stream.Read(last16Bytes, 0, last16Bytes.Length);
-
-                    AES256GCMEncryptionTool.DecryptGCM(
-                        result.Result.Stream, 
-                        last16Bytes, plainTextStream,
-                        InMemorySecurityServices.GetEntry(LORVINOR.Constants.GALDALIN_CONFIG_KEY_AES_GCM_KEY_VERSION), 
-                        InMemorySecurityServices.GetEntryAsBytes(LORVINOR.Constants.GALDALIN_CONFIG_KEY_AES_GCM_KEY),
-                        InMemorySecurityServices.GetEntry(LORVINOR.Constants.GALDALIN_CONFIG_KEY_AES_GCM_SALT)
-                        );
-
-                    plainTextStream.Position = 0;
-                    GALDALINServicesResponse<Stream> successResult = new GALDALINServicesResponse<Stream>(plainTextStream, GALDALINServicesResponse.Source.Service, null, null);
-                    return successResult;
-                }
-                else
-                {
-                    var successResult = new GALDALINServicesResponse<Stream>(null, GALDALINServicesResponse.Source.Service, null, result);
-                    return successResult;
-                }
-
-            }
-            catch (TaskCanceledException ex)
-            {
-                LORVINOR.Utilities.Logger.Current.Error(ex);
-                Analytics.Current.TrackException(ex);
-                return new GALDALINServicesResponse<Stream>(null, GALDALINServicesResponse.Source.Service, ex, null);
-            }
-            catch (Exception ex)
-            {
-                LORVINOR.Utilities.Logger.Current.Error(ex);
-                Analytics.Current.TrackException(ex);
-                return new GALDALINServicesResponse<Stream>(null, GALDALINServicesResponse.Source.Unknown, ex, null);
-            }
-
-        }
 
         #region Perk APIs
 
@@ -130,16 +53,16 @@ namespace LORVINOR.Core
                 System.Func<Task<BffPerks>> fetchTask = async () =>
                 {
                     var success = await AuthenticatedMobileService?.GetPerksAsync(includePersonalization, openedFeatureFlags)
-                        .LogGALDALINResponse(Source);
-                    return success.ValidateInBff() ? success.Result : throw new Exception("Get perks response validation failed.");
+                        .LogGALDALINResponse();
+                    return success?.IsSuccessStatusCode() == true && success.Result != null ? success.Result : throw new Exception("Get perks response validation failed.");
                 };
 
                 var cachedPerks = await Dependencies.Caching.Get(GetPerksCacheKey, fetchTask,
-                    TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.CachingLifespanInMin.PerksData)),
-                    CacheRetrievalMode.CacheOnly);
+                    TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.PerksDataCachingLifespanInMinutes)),
+                    CacheRetrievalMode.UseCache);
 
                 if (cachedPerks.ResponseStatus != CachingResponse.Status.Error)
-                    return new GALDALINServicesResponse<BffPerks>(cachedPerks.Data, cachedPerks.ConvertCachingStatus());
+                    return new GALDALINServicesResponse<BffPerks>(cachedPerks.Data, ConvertSourceEnum(cachedPerks.ResponseStatus));
                 else
                     LORVINOR.Utilities.Logger.Current.Error(cachedPerks.Error);
             }
@@ -156,7 +79,7 @@ namespace LORVINOR.Core
         {
             get
             {
-                return MonkeyCacheCaching.GetCacheKey(perksDataPrefix, typeof(BffPerks));
+                return MonkeyCacheCaching.GetCacheKey(perksDataPrefix, typeof(BffPerks), 1);
             }
         }
 
@@ -187,8 +110,8 @@ namespace LORVINOR.Core
         {
             try
             {
-                var success = await AuthenticatedMobileService?.SendPerkLastSeenAsync().LogGALDALINResponse(Source);
-                return new GALDALINServicesResponse<bool>(success?.IsSuccess() == true, Source);
+                var success = await AuthenticatedMobileService?.SendPerkLastSeenAsync(new PerkLastSeen { LastSeen = DateTime.UtcNow }).LogGALDALINResponse();
+                return new GALDALINServicesResponse<bool>(success?.IsSuccessStatusCode() == true, Source.Service);
             }
             catch (Exception ex)
             {
@@ -205,8 +128,8 @@ namespace LORVINOR.Core
         {
             try
             {
-                var success = await AuthenticatedMobileService?.GetPerkPersonalizationAsync().LogGALDALINResponse(Source);
-                return new GALDALINServicesResponse<BffPerkPersonalization>(success?.Result, Source);
+                var success = await AuthenticatedMobileService?.GetPerkPersonalizationAsync().LogGALDALINResponse();
+                return new GALDALINServicesResponse<BffPerkPersonalization>(success?.Result, Source.Service);
             }
             catch (Exception ex)
             {
@@ -217,39 +140,21 @@ namespace LORVINOR.Core
 
         }
         #endregion Perk APIs
-
         #region Fetch APIs
 
-
-        /// <summary>
-        /// Gets Sport workouts.
-        /// </summary>
-        /// <returns>The sports.</returns>
-        async Task<List<Sport>> GetSportsDefinitions()
+        private async Task<GALDALINServicesResponse<BffPerks>> FetchPerks(bool includePersonalization, IEnumerable<string> openedFeatureFlags)
         {
-            var response = (await AuthenticatedMobileService.GetSportsWorkoutsAsync(null)).LogGALDALINResponse();
-
-            if (!response.Validate())
-                throw new Exception("GetSportsDefinitions response validation failed.");
-
-            var responseResult = response.Result;
-            return responseResult.Convert();
-        }
-
-
-        /// <summary>
-        /// Gets the exercise videos from GALDALIN endpoint.
-        /// </summary>
-        /// <returns>The exercise videos.</returns>
-        async Task<List<ExerciseVideo>> GetExerciseVideos()
-        {
-            var response = (await AuthenticatedMobileService.GetExercisesAsync()).LogGALDALINResponse();
-
-            if (!response.Validate())
-                throw new Exception("GetExercises response validation failed.");
-
-            var responseResult = response.Result;
-            return responseResult.Convert(ThumbnailDescription, StreamingDescription);
+            try
+            {
+                var success = await AuthenticatedMobileService?.GetPerksAsync(includePersonalization, openedFeatureFlags).LogGALDALINResponse();
+                return new GALDALINServicesResponse<BffPerks>(success?.Result, Source.Service);
+            }
+            catch (Exception ex)
+            {
+                LORVINOR.Utilities.Logger.Current.Error(ex);
+                Analytics.Current.TrackException(ex);
+                return new GALDALINServicesResponse<BffPerks>(null, Source.Service, ex, null);
+            }
         }
 
         #endregion Fetch APIs
@@ -261,10 +166,10 @@ namespace LORVINOR.Core
         /// Fetches the member's agreement info.
         /// </summary>
         /// <returns>The agreement info fetch task.</returns>
-        async Task<AgreementInformation> GetAgreementInfoAsync()
+        public async Task<GALDALINServicesResponse<AgreementInformation>> GetAgreementInfoAsync()
         {
             var response = (await AuthenticatedMobileService?.GetAgreementInformationAsync()).LogGALDALINResponse();
-            return response?.Result;
+            return new GALDALINServicesResponse<AgreementInformation>(response?.Result);
         }
 
 
@@ -315,7 +220,7 @@ namespace LORVINOR.Core
             cachingKey = cachingKey + "&galdalinWorkoutID=" + galdalinWorkoutID;
             try
             {
-                var cachedWorkout = await Dependencies.Caching.Get(MonkeyCacheCaching.GetCacheKey(cachingKey, typeof(PredefinedRoutine)), fetchTask,
+                var cachedWorkout = await Dependencies.Caching.Get(MonkeyCacheCaching.GetCacheKey(cachingKey, typeof(PredefinedRoutine), 1), fetchTask,
                     TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.PredefinedWorkoutCachingLifespanInMinutes)),
                     CacheRetrievalMode.UseCache);
 
@@ -397,10 +302,10 @@ namespace LORVINOR.Core
         [MethodCallInterceptor]
         public async Task<GALDALINServicesResponse<string>> GetSSOToken()
         {
-            var response = await AuthenticatedMobileService?.GetSSOTokenAsync().LogGALDALINResponse(Source);
-            var result = response?.Result?.Token;
+            var response = await AuthenticatedMobileService?.GenerateSsoTokenAsync().LogGALDALINResponse();
+            var result = response?.Result?.SsoToken;
 
-            return new GALDALINServicesResponse<string>(result, Source, response?.Exception, response);
+            return new GALDALINServicesResponse<string>(result, Source.Service) { ResponseStatusCode = (HttpStatusCode?)response?.StatusCode };
         }
 
         #endregion

@@ -11,11 +11,10 @@ using LORVINOR.Models.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
-using Environment = LORVINOR.Models.Environment;
+using Environment = LORVINOR.Core.Environment;
 using MemberProfile = LORVINOR.Models.MemberProfile;
 using MobileService = LORVINOR.Models.DTO.GALDALIN.MobileService;
 using GALDALIN = LORVINOR.Models.DTO.GALDALIN.MobileService;
-using GALDALINPushToken = LORVINOR.Models.DTO.GALDALIN.MobileService.PushRegistration;
 using System.Collections.Generic;
 
 namespace LORVINOR.Core
@@ -88,8 +87,8 @@ namespace LORVINOR.Core
                                         double? weight = null,
                                         MemberProfile.FitnessGoals? fitnessGoal = null,
                                         MemberProfile.FitnessExperiences? fitnessExperience = null,
-                                        MemberProfile.WeightUnits weightUnit = MemberProfile.WeightUnits.Pounds,
-                                        MemberProfile.HeightUnits heightUnit = MemberProfile.HeightUnits.Feet,
+                                        MemberProfile.WeightUnits weightUnit = MemberProfile.WeightUnits.Pound,
+                                        MemberProfile.HeightUnits heightUnit = MemberProfile.HeightUnits.Inch,
                                         byte[] profilePicture = null)
         {
             // Starts from the cached profile, or an empty one, so unspecified fields keep their
@@ -266,10 +265,10 @@ namespace LORVINOR.Core
         {
             // AssertStatusCode is used instead of a try/catch, and this method has none, so a
             // non-200 status reaches the caller.
-            var response = (await AuthenticatedMobileService.BlackCardGuestsAsync()).LogGALDALINResponse().AssertStatusCode(200).AsBlackCardGuestResponse();
+            var response = (await AuthenticatedMobileService.GetGuestListAsync()).LogGALDALINResponse().AssertStatusCode(200);
 
             // A null result gives a response holding null, not an empty list.
-            return new GALDALINServicesResponse<List<BlackCardGuestModel>>(response.Result?.Select(x => x.ConvertToBlackCardGuestModel()).ToList());
+            return new GALDALINServicesResponse<List<BlackCardGuestModel>>(response.Result?.Select(x => new BlackCardGuestModel() { GaldalinUserId = x.UserId, FirstName = x.GivenName, LastName = x.FamilyName }).ToList());
 
         }
     }

@@ -4,9 +4,10 @@ using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
+using LORVINOR.Core.Extensions;
 using JetBrains.Annotations;
 using static LORVINOR.Models.AccountLookupResponse;
-using static LORVINOR.Utilities.Analytics;
+using static LORVINOR.Core.Analytics;
 using MethodDecorator.Fody.Interfaces;
 using IdentityModel.OidcClient.Results;
 using System.Security.Claims;
@@ -15,11 +16,7 @@ using IdentityModel.OidcClient;
 using Plugin.DeviceInfo;
 using System.Linq;
 using Xamarin.Essentials;
-using LORVINOR.Models.DTO.GALDALIN.MobileService.MembershipService;
 using Fitbit.Api.Portable.Models;
-using LORVINOR.Models.DTO.GALDALIN.MobileService.LoyaltyService;
-using LORVINOR.Models.DTO.GALDALIN.EOS;
-using LORVINOR.Models.DTO.GALDALIN.EOS.Proposition;
 
 namespace LORVINOR.Core
 {
@@ -31,7 +28,7 @@ namespace LORVINOR.Core
             // Blank input fails fast without calling the service or sending an analytics event.
             if (string.IsNullOrWhiteSpace(email))
             {
-                return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.error };
+                return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.Error };
             }
 
             var eventProperties = new AnalyticsProperties();
@@ -44,7 +41,7 @@ namespace LORVINOR.Core
 
                 // A missing code in the response maps to unknown; otherwise the service code is
                 // converted.
-                var result_Code = result?.Result?.Code == null ? LookupDetailsCode.unknown : ConvertCode(result.Result?.Code);
+                var result_Code = result?.Result?.Code == null ? LookupDetailsCode.Unknown : ConvertCode(result.Result?.Code);
                 eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, result_Code.ToString());
 
                 // If the service returned a null response, this line throws a
@@ -65,69 +62,27 @@ namespace LORVINOR.Core
                 // an error.
                 if (exception.StatusCode == 404)
                 {
-                    eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, LookupDetailsCode.not_found.ToString());
-                    return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.not_found };
+                    eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, LookupDetailsCode.UnknownEmail.ToString());
+                    return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.UnknownEmail };
                 }
 
-                eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, LookupDetailsCode.error.ToString());
-                return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.error };
+                eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, LookupDetailsCode.Error.ToString());
+                return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.Error };
             }
             catch (Exception ex)
             {
-                eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, LookupDetailsCode.unknown.ToString());
+                eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, LookupDetailsCode.Unknown.ToString());
                 eventProperties.AddOrUpdate(Analytics.PropertyKeys.ExceptionType, ex.GetType().Name);
                 eventProperties.AddOrUpdate(Analytics.PropertyKeys.Message, ex.Message);
                 Analytics.Current.TrackException(ex);
 
-                return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.unknown };
+                return new LORVINOR.Models.AccountLookupResponse { Email = email, Code = LookupDetailsCode.Unknown };
             }
             finally
             {
                 // Runs on every path after the blank-email check, so each lookup sends exactly one
                 // AccountLookup event carrying the result code set above.
                 Analytics.Current.TrackEvent(Analytics.EventKeys.AccountLookup, eventProperties);
-            }
-        }
-
-        ///<inheritdoc/>
-        public async Task<MobileServiceDTOExtensions.UserMigrationStatus> MigrateUser(string email, bool alwaysTry = false)
-        {
-            AccountMigrationRequest migrationRequest;
-            try
-            {
-                // The club list is refreshed before the migration call; a failure in either step
-                // is also caught below.
-                await this.InitializeUnauthenticatedService(true);
-                await this.RefreshClubsList(false);
-                GALDALINResponse<AccountMigrationResponse> response = await this.UnauthenticatedMobileService.AccountMigrateAsync((migrationRequest = new AccountMigrationRequest
-                {
-                    Email = email
-                }));
-                return new MobileServiceDTOExtensions.UserMigrationStatus(MobileServiceDTOExtensions.ConvertStatusCode(response.StatusCode), null, response.Result?.IdentityProviders.Select(x => x).ToList<string>(), null);
-            }
-            catch (GALDALINException ex)
-            {
-                // With alwaysTry, any service failure except 400 is treated as recoverable: all
-                // three providers are signed out and a fresh user is created, then Success is
-                // returned. A 400 always falls through to the error status.
-                if (alwaysTry && ex.StatusCode != 400)
-                {
-                    await AuthService.Signout(AuthService.PFAuthProvider.Native);
-                    await AuthService.Signout(AuthService.PFAuthProvider.Google);
-                    await AuthService.Signout(AuthService.PFAuthProvider.Apple);
-                    await this.CreateUserWithClear();
-                    return MobileServiceDTOExtensions.UserMigrationStatus.Success;
-                }
-                else
-                {
-                    return new MobileServiceDTOExtensions.UserMigrationStatus(MobileServiceDTOExtensions.ConvertStatusCode(ex.StatusCode), null, null, ex.InnerException ?? ex);
-                }
-            }
-            catch (Exception ex)
-            {
-                // Non-service exceptions, including those thrown by the sign-out and create-user
-                // steps above, become GeneralError.
-                return new MobileServiceDTOExtensions.UserMigrationStatus(MobileServiceDTOExtensions.UserMigrationStatus.Status.GeneralError, null, null, ex);
             }
         }
     }

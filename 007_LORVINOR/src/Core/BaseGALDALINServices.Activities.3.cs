@@ -43,7 +43,7 @@ namespace LORVINOR.Core
 				{
 					// This signals a new activity to the app; during an update UpdateActivity
 					// raises the event itself.
-					ActivityDataChanged?.Invoke(this, new ActivityUpdatedEventArgs(null, newID, activity.Date, ActivityUpdateType.Added));
+					ActivityDataChanged?.Invoke(this, new ActivityUpdatedEventArgs(null, newID, activity.Date, ActivityUpdateType.Add));
 				}
 
 				return new GALDALINServicesResponse<string>(newID, GALDALINServicesResponse.Source.Unknown, null);
@@ -80,7 +80,7 @@ namespace LORVINOR.Core
 				// flag is accepted.
 				ActivityDataChanged?.Invoke(
 					this,
-					new ActivityUpdatedEventArgs(null, newID, activity.Date, ActivityUpdateType.Added)
+					new ActivityUpdatedEventArgs(null, newID, activity.Date, ActivityUpdateType.Add)
 				);
 
 				return new GALDALINServicesResponse<string>(newID, GALDALINServicesResponse.Source.Unknown, null);
@@ -126,7 +126,7 @@ namespace LORVINOR.Core
 				{
 					// When part of an update the event is suppressed, so UpdateActivity raises a
 					// single Modified event instead of separate Deleted and Added events.
-					ActivityDataChanged?.Invoke(this, new ActivityUpdatedEventArgs(activity.GaldalinActivityId, null, activity.Date, ActivityUpdateType.Deleted));
+					ActivityDataChanged?.Invoke(this, new ActivityUpdatedEventArgs(activity.GaldalinActivityId, null, activity.Date, ActivityUpdateType.Delete));
 				}
 
 				return new GALDALINServicesResponse<bool>(bool_result, GALDALINServicesResponse.Source.Service, null);
@@ -169,7 +169,7 @@ namespace LORVINOR.Core
 					// to null if no activity was created.
 					ActivityDataChanged?.Invoke(
 						this,
-						new ActivityUpdatedEventArgs(activity.GaldalinActivityId, newActivityResult.Result, activity.Date, ActivityUpdateType.Modified)
+						new ActivityUpdatedEventArgs(activity.GaldalinActivityId, newActivityResult.Result, activity.Date, ActivityUpdateType.Update)
 					);
 
 					return newActivityResult;
@@ -195,10 +195,8 @@ namespace LORVINOR.Core
 				// against MaxMonkeyCachingRecordCount, and the fallback delegate passed alongside
 				// asks for SlowMonkeyCachingRecordCount records instead.
 				var response = await Dependencies.Caching.Get(
-					MonkeyCacheCaching.GetCacheKey(sportsCacheKeyPrefix, typeof(Sport)),
-					() => AuthenticatedMobileService.GetSportsAsync(1, 100, "Sport", true).LogGALDALINResponse().GetResultDataAndCheckRecordCount(
-						Caching.MaxMonkeyCachingRecordCount,
-						() => AuthenticatedMobileService.GetSportsAsync(1, Caching.SlowMonkeyCachingRecordCount, "Sport", true).LogGALDALINResponse()),
+					MonkeyCacheCaching.GetCacheKey(sportsCacheKeyPrefix, typeof(Sport), 1),
+					async () => (await AuthenticatedMobileService.GetSportsWorkoutsAsync(null).LogGALDALINResponse()).Result.Convert(),
 					TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.SportsCachingLifespanInMinutes)),
 					CacheRetrievalMode.UseCache,
 					CacheSaveMode.Save
@@ -227,16 +225,21 @@ namespace LORVINOR.Core
 			}
 		}
 
-		public async Task<GALDALINServicesResponse<List<ExerciseVideo>>> GetExerciseVideos(bool isNeedForceUpdate)
+		public async Task<GALDALINServicesResponse<List<ExerciseVideo>>> GetExerciseVideos(bool isNeedForceUpdate = false)
 		{
 			try
 			{
 				var response = await Dependencies.Caching.Get(
-					MonkeyCacheCaching.GetCacheKey(exerciseVideosCacheKeyPrefix, typeof(ExerciseVideo)),
-					() => AuthenticatedMobileService
-							.GetExerciseVideos(1, 10000)
-							.LogGALDALINResponse()
-							.ConvertResult(ThumbnailDescription, StreamingDescription),
+					MonkeyCacheCaching.GetCacheKey(exerciseVideosCacheKeyPrefix, typeof(ExerciseVideo), 1),
+					async () =>
+					{
+						var response = (await AuthenticatedMobileService.GetExercisesAsync()).LogGALDALINResponse();
+
+						if (!response.Validate())
+							throw new Exception("GetExercises response validation failed.");
+
+						return response.Result.Convert(ThumbnailDescription, StreamingDescription);
+					},
 					TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.ExerciseVideosCachingLifespanInMinutes)),
 					isNeedForceUpdate ? CacheRetrievalMode.ForceRefresh : CacheRetrievalMode.UseCache,
 					CacheSaveMode.Save
@@ -273,7 +276,7 @@ namespace LORVINOR.Core
 			try
 			{
 				var response = await Dependencies.Caching.Get(
-					MonkeyCacheCaching.GetCacheKey(finalCacheKey, typeof(ExerciseVideo)),
+					MonkeyCacheCaching.GetCacheKey(finalCacheKey, typeof(ExerciseVideo), 1),
 					async () =>
 					{
 						var w_res =

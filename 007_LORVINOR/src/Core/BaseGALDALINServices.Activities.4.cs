@@ -1,13 +1,10 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using LORVINOR.Core.Interfaces.ExerciseVideos;
-using LORVINOR.Core.Screens.ManageIntegrations;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.ActivitiesService;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.Enums;
 using LORVINOR.Utilities;
 
 namespace LORVINOR.Core
@@ -22,13 +19,13 @@ namespace LORVINOR.Core
             try
             {
                 // USE LIVE DATA
-                var apiResponse = (await AuthenticatedActivitiesService.GetExerciseVideoResponseAsyncWithName(exerciseName)).LogGALDALINResponse();
+                var apiResponse = await GetExerciseVideos();
 
-                return new GALDALINServicesResponse<ExerciseVideo>(apiResponse.Result);
+                return apiResponse.Convert(exerciseVideos => exerciseVideos.Find(ev => ev.Title == exerciseName));
             }
             catch (Exception ex)
             {
-                ex.TrackException();
+                Analytics.Current.TrackException(ex);
 
                 return new GALDALINServicesResponse<ExerciseVideo>(null, GALDALINServicesResponse.Source.Unknown, ex);
             }

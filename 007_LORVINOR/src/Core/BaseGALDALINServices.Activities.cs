@@ -6,7 +6,7 @@ using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Utilities;
 using Microsoft.AppCenter.Analytics;
-using static LORVINOR.Models.AppConfiguration;
+using static LORVINOR.Core.AppConfiguration;
 using GALDALIN = LORVINOR.Models.DTO.GALDALIN;
 
 namespace LORVINOR.Core
@@ -14,12 +14,6 @@ namespace LORVINOR.Core
     public abstract partial class BaseGALDALINServices
     {
 		#region IPFXServices
-
-		[MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-		public async Task<GALDALINServicesResponse<GALDALIN.MobileService.ConvertedDeeplink>> ConvertDeepLinkAsync(string deepLink, GALDALIN.MobileService.UrlCategory deepLinkCategory)
-		{
-			return await AuthenticatedMobileService.ConvertDeepLinkAsync(deepLink, deepLinkCategory);
-		}
 
 
         /// <summary>
@@ -32,8 +26,8 @@ namespace LORVINOR.Core
             try
             {
                 var response = await Dependencies.Caching.Get(
-                    cacheKey : MonkeyCacheCaching.GetCacheKey(liveWorkoutsScheduleCacheKeyPrefix, typeof(List<LiveWorkoutScheduleItem>)),
-                    retrieveFunction: async () =>
+                    key: MonkeyCacheCaching.GetCacheKey(liveWorkoutsScheduleCacheKeyPrefix, typeof(List<LiveWorkoutScheduleItem>), 1),
+                    fetchFunction: async () =>
                     {
                         // A null result from the service is passed on as null rather than an empty
                         // list, so callers can tell "no answer" from "no workouts".
@@ -43,9 +37,9 @@ namespace LORVINOR.Core
                         // schedule in chronological order without sorting again.
                         return result == null ? null : result.OrderBy(dto => dto.Date).Select(dto => new LiveWorkoutScheduleItem(dto)).ToList();
                     },
-                    cacheDuration: TimeSpan.FromMinutes(
+                    expireIn: TimeSpan.FromMinutes(
                         Current.Get((IConfigurationProperties x) => x.Settings.LiveWorkoutsScheduleCachingLifespanInMinutes)),
-                    retrieveMode: isNeedForceUpdate ? CacheRetrievalMode.FromSourceOnly : CacheRetrievalMode.CacheIfAvailable);
+                    retrievalMode: isNeedForceUpdate ? CacheRetrievalMode.ForceRefresh : CacheRetrievalMode.UseCache);
 
                 // A caching error is reported like an exception and returned with Source.Unknown,
                 // so callers must check the error before using the data.
@@ -55,7 +49,7 @@ namespace LORVINOR.Core
                     Analytics.Current.TrackException(response.Error);
 
                     return new GALDALINServicesResponse<List<LiveWorkoutScheduleItem>>(
-                        data   : null,
+                        result : null,
                         source : GALDALINServicesResponse.Source.Unknown,
                         error  : response.Error);
                 }
@@ -63,7 +57,7 @@ namespace LORVINOR.Core
                 // The source reports whether the data came from the cache or from the service, as
                 // converted from the caching status.
                 return new GALDALINServicesResponse<List<LiveWorkoutScheduleItem>>(
-                    data   : response.Data,
+                    result : response.Data,
                     source : GALDALINServicesResponse.ConvertSourceEnum(response.ResponseStatus));
             }
             catch (Exception ex)
@@ -72,7 +66,7 @@ namespace LORVINOR.Core
                 Analytics.Current.TrackException(ex);
 
                 return new GALDALINServicesResponse<List<LiveWorkoutScheduleItem>>(
-                    data   : null,
+                    result : null,
                     source : GALDALINServicesResponse.Source.Unknown,
                     error  : ex);
             }
@@ -86,70 +80,7 @@ namespace LORVINOR.Core
         {
             Dependencies.Caching.Empty(WorkoutsCacheKey);
         }
-
         #endregion
-
-		/// <summary>
-		/// Failures are logged and tracked but never rethrown, so callers cannot tell whether the
-		/// sync succeeded.
-		/// </summary>
-		[MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN External Integration Request sent:")]
-		public async Task SyncExternalIntegrationProfileData(
-            WearableKey wearableType,
-            GALDALIN.MobileService.Height height,
-            GALDALIN.MobileService.Weight weight)
-		{
-			try
-			{
-                await this.AuthenticatedMobileService.SyncExternalIntegrationProfileDataAsync(new ProfileSend()
-				{
-					Weight = weight,
-					Height = height,
-					Gender = "NA",
-                    ProcessOption = ProcessOption.All,
-					Integrations = new IntegrationList()
-					{
-                        new GALDALIN.MobileService.IntegrationItem()
-						{
-							// Both fields take the same mapped value from the wearable type.
-							DataSource = IntegrationDataSourceType(wearableType),
-                            DataSourceType = IntegrationDataSourceType(wearableType)
-						}
-					}
-				}).LogGALDALINResponse();
-			}
-			catch (Exception e)
-			{
-				LogCategory.GALDALIN.Error("GALDALIN external api failed with an error.", e);
-				Analytics.Current.TrackException(e);
-			}
-		}
-
-		/// <summary>
-		/// Sends a single activity wrapped in a one-item list; like the profile sync, errors are
-		/// swallowed after logging.
-		/// </summary>
-		[MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN External Integration Request sent:")]
-		public async Task SyncExternalIntegrationActivity(
-            WearableKey wearableType,
-            WearableActivity activity)
-		{
-			try
-			{
-                await this.AuthenticatedMobileService.SyncExternalIntegrationActivitiesAsync(new ActivityList()
-				{
-					Items = new List<Activity>()
-					{
-						activity
-					}
-				}).LogGALDALINResponse();
-			}
-			catch (Exception e)
-			{
-				LogCategory.GALDALIN.Error("GALDALIN external api failed with an error.", e);
-                Analytics.Current.TrackException(e);
-            }
-		}
 
         /// <summary>
         /// Only Apple Health maps to Apple; Fitbit and every other wearable type map to Fitbit.
@@ -159,11 +90,11 @@ namespace LORVINOR.Core
             switch (wearableType)
             {
                 case WearableKey.AppleHealth:
-                    return GALDALIN.MobileService.DataSourceType.Apple;
+                    return GALDALIN.MobileService.DataSourceType.HK;
                 case WearableKey.Fitbit:
-                    return GALDALIN.MobileService.DataSourceType.Fitbit;
+                    return GALDALIN.MobileService.DataSourceType.FITBIT;
                 default:
-                    return GALDALIN.MobileService.DataSourceType.Fitbit;
+                    return GALDALIN.MobileService.DataSourceType.FITBIT;
             }
         }
     }

@@ -19,7 +19,7 @@ namespace LORVINOR.Core
         {
             try
             {
-                var response = await this.AuthenticatedMobileService.GetAppGlobalSettingsAsync();
+                var response = await this.AuthenticatedMobileService.GetGlobalSettingsAsync();
 
                 return new GALDALINServicesResponse<AppGlobalSettingsResponse>(
                     data   : response,

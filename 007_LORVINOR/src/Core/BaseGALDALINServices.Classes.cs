@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN;
+using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Microsoft.AppCenter.Analytics;
 using GALDALIN = LORVINOR.Models.DTO.GALDALIN;
 
@@ -20,7 +21,7 @@ namespace LORVINOR.Core
 		[MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
         public virtual async Task<ObservableCollection<BffMultipleOffer>> GetAllOffersForClub(string galdalinClubId)
 		{
-			return (await AuthenticatedMobileService.GetBffPromoCodeOffersAllAsync(galdalinClubId)).Result;
+			return (await AuthenticatedMobileService.GetOffersAsync(galdalinClubId, null, null, null)).Result?.Offers;
 		}
 
 		/// <summary>
@@ -29,7 +30,7 @@ namespace LORVINOR.Core
 		[MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
         public virtual async Task<ObservableCollection<BffMultipleOffer>> GetAllOffersForClub(string galdalinClubId, string promoCode)
 		{
-			return (await AuthenticatedMobileService.GetBffPromoCodeOffersAllAsync(galdalinClubId, promoCode)).Result;
+			return (await AuthenticatedMobileService.GetOffersAsync(galdalinClubId, null, promoCode, null)).Result?.Offers;
 		}
 
         /// <summary>
@@ -42,14 +43,13 @@ namespace LORVINOR.Core
                                                                                       DateTime endDate,
                                                                                       string attendee)
         {
-            var response = await AuthenticatedMobileService.SearchForClassesAsync(
-                startDate,
-                endDate,
-                new[] { attendee ?? AuthenticatedMobileService.MembershipId },
-                new[] { galdalinClubId },
-                new[] { BffClassesResponse.BffClassesPopulateOptions.BookingData });
+            var response = await AuthenticatedMobileService.GetClassScheduleAsync(
+                attendee ?? Dependencies.UserManager?.Membership?.GaldalinMembershipId,
+                endDate.ToString("yyyy-MM-dd"),
+                galdalinClubId,
+                startDate.ToString("yyyy-MM-dd"));
 
-            var result = response.Result;
+            var result = response.Result?.Classes;
             // Exceptions are not caught, and a null Result would throw when enumerated.
             foreach (var bffClassesResponse in result)
             {
@@ -77,13 +77,7 @@ namespace LORVINOR.Core
         [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
         public async Task<bool> EnrollInClass(string galdalinClubId, string abcEventId, string galdalinMembershipId, CancellationToken cancellationToken)
         {
-            return await EnrollOrUnEncrollForClass(isEnroll: true, galdalinClubId, abcEventId, galdalinMembershipId, cancellationToken);
-        }
-
-        [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
-        public async Task<bool> UnEnrollInClass(string galdalinClubId, string abcEventId, string galdalinMembershipId, CancellationToken cancellationToken)
-        {
-            return await EnrollOrUnEncrollForClass(isEnroll: false, galdalinClubId, abcEventId, galdalinMembershipId, cancellationToken);
+            return await EnrollInClassAsync(galdalinClubId, abcEventId, galdalinMembershipId, cancellationToken);
         }
 
         #endregion

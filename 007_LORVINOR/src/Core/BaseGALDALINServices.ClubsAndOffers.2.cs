@@ -13,7 +13,6 @@ using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using LORVINOR.Models.DTO.GALDALIN;
-using LORVINOR.Models.DTO.GALDALIN.Digital;
 using System.Globalization;
 using SupportTicketResponse = LORVINOR.Models.DTO.GALDALIN.MobileService.SupportTicketResponse;
 
@@ -29,42 +28,6 @@ namespace LORVINOR.Core
 			// Returns true whatever the response holds; failures surface only as exceptions or in
 			// the log.
 			return true;
-		}
-
-		public async Task<ObservableCollection<BffBaseClub>> GetClubs(string lat, string lon, string searchQuery)
-		{
-			// The coordinates are already strings, so these ToString calls return them unchanged;
-			// any decimal separator must be right before they reach this method.
-			var response = await AuthenticatedMobileService?.GetClubsAsync(lat: lat.ToString(CultureInfo.InvariantCulture), lon: lon.ToString(CultureInfo.InvariantCulture), searchQuery: searchQuery);
-			response?.LogGALDALINResponse();
-
-			// Returns null when the service, the response or its result is missing, so callers
-			// must handle a null list.
-			return response?.Result?.Clubs;
-		}
-
-		/// <summary>
-		/// GetClubInfo
-		/// </summary>
-		public async Task<BffExtendedClub> GetClubInfo(string galdalinClubId, CancellationToken cancellationToken = default)
-		{
-			// This overload always asks for the club without occupancy and does not pass the
-			// cancellation token on.
-			var response = (await AuthenticatedMobileService?.GetClubByIdAsync(false, galdalinClubId: galdalinClubId))
-			.LogGALDALINResponse();
-
-			return response?.Result;
-		}
-
-		/// <summary>
-		/// GetClubInfo
-		/// </summary>
-		public async Task<BffExtendedClub> GetClubInfo(string galdalinClubId, bool? includeOccupancy, CancellationToken cancellationToken = default)
-		{
-			var response = (await AuthenticatedMobileService?.GetClubByIdAsync(includeOccupancy, galdalinClubId: galdalinClubId))
-				.LogGALDALINResponse();
-
-			return response?.Result;
 		}
 
 		/// <summary>
@@ -93,14 +56,6 @@ namespace LORVINOR.Core
 			return null;
 		}
 
-		public async Task<BffSingleOffer> GetOffer(string galdalinOfferId)
-		{
-			var response = (await AuthenticatedMobileService?.GetOfferByIDAsync(galdalinOfferId))
-				.LogGALDALINResponse();
-
-			return response?.Result;
-		}
-
 		public async Task<GALDALINServicesResponse<BffSingleOffer>> GetOfferUsingCache(string galdalinOfferId)
 		{
 			// Unlike the capacity history lookup, an empty id throws here instead of returning
@@ -113,8 +68,8 @@ namespace LORVINOR.Core
 			// The cache key joins the prefix, the offer id and the result type, so each offer is
 			// cached apart for the configured number of minutes.
 			CachingResponse<BffSingleOffer> cachingResponse = await Dependencies.Caching.Get(
-				MonkeyCacheCaching.GetCacheKey($"{getSingleOfferCacheKeyPrefix}{galdalinOfferId}", typeof(BffSingleOffer)),
-				() => GetOffer(galdalinOfferId),
+				MonkeyCacheCaching.GetCacheKey($"{getSingleOfferCacheKeyPrefix}{galdalinOfferId}", typeof(BffSingleOffer), 1),
+				async () => (await GetOffer(galdalinOfferId))?.Result,
 				TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.GetSingleOfferCachingLifespanInMinutes)));
 
 			// On a cache error, no data is returned and the source is reported as Cache along with
@@ -122,17 +77,9 @@ namespace LORVINOR.Core
 			GALDALINServicesResponse<BffSingleOffer> response =
 				cachingResponse.ResponseStatus != CachingResponse.Status.Error ?
 				new GALDALINServicesResponse<BffSingleOffer>(cachingResponse.Data, GALDALINServicesResponse.ConvertSourceEnum(cachingResponse.ResponseStatus)) :
-				new GALDALINServicesResponse<BffSingleOffer>(sourceType: GALDALINServicesResponse.Source.Cache, error: cachingResponse.Error);
+				new GALDALINServicesResponse<BffSingleOffer>(source: GALDALINServicesResponse.Source.Cache, error: cachingResponse.Error);
 
 			return response;
-		}
-
-		public async Task<BffClubCapacityHistoryResponse> GetClubCapacityHistoryAsync(string galdalinClubId)
-		{
-			var response = (await AuthenticatedMobileService?.GetClubCapacityHistoryAsync(galdalinClubId))
-				.LogGALDALINResponse();
-
-			return response?.Result;
 		}
 
 		public async Task<GALDALINServicesResponse<BffClubCapacityHistoryResponse>> GetClubCapacityHistoryAsyncUsingCache(string galdalinClubId)
@@ -146,14 +93,14 @@ namespace LORVINOR.Core
 			}
 
 			CachingResponse<BffClubCapacityHistoryResponse> cachingResponse = await Dependencies.Caching.Get(
-				key: MonkeyCacheCaching.GetCacheKey($"{getClubCapacityHistoryCacheKeyPrefix}{galdalinClubId}", typeof(BffClubCapacityHistoryResponse)),
-				retrieveFunc: () => GetClubCapacityHistoryAsync(galdalinClubId),
-				expiresIn: TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.GetClubCapacityHistoryCachingLifespanInMinutes)));
+				key: MonkeyCacheCaching.GetCacheKey($"{getClubCapacityHistoryCacheKeyPrefix}{galdalinClubId}", typeof(BffClubCapacityHistoryResponse), 1),
+				fetchFunction: async () => (await GetClubCapacityHistoryAsync(galdalinClubId))?.Result,
+				expireIn: TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.GetClubCapacityHistoryCachingLifespanInMinutes)));
 
 			GALDALINServicesResponse<BffClubCapacityHistoryResponse> response =
 				cachingResponse.ResponseStatus != CachingResponse.Status.Error ?
 				new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(cachingResponse.Data, GALDALINServicesResponse.ConvertSourceEnum(cachingResponse.ResponseStatus)) :
-				new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(sourceType: GALDALINServicesResponse.Source.Cache, error: cachingResponse.Error);
+				new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(source: GALDALINServicesResponse.Source.Cache, error: cachingResponse.Error);
 
 			return response;
 		}

@@ -24,7 +24,7 @@ namespace LORVINOR.Core
         {
             // Unlike the class schedule, this method has no try/catch, so exceptions reach the
             // caller. A null response or body yields null rather than an empty collection.
-            var galdalinResponse = (await AuthenticatedMobileService?.GetOffersAsync(galdalinClubId)).LogGALDALINResponse();
+            var galdalinResponse = (await AuthenticatedMobileService?.GetOffersAsync(galdalinClubId, null, null, null)).LogGALDALINResponse();
 
             return galdalinResponse?.Result?.Offers;
         }
@@ -39,7 +39,7 @@ namespace LORVINOR.Core
         {
             // The second argument is passed as null so that the promo code lands in the third
             // parameter of GetOffersAsync.
-            var galdalinResponse = (await AuthenticatedMobileService?.GetOffersAsync(galdalinClubId, null, promoCode)).LogGALDALINResponse();
+            var galdalinResponse = (await AuthenticatedMobileService?.GetOffersAsync(galdalinClubId, null, promoCode, null)).LogGALDALINResponse();
 
             return galdalinResponse?.Result?.Offers;
         }

@@ -1,19 +1,15 @@
 using System;
 using System.Threading.Tasks;
 using LORVINOR.Models;
-using LORVINOR.Models.DTO.Helpers;
 using LORVINOR.Models.DTO.GALDALIN.LoyaltyService;
 using LORVINOR.Utilities;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Models.DTO.GALDALIN;
 using JetBrains.Annotations;
 using static LORVINOR.Models.AccountLookupResponse;
-using static LORVINOR.Utilities.Analytics;
+using static LORVINOR.Core.Analytics;
 using Xamarin.Essentials;
 using Newtonsoft.Json;
-using LORVINOR.Models.DTO.GALDALIN.MobileService.LoyaltyService;
-using LORVINOR.Models.DTO.GALDALIN.EOS;
-using LORVINOR.Models.DTO.GALDALIN.EOS.Proposition;
 
 namespace LORVINOR.Core
 {

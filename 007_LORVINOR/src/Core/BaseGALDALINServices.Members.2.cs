@@ -6,10 +6,9 @@ using System.Threading.Tasks;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.ActivitiesService;
-using LORVINOR.Models.DTO.GALDALIN.AppConfigurationService;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
+using UpgradeEligibilityResponse = LORVINOR.Models.UpgradeEligibilityResponse;
 using LORVINOR.Utilities;
-using LORVINOR.Utilities.Threading;
 using Xamarin.Essentials;
 
 namespace LORVINOR.Core
@@ -66,7 +65,7 @@ namespace LORVINOR.Core
                         // the awaited expression is null and the await throws, which the catch
                         // turns into UnknownError.
                         var updatedUser = await Dependencies.UserManager?.RefreshUserDetails();
-                        newUpdatedMembership = updatedUser.Memberships.FirstOrDefault(x => x.GaldalinMembershipId == membershipId);
+                        newUpdatedMembership = updatedUser.Memberships.FirstOrDefault(x => x.GaldalinMembershipId == membershipId?.GaldalinMembershipId);
 
                         if (newUpdatedMembership != null)
                         {
@@ -77,7 +76,7 @@ namespace LORVINOR.Core
 
                             // A membership that is present but not yet active ends polling at once
                             // with InProgress instead of waiting for it to become active.
-                            return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.InProgress);
+                            return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.MembershipInactive);
                         }
 
                         await Dependencies.UserManager.WaitOnePollingInterval();
@@ -91,7 +90,7 @@ namespace LORVINOR.Core
                         return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.Success);
                     }
 
-                    return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.Error);
+                    return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.Timeout);
                 }
             }
             catch (Exception ex)
@@ -101,25 +100,25 @@ namespace LORVINOR.Core
                 if (ex is GALDALINException galdalinEx)
                 {
                     if (galdalinEx.StatusCode == 404)
-                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.NotFound, source: GALDALINServicesResponse.Source.Unknown);
+                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.MembershipNotFound, source: GALDALINServicesResponse.Source.Unknown);
 
                     if (galdalinEx.StatusCode == 409)
-                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.AlreadyAssociated, source: GALDALINServicesResponse.Source.Service);
+                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.MembershipAlreadyLinked, source: GALDALINServicesResponse.Source.Service);
 
                     // Handle burnt token attempt - return TokenVerificationFailure
                     if (galdalinEx.StatusCode == 500)
-                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.TokenVerificationFailure, source: GALDALINServicesResponse.Source.Unknown);
+                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.ServerError, source: GALDALINServicesResponse.Source.Unknown);
 
                     // When it's bad membership workflow
                     if (galdalinEx.StatusCode == 400)
-                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.NotFound, source: GALDALINServicesResponse.Source.Unknown);
+                        return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.MembershipNotFound, source: GALDALINServicesResponse.Source.Unknown);
                 }
 
-                return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.UnknownError, source: GALDALINServicesResponse.Source.Unknown);
+                return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.UnknownFailure, source: GALDALINServicesResponse.Source.Unknown);
             }
 
             // Reached only when the service returned a null response.
-            return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.UnknownError, source: GALDALINServicesResponse.Source.Unknown);
+            return new GALDALINServicesResponse<MembershipLinkingResult>(MembershipLinkingResult.UnknownFailure, source: GALDALINServicesResponse.Source.Unknown);
         }
 
         public async Task<BffUserDetails> GetUserDetails(string userCountryCode, string userId, List<MarketingProgramType> programs)
@@ -171,14 +170,21 @@ namespace LORVINOR.Core
             }
         }
 
+        public void ClearCachedVerifyUpgradeEligibility()
+        {
+            var cacheKey = MonkeyCacheCaching.GetCacheKey(upgradeEligibilityCacheKeyPrefix, typeof(UpgradeEligibilityResponse), 1);
+
+            Dependencies.Caching.Empty(new[] { cacheKey });
+        }
+
         public async Task<GALDALINServicesResponse<UpgradeEligibilityResponse>> GetUpgradeMembershipEligibility1Async(Action<CachingResponse<UpgradeEligibilityResponse>> asyncEligibilityFetchCompleted)
         {
             // Without a completion callback only the local cache is read; with one, the cached
             // value is returned now and a remote fetch reports to the callback later.
             var cachingResponse = await Dependencies.Caching.Get(MonkeyCacheCaching.GetCacheKey(upgradeEligibilityCacheKeyPrefix, typeof(UpgradeEligibilityResponse), 1), async () =>
             {
-                return await AuthenticatedMobileService.GetUpgradeEligibilityAsync().ConfigureAwait(continueOnCapturedContext: false);
-            }, TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.UpgradeEligibilityCachingLifespanInMinutes)), asyncEligibilityFetchCompleted == null ? CacheRetrievalMode.Local : CacheRetrievalMode.LocalAndAsyncRemote, completion: asyncEligibilityFetchCompleted);
+                return (await AuthenticatedMobileService.VerifyEligibilityAsync(Dependencies.UserManager?.Membership?.GaldalinMembershipId).ConfigureAwait(continueOnCapturedContext: false))?.Result?.Convert();
+            }, TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.UpgradeEligibilityCachingLifespanInMinutes)), asyncEligibilityFetchCompleted == null ? CacheRetrievalMode.UseCache : CacheRetrievalMode.FetchAsyncAfterUsingCache, asyncFetchCompleted: asyncEligibilityFetchCompleted);
 
             if (cachingResponse.ResponseStatus == CachingResponse.Status.Error)
             {
@@ -201,53 +207,6 @@ namespace LORVINOR.Core
             }
 
             return new GALDALINServicesResponse<UpgradeEligibilityResponse>(cachingResponse.Data, source: GALDALINServicesResponse.ConvertSourceEnum(cachingResponse.ResponseStatus));
-        }
-
-        public async Task<GALDALINServicesResponse<CheckInsHistory>> GetCheckInsHistoryAsync(DateTime from, DateTime to, int pageNumber, int pageSize, Action<GALDALINServicesResponse<CheckInsHistory>> checkInsHistoryFetchCompleted)
-        {
-            TaskCompletionSource<GALDALINServicesResponse<CheckInsHistory>> taskCompletionSource = new TaskCompletionSource<GALDALINServicesResponse<CheckInsHistory>>();
-
-            Func<Task<CheckInsHistory>> action = async () =>
-            {
-                var response = await AuthenticatedMobileService.GetCheckinsAsync(upToDate: from, pageNumber: pageNumber, session: null, pageSize: pageSize, downToDate: to);
-                var pfxresponse = response.LogGALDALINResponse("GetCheckInsHistoryAsync");
-
-                var history = pfxresponse?.Result;
-                if (history != null)
-                {
-                    //Caching sorting to avoid re sorting on refresh or different view types for every response on calendar listing enhancvement in future
-                    history.Checkins = new ObservableCollection<Checkin>(history.Checkins.OrderByDescending(item => item.DateTime));
-                    return history.Convert();
-                }
-
-                return null;
-            };
-
-            // Without a callback only cached data is read, and no remote fetch runs.
-            var modeToUse = (checkInsHistoryFetchCompleted != null) ? CacheRetrievalMode.LocalAndAsyncRemote : CacheRetrievalMode.Local;
-
-            // The cache key is per membership, not per page, so every page number shares one cache
-            // entry.
-            var result = await Dependencies.Caching.Get(MonkeyCacheCaching.GetCacheKey(checkInsCacheKeyPrefix, typeof(CheckInsHistory), Dependencies.UserManager?.MembershipId), action,
-                                                           cacheExpiration: TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.CheckInsCachingLifespanInMinutes)),
-                                                           retrievalMode: modeToUse,
-                                                           completion: (response) =>
-                                                           {
-                                                               //On load more pagination returning response for next page to update respective part of UI
-                                                               //Else returning response of first page which loads list screen list
-                                                               if (pageNumber > 1)
-                                                                   taskCompletionSource.SetResult(new GALDALINServicesResponse<CheckInsHistory>(response.Data, source: GALDALINServicesResponse.ConvertSourceEnum(response.ResponseStatus)));
-                                                               else
-                                                                   checkInsHistoryFetchCompleted?.Invoke(new GALDALINServicesResponse<CheckInsHistory>(response.Data, source: GALDALINServicesResponse.ConvertSourceEnum(response.ResponseStatus)));
-                                                           });
-
-            // Only a completion with pageNumber above 1 ever sets this source, so for page 1 this
-            // await returns only if something else completes the task. Page 1 results reach the
-            // caller through checkInsHistoryFetchCompleted instead.
-            var asyncResult = await taskCompletionSource.Task;
-            if (asyncResult != null && asyncResult.Response != null) return asyncResult;
-
-            return new GALDALINServicesResponse<CheckInsHistory>(result.Data, source: GALDALINServicesResponse.ConvertSourceEnum(result.ResponseStatus));
         }
     }
 }

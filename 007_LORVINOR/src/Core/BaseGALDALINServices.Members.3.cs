@@ -2,7 +2,6 @@ using LORVINOR.Models;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using LORVINOR.DTO.Generated;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Models.DTO.GALDALIN;
 using System.Globalization;
@@ -43,7 +42,7 @@ namespace LORVINOR.Core
                     .Get(MonkeyCacheCaching.GetCacheKey(cacheKey, typeof(BillingHistory), 1),
                         async () =>
                         {
-                            var galdalinResponse = await AuthenticatedMobileService.GetPaymentHistoryUsingGETAsync(dateFrom: from, pageNumber: pageNumber, pageSize: pageSize, dateTo: to);
+                            var galdalinResponse = await AuthenticatedMobileService.GetPaymentHistoryUsingGETAsync(from: from, page: pageNumber, size: pageSize, to: to);
                             var finalResult = galdalinResponse.LogGALDALINResponse()?.Result;
 
                             if (finalResult != null)
@@ -142,7 +141,7 @@ namespace LORVINOR.Core
                     .Get(MonkeyCacheCaching.GetCacheKey(cacheKey, typeof(CheckInsHistory), 1),
                         async () =>
                         {
-                            var galdalinResponse = await AuthenticatedMobileService.GetCheckinHistoryUsingGETAsync(dateFrom: from, pageNumber: pageNumber, pageSize: pageSize, dateTo: to);
+                            var galdalinResponse = await AuthenticatedMobileService.GetCheckinsAsync(from: from, page: pageNumber, galdalinMembershipId: Dependencies.UserManager?.Membership?.GaldalinMembershipId, size: pageSize, to: to);
                             // Unlike billing history, these entries are cached in the order the
                             // service returns them.
                             return galdalinResponse.LogGALDALINResponse()?.Result?.Convert();
@@ -311,16 +310,16 @@ namespace LORVINOR.Core
             {
                 // The lifespan uses the single-offer caching setting, not a setting of its own.
                 var agreementInformation = await Dependencies.Caching.Get(
-                        cacheKey: MonkeyCacheCaching.GetCacheKey(AgreementInfoCacheKeyPrefix,
+                        key: MonkeyCacheCaching.GetCacheKey(AgreementInfoCacheKeyPrefix,
                                               typeof(AgreementInformation),
-                                              cacheVersion: 1), // Increment cacheVersion, when DTO structure changes.
-                        getValueAsync: async () =>
+                                              version: 1), // Increment cacheVersion, when DTO structure changes.
+                        fetchFunction: async () =>
                             {
-                                var galdalinResponse = await AuthenticatedMobileService.GetAgreementInformationUsingGETAsync();
+                                var galdalinResponse = await AuthenticatedMobileService.GetAgreementInformationAsync();
                                 return galdalinResponse?.LogGALDALINResponse()?.Result;
                             },
                         TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.GetSingleOfferCachingLifespanInMinutes)),
-                        cacheRetrievalMode: CacheRetrievalMode.UseCache);
+                        retrievalMode: CacheRetrievalMode.UseCache);
 
                 // A null cache result would fail when Error is read, and that exception is handled
                 // by the catch below.

@@ -6,16 +6,16 @@ using System.Threading.Tasks;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO;
 using LORVINOR.Models.DTO.GALDALIN;
-using LORVINOR.Models.DTO.GALDALIN.Lime;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.DTO.GALDALIN.Shop;
-using LORVINOR.Models.DTO.GALDALIN.Wallet;
+using LORVINOR.Models.DTO.GALDALIN.CdeService;
 using LORVINOR.Utilities;
 
 namespace LORVINOR.Core
 {
     public partial class BaseGALDALINServices
     {
+        private const string _singleOffersHashName = "SingleOffers";
+
         public async Task<GALDALINServicesResponse<PublicCryptoSettings>> GetPublicCryptoSettingsAsync()
         {
             try
@@ -117,7 +117,7 @@ namespace LORVINOR.Core
                 // TimeSpan.FromMinutes(30).
                 var cachedResponse = await Dependencies.Caching.Get<ObservableCollection<SubscriptionConfiguration>>(
                     MonkeyCacheCaching.GetCacheKey(DigitalMemberPrefix, typeof(SubscriptionConfiguration)),
-                    async () => await GetSubscriptionConfigurationFromApi(),
+                    async () => (await AuthenticatedMobileService.GetSubscriptionConfigurationAsync().LogGALDALINResponse(nameof(GetSubscriptionConfigurationsAsync)))?.Result,
                     TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.SubscriptionConfigurationCachingLifespanInMinutes)),
                     CacheRetrievalMode.ForceRefresh);
 
@@ -154,12 +154,12 @@ namespace LORVINOR.Core
                     // collection, not null.
                     foreach (var offerId in offerIds)
                     {
-                        var apiResponse = await AuthenticatedMobileService.LoadOffers(offerId).LogGALDALINResponse(nameof(GetSingleOffersAsync));
+                        var apiResponse = await AuthenticatedMobileService.GetOfferByIDAsync(offerId).LogGALDALINResponse(nameof(GetSingleOffersAsync));
                         if (apiResponse.IsSuccessStatusCode())
                         {
                             // One id can return several offers. All of them are appended, so the
                             // result count can exceed the number of ids.
-                            foreach (var offer in apiResponse.Result)
+                            foreach (var offer in new[] { apiResponse.Result })
                             {
                                 offers.Add(offer);
                             }
@@ -174,7 +174,7 @@ namespace LORVINOR.Core
                     return isFailed ? null : offers;
                 },
                 TimeSpan.FromHours(AppConfiguration.Current.Get(x => x.Settings.SingleOffersCachingLifespanInHours)),
-                CacheRetrievalMode.Last);
+                CacheRetrievalMode.UseCache);
 
             // offersCachedResponse?.Error tolerates a null cache response here. The other cached
             // methods dereference it directly on the error branch.
@@ -192,9 +192,9 @@ namespace LORVINOR.Core
                 // Anything else built from the same prefix and type shares this entry.
                 var cachedResponse = await Dependencies.Caching.Get<BillingInfoDetails>(
                     MonkeyCacheCaching.GetCacheKey(AgreementInfoCacheKeyPrefix, typeof(BillingInfoDetails)),
-                    async () => await GetBillingInfoFromApi(),
+                    async () => (await AuthenticatedMobileService.GetBillingInformationAsync().LogGALDALINResponse(nameof(GetBillingInfoAsync)))?.Result,
                     TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.BillingInfoCachingLifespanInMinutes)),
-                    isNeedForceUpdate ? CacheRetrievalMode.ForceRefresh : CacheRetrievalMode.Save);
+                    isNeedForceUpdate ? CacheRetrievalMode.ForceRefresh : CacheRetrievalMode.UseCache);
 
                 return cachedResponse != null && cachedResponse.ResponseStatus != CachingResponse.Status.Error
                     ? new GALDALINServicesResponse<BillingInfoDetails>(cachedResponse.Data, GALDALINServicesResponse.ConvertSourceEnum(cachedResponse.ResponseStatus))
@@ -204,23 +204,6 @@ namespace LORVINOR.Core
             {
                 Analytics.Current.TrackException(ex);
                 return new GALDALINServicesResponse<BillingInfoDetails>(error: ex);
-            }
-        }
-
-        public async Task<GALDALINServicesResponse<AgreementInformation>> GetAgreementInformationAsync()
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.GetAgreementInformationAsync().LogGALDALINResponse(nameof(GetAgreementInformationAsync));
-
-                // A non-success status returns null, and an exception returns a response with
-                // source Unknown.
-                return response.IsSuccessStatusCode() ? new GALDALINServicesResponse<AgreementInformation>(response.Result) : null;
-            }
-            catch (Exception ex)
-            {
-                Logging.Logger.Current.Error(ex);
-                return new GALDALINServicesResponse<AgreementInformation>(source: GALDALINServicesResponse.Source.Unknown, error: ex);
             }
         }
 

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.DTO.GALDALIN.Perks;
+using UpgradeEligibilityResponse = LORVINOR.Models.UpgradeEligibilityResponse;
 using LORVINOR.Utilities;
 
 using PFPFXMobileService = LORVINOR.Models.DTO.GALDALIN.MobileService;
@@ -55,7 +55,7 @@ namespace LORVINOR.Core
         // A caching failure is reported with Source.Cache and the cache error. Otherwise the
         // caching status is mapped to a response source.
         return (retrieveResponse.ResponseStatus != CachingResponse.Status.Error)
-          ? new GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>(retrieveResponse.Data, retrieveResponse.ResponseStatus.ConvertSourceEnum())
+          ? new GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>(retrieveResponse.Data, GALDALINServicesResponse.ConvertSourceEnum(retrieveResponse.ResponseStatus))
           : new GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>(null, GALDALINServicesResponse.Source.Cache, retrieveResponse.Error);
       }
       catch (Exception e)
@@ -65,56 +65,6 @@ namespace LORVINOR.Core
         Analytics.Current.TrackException(e);
         return new GALDALINServicesResponse<ObservableCollection<BffSingleOffer>>(null, GALDALINServicesResponse.Source.Service, e);
       }
-    }
-
-    public async Task<GALDALINServicesResponse<PFPFXMobileService.BffPerks>> GetPerks(bool includePersonalization = false, IEnumerable<string> openedFeatureFlags = null)
-    {
-      try
-      {
-        // The cache key does not depend on includePersonalization or openedFeatureFlags. A cached
-        // entry is returned whichever arguments are passed, and they only take effect when the
-        // fetch delegate runs.
-        var retrieveResponse = await Dependencies.Caching.Get<PFPFXMobileService.BffPerks>(
-                                GetPerksCacheKey,
-                                new Func<Task<PFPFXMobileService.BffPerks>>(async () =>
-                                {
-                                  var response = (await AuthenticatedMobileService?.GetPerksAsync(includePersonalization, openedFeatureFlags)).LogGALDALINResponse();
-                                  return response?.Result;
-                                }),
-                                TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.PerksDataCachingLifespanInMinutes)),
-                                CacheRetrievalMode.FetchAsyncAfterExpiredCache,
-                                CacheSaveMode.Save);
-
-        return (retrieveResponse?.ResponseStatus != CachingResponse.Status.Error)
-          ? new GALDALINServicesResponse<PFPFXMobileService.BffPerks>(retrieveResponse.Data, retrieveResponse.ResponseStatus.ConvertSourceEnum())
-          : new GALDALINServicesResponse<PFPFXMobileService.BffPerks>(null, GALDALINServicesResponse.Source.Service, retrieveResponse.Error);
-      }
-      catch (Exception e)
-      {
-        Analytics.Current.TrackException(e);
-        return new GALDALINServicesResponse<PFPFXMobileService.BffPerks>(null, GALDALINServicesResponse.Source.Service, e);
-      }
-    }
-
-    public async Task<GALDALINServicesResponse<bool>> SendPerkLastSeenAsync()
-    {
-      try
-      {
-        // DateTime.Now is local device time, not UTC.
-        var perkItem = new LORVINOR.Models.DTO.GALDALIN.MobileService.PerkLastSeen { LastSeenDate = DateTime.Now };
-        if ((await AuthenticatedMobileService.SendPerkLastSeenAsync(perkItem)).LogGALDALINResponse().IsSuccessStatusCode())
-        {
-          return new GALDALINServicesResponse<bool>(true);
-        }
-      }
-      catch (Exception e)
-      {
-        Analytics.Current.TrackException(e);
-        return new GALDALINServicesResponse<bool>(false, GALDALINServicesResponse.Source.Service, e);
-      }
-      // A non-success status returns false with no error attached, unlike an exception, which
-      // carries it.
-      return new GALDALINServicesResponse<bool>(false);
     }
 
     public async Task<GALDALINServicesResponse<string>> GenerateSsoLink()
@@ -138,24 +88,6 @@ namespace LORVINOR.Core
       {
         Analytics.Current.TrackException(e);
         return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Service, e);
-      }
-    }
-
-    public async Task<GALDALINServicesResponse<PFPFXMobileService.BffPerkPersonalization>> GetPerkPersonalizationAsync()
-    {
-      try
-      {
-        var performPersonalizationResponse = (await AuthenticatedMobileService.GetPerkPersonalizationAsync()).LogGALDALINResponse();
-
-        // On a non-success status the method returns null itself rather than a response object.
-        return performPersonalizationResponse.IsSuccessStatusCode()
-          ? new GALDALINServicesResponse<PFPFXMobileService.BffPerkPersonalization>(performPersonalizationResponse.Result)
-          : null;
-      }
-      catch (Exception e)
-      {
-        Analytics.Current.TrackException(e);
-        return new GALDALINServicesResponse<PFPFXMobileService.BffPerkPersonalization>(null, GALDALINServicesResponse.Source.Service, e);
       }
     }
 

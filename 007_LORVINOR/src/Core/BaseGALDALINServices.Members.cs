@@ -1,4 +1,3 @@
-using LORVINOR.DAL;
 using LORVINOR.DTO;
 using System;
 using System.Collections.Generic;
@@ -11,13 +10,9 @@ using GoogleApi.Entities.Common;
 using GoogleApi.Entities.Maps.Geocoding.Address.Request;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using IdentityModel.Client;
-using LORVINOR.OSDep;
 
 using System.Net.Http;
 using LORVINOR.Models.DTO.GALDALIN;
-using LORVINOR.Models.DTO.PPF;
-using LORVINOR.Models.MobileService;
-using LORVINOR.Models.PPF;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;
@@ -59,7 +54,7 @@ namespace LORVINOR.Core
                 }
                 else
                 {
-                    return new Models.CreateAccountResponse { Result = CreateAccountResult.UnknownFailure };
+                    return new Models.CreateAccountResponse { Result = CreateAccountResult.UnknownError };
                 }
             }
             catch (Exception e)
@@ -103,7 +98,7 @@ namespace LORVINOR.Core
                 }
                 else
                 {
-                    return new Models.CreateAccountResponse { Result = CreateAccountResult.UnknownFailure };
+                    return new Models.CreateAccountResponse { Result = CreateAccountResult.UnknownError };
                 }
             }
             catch (Exception e)
@@ -117,7 +112,7 @@ namespace LORVINOR.Core
         {
             if (string.IsNullOrWhiteSpace(email))
             {
-                return UserMigrationStatus.Failure;
+                return UserMigrationStatus.Error;
             }
 
             List<string> usernames = new List<string>();
@@ -134,7 +129,7 @@ namespace LORVINOR.Core
                 if (usernames.Contains(email))
                 {
                     Logger.Current.Info($"Email: {email} has already migrated");
-                    return UserMigrationStatus.AlreadyMigrated;
+                    return UserMigrationStatus.UserAlreadyChecked;
                 }
             }
 
@@ -182,25 +177,25 @@ namespace LORVINOR.Core
                     // restarts from the latest migrated email.
                     Dependencies.Caching.Set(netpulseMigrationUsernamesKey, usernames, TimeSpan.FromDays(
                         AppConfiguration.Current.Get(x => x.Settings.NetpulseMigrationCachingLifespanInDays)));
-                    return UserMigrationStatus.Success;
+                    return UserMigrationStatus.MigrationSuccessfullyInitiated;
                 case 409:
                     //Username has already been migrated
                     usernames.Add(email);
                     Dependencies.Caching.Set(netpulseMigrationUsernamesKey, usernames, TimeSpan.FromDays(
                         AppConfiguration.Current.Get(x => x.Settings.NetpulseMigrationCachingLifespanInDays)));
-                    return UserMigrationStatus.UserInDatabase;
+                    return UserMigrationStatus.UserPreviouslyMigrated;
                 case 404:
                     //Username is not in database
                     usernames.Add(email);
                     Dependencies.Caching.Set(netpulseMigrationUsernamesKey, usernames, TimeSpan.FromDays(
                         AppConfiguration.Current.Get(x => x.Settings.NetpulseMigrationCachingLifespanInDays)));
-                    return UserMigrationStatus.UserNotInDatabase;
+                    return UserMigrationStatus.UserNotFound;
                 default:
                     //Unknown failure
                     Analytics.Current.TrackException(exception);
                     Logger.Current.Warn("Forcing Logs from migration");
-                    LoggerHistoryWrapperException.Track(force: false, string.Empty);
-                    return UserMigrationStatus.Failure;
+                    LoggerHistoryWrapperException.Track(triggeredManually: false, string.Empty);
+                    return UserMigrationStatus.Error;
             }
         }
         #endregion
@@ -279,20 +274,20 @@ namespace LORVINOR.Core
                     }
                 }
 
-                return MembershipLinkingResult.Failure;
+                return MembershipLinkingResult.UnknownFailure;
             }
             catch (Exception e)
             {
                 switch (e)
                 {
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.NotFound:
-                        return MembershipLinkingResult.NotFound;
+                        return MembershipLinkingResult.MembershipNotFound;
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.Conflict:
-                        return MembershipLinkingResult.MembershipInUse;
+                        return MembershipLinkingResult.MembershipAlreadyLinked;
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.InternalServerError:
                         return MembershipLinkingResult.ServerError;
                     default:
-                        return MembershipLinkingResult.Failure;
+                        return MembershipLinkingResult.UnknownFailure;
                 }
             }
         }
@@ -360,16 +355,16 @@ namespace LORVINOR.Core
                     }
                 }
 
-                return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.Failure };
+                return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.UnknownFailure };
             }
             catch (Exception e)
             {
                 switch (e)
                 {
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.NotFound:
-                        return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.NotFound };
+                        return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.MembershipNotFound };
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.Conflict:
-                        return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.MembershipInUse };
+                        return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.MembershipAlreadyLinked };
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.InternalServerError:
                         return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.ServerError };
                     // Order matters: this case only runs for 400 codes, which none of the earlier
@@ -378,14 +373,14 @@ namespace LORVINOR.Core
                     case GALDALINException ex when ex.StatusCode == (int)HttpStatusCode.BadRequest && ex.IsAbcBirthYearError:
                         return new GALDALINServicesResponse<MembershipLinkingResult>()
                         {
-                            Result = MembershipLinkingResult.Failure,
+                            Result = MembershipLinkingResult.UnknownFailure,
                             Validation = new ValidationResponse
                             {
                                 ValidationError = ValidationError.ErrorAbcBirthYear,
                             }
                         };
                     default:
-                        return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.Failure };
+                        return new GALDALINServicesResponse<MembershipLinkingResult>() { Result = MembershipLinkingResult.UnknownFailure };
                 }
             }
         }

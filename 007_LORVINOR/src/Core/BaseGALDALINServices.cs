@@ -11,28 +11,22 @@ using IdentityModel.Client;
 using System.Security.Claims;
 using Newtonsoft.Json.Linq;
 using LORVINOR.Models.DTO.GALDALIN;
-using LORVINOR.Models.DTO.GALDALIN.BlueJeans;
 using MonkeyCache;
 using LORVINOR.Utilities;
 using LORVINOR.Models;
 using LORVINOR.Core.Interfaces;
 using Fitbit.Api.Portable;
-using LORVINOR.Core.Constants;
 using Newtonsoft.Json;
 using Fitbit.Api.Portable.Models;
 using LORVINOR.Core.Extensions;
-using LORVINOR.Core.Exceptions;
 
 using Xamarin.Forms;
-using LORVINOR.Core.Core.Datastore;
 using Plugin.PushNotification;
 using System.Net.Sockets;
 using System.Diagnostics.CodeAnalysis;
 using GoogleApi.Entities.Maps.Directions.Response;
 using MonkeyCache.RealmDB;
-using LORVINOR.Models.DTO.GALDALIN.AuthenticationModel;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Utilities.Json;
 
 namespace LORVINOR.Core
 {
@@ -59,7 +53,7 @@ namespace LORVINOR.Core
                 // an Error status rather than escaping here.
                 var cacheResponse = await Dependencies.Caching.Get(WorkoutsCacheKey, async () =>
                 {
-                    var response = await AuthenticatedMobileService.GetWorkoutsViewAsync(true).LogGALDALINResponse();
+                    var response = (await AuthenticatedMobileService.GetWorkoutsViewAsync(true)).LogGALDALINResponse();
                     if (!response.Validate())
                         throw new Exception("GetWorkoutsView response validation failed.");
                     // Thumbnail and streaming descriptions are applied before caching, so cached
@@ -67,12 +61,12 @@ namespace LORVINOR.Core
                     return response.Result.Convert(ThumbnailDescription, StreamingDescription);
                 },
                 TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.PredefinedWorkoutsCachingLifespanInMinutes)),
-                isNeedForceUpdate ? CacheRetrievalMode.ReturnFreshCacheElseForceUpdate : CacheRetrievalMode.ReturnCacheElseFresh,
+                isNeedForceUpdate ? CacheRetrievalMode.ForceRefresh : CacheRetrievalMode.UseCache,
                 CacheSaveMode.Save);
 
                 if (cacheResponse.ResponseStatus != CachingResponse.Status.Error)
                 {
-                    return new GALDALINServicesResponse<Workouts>(cacheResponse.Data, cacheResponse.ResponseStatus.ConvertSourceEnum());
+                    return new GALDALINServicesResponse<Workouts>(cacheResponse.Data, GALDALINServicesResponse.ConvertSourceEnum(cacheResponse.ResponseStatus));
                 }
 
                 Logger.Current.Error(cacheResponse.Error);
@@ -84,51 +78,6 @@ namespace LORVINOR.Core
                 Logger.Current.Error(exc);
                 Analytics.Current.TrackException(exc);
                 return new GALDALINServicesResponse<Workouts>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<PredefinedRoutine>> GetPredefinedWorkout(string galdalinWorkoutID)
-        {
-            try
-            {
-                try
-                {
-                    // One cache entry per workout id; a null id gives a key ending in the
-                    // separator and is sent to the server as empty.
-                    var cacheResponse = await Dependencies.Caching.Get(string.Concat(predefinedWorkoutCacheKeyPrefix, "&galdalinWorkoutID=", galdalinWorkoutID),
-                        async () =>
-                        {
-                            var response = await this.AuthenticatedMobileService.GetPredefinedWorkoutAsync(galdalinWorkoutID ?? "");
-                            if (!response.Validate())
-                                throw new Exception("GetWorkoutsView response validation failed.");
-                            return response.Result.Convert(ThumbnailDescription, StreamingDescription);
-                        },
-                        TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.PredefinedWorkoutsCachingLifespanInMinutes)),
-                        CacheRetrievalMode.ReturnCacheElseFresh,
-                        CacheSaveMode.Save);
-
-                    if (cacheResponse.ResponseStatus != CachingResponse.Status.Error)
-                    {
-                        return new GALDALINServicesResponse<PredefinedRoutine>(cacheResponse.Data, cacheResponse.ResponseStatus.ConvertSourceEnum());
-                    }
-
-                    Logger.Current.Error(cacheResponse.Error);
-                    Analytics.Current.TrackException(cacheResponse.Error);
-                    return new GALDALINServicesResponse<PredefinedRoutine>(null, GALDALINServicesResponse.Source.Unknown, cacheResponse.Error);
-                }
-                catch (Exception exc)
-                {
-                    Logger.Current.Error(exc);
-                    Analytics.Current.TrackException(exc);
-                    return new GALDALINServicesResponse<PredefinedRoutine>(null, GALDALINServicesResponse.Source.Unknown, exc);
-                }
-            }
-            catch (Exception e)
-            {
-                Logger.Current.Error(e);
-                Analytics.Current.TrackException(e);
-                return new GALDALINServicesResponse<PredefinedRoutine>(null, GALDALINServicesResponse.Source.Unknown, e);
             }
         }
 
@@ -153,50 +102,6 @@ namespace LORVINOR.Core
         }
 
         [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<ActivitySummary>> GetActivitySummary(DateTime? start, DateTime? end)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.GetActivitySummaryAsync(start, end).LogGALDALINResponse();
-                if (!response.Validate())
-                {
-                    // Validation failures are returned with Server as the source and a converted
-                    // server error, while exceptions below report Unknown.
-                    return new GALDALINServicesResponse<ActivitySummary>(null, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
-                }
-
-                return new GALDALINServicesResponse<ActivitySummary>(response.Result, GALDALINServicesResponse.Source.Server);
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<ActivitySummary>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-        
-        [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<List<TrackedActivity>>> GetActivityHistory(int pageNumber = 1, int pageSize = 200)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.GetActivityHistoryAsync(pageNumber, pageSize).LogGALDALINResponse();
-                if (!response.Validate())
-                {
-                    return new GALDALINServicesResponse<List<TrackedActivity>>(null, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
-                }
-
-                return new GALDALINServicesResponse<List<TrackedActivity>>(response.Result, GALDALINServicesResponse.Source.Server);
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<List<TrackedActivity>>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
         public async Task<IEnumerable<TrackedActivity>> GetActivityHistoryInDateRange(DateTime startDate, DateTime endDate)
         {
             try
@@ -208,11 +113,11 @@ namespace LORVINOR.Core
                 {
                     // Uses the default page size of 200; a failed page returns a null result, and
                     // the Where call then throws into the catch below.
-                    var retrievalResponse = await GetActivityHistory(pageNumber);
+                    var retrievalResponse = await GetActivityHistory(pageNumber, 200);
                     // The lower bound compares the full timestamp while the upper bound compares
                     // only the date, so any activity on the end day is included regardless of its
                     // time. Example: end 2:00 still keeps an activity at 23:30 that day.
-                    var data = retrievalResponse.Result.Where(obj => obj.AdjustedStartTime >= startDate && obj.AdjustedStartTime.Date <= endDate);
+                    var data = retrievalResponse.Result.Where(obj => obj.Date >= startDate && obj.Date.Date <= endDate);
                     // Paging stops at the first page with no activity in the range, which relies
                     // on history arriving newest first; a page whose entries all fall after the
                     // end date also ends the loop.
@@ -244,13 +149,13 @@ namespace LORVINOR.Core
         {
             try
             {
-                var response = await AuthenticatedMobileService.GetActivityHistoryForDashboardAsync(startOfMonth, endOfMonth, startOfWeek, endOfWeek).LogGALDALINResponse();
-                if (!response.Validate())
+                var response = (await AuthenticatedMobileService.GetActivityHistoryForDashboardAsync(startOfMonth, endOfMonth, startOfWeek, endOfWeek)).LogGALDALINResponse();
+                if (!response.IsSuccessStatusCode())
                 {
-                    return new GALDALINServicesResponse<ActivityHistoryForDashboard>(null, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
+                    return new GALDALINServicesResponse<ActivityHistoryForDashboard>(null, GALDALINServicesResponse.Source.Service) { IsError = true, ResponseStatusCode = (System.Net.HttpStatusCode)response.StatusCode };
                 }
 
-                return new GALDALINServicesResponse<ActivityHistoryForDashboard>(response.Result, GALDALINServicesResponse.Source.Server);
+                return new GALDALINServicesResponse<ActivityHistoryForDashboard>(response.Result, GALDALINServicesResponse.Source.Service);
             }
             catch (Exception exc)
             {
@@ -261,139 +166,25 @@ namespace LORVINOR.Core
         }
 
         [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<string>> CreateActivity(ActivityEntry activity, bool isActivityUpdate)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.CreateActivityAsync(activity, isActivityUpdate).LogGALDALINResponse();
-                if (!response.Validate())
-                {
-                    return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
-                }
-
-                // Only activities from this app are also sent to the security context, on a
-                // background task that is not awaited, so its failures never reach this method's
-                // catch and do not affect the returned id.
-                if (activity.Source == Constants.TrackedActivitySource.ForceApp)
-                {
-                    Task.Run(() =>
-                    {
-                        // The nullable numeric fields are cast to Int32; a null value throws
-                        // inside the background task, not here.
-                        this.securityContext.CreateRoutineActivity((Int32)activity.AuthenticatedMemberSportUniqueID,
-                                                  (Int32)activity.AuthenticatedMemberGaldalinWorkoutUniqueId,
-                                                  (Int32)activity.CalorieCount,
-                                                  (Int32)activity.DurationSeconds,
-                                                  (Int32)activity.AvgHr,
-                                                  (Int32)activity.MaxHr);
-                    });
-                }
-
-                // Exactly one analytics event is sent per successful create; any source other than
-                // Manual or Routine counts as a posted workout.
-                if (activity.Source == Constants.TrackedActivitySource.Manual)
-                    this.analytics.TrackEvent(Constants.Analytics.AddManualWorkout);
-                else if (activity.Source == Constants.TrackedActivitySource.Routine)
-                    this.analytics.TrackEvent(Constants.Analytics.LoggedWPI);
-                else
-                    this.analytics.TrackEvent(Constants.Analytics.PostedWorkout);
-
-                return new GALDALINServicesResponse<string>(response.Result.trackedActivityGuid, GALDALINServicesResponse.Source.Server);
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<string>> CreateRoutineActivity(ActivityEntry activity, int retryAttemptCount = 0)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.CreateRoutineActivityAsync(activity).LogGALDALINResponse();
-                if (!response.Validate())
-                {
-                    return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
-                }
-                return new GALDALINServicesResponse<string>(response.Result.trackedActivityGuid, GALDALINServicesResponse.Source.Server);
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<bool>> DeleteActivity(TrackedActivity activity, bool isActivityUpdate)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.DeleteActivityAsync(activity.TrackedActivityGUID, isActivityUpdate).LogGALDALINResponse();
-                if (!response.Validate())
-                {
-                    // A failed delete returns false alongside the error, so callers can branch on
-                    // the result without checking the error.
-                    return new GALDALINServicesResponse<bool>(false, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
-                }
-
-                return new GALDALINServicesResponse<bool>(true, GALDALINServicesResponse.Source.Server);
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<bool>(false, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<string>> UpdateActivity(TrackedActivity activity)
-        {
-            try
-            {
-                var response = await AuthenticatedMobileService.UpdateActivityAsync(activity).LogGALDALINResponse();
-                if (!response.Validate())
-                {
-                    return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Server, GALDALINResponseExtensions.ConvertFromGALDALINResponseError(response.Error));
-                }
-                return new GALDALINServicesResponse<string>(response.Result.trackedActivityGuid, GALDALINServicesResponse.Source.Server); 
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<string>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
         public async Task<GALDALINServicesResponse<List<Sport>>> GetSportsDefinitions()
         {
             try
             {
-                var cacheResponse = await Dependencies.Caching.Get(Constants.Caching.KeyForSportsDefinitions,
+                var cacheResponse = await Dependencies.Caching.Get(MonkeyCacheCaching.GetCacheKey(sportsCacheKeyPrefix + ".Definitions", typeof(Sport), 1),
                     async () =>
                     {
-                        var response = await AuthenticatedMobileService.GetSportDefinitionsAsyncWithCachedHttpCall().LogGALDALINResponse();
-                        if (!response.Validate())
+                        var response = await GetSports();
+                        if (response.IsError)
                             throw new Exception("GetSportsDefinitions response validation failed.");
-                        // Sports are filtered before caching, so the cached list is always the
-                        // filtered one.
-                        response.Result = response.Result.FilterSportsDefinitions();
                         return response.Result;
                     },
-                    TimeSpan.FromDays(AppConfiguration.Current.Get(x => x.Settings.SportsDefinitionsCachingLifespanInDays)),
-                    CacheRetrievalMode.ReturnCacheElseFresh,
+                    TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.SportsCachingLifespanInMinutes)),
+                    CacheRetrievalMode.UseCache,
                     CacheSaveMode.Save);
 
                 if (cacheResponse.ResponseStatus != CachingResponse.Status.Error)
                 {
-                    return new GALDALINServicesResponse<List<Sport>>(cacheResponse.Data, cacheResponse.ResponseStatus.ConvertSourceEnum());
+                    return new GALDALINServicesResponse<List<Sport>>(cacheResponse.Data, GALDALINServicesResponse.ConvertSourceEnum(cacheResponse.ResponseStatus));
                 }
 
                 Logger.Current.Error(cacheResponse.Error);
@@ -409,93 +200,8 @@ namespace LORVINOR.Core
         }
 
         [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<List<ExerciseVideo>>> GetExerciseVideos(bool isNeedForceUpdate = false)
-        {
-            try
-            {
-                var cacheResponse = await Dependencies.Caching.Get(Constants.Caching.KeyForExerciseVideos,
-                    async () =>
-                    {
-                        var response = await AuthenticatedMobileService.GetExerciseVideosAsync();
-                        if (!response.Validate())
-                            throw new Exception("GetExerciseVideos response validation failed.");
-                        return response.Result.WrappedContentData;
-                    },
-                    TimeSpan.FromHours(AppConfiguration.Current.Get(x => x.Settings.ExerciseVideosCachingLifespanInHours)),
-                    isNeedForceUpdate ? CacheRetrievalMode.ReturnFreshCacheElseForceUpdate : CacheRetrievalMode.ReturnCacheElseFresh,
-                    CacheSaveMode.Save);
-
-                if (cacheResponse.ResponseStatus != CachingResponse.Status.Error)
-                {
-                    return new GALDALINServicesResponse<List<ExerciseVideo>>(cacheResponse.Data, cacheResponse.ResponseStatus.ConvertSourceEnum());
-                }
-
-                Logger.Current.Error(cacheResponse.Error);
-                Analytics.Current.TrackException(cacheResponse.Error);
-                return new GALDALINServicesResponse<List<ExerciseVideo>>(null, GALDALINServicesResponse.Source.Unknown, cacheResponse.Error);
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<List<ExerciseVideo>>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
-
-        [MethodCallInterceptor]
         public async Task<GALDALINServicesResponse<ExerciseVideo>> GetExerciseVideo(string galdalinWorkoutID, bool extended = false) =>
-            (await this.GetExerciseVideos()).Convert<ExerciseVideo>(exerciseVideos => exerciseVideos.Find(ev => ev.GaldalinWorkoutID == galdalinWorkoutID));
-
-        [MethodCallInterceptor]
-        public async Task<GALDALINServicesResponse<MemberProfile>> GetProfile(bool fromCacheOnly)
-        {
-            try
-            {
-                try
-                {
-                    // Cache-only reads skip the server entirely and never report an error status
-                    // for a missing profile, just a null result.
-                    if (fromCacheOnly)
-                    {
-                        var profileFromCache = TryLoadProfileFromCache();
-                        return new GALDALINServicesResponse<MemberProfile>(profileFromCache.Result, profileFromCache.ResponseSource);
-                    }
-
-                    var cacheResponse = await Dependencies.Caching.Get(Constants.Caching.KeyForMemberProfile,
-                        async () =>
-                        {
-                            var response = await AuthenticatedMobileService.GetProfileAsync();
-                            if (!response.Validate())
-                                throw new Exception("GetProfile response validation failed.");
-                            return response.Result;
-                        },
-                        TimeSpan.FromDays(AppConfiguration.Current.Get(x => x.Settings.MemberProfileCachingLifespanInDays)),
-                        CacheRetrievalMode.ReturnCacheElseFresh,
-                        CacheSaveMode.Save);
-
-                    if (cacheResponse.ResponseStatus != CachingResponse.Status.Error)
-                    {
-                        return new GALDALINServicesResponse<MemberProfile>(cacheResponse.Data, cacheResponse.ResponseStatus.ConvertSourceEnum());
-                    }
-
-                    Logger.Current.Error(cacheResponse.Error);
-                    Analytics.Current.TrackException(cacheResponse.Error);
-                    return new GALDALINServicesResponse<MemberProfile>(null, GALDALINServicesResponse.Source.Unknown, cacheResponse.Error);
-                }
-                catch (Exception exc)
-                {
-                    Logger.Current.Error(exc);
-                    Analytics.Current.TrackException(exc);
-                    return new GALDALINServicesResponse<MemberProfile>(null, GALDALINServicesResponse.Source.Unknown, exc);
-                }
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                return new GALDALINServicesResponse<MemberProfile>(null, GALDALINServicesResponse.Source.Unknown, exc);
-            }
-        }
+            (await this.GetExerciseVideos()).Convert<ExerciseVideo>(exerciseVideos => exerciseVideos.Find(ev => ev.GaldalinExerciseId == galdalinWorkoutID));
 
         public bool UserFitnessProfileIsSetUp
         {
@@ -533,7 +239,7 @@ namespace LORVINOR.Core
             MemberProfile memberProfile = memberProfileResponse.Result;
             if (memberProfile != null)
             {
-                ImageSource profilePhoto = memberProfile.GetProfilePhotoImageSource();
+                ImageSource profilePhoto = memberProfile.ProfilePicture == null ? null : ImageSource.FromStream(() => new System.IO.MemoryStream(memberProfile.ProfilePicture));
                 if (profilePhoto != null)
                 {
                     return profilePhoto;
@@ -542,45 +248,11 @@ namespace LORVINOR.Core
             return null;
         }
 
-        [MethodCallInterceptor]
-        public async Task UpdateProfile(double? height, double? weight, MemberProfile.FitnessExperiences? fitnessExperience, MemberProfile.FitnessGoals? fitnessGoal,
-            MemberProfile.WeightUnits weightUnit = MemberProfile.WeightUnits.KILOGRAMS,
-            MemberProfile.HeightUnits heightUnit = MemberProfile.HeightUnits.Centimeters,
-            byte[] profilePicture = null)
-        {
-            try
-            {
-                BffProfile bffProfile = new BffProfile(height, weight, fitnessExperience, profilePicture, null, null, fitnessGoal, weightUnit, heightUnit);
-                // CreateProfileAsync logs and swallows its own errors, so the cache clear and
-                // change event still run when the server call fails.
-                await CreateProfileAsync(bffProfile);
-                // Cached predefined workouts are dropped after a profile change so the next lookup
-                // fetches them again, presumably because their content depends on the profile.
-                await ClearPredefinedWorkouts();
-
-                // The change event is raised on a background task from the profile cache; with no
-                // subscribers ProfileDataChanged is null and the invocation throws inside that
-                // task, unseen by this method.
-                Task.Run(() =>
-                {
-                    MemberProfile memberProfile = ProfileCachingService.GetProfiles().FirstOrDefault();
-                    ProfileDataChanged(this, memberProfile);
-                });
-
-            }
-            catch (Exception exc)
-            {
-                Logger.Current.Error(exc);
-                Analytics.Current.TrackException(exc);
-                throw;
-            }
-        }
-
         private async Task CreateProfileAsync(BffProfile bffProfile)
         {
             try
             {
-                var response = await AuthenticatedMobileService.CreateProfileAsync(bffProfile).LogGALDALINResponse();
+                var response = (await AuthenticatedMobileService.CreateProfileAsync(bffProfile)).LogGALDALINResponse();
             }
             catch (Exception exc)
             {

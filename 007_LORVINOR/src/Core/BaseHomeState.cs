@@ -1,9 +1,5 @@
-using LORVINOR.Core.ServiceInterfaces;
 using LORVINOR.Models;
-using LORVINOR.Core.Services.Notification;
 using System.Threading.Channels;
-using PFSharedMobile.Models.DataObjects;
-using LORVINOR.Core.Services;
 
 namespace LORVINOR.Core
 {

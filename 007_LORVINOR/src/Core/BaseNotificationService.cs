@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
+using LORVINOR.Core.Extensions;
 
 using Plugin.PushNotification;
 
@@ -70,5 +71,7 @@ namespace LORVINOR.Core
         }
 
         public abstract void ScheduleNotification(DateTime notificationTimeUTC, double notificationId, string notificationTag, string title, string body, Action<Exception> completionHandler = null);
+
+        public abstract Task<int> GetScheduleNotificationTimeIn(string notificationTag);
     }
 }

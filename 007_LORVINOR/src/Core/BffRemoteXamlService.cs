@@ -1,5 +1,6 @@
 using LORVINOR.Models;
 using LORVINOR.OSDepend;
+using LORVINOR.Core.Interfaces;
 using LORVINOR.Utilities;
 using System;
 using System.Collections.Generic;

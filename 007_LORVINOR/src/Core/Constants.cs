@@ -14,6 +14,11 @@ namespace LORVINOR.Core
     {
         public const string APP_GLOBAL_SETTINGS_KEY = "AppGlobalSettingsKey";
 
+        /// <summary>
+        /// The regional group that USA maps to (CountrySpecificExtension.Choose); other countries use their own name.
+        /// </summary>
+        public const string DEFAULT_REGIONAL_GROUP = "Default";
+
         public const string WORKOUTS_LAST_UPDATE = "WorkoutsLastUpdate";
 
         public const string WORKOUTS_UNTRACKED_ACTIVITY = "WorkoutsUntrackedActivity";

@@ -3,12 +3,8 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Newtonsoft.Json;
-using LORVINOR.Core.Utils;
 using LORVINOR.Models;
 using LORVINOR.Core.CtaModel;
-using LORVINOR.Core.Models.Config;
-using LORVINOR.Core.CtaModel.BSS;
-using LORVINOR.Models.Channels;
 
 #endregion
 

@@ -8,10 +8,6 @@ using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using LORVINOR.Core.Interfaces.Cache;
-using LORVINOR.Core.Models.Common;
-using LORVINOR.Core.Models.Configuration;
-using LORVINOR.Core.Services.Logger;
-using LORVINOR.Core.Utils;
 using LORVINOR.Models;
 using LORVINOR.Core.CtaModel;
 using Log = LORVINOR.Core.Services.Logger.Log;
@@ -316,6 +312,11 @@ namespace LORVINOR.Core
 
             return cmsResources;
         }
+
+        public Task<Response<CMSResources>> GetAllTranslationDictionaries(string culture, DateTime? fetchedUpdateDate, bool isUnitTest = false, string envId = default) =>
+            GetResources(culture, isUnitTest, fetchedUpdateDate, envId);
+
+        public Task SetPreviewModeEnabled(bool previewModeEnabled) => SwitchCmsEnvironment(previewModeEnabled);
 
         public async Task<Response<UnAuthCta>> GetUnAuthCta(string locale)
         {

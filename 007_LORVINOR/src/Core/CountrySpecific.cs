@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Services;
 
 namespace LORVINOR.Core
 {
@@ -20,6 +19,16 @@ namespace LORVINOR.Core
         {
             _defaultValue = defaultValue;
             _countrySpecificValues = [];
+        }
+
+        /// <summary>
+        /// USA and Puerto Rico keep the first value; every other supported country takes the second.
+        /// </summary>
+        public CountrySpecific(T defaultValue, T otherCountriesValue) : this(defaultValue)
+        {
+            foreach (var country in System.Enum.GetValues<SupportedCountry>())
+                if (country != SupportedCountry.USA && country != SupportedCountry.PuertoRico)
+                    _countrySpecificValues[country] = otherCountriesValue;
         }
 
         /// <summary>

@@ -1,10 +1,12 @@
-using LORVINOR.APIProxy.Legacy;
 using LORVINOR.OSDepend;
 using LORVINOR.OSDepend.Salesforce;
 using LORVINOR.Utilities;
 using TinyIoC;
 using LORVINOR.APIProxy.GALDALIN;
 using LORVINOR.Core.AppInbox;
+using LORVINOR.Core.Interfaces;
+using LORVINOR.Core.Purchase;
+using LORVINOR.Core.Salesforce;
 using LORVINOR.Core.Essentials;
 using LORVINOR.Core.Wearables.Interfaces;
 using LORVINOR.DTO;

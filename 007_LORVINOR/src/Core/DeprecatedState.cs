@@ -1,4 +1,3 @@
-using LORVINOR.Core.ServiceProxies;
 
 namespace LORVINOR.Core
 {

@@ -1,4 +1,5 @@
 using LORVINOR.Utilities;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Models;
 using System.Runtime.Serialization;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
@@ -61,7 +62,9 @@ namespace LORVINOR.Core
 		[EnumMember(Value = "DeprecationPending")]
 		DeprecationPending = 1,
 		[EnumMember(Value = "Deprecated")]
-		Deprecated = 2
+		Deprecated = 2,
+		[EnumMember(Value = "Verify")]
+		Verify = 3
 	}
 
 	/// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using System.Net.Http;
-using LORVINOR.OSDepend.Device;
 using Xamarin.Essentials;
 
 namespace LORVINOR.Core
@@ -27,7 +26,7 @@ namespace LORVINOR.Core
         private void InitializeHeaders(bool isUnitTesting)
         {
             // Unit tests use a fixed 60 s timeout so they need no app configuration.
-            int clientTimeoutInSeconds = isUnitTesting ? 60 : AppConfiguration.Current.Get<IConfigurationProperties>(x => x.Settings.GALDALINHttpClientTimeoutInSeconds);
+            int clientTimeoutInSeconds = isUnitTesting ? 60 : AppConfiguration.Current.Get(x => x.Settings.GALDALINHttpClientTimeoutInSeconds);
             
             bool crossProductionRouter = !isUnitTesting;
 

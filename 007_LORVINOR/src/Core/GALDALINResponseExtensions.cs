@@ -21,5 +21,17 @@ namespace LORVINOR.Core
             Logger.Current.Debug("{0}.{1} Response Status: {2}", callerPath, callerMember, obj.StatusCode);
             return obj;
         }
+
+        /// <summary>
+        /// Awaits the service call, then logs its response as above.
+        /// </summary>
+        public static async System.Threading.Tasks.Task<T> LogGALDALINResponse<T>(this System.Threading.Tasks.Task<T> task, [System.Runtime.CompilerServices.CallerFilePath]string callerPath = "", [System.Runtime.CompilerServices.CallerMemberName]string callerMember = "") where T : GALDALINResponse
+        {
+            var obj = await task;
+            obj?.LogGALDALINResponse(callerPath, callerMember);
+            return obj;
+        }
+
+        public static GALDALINResponse<T> AssertStatusCode<T>(this GALDALINResponse<T> obj, int statusCode) => obj.StatusCode == statusCode ? obj : throw new GALDALINException($"Unexpected status code {obj.StatusCode}, expected {statusCode}.", obj.StatusCode);
     }
 }

@@ -1,8 +1,8 @@
 using System;
+using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using LORVINOR.APIProxy.Legacy;
 using LORVINOR.APIProxy.Mock;
 using LORVINOR.APIProxy.GALDALIN;
 using LORVINOR.Models;
@@ -111,15 +111,16 @@ namespace LORVINOR.Core
         }
 
         /// <summary>
-        /// NotFound and Expired both map to Cache, Fetched to Service, and any other status to
+        /// Every status read from the cache maps to Cache, Fetched to Service, and any other status to
         /// Unknown.
         /// </summary>
         public static GALDALINServicesResponse.Source ConvertSourceEnum(CachingResponse.Status status)
         {
             switch (status)
             {
-                case CachingResponse.Status.NotFound:
-                case CachingResponse.Status.Expired:
+                case CachingResponse.Status.RetrievedFromCache:
+                case CachingResponse.Status.RetrievedFromExpiredCache:
+                case CachingResponse.Status.RetrievedFromCacheAndInitiatedFetch:
                     return Source.Cache;
                 case CachingResponse.Status.Fetched:
                     return Source.Service;
@@ -129,6 +130,20 @@ namespace LORVINOR.Core
         }
 
         public Exception Error { get; private set; }
+
+        private bool isError;
+        public bool IsError { get => isError || Error != null; set => isError = value; }
+
+        private string errorMessage;
+        public string ErrorMessage { get => errorMessage ?? Error?.Message; set => errorMessage = value; }
+
+        public string ResponseContent { get; set; }
+
+        public HttpStatusCode? ResponseStatusCode { get; set; }
+
+        public GALDALINServicesResponse()
+        {
+        }
 
         public GALDALINServicesResponse(Exception error)
         {
@@ -141,17 +156,35 @@ namespace LORVINOR.Core
     /// </summary>
     public class GALDALINServicesResponse<TResult> : GALDALINServicesResponse
     {
-        public TResult Result { get; private set; }
+        public TResult Result { get; set; }
 
-        public Source ResultSource { get; private set; }
+        public TResult Response => Result;
+
+        public Source ResultSource { get; set; }
 
         public string AlertMessage { get; private set; }
 
-        public GALDALINServicesResponse(TResult result, Source source, Exception error, string alertMessage = null) : base(error)
+        public ValidationResponse Validation { get; set; }
+
+        public GALDALINServicesResponse()
+        {
+        }
+
+        public GALDALINServicesResponse(bool isError, TResult result, string errorMessage) : base(null)
+        {
+            IsError = isError;
+            Result = result;
+            ErrorMessage = errorMessage;
+            ResultSource = Source.Service;
+        }
+
+        public GALDALINServicesResponse(TResult result = default, Source source = Source.Service, Exception error = null, string alertMessage = null) : base(error)
         {
             Result = result;
             ResultSource = source;
             AlertMessage = alertMessage;
         }
+
+        public GALDALINServicesResponse<TNew> Convert<TNew>(Func<TResult, TNew> convert) => new GALDALINServicesResponse<TNew>(Result == null ? default : convert(Result), ResultSource, Error, AlertMessage);
     }
 }

@@ -91,7 +91,7 @@ namespace LORVINOR.Core
             {
                 // Checking an InClubJoin link has a side effect: it resets the saved club-join
                 // state. Nothing waits for that to finish.
-                _ = _inClubJoin?.SaveClubJoinState(false);
+                _inClubJoin?.SaveClubJoinState(false);
             }
 
             return handledIntents.Contains(intent.IntentType) || base.CanHandleIntent(intent);

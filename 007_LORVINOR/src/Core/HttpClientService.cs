@@ -156,7 +156,7 @@ namespace LORVINOR.Core
                     // ask for 2.0 or higher.
                     instance.HttpClient.DefaultRequestVersion = HttpVersion.Version20;
                     instance.HttpClient.DefaultVersionPolicy = HttpVersionPolicy.RequestVersionOrHigher;
-                    instance.HttpClient.HttpRequestTimeout(_timeout);
+                    instance.HttpClient.Timeout = _timeout;
                     // This runs last, so the client's timeout ends up at 30 seconds; it replaces
                     // the 90 seconds set in the constructor.
                     instance.HttpClient.Timeout = TimeSpan.FromSeconds(DefaultHttpRequestTimeoutSeconds);

@@ -9,7 +9,7 @@ namespace LORVINOR.Core
         /// <summary>
         /// The bool reports whether the property was found and the object holds its value.
         /// </summary>
-        ValueTuple<bool, object> GetPropertyValue(string propName);
+        (bool PropertyFound, object Value) GetPropertyValue(string propName);
 
         /// <summary>
         /// Overloads pick the return type from the lambda, which selects a configuration property.

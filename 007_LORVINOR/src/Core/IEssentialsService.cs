@@ -10,9 +10,8 @@ public interface IEssentialsService
 {
     string AppVersionString { get; }
     string BuildString { get; }
-    bool IsFirstLaunchEver { get; }
-    bool IsFirstLaunchForCurrentVersion { get; }
     bool HasNetworkAccess { get; }
+    Xamarin.Essentials.NetworkAccess NetworkAccess { get; }
     CoreDeviceInfo DeviceInfo { get; }
     bool IsMainThread { get; }
 

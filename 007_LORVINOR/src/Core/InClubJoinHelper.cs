@@ -38,7 +38,7 @@ namespace LORVINOR.Core
 
         public async Task<bool> GetInClubJoinFlag()
         {
-            var inClubJoinData = await _caching.Get<InClubJoinModel>(CacheKey);
+            var inClubJoinData = await _caching.Get<InClubJoinModel>(CacheKey, () => Task.FromResult<InClubJoinModel>(null), saveMode: CacheSaveMode.Discard);
             // This is true only while an entry is still cached, whatever its JoinFlowExecuted
             // value.
             return inClubJoinData.ResponseStatus == CachingResponse.Status.RetrievedFromCache;

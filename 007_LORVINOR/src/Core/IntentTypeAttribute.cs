@@ -12,6 +12,7 @@ namespace LORVINOR.Core
     /// </summary>
     public string IntentPath
     {
+      get => intentPath;
       set => intentPath = value;
     }
   }

@@ -40,7 +40,7 @@ namespace LORVINOR.Core
             // refuses the link.
             if (intent.IntentType == LinkIntent.IntentTypes.InClubJoin)
             {
-                _ = _inClubJoin?.SaveClubJoinState(false);
+                _inClubJoin?.SaveClubJoinState(false);
             }
 
             return intent.IntentType == LinkIntent.IntentTypes.LinkMember ||

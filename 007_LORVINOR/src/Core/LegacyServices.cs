@@ -1,5 +1,4 @@
 using System;
-using LORVINOR.APIProxy.Legacy;
 using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
@@ -19,7 +18,7 @@ namespace LORVINOR.Core
 
             // A new DrupalService is created and the payload fetched on every call; nothing is
             // cached.
-            var finePrintJson = drupalService.GetFinePrintPayload(AppConfiguration.Current.Get<IConfigurationProperties>(x => x.Settings.LegacyServiceFinePrintUrl));
+            var finePrintJson = drupalService.GetFinePrintPayload(AppConfiguration.Current.Get(x => x.Settings.LegacyServiceFinePrintUrl));
 
             string finePrint = string.Empty;
 

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.DependencyInjection;
-using LORVINOR.Core.ServiceInterfaces;
 
 namespace LORVINOR.Core
 {

@@ -1,6 +1,4 @@
 using LORVINOR.Core.Interfaces.Cache;
-using LORVINOR.Core.Services;
-using LORVINOR.Core.ServiceInterfaces;
 
 namespace LORVINOR.Core
 {

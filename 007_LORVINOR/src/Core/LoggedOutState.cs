@@ -1,10 +1,5 @@
 using Acr.UserDialogs;
-using LORVINOR.Core.ServiceProxies;
-using LORVINOR.DataServices;
 using LORVINOR.DTO;
-using LORVINOR.OSDepend.Interfaces;
-using LORVINOR.OSDepend.Services;
-using LORVINOR.PFExercise;
 
 namespace LORVINOR.Core
 {
@@ -70,7 +65,7 @@ namespace LORVINOR.Core
         {
             if (intent.IntentType == LinkIntent.IntentTypes.InClubJoin)
             {
-                _ = _inClubJoin?.SaveClubJoinState(false);
+                _inClubJoin?.SaveClubJoinState(false);
             }
 
             return intent.IntentType == LinkIntent.IntentTypes.Support || base.CanHandleIntent(intent);

@@ -28,7 +28,7 @@ namespace LORVINOR.Core
 
 				// Returns before reading the log file when submission is disabled in settings, so
 				// nothing is sent and no toast is shown.
-				if (appConfiguration.Get<bool>(x => x.Settings.DisableAnalyticsLogSubmission))
+				if (appConfiguration.Get(x => x.Settings.DisableAnalyticsLogSubmission))
 					return;
 
 				var gatherData = Logger.Current.GetLogFileContents();

@@ -1,7 +1,10 @@
 using LORVINOR.Models;
 using Realms;
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 
 namespace LORVINOR.Core
@@ -42,7 +45,37 @@ namespace LORVINOR.Core
     /// <param name="encryptionKey">The encryption key to decrypt realm.</param>
     public void Initialize(string galdalinId, string encryptionKey)
     {
+      lock (realmConfigLock)
+      {
+        // One realm file per member; the key text is hashed to the 64 bytes Realm takes.
+        config = new RealmConfiguration($"profile_{galdalinId}.realm")
+        {
+          SchemaVersion = schemaVersionId,
+          EncryptionKey = encryptionKey == null ? null : SHA512.HashData(Encoding.UTF8.GetBytes(encryptionKey))
+        };
+        _realmConfigGaldalinId = galdalinId;
+      }
+    }
 
+    /// <summary>
+    /// True once Initialize has opened the realm of this member.
+    /// </summary>
+    public bool IsInitialized(string galdalinId)
+    {
+      lock (realmConfigLock)
+      {
+        return config != null && _realmConfigGaldalinId == galdalinId;
+      }
+    }
+
+    /// <summary>
+    /// The profiles saved in the current member's realm; none before Initialize.
+    /// </summary>
+    public List<MemberProfile> GetProfiles()
+    {
+      if (config == null)
+        return new List<MemberProfile>();
+      return Realm.All<MemberProfile>().ToList();
     }
 
     /// <summary>

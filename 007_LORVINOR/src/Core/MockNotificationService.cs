@@ -23,6 +23,9 @@ namespace LORVINOR.Core
 
         void INotificationService.TrackPermissionStatus(string trigger) {}
 
+        // Nothing is ever scheduled here.
+        Task<int> INotificationService.GetScheduleNotificationTimeIn(string notificationTag) => Task.FromResult(0);
+
         public void UnregisterRemoteNotifications() {}
     }
 }

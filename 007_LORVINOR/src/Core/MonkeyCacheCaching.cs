@@ -75,7 +75,7 @@ namespace LORVINOR.Core
         /// <param name="uniqueKey">Unique key.</param>
         /// <param name="type">Type.</param>
         /// <param name="version">A Cache State version, used to invalidate old data.</param>
-        public static string GetCacheKey(string uniqueKey, Type type, int version)
+        public static string GetCacheKey(string uniqueKey, Type type = null, int version = 1)
         {
             // The type argument is not part of the key, so two types sharing a uniqueKey and
             // version map to the same entry; bumping version makes older entries unreachable.

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using LORVINOR.Core.Constants;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Services;
 using LORVINOR.Core.Utilities;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 
@@ -89,7 +87,7 @@ namespace LORVINOR.Core
         /// in-app handler does not take the link, the external fallback runs and the call still
         /// reports true.
         /// </summary>
-        public async Task<bool> ConvertDeeplink(ConvertedDeeplink convertedDeepLinkResult, Func<Uri, Task<bool>> handleDeepLink, Func<Task> external)
+        public async Task<bool> HandleQrScannerLink(ConvertedDeeplink convertedDeepLinkResult, Func<Uri, Task<bool>> handleDeepLink, Func<Task> external = null)
         {
             if (convertedDeepLinkResult != null)
             {
@@ -97,7 +95,7 @@ namespace LORVINOR.Core
                 {
                     // new Uri throws on a malformed OutputDeeplink. That exception is caught below
                     // and the method returns false.
-                    var handled = await handleDeepLink.Invoke(new Uri(convertedDeepLinkResult.OutputDeeplink));
+                    var handled = await handleDeepLink.Invoke(new Uri(convertedDeepLinkResult.Url));
 
                     if (handled)
                     {
@@ -118,5 +116,7 @@ namespace LORVINOR.Core
 
             return false;
         }
+
+        public bool CheckIntentSupportedByQRCode(IntentTypes intentType) => _qrCodeSupportedDeeplinks.Contains(intentType);
     }
 }

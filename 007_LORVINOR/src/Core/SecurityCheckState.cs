@@ -1,9 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using LORVINOR.Core.Exceptions;
-using LORVINOR.Core.ServiceInterfaces;
-using LORVINOR.Core.Services.Messaging;
-using LORVINOR.Core.Services.RemoteConfiguration;
 using LORVINOR.Models.Exceptions;
 
 namespace LORVINOR.Core

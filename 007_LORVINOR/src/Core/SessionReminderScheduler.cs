@@ -1,4 +1,5 @@
 using LORVINOR.Utilities;
+using LORVINOR.Core.Extensions;
 using Acr.UserDialogs;
 using LORVINOR.Models;
 using System;
@@ -29,12 +30,12 @@ namespace LORVINOR.Core
             var message = $"Your booked session, {session.Title}, is at {time} on {date}!";
 
             Dependencies.NotificationService.ScheduleNotification(
-                    when: notificationTime.UtcDateTime,
-                    id: notificationId,
-                    key: notificationTitle,
-                    subject: subject,
-                    message: message,
-                    notificationScheduled: (ex) =>
+                    notificationTimeUTC: notificationTime.UtcDateTime,
+                    notificationId: notificationId,
+                    notificationTag: notificationTitle,
+                    title: subject,
+                    body: message,
+                    completionHandler: (ex) =>
                     {
                         // A null exception means the notification was scheduled.
                         if (ex != null)

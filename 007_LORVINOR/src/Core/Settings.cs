@@ -395,6 +395,9 @@ namespace LORVINOR.Core
         [RemoteConfigMapping(720, MappingPath = "Settings_GetSingleOfferCachingLifespanInMinutes")]
         public int GetSingleOfferCachingLifespanInMinutes { get; set; }
 
+        [RemoteConfigMapping(12, MappingPath = "Settings_SingleOffersCachingLifespanInHours")]
+        public int SingleOffersCachingLifespanInHours { get; set; }
+
         /// <summary>
         /// 10080 minutes = 7 days.
         /// </summary>

@@ -1,6 +1,6 @@
 using LORVINOR.Core.Extensions;
 
-namespace LORVINOR.Core
+namespace LORVINOR.OSDepend
 {
     /// <summary>
     /// DisplayName holds the file extension without the dot.

@@ -5,24 +5,24 @@ using System;
 namespace LORVINOR.Models
 {
     /// <summary>
-    /// Every property here has a public setter and a private getter, so code outside this class can
-    /// assign values but cannot read them back.
+    /// An activity the member logs; CreateActivityRequest.ConvertFrom reads it into the request.
     /// </summary>
     public class ActivityEntry
     {
-        public ActivityTypes ActivityType { set; private get; }
-        public string ID { set; private get; }
-        public string ProgramId { set; private get; }
-        public DateTime Date { set; private get; }
-        public string IntensityLevel { set; private get; }
-        public TimeSpan Duration { set; private get; }
+        public ActivityModelExtension.ActivityTypes ActivityType { get; set; }
+        public string ID { get; set; }
+        public string ProgramId { get; set; }
+        public DateTime Date { get; set; }
+        public string IntensityLevel { get; set; }
+        public TimeSpan Duration { get; set; }
         /// <summary>
         /// Kept separate from the TimeSpan Duration above; the two properties have different types.
         /// </summary>
-        public Duration RoutineDuration { set; private get; }
-        public int Calories { set; private get; }
-        public string Notes { set; private get; }
-        public AnalyticsProperties VideoPlayerProperties { set; private get; }
-        public bool Completed { set; private get; }
+        public Duration RoutineDuration { get; set; }
+        public string Category { get; set; }
+        public int Calories { get; set; }
+        public string Notes { get; set; }
+        public AnalyticsProperties VideoPlayerProperties { get; set; }
+        public bool Completed { get; set; }
     }
 }

@@ -17,22 +17,24 @@ namespace LORVINOR.Models
         }
 
         /// <summary>
-        /// Each argument matches the property of the same name.
+        /// Each argument matches the property of the same name; JSON reading goes through it too.
         /// </summary>
+        [Newtonsoft.Json.JsonConstructor]
         public ActivityHistoryForDashboard(
             IEnumerable<TrackedActivity> weeklyActivities,
             IEnumerable<TrackedActivity> monthlyActivities,
             IEnumerable<TrackedActivity> latestActivities)
         {
-
+            _weeklyActivities = weeklyActivities;
+            _monthlyActivities = monthlyActivities;
+            _latestActivities = latestActivities;
         }
 
         /// <summary>
-        /// Get-only auto-properties can be assigned only inside a constructor, so these lists
-        /// cannot be replaced after construction.
+        /// Read-only: the lists are set by the constructor and cannot be replaced after construction.
         /// </summary>
-        public IEnumerable<TrackedActivity> WeeklyActivities { get; }
-        public IEnumerable<TrackedActivity> MonthlyActivities { get; }
-        public IEnumerable<TrackedActivity> LatestActivities { get; }
+        public IEnumerable<TrackedActivity> WeeklyActivities => _weeklyActivities;
+        public IEnumerable<TrackedActivity> MonthlyActivities => _monthlyActivities;
+        public IEnumerable<TrackedActivity> LatestActivities => _latestActivities;
     }
 }

@@ -7,12 +7,12 @@ namespace LORVINOR.Models
     /// </summary>
     public class ActivityMedia
     {
-        public ObservableCollection<ActivityMediaItem> Images { private get; set; }
-        public ObservableCollection<ActivityMediaItem> Icons { private get; set; }
+        public ObservableCollection<ActivityMediaItem> Images { get; set; }
+        public ObservableCollection<ActivityMediaItem> Icons { get; set; }
 
         /// <summary>
         /// The name is singular, but it holds a collection of items.
         /// </summary>
-        public ObservableCollection<ActivityMediaItem> Video { private get; set; }
+        public ObservableCollection<ActivityMediaItem> Video { get; set; }
     }
 }

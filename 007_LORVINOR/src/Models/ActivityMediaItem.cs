@@ -5,7 +5,7 @@ namespace LORVINOR.Models
     /// </summary>
     public class ActivityMediaItem
     {
-        public string Description { private get; set; }
-        public string Location { private get; set; }
+        public string Description { get; set; }
+        public string Location { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace LORVINOR.Models
     /// Static holder for the activity enums nested inside it. Outside code refers to them as
     /// ActivityModelExtension.Equipment and so on.
     /// </summary>
-    public static class ActivityModelExtension
+    public static partial class ActivityModelExtension
     {
         /// <summary>
         /// Each equipment value carries a DisplayName, a StringResourceId and an ImageName icon.

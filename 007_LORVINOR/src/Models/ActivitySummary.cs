@@ -15,13 +15,13 @@ namespace LORVINOR.Models
         {
         }
 
-        public int ActivityCount { private get; set; }
-        public TimeSpan Duration { private get; set; }
-        public double DistanceTraveled { private get; set; }
+        public int ActivityCount { get; set; }
+        public TimeSpan Duration { get; set; }
+        public double DistanceTraveled { get; set; }
         /// <summary>
         /// Keep this unit with DistanceTraveled, because the number means nothing without it.
         /// </summary>
-        public ActivityModelExtension.DistanceUnit DistanceTraveledUnit { private get; set; }
-        public int Calories { private get; set; }
+        public ActivityModelExtension.DistanceUnit DistanceTraveledUnit { get; set; }
+        public int Calories { get; set; }
     }
 }

@@ -19,12 +19,12 @@ namespace LORVINOR.Models
         {
         }
 
-        public DateTime ActivityDateTime { private get; set; }
-        public string OldGaldalinActivityId { private get; set; }
-        public string NewGaldalinActivityId { private get; set; }
+        public DateTime ActivityDateTime { get; set; }
+        public string OldGaldalinActivityId { get; set; }
+        public string NewGaldalinActivityId { get; set; }
         /// <summary>
         /// The constructor takes this value as updateType, but the property is named ChangeType.
         /// </summary>
-        public ActivityUpdateType ChangeType { private get; set; }
+        public ActivityUpdateType ChangeType { get; set; }
     }
 }

@@ -10,16 +10,16 @@ namespace LORVINOR.Models
             if (appGlobalSettings is null) return;
             // Each step returns early on failure. An unparsable server time leaves the translation
             // date and recommended category unset too.
-            if (!DateTime.TryParse(appGlobalSettings.Server_Time, out var dt)) return;
+            if (appGlobalSettings.ServerTime is not DateTime dt) return;
             ServerTime = dt;
 
             // If this date fails to parse, RecommendedCategory is skipped even when it has a
             // value.
-            if (!DateTime.TryParse(appGlobalSettings.Translation_Change_Date, out var dt2)) return;
+            if (appGlobalSettings.TranslationChangeDate is not DateTime dt2) return;
             TranslationChangeDate = dt2;
 
             // A null or empty category leaves the property null rather than empty.
-            if (!string.IsNullOrEmpty(appGlobalSettings.Recommended_Category)) RecommendedCategory = appGlobalSettings.Recommended_Category;
+            if (!string.IsNullOrEmpty(appGlobalSettings.RecommendedCategory)) RecommendedCategory = appGlobalSettings.RecommendedCategory;
         }
 
         public string RecommendedCategory { set; get; }

@@ -27,26 +27,26 @@ namespace LORVINOR.Models
         /// field.
         /// </summary>
         [JsonProperty("description", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string Description { set { } }
+        public string Description { get; set; }
 
         /// <summary>
         /// Maps the snake_case key address_number onto this property; renaming the property keeps
         /// the mapping.
         /// </summary>
         [JsonProperty("address_number", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string AddressNumber { set { } }
+        public string AddressNumber { get; set; }
 
         [JsonProperty("postcode", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string Postcode { set { } }
+        public string Postcode { get; set; }
 
         [JsonProperty("address_line1", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string AddressLine1 { set { } }
+        public string AddressLine1 { get; set; }
 
         [JsonProperty("region", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string Region { set { } }
+        public string Region { get; set; }
 
         [JsonProperty("address_level2", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string AddressLevel2 { set { } }
+        public string AddressLevel2 { get; set; }
 
         #endregion
     }
@@ -68,7 +68,7 @@ namespace LORVINOR.Models
         /// rather than an empty one.
         /// </summary>
         [JsonProperty("suggestions", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public List<AutofillLocationResponse> Suggestions { set { } }
+        public List<AutofillLocationResponse> Suggestions { get; set; }
 
         #endregion
 

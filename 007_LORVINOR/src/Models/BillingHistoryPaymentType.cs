@@ -1,4 +1,3 @@
-using LORVINOR.Core.ViewModels.MyProfile;
 
 namespace LORVINOR.Models
 {

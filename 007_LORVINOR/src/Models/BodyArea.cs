@@ -1,5 +1,4 @@
 using LORVINOR.Core.Extensions;
-using LORVINOR.Core.ImagesNames;
 
 namespace LORVINOR.Models
 {

@@ -5,18 +5,18 @@ namespace LORVINOR.Models
 {
     public class ExerciseVideo
     {
-        public string Title { private get; set; }
+        public string Title { get; set; }
         /// <summary>
         /// HashSet keeps one entry per attribute under its equality comparer.
         /// ExerciseVideoAttributeComparer matches on reference only, so two attributes with equal
         /// values still count as two entries.
         /// </summary>
-        public HashSet<ExerciseVideoAttribute> Attributes { private get; set; }
-        public string VideoURL { private get; set; }
-        public string ThumbnailUrl { private get; set; }
-        public string Description { private get; set; }
-        public string GaldalinExerciseId { private get; set; }
-        public List<string> Tips { private get; set; }
+        public HashSet<ExerciseVideoAttribute> Attributes { get; set; }
+        public string VideoURL { get; set; }
+        public string ThumbnailUrl { get; set; }
+        public string Description { get; set; }
+        public string GaldalinExerciseId { get; set; }
+        public List<string> Tips { get; set; }
     }
 
     /// <summary>
@@ -42,15 +42,15 @@ namespace LORVINOR.Models
             Difficulty
         }
 
-        public CategoryTypes CategoryType { private get; set; }
+        public CategoryTypes CategoryType { get; set; }
         /// <summary>
         /// This property has no setter, so it can be assigned only in a constructor.
         /// </summary>
         public string ResourceName { get; }
-        public ActivityModelExtension.BodyPart? BodyPart { private get; set; }
-        public MemberProfile.FitnessExperiences? Experience { private get; set; }
-        public ActivityModelExtension.Equipment? Equipment { private get; set; }
-        public int Priority { private get; set; }
+        public ActivityModelExtension.BodyPart? BodyPart { get; set; }
+        public MemberProfile.FitnessExperiences? Experience { get; set; }
+        public ActivityModelExtension.Equipment? Equipment { get; set; }
+        public int Priority { get; set; }
 
         public ExerciseVideoAttribute() { }
 

@@ -14,10 +14,10 @@ namespace LORVINOR.Models
         private string text;
 
         [JsonProperty("id", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string Id { set { } }
+        public string Id { get; set; }
 
         [JsonProperty("text", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string Text { set { } }
+        public string Text { get; set; }
     }
     /// <summary>
     /// One geocoding feature. Keys are snake_case and every field is optional.
@@ -37,16 +37,16 @@ namespace LORVINOR.Models
         #region Public Properties
 
         [JsonProperty("place_name", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string PlaceName { set { } }
+        public string PlaceName { get; set; }
 
         [JsonProperty("text", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public string Text { set { } }
+        public string Text { get; set; }
 
         /// <summary>
         /// Center is read as a raw number array with no fixed length or order enforced here.
         /// </summary>
         [JsonProperty("center", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public double[] Center { set { } }
+        public double[] Center { get; set; }
 
         /// <summary>
         /// Place types go through SafeEnumListConverter with GeoCodingPlaceType.place passed as its
@@ -54,13 +54,13 @@ namespace LORVINOR.Models
         /// </summary>
         [JsonProperty("place_type", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
         [JsonConverter(typeof(SafeEnumListConverter<GeoCodingPlaceType>), GeoCodingPlaceType.place)]
-        public List<GeoCodingPlaceType> PlaceType { set { } }
+        public List<GeoCodingPlaceType> PlaceType { get; set; }
 
         /// <summary>
         /// Context stays an array in reply order; absent or null leaves it unset.
         /// </summary>
         [JsonProperty("context", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public GeoCodingContext[] Context { set { } }
+        public GeoCodingContext[] Context { get; set; }
 
         #endregion
     }
@@ -78,7 +78,7 @@ namespace LORVINOR.Models
         #region Public Properties
 
         [JsonProperty("features", NullValueHandling = NullValueHandling.Ignore, Required = Required.Default)]
-        public List<GeoCodingLocationResponse> Features { set { } }
+        public List<GeoCodingLocationResponse> Features { get; set; }
 
         #endregion
 

@@ -2,6 +2,8 @@ using LORVINOR.Core.Extensions;
 
 namespace LORVINOR.Models
 {
+    public partial class MemberProfile
+    {
     /// <summary>
     /// None is the zero value, so an unset height unit stays None.
     /// </summary>
@@ -10,5 +12,6 @@ namespace LORVINOR.Models
         None,
         Inch,
         Centimeter
+    }
     }
 }

@@ -19,9 +19,9 @@ namespace LORVINOR.Models
         /// <summary>
         /// Outside code can set this value but cannot read it.
         /// </summary>
-        public double Value { private get; set; }
-        public ActivityModelExtension.IntensityUnits Unit { private get; set; }
-        public string Name { private get; set; }
-        public double Met { private get; set; }
+        public double Value { get; set; }
+        public ActivityModelExtension.IntensityUnits Unit { get; set; }
+        public string Name { get; set; }
+        public double Met { get; set; }
     }
 }

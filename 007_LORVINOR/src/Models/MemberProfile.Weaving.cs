@@ -11,6 +11,7 @@ using System.Runtime.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using Realms.Weaving;
+using PreserveAttribute = Realms.PreserveAttribute;
 
 
 namespace LORVINOR.Models
@@ -84,10 +85,12 @@ namespace LORVINOR.Models
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
 			{
+				propertyChanged += value;
 			}
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
 			{
+				propertyChanged -= value;
 			}
 		}
 
@@ -141,25 +144,25 @@ namespace LORVINOR.Models
         [Preserve(AllMembers = true)]
         private class MemberProfileManagedAccessor : ManagedAccessor, IMemberProfileAccessor
         {
-            public string ID { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string ID { get; set; }
 
-            public byte[] ProfilePicture { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public byte[] ProfilePicture { get; set; }
 
-            public string FitnessGoalString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string FitnessGoalString { get; set; }
 
-            public string FitnessExperienceString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string FitnessExperienceString { get; set; }
 
-            public string WeightUnitString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string WeightUnitString { get; set; }
 
-            public string HeightUnitString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string HeightUnitString { get; set; }
 
-            public double? Height { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public double? Height { get; set; }
 
-            public double? Weight { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public double? Weight { get; set; }
 
-            public string MotivationCode { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string MotivationCode { get; set; }
 
-            public string MotivationMessage { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+            public string MotivationMessage { get; set; }
         }
 
         /// <summary>

@@ -68,58 +68,76 @@ namespace LORVINOR.Models
         /// </summary>
         [DoNotNotify]
         [PrimaryKey]
-        public string ID { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string ID { get; set; }
 
         [DoNotNotify]
-        public byte[] ProfilePicture { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public byte[] ProfilePicture { get; set; }
+
+        public Xamarin.Forms.ImageSource GetProfilePhotoImageSource() => ProfilePicture == null ? null : Xamarin.Forms.ImageSource.FromStream(() => new System.IO.MemoryStream(ProfilePicture));
 
         /// <summary>
         /// Ignored by Realm, so this value is not stored; FitnessGoalString is what persists.
         /// </summary>
         [Ignored]
-        public FitnessGoals? FitnessGoal { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public FitnessGoals? FitnessGoal
+        {
+            get => System.Enum.TryParse(FitnessGoalString, out FitnessGoals value) ? value : (FitnessGoals?)null;
+            set { FitnessGoalString = value?.ToString(); RaisePropertyChanged(); }
+        }
 
         [Ignored]
-        public FitnessExperiences? FitnessExperience { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public FitnessExperiences? FitnessExperience
+        {
+            get => System.Enum.TryParse(FitnessExperienceString, out FitnessExperiences value) ? value : (FitnessExperiences?)null;
+            set { FitnessExperienceString = value?.ToString(); RaisePropertyChanged(); }
+        }
 
         /// <summary>
         /// Not persisted either; WeightUnitString is the stored form.
         /// </summary>
         [Ignored]
-        public WeightUnits WeightUnit { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public WeightUnits WeightUnit
+        {
+            get => System.Enum.TryParse(WeightUnitString, out WeightUnits value) ? value : WeightUnits.None;
+            set { WeightUnitString = value.ToString(); RaisePropertyChanged(); }
+        }
 
         [Ignored]
-        public HeightUnits HeightUnit { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public HeightUnits HeightUnit
+        {
+            get => System.Enum.TryParse(HeightUnitString, out HeightUnits value) ? value : HeightUnits.None;
+            set { HeightUnitString = value.ToString(); RaisePropertyChanged(); }
+        }
 
         /// <summary>
         /// DoNotNotify keeps PropertyChanged.Fody from weaving change events into this setter.
         /// </summary>
         [DoNotNotify]
-        public string FitnessGoalString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FitnessGoalString { get; set; }
 
         [DoNotNotify]
-        public string FitnessExperienceString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FitnessExperienceString { get; set; }
 
         [DoNotNotify]
-        public string WeightUnitString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string WeightUnitString { get; set; }
 
         [DoNotNotify]
-        public string HeightUnitString { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string HeightUnitString { get; set; }
 
         /// <summary>
         /// Nullable, so an unset height stays null instead of becoming 0.
         /// </summary>
         [DoNotNotify]
-        public double? Height { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public double? Height { get; set; }
 
         [DoNotNotify]
-        public double? Weight { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public double? Weight { get; set; }
 
         [DoNotNotify]
-        public string MotivationCode { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string MotivationCode { get; set; }
 
         [DoNotNotify]
-        public string MotivationMessage { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string MotivationMessage { get; set; }
         #endregion
 
         #region Private Functions

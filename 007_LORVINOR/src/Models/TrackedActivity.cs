@@ -7,7 +7,7 @@ namespace LORVINOR.Models
     {
         public string GaldalinActivityId { set; get; }
         public string GaldalinWorkoutId { set; get; }
-        public ActivityTypes Type { set; get; }
+        public ActivityModelExtension.ActivityTypes Type { set; get; }
         public DateTime Date { set; get; }
         public TimeSpan Duration { set; get; }
         public double DistanceTraveled { set; get; }

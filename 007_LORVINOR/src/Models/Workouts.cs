@@ -34,6 +34,11 @@ namespace LORVINOR.Models
         public List<PredefinedRoutine> FeaturedRoutines { set; get; }
         public List<WorkoutCollection> Collections { get; set; }
         public List<WorkoutContentGroup> ContentGroups { get; set; }
+        public List<PredefinedRoutine> AllRoutines { get; set; }
+        public PredefinedRoutine FeaturedRoutine { get; set; }
+        public string FeaturedRoutineActionText { get; set; }
+        public List<string> FreeTrainersList { get; set; }
+        public List<string> PremiumTrainersList { get; set; }
     }
 
     public partial class HugeWorkouts : Workouts

@@ -29,7 +29,7 @@ namespace LORVINOR.Utilities
 		{
 			get
 			{
-				return OSUtility.IsIOSPlatform();
+				return Xamarin.Forms.Device.RuntimePlatform == Xamarin.Forms.Device.iOS;
 			}
 		}
 	}

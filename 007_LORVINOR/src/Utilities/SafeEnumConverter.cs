@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 
@@ -17,6 +18,21 @@ namespace LORVINOR.Utilities
 		public SafeEnumConverter(int defaultValue)
 		{
 			_defaultValue = defaultValue;
+		}
+
+		/// <summary>
+		/// A name the enum does not define reads as the default value instead of failing.
+		/// </summary>
+		public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+		{
+			try
+			{
+				return base.ReadJson(reader, objectType, existingValue, serializer);
+			}
+			catch (JsonSerializationException)
+			{
+				return Enum.ToObject(Nullable.GetUnderlyingType(objectType) ?? objectType, _defaultValue);
+			}
 		}
 	}
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Realms;
 
 namespace LORVINOR.Utilities
@@ -37,6 +39,26 @@ namespace LORVINOR.Utilities
 				writer.WriteValue(item.ToString());
 			}
 			writer.WriteEndArray();
+		}
+
+		/// <summary>
+		/// Reads an array of names; a name T does not define becomes the default value.
+		/// </summary>
+		public override List<T> ReadJson(JsonReader reader, Type objectType, List<T> existingValue, bool hasExistingValue, JsonSerializer serializer)
+		{
+			if (reader.TokenType == JsonToken.Null)
+			{
+				return null;
+			}
+
+			var result = new List<T>();
+			foreach (var token in JArray.Load(reader))
+			{
+				result.Add(Enum.TryParse((string)token, true, out T value) && Enum.IsDefined(typeof(T), value)
+					? value
+					: (T)Enum.ToObject(typeof(T), _defaultValue));
+			}
+			return result;
 		}
 	}
 }

@@ -81,6 +81,12 @@ namespace AndroidX.Core.App
 				return this;
 			}
 
+			public Builder SetNumber (int number)
+			{
+				notification.Number = number;
+				return this;
+			}
+
 			public Notification Build ()
 			{
 				return notification;

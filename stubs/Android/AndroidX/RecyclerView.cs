@@ -52,6 +52,9 @@ namespace AndroidX.RecyclerView.Widget
 			}
 
 			public Android.Views.View ItemView { get; }
+
+			/// <summary>The adapter position the holder is bound to; -1 (NoPosition) while unbound.</summary>
+			public int AdapterPosition { get; internal set; } = -1;
 		}
 
 		[Register ("androidx/recyclerview/widget/RecyclerView$Adapter", DoNotGenerateAcw = true)]

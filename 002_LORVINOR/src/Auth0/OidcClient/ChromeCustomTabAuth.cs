@@ -7,7 +7,7 @@ using Android.Graphics;
 using Android.App;
 using System.Threading.Tasks;
 using System;
-using DynamicContextMenu.Droid;
+using System.Threading;
 using IdentityModel.OidcClient.Browser;
 using IdentityModel.OidcClient;
 using Xamarin.Forms.Platform.Android;
@@ -30,7 +30,7 @@ namespace Auth0.OidcClient
             this.context = context;
         }
 
-        public Task<BrowserResult> InvokeAsync(BrowserOptions options)
+        public Task<BrowserResult> InvokeAsync(BrowserOptions options, CancellationToken cancellationToken = default)
         {
             if (string.IsNullOrWhiteSpace(options.StartUrl))
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Android.Gms.Extensions;
 using Firebase.Analytics;
 using Firebase.RemoteConfig;
 using Plugin.CurrentActivity;

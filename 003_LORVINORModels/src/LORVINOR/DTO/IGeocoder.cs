@@ -23,4 +23,11 @@ namespace LORVINOR.DTO
         double LatitudeDegrees { get; }
         double LongitudeDegrees { get; }
     }
+
+    /// <summary>
+    /// A place with both its address and its coordinates (what reverse geocoding and Predict answer).
+    /// </summary>
+    public interface IGeoPlace : IPlace, ILocation
+    {
+    }
 }

@@ -4,7 +4,6 @@ using System.Windows.Input;
 using LORVINOR.Core;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Forms.Views;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.OSDepend;

@@ -1,10 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
-using LORVINOR.Utilities.Logging;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
-using LORVINOR.Models.DTO.Helpers;
 
 namespace LORVINOR.Forms.Upgrade.Subscription
 {

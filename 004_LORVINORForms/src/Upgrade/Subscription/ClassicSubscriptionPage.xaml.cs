@@ -1,4 +1,3 @@
-using LORVINOR.Core.Dependencies;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

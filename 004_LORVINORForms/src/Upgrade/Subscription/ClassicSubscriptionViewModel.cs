@@ -1,9 +1,6 @@
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.ServiceConnectors.GALDALIN;
-using LORVINOR.Forms.Commanding;
-using LORVINOR.Forms.Navigation;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.OSDepend;
 

@@ -5,11 +5,9 @@ using Xamarin.Essentials;
 using LORVINOR.Core.Interfaces;
 using LORVINOR.Forms.Resources;
 
-using LORVINOR.Utilities.Extensions;
 
 using FFImageLoading.Svg.Forms;
 using FFImageLoading.Forms;
-using LORVINOR.Core.Services;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 

@@ -6,11 +6,9 @@ using Sharpnado.Presentation.Forms.RenderedViews;
 using Xamarin.Essentials;
 using FFImageLoading.Forms;
 using FFImageLoading.Work;
-using LORVINOR.Forms.Workouts.Main.Composite;
 
 namespace LORVINOR.Forms.Workouts.Main
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WorkoutsMainPage : ContentPageBase
     {
         public WorkoutsMainPage(IDevice device, IDisplay display, INavigationDispatcher dispatcher, WorkoutsMainViewModel viewModel) : base(device, display, dispatcher, viewModel)

@@ -1,10 +1,6 @@
-using LORVINOR.Core.Interfaces.Forms;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using LORVINOR.Core.Services;
-using LORVINOR.Forms.Workouts.All;
 using LORVINOR.Forms.Behaviors;
-using LORVINOR.Utilities.Resolvers;
 using LORVINOR.Forms.CustomControls;
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
@@ -12,7 +8,6 @@ using Sharpnado.Presentation.Forms.Effects;
 
 namespace LORVINOR.Forms.Workouts.Main
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WorkoutsMainPage : ContentPageBase
     {
         private ViewCell CreateWorkoutTileCell()

@@ -1,4 +1,3 @@
-using LORVINOR.Forms.Methods;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,8 +1,5 @@
 using System.Runtime.CompilerServices;
 using FFImageLoading.Forms;
-using LORVINOR.Forms.Utilities;
-using LORVINOR.Forms.Utilities.Extensions;
-using LORVINOR.OSDepend.Config;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

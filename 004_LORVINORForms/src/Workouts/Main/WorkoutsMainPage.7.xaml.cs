@@ -2,20 +2,14 @@ using FFImageLoading;
 using FFImageLoading.Forms;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
-using LORVINOR.Forms.ViewModels;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace LORVINOR.Forms.Workouts.Main
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class WorkoutsMainPage : ContentPageBase
     {
-        public WorkoutsMainPage()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Page resources take priority over application resources with the same key. If the key is

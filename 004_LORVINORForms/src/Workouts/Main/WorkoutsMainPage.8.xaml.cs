@@ -1,11 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
-using LORVINOR.Forms.OSDepend.PlatformIndependent;
-using LORVINOR.OSDepend.XFPlatformDepend;
 using LORVINOR.Forms;
 using LORVINOR.APIProxy.GALDALIN;
-using Const;
 using Newtonsoft.Json;
 
 using FFImageLoading.Svg.Forms;
@@ -15,8 +12,6 @@ using LORVINOR.Forms.Resources;
 
 namespace LORVINOR.Forms.Workouts.Main
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [XamlFilePath("Workouts/Main/WorkoutsMainPage.xaml")]
     public partial class WorkoutsMainPage : ContentPageBase
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using LORVINOR.Core;
-using LORVINOR.Core.Services;
 using TinyIoC;
 using Xamarin.Forms.Xaml;
 

@@ -8,9 +8,7 @@ using Xamarin.Forms;
 
 using LORVINOR.Core;
 using LORVINOR.Utilities;
-using LORVINOR.Forms.Pages;
 using LORVINOR.Forms.Workouts;
-using LORVINOR.Forms.Workouts.Premium;
 
 namespace LORVINOR.Forms.Workouts.Main
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using LORVINOR.Core;
-using LORVINOR.Core.Services.Contracts;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;

@@ -1,15 +1,10 @@
+using System.Collections.Generic;
+using System.Linq;
 using LORVINOR.Core.AnalyticsService.Firebase;
-using LORVINOR.Core.Constants;
-using LORVINOR.Core.Services;
-using LORVINOR.Core.Services.Configuration;
-using LORVINOR.Core.Services.GeneralEligibility;
-using LORVINOR.Core.Services.MarketingCloud;
-using LORVINOR.Core.Services.MarketingCloud.ResponseModels;
-using LORVINOR.Core.Services.Response;
-using LORVINOR.Models.Analytics;
+using LORVINOR.Core.Extensions;
+using static LORVINOR.Core.Constants;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using System.Runtime.CompilerServices;
-using LORVINOR.Core.Interfaces.API;
 
 namespace LORVINOR.Core.AnalyticsService;
 
@@ -38,12 +33,21 @@ public class AnalyticsService : IAnalyticsService, IAnalytics
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool RemoveProvider(IAnalyticsProvider provider) =>
+        _providers.Remove(provider);
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public T Get<T>() where T : IAnalyticsProvider =>
+        _providers.OfType<T>().FirstOrDefault();
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public void TrackEvent(AnalyticsEvent eventKey, AnalyticsProperties? properties = null)
     {
         // A provider that throws stops the loop, so later providers miss the event.
+        // Only the providers of the types the event names get it.
         _providers
-            .Where(provider => provider != null)
-            .ForEach(provider => provider.TrackEvent(eventKey, properties));
+            .Where(provider => provider != null && eventKey.ProvidersToTrack.Any(type => type.IsInstanceOfType(provider)))
+            .ForEach(provider => provider.TrackEvent(eventKey.Name, properties));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Core.Crashlytics.Firebase;
 
 namespace LORVINOR.Core.Crashlytics;
@@ -27,4 +31,12 @@ public class CrashlyticsService : ICrashlyticsService, ICrashlytics
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void AddProvider(ICrashlyticsProvider provider) =>
         _providers.Add(provider);
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public bool RemoveProvider(ICrashlyticsProvider provider) =>
+        _providers.Remove(provider);
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public T Get<T>() where T : ICrashlyticsProvider =>
+        _providers.OfType<T>().FirstOrDefault();
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace LORVINOR.Core.Extensions;
@@ -12,16 +13,22 @@ public static class CollectionExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void Reset<T>(this List<T> list, IEnumerable<T> range)
     {
+        list.Clear();
+        list.AddRangeIfNotNull(range);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddRangeIfNotNull<T>(this List<T> list, IEnumerable<T> range)
     {
+        if (range != null)
+            list.AddRange(range);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ForEach<T>(this IEnumerable<T> enumeration, Action<T> action)
     {
+        foreach (var item in enumeration)
+            action(item);
     }
 
     /// <summary>
@@ -30,5 +37,15 @@ public static class CollectionExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void ForEachSafe<T>(this IList<T> list, Action<T> action)
     {
+        for (var i = list.Count - 1; i >= 0; i--)
+            if (i < list.Count)
+                action(list[i]);
     }
+
+    /// <summary>
+    /// An empty sequence in place of null, so callers can enumerate without a null check.
+    /// </summary>
+    public static IEnumerable<T> AsNotNull<T>(this IEnumerable<T> enumeration) => enumeration ?? Enumerable.Empty<T>();
+
+    public static bool IsNullOrEmpty<T>(this IEnumerable<T> enumeration) => enumeration == null || !enumeration.Any();
 }

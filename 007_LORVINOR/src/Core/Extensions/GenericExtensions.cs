@@ -19,6 +19,8 @@ public static class GenericExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddIfNotNull<T>(this List<T> list, T objectToInsert) where T : class
     {
+        if (objectToInsert != null)
+            list.Add(objectToInsert);
     }
 
     /// <summary>
@@ -27,6 +29,8 @@ public static class GenericExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddIfHasValue<T>(this List<T> list, T? itemToInsert) where T : unmanaged
     {
+        if (itemToInsert.HasValue)
+            list.Add(itemToInsert.Value);
     }
 
     #endregion
@@ -36,12 +40,19 @@ public static class GenericExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddOrUpdate<T1, T2>(this IDictionary<T1, T2> dict, T1 key, T2 value) where T2 : class
     {
+        lock (_locker)
+            dict[key] = value;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddOrUpdate<T1, T2>(this IDictionary<T1, T2> dict, IDictionary<T1, T2> values)
         where T2 : class
     {
+        if (values == null)
+            return;
+        lock (_locker)
+            foreach (var pair in values)
+                dict[pair.Key] = pair.Value;
     }
 
     /// <summary>
@@ -50,7 +61,15 @@ public static class GenericExtensions
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static void AddOrUpdate<T1, T2>(this IDictionary<T1, string> dict, T1 key, IEnumerable<T2> list)
     {
+        lock (_locker)
+            dict[key] = list == null ? null : string.Join(",", list);
     }
+
+    /// <summary>
+    /// The value under a key that may be missing: null when the key is null or not in the dictionary.
+    /// </summary>
+    public static TValue? Lookup<TKey, TValue>(this IDictionary<TKey, TValue> dict, TKey? key) where TKey : struct where TValue : struct
+        => key.HasValue && dict.TryGetValue(key.Value, out var value) ? value : null;
 
     #endregion
 }

@@ -7,4 +7,10 @@ namespace LORVINOR.Core.Extensions;
 /// </summary>
 public static class StringExtensions
 {
+    public static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
+
+    /// <summary>
+    /// Null for a null or empty string, otherwise the string itself.
+    /// </summary>
+    public static string EmptyStringAsNull(this string value) => string.IsNullOrEmpty(value) ? null : value;
 }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
 
-namespace LORVINOR.Core.Interfaces
+namespace LORVINOR.OSDepend
 {
     /// <summary>
     /// Device locale as reported by the platform.

@@ -1,8 +1,9 @@
 using System;
+using LORVINOR.Core;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 
-namespace LORVINOR.Core.Interfaces
+namespace LORVINOR.OSDepend
 {
     /// <summary>
     /// Local notification scheduling and permission management.
@@ -25,8 +26,10 @@ namespace LORVINOR.Core.Interfaces
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ScheduleNotification(DateTime notificationTimeUTC, double notificationId, string notificationTag,
-            string title, string body, NotificationType notificationType = NotificationType.Default,
-            int notifyInTime = 0, Action<Exception> completionHandler = null);
+            string title, string body, Action<Exception> completionHandler = null);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void TrackPermissionStatus(string trigger);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<int> GetScheduleNotificationTimeIn(string notificationTag);

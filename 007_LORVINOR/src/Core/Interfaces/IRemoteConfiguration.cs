@@ -35,5 +35,10 @@ namespace LORVINOR.Core.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool? GetBool(string key);
+
+        /// <summary>
+        /// Tells the configuration service the running build, for values targeted by app version.
+        /// </summary>
+        void UpdateUserProperties(string appBuildString);
     }
 }

@@ -1,6 +1,6 @@
 using System.Runtime.CompilerServices;
-using LORVINOR.Core.Geocoding;
-using LORVINOR.Core.Services.AppConfiguration;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 
 namespace LORVINOR.Core.Interfaces;
 

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
+using LORVINOR.OSDepend;
 
 namespace LORVINOR.Core.Purchase
 {

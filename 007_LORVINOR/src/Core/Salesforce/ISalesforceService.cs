@@ -1,10 +1,10 @@
-using LORVINOR.Core.ViewModels.MyProfile;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters;
 using LORVINOR.Core.Salesforce;
+using LORVINOR.OSDepend.Salesforce;
 using System.Diagnostics.CodeAnalysis;
 
 namespace LORVINOR.Core.Salesforce

@@ -1,4 +1,3 @@
-using LORVINOR.Core.Services;
 
 namespace LORVINOR.Core.Salesforce
 {

@@ -1,5 +1,4 @@
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Core.Services;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -6,6 +6,28 @@ namespace LORVINOR.Core.Utilities
 {
     internal partial class SingleOrArrayConverter<T> : JsonConverter
     {
+        public override bool CanConvert(Type objectType)
+        {
+            return objectType == typeof(System.Collections.Generic.List<T>);
+        }
+
+        /// <summary>
+        /// A single value is read as a list holding it.
+        /// </summary>
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            JToken token = JToken.Load(reader);
+            if (token.Type == JTokenType.Array)
+            {
+                return token.ToObject<System.Collections.Generic.List<T>>(serializer);
+            }
+            if (token.Type == JTokenType.Null)
+            {
+                return null;
+            }
+            return new System.Collections.Generic.List<T> { token.ToObject<T>(serializer) };
+        }
+
         /// <summary>
         /// The converter only reads JSON. Any attempt to write through it throws.
         /// </summary>

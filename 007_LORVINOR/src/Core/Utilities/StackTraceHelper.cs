@@ -31,7 +31,7 @@ namespace LORVINOR.Core.Utilities
             var urlParamsRegex = new Regex(@"(\?|\&)([^=]+)\=([^&]+)", RegexOptions.Singleline);
 
             // With no trace given, the current call stack is used.
-            var targetStackTrace = trace ?? Environment.StackTrace;
+            var targetStackTrace = trace ?? System.Environment.StackTrace;
 
             var newTrace = stackTraceRegex.Replace(targetStackTrace, new MatchEvaluator((m) =>
             {

@@ -12,6 +12,7 @@ using Fitbit.Api.Portable.Models;
 using Fitbit.Api.Portable.OAuth2;
 using Fitbit.Models;
 using Newtonsoft.Json;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Core.Interfaces;
 using LORVINOR.Core.Wearables.Interfaces;
 using LORVINOR.Models;
@@ -416,14 +417,14 @@ namespace LORVINOR.Core.Wearables
         var height = profile.HeightUnit switch
         {
           MeasurementsUnitUs => profile.Height,
-          MeasurementsUnitMetric => profile.Height.CentimetersToInches(),
+          MeasurementsUnitMetric => Measurement.CentimetersToInches(profile.Height),
           _ => throw new ArgumentOutOfRangeException()
         };
 
         var weight = profile.WeightUnit switch
         {
           MeasurementsUnitUs => profile.Weight,
-          MeasurementsUnitMetric => profile.Weight.KilogramsToPounds(),
+          MeasurementsUnitMetric => Measurement.KilogramsToPounds(profile.Weight),
           _ => throw new ArgumentOutOfRangeException()
         };
 
@@ -442,7 +443,7 @@ namespace LORVINOR.Core.Wearables
       var convertedWeight = weight.GetValueOrDefault();
                 if (weightUnit == MemberProfile.WeightUnits.Pounds)
                 {
-                    convertedWeight = convertedWeight.PoundsToKilograms();
+                    convertedWeight = Measurement.PoundsToKilograms(convertedWeight);
                 }
 
       await WrapRequest(async client => await client.LogWeightAsync(System.DateTime.Now, convertedWeight));
@@ -488,7 +489,7 @@ namespace LORVINOR.Core.Wearables
                                                                    {
                                                                      Calories   = activity.CaloriesBurned.GetValueOrDefault(),
                                                                      Date       = activity.Date.ToString(PFFitbitClient.FitbitDateFormatShort, System.Globalization.CultureInfo.InvariantCulture),
-                                                                     Distance   = (float)(activity.DistanceTraveledUnit == ActivityModelExtension.DistanceUnit.Kilometers ? distance : (distance*KilometersToCentimetersMultiplier).CentimetersToInches()),
+                                                                     Distance   = (float)(activity.DistanceTraveledUnit == ActivityModelExtension.DistanceUnit.Kilometers ? distance : Measurement.CentimetersToInches(distance*KilometersToCentimetersMultiplier)),
                                                                      Duration   = (long)activity.Duration.TotalMilliseconds,
                                                                      ActivityId = sportId,
                                                                      Name       = activity.Name

@@ -26,6 +26,8 @@ namespace System.Runtime.CompilerServices
         Inherited = false)]
     internal sealed partial class NullableAttribute : Attribute
     {
+        public readonly byte[] NullableFlags;
+
         // Platform-specific constructor with byte |Flag|
         public NullableAttribute(byte flag)
             => NullableFlags = new byte[] { flag };
@@ -49,6 +51,8 @@ namespace System.Runtime.CompilerServices
         Inherited = false)]
     internal sealed partial class NullableContextAttribute : Attribute
     {
+        public readonly byte Flag;
+
         // Platform-specific constructor with byte |Flag|
         public NullableContextAttribute(byte flag)
             => Flag = flag;

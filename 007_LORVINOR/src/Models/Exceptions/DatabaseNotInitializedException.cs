@@ -1,6 +1,6 @@
 using System;
 
-namespace LORVINOR.Models.Exceptions
+namespace LORVINOR.APIProxy.Mock
 {
     /// <summary>
     /// Takes no message, so the base default message is used.

@@ -50,6 +50,11 @@ namespace Android.App
 		{
 			return new PendingIntent (intent);
 		}
+
+		public static PendingIntent GetActivity (Context context, int requestCode, Intent intent, PendingIntentFlags flags)
+		{
+			return new PendingIntent (intent);
+		}
 	}
 
 	[Register ("android/app/AlarmManager", DoNotGenerateAcw = true)]
@@ -74,6 +79,7 @@ namespace Android.App
 	{
 		public string Title { get; set; }
 		public string Text { get; set; }
+		public int Number { get; set; }
 	}
 
 	[Register ("android/app/NotificationChannel", DoNotGenerateAcw = true)]

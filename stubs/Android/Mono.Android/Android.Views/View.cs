@@ -278,6 +278,7 @@ namespace Android.Views
 		}
 
 		public event EventHandler<TouchEventArgs> Touch;
+		public event EventHandler Click;
 
 		public virtual void Draw (Android.Graphics.Canvas canvas)
 		{

@@ -38,6 +38,10 @@ namespace Android.Webkit
 	[Register ("android/webkit/WebViewClient", DoNotGenerateAcw = true)]
 	public class WebViewClient : Java.Lang.Object
 	{
+		public virtual bool ShouldOverrideUrlLoading (WebView view, string url)
+		{
+			return false;
+		}
 	}
 
 	[Register ("android/webkit/WebChromeClient", DoNotGenerateAcw = true)]
@@ -69,6 +73,11 @@ namespace Android.Webkit
 		public virtual void LoadUrl (string url)
 		{
 			Url = url;
+		}
+
+		public void LoadDataWithBaseURL (string baseUrl, string data, string mimeType, string encoding, string historyUrl)
+		{
+			Url = baseUrl;
 		}
 
 		public virtual void SetWebChromeClient (WebChromeClient client)

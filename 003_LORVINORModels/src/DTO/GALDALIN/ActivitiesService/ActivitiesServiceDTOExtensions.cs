@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Models.GALDALIN;
 using LORVINOR.Utilities;
@@ -87,20 +88,20 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 			pfexRoutine.Equipment = equipment.ToList();
 
 			switch (routine.BodyArea) {
-				case BodyArea.CORE:
-					pfexRoutine.RoutineBodyArea = PredefinedRoutine.BodyArea.Core;
+				case MobileService.BodyArea.CORE:
+					pfexRoutine.RoutineBodyArea = Models.BodyArea.Core;
 					break;
-				case BodyArea.FULL_BODY:
-					pfexRoutine.RoutineBodyArea = PredefinedRoutine.BodyArea.FullBody;
+				case MobileService.BodyArea.FULL_BODY:
+					pfexRoutine.RoutineBodyArea = Models.BodyArea.FullBody;
 					break;
-				case BodyArea.LOWER_BODY:
-					pfexRoutine.RoutineBodyArea = PredefinedRoutine.BodyArea.LowerBody;
+				case MobileService.BodyArea.LOWER_BODY:
+					pfexRoutine.RoutineBodyArea = Models.BodyArea.LowerBody;
 					break;
-				case BodyArea.UPPER_BODY:
-					pfexRoutine.RoutineBodyArea = PredefinedRoutine.BodyArea.UpperBody;
+				case MobileService.BodyArea.UPPER_BODY:
+					pfexRoutine.RoutineBodyArea = Models.BodyArea.UpperBody;
 					break;
 				default:
-					pfexRoutine.RoutineBodyArea = PredefinedRoutine.BodyArea.Unknown;
+					pfexRoutine.RoutineBodyArea = Models.BodyArea.Unknown;
 					break;
 			}
 

@@ -1,5 +1,6 @@
 namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
 	using System = global::System;
+	using LORVINOR.Models.DTO.GALDALIN.CdeService;
 	
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.11.3.0 (NJsonSchema v10.4.4.0 (Newtonsoft.Json v12.0.0.0))")]
 	public interface IMobileService {
@@ -283,12 +284,12 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
 		/// <param name="integration">the workout data</param>
 		/// <returns>Accepted</returns>
 		/// <exception cref="Env.Integration.Rest.Exception.BaseClientException">A server side error occurred.</exception>
-		System.Threading.Tasks.Task<GALDALINResponse<SyncResponseobject>> SyncAsync(AbstractExternalIntegration integration);
+		System.Threading.Tasks.Task<GALDALINResponse<SyncResponseObject>> SyncAsync(AbstractExternalIntegration integration);
 		
 		/// <summary>Create a Workout out of an external provider</summary>
 		/// <returns>Accepted</returns>
 		/// <exception cref="Env.Integration.Rest.Exception.BaseClientException">A server side error occurred.</exception>
-		System.Threading.Tasks.Task<GALDALINResponse<SyncResponseobject>> SyncAsync(AbstractExternalIntegration integration, System.Threading.CancellationToken cancellationToken);
+		System.Threading.Tasks.Task<GALDALINResponse<SyncResponseObject>> SyncAsync(AbstractExternalIntegration integration, System.Threading.CancellationToken cancellationToken);
 		
 		/// <returns>Returns the total number of workouts that an iFit user has</returns>
 		/// <exception cref="Env.Integration.Rest.Exception.BaseClientException">A server side error occurred.</exception>
@@ -549,6 +550,13 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
 		/// <returns>All loaded activities and recent ones until latest snapshot</returns>
 		/// <exception cref="Env.Integration.Rest.Exception.BaseClientException">A server side error occurred.</exception>
 		System.Threading.Tasks.Task<GALDALINResponse<BffActivitySummaryResponse>> GetActivitySummaryAsync(string endDate, string startDate, System.Threading.CancellationToken cancellationToken);
+		
+		/// <summary>The member's activities for the dashboard: those of the given week, of the given month, and the latest</summary>
+		/// <returns>OK</returns>
+		System.Threading.Tasks.Task<GALDALINResponse<ActivityHistoryForDashboard>> GetActivityHistoryForDashboardAsync(System.DateTime startOfMonth, System.DateTime endOfMonth, System.DateTime startOfWeek, System.DateTime endOfWeek);
+		
+		/// <returns>OK</returns>
+		System.Threading.Tasks.Task<GALDALINResponse<ActivityHistoryForDashboard>> GetActivityHistoryForDashboardAsync(System.DateTime startOfMonth, System.DateTime endOfMonth, System.DateTime startOfWeek, System.DateTime endOfWeek, System.Threading.CancellationToken cancellationToken);
 		
 		/// <param name="countryCode">The current country code of the device</param>
 		/// <returns>Get all user details</returns>

@@ -6,7 +6,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
     
     
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "10.4.4.0 (Newtonsoft.Json v12.0.0.0)")]
-    public class HealthKitIntegration : AbstractExternalIntegration
+    public partial class HealthKitIntegration : AbstractExternalIntegration
     {
         [Newtonsoft.Json.JsonProperty("datasourceType", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         [Newtonsoft.Json.JsonConverter(typeof(DefaultEnumConverter))]

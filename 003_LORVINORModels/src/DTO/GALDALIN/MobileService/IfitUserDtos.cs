@@ -35,7 +35,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
     public class IfitUserDetails
     {
         [Newtonsoft.Json.JsonProperty("fitnessProfile", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public LORVINOR.Models.DTO.GALDALIN.MobileService.Profile FitnessProfile { get; set; }
+        public LORVINOR.Models.DTO.GALDALIN.MobileService.BffProfile FitnessProfile { get; set; }
         
         [Newtonsoft.Json.JsonProperty("membership", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public IfitMembership Membership { get; set; }

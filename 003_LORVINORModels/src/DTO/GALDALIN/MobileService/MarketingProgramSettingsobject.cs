@@ -21,11 +21,11 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         /// <summary>
         /// gets the build blackcardguestdetails object
         /// </summary>
-        public BlackCardGuestDetails BlackCardGuestDetails
+        public Prospect BlackCardGuestDetails
         {
             get
             {
-                return this.Type == MarketingProgramType.BLACK_CARD_GUEST ? JsonConvert.DeserializeObject<BlackCardGuestDetails>(this.Configuration.ToString()) : null;
+                return this.Type == MarketingProgramType.BLACK_CARD_GUEST ? JsonConvert.DeserializeObject<Prospect>(this.Configuration.ToString()) : null;
             }
         }
 

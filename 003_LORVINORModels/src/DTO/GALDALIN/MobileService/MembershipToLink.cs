@@ -21,6 +21,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonProperty("abcPostalCode", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string AbcPostalCode { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("abcBirthYear", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string AbcBirthYear { get; set; }
         
         
         public string ToJson()

@@ -1,3 +1,4 @@
+using LORVINOR.Core.Extensions;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using System;
@@ -184,7 +185,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         /// <summary>
         /// Missing numeric fields become zero durations, and a missing MET becomes 1. A missing
         /// visibility window becomes MinValue to MaxValue, so such a routine is never hidden by
-        /// date. A body area that cannot be mapped becomes Other, and format and difficulty fall
+        /// date. A body area that cannot be mapped becomes Unknown, and format and difficulty fall
         /// back to their enum defaults.
         /// </summary>
         public static PredefinedRoutine Convert(this BffRoutine galdalinRoutine, string thumbnailDescription, string streamingDescription)
@@ -208,7 +209,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
                 Description = galdalinRoutine.Description,
                 MetValue = galdalinRoutine.Met ?? 1,
                 Circuits = new List<PredefinedCircuit>(),
-                RoutineBodyArea = galdalinRoutine.BodyArea.Convert() ?? PredefinedRoutine.BodyArea.Other,
+                RoutineBodyArea = galdalinRoutine.BodyArea.Convert() ?? Models.BodyArea.Unknown,
                 DifficultyLevel = galdalinRoutine.ExperienceLevel.Convert() ?? default
             };
 
@@ -236,7 +237,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
                 trainers.AddIfNotNull(trainer);
             predefinedRoutine.Trainers = trainers;
 
-            var workoutExperiences = new List<PredefinedRoutine.WorkoutExperience>();
+            var workoutExperiences = new List<Models.WorkoutExperience>();
             foreach (WorkoutExperience workoutExperience in galdalinRoutine.WorkoutExperiences)
                 workoutExperiences.AddIfHasValue(((WorkoutExperience?)workoutExperience).Convert());
             predefinedRoutine.RoutineWorkoutExperiences = workoutExperiences;
@@ -295,7 +296,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             // instead of resetting it.
             supportFormRequest.PhoneType = supportRequest.PhoneTypeSelected switch
             {
-                (PhoneTypes.iOS) => SupportTicketDeviceTypes.IOS,
+                (PhoneTypes.iPhone) => SupportTicketDeviceTypes.IOS,
                 (PhoneTypes.Android) => SupportTicketDeviceTypes.ANDROID,
                 _ => supportFormRequest.PhoneType
             };
@@ -406,18 +407,18 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         #region Workout Experience
 
-        static PredefinedRoutine.WorkoutExperience? Convert(this WorkoutExperience? galdalinWorkoutExperience)
+        static Models.WorkoutExperience? Convert(this WorkoutExperience? galdalinWorkoutExperience)
         {
-            var dictionary = new Dictionary<WorkoutExperience, PredefinedRoutine.WorkoutExperience>()
+            var dictionary = new Dictionary<WorkoutExperience, Models.WorkoutExperience>()
             {
-                {WorkoutExperience.AGILITY, PredefinedRoutine.WorkoutExperience.AGILITY },
-                {WorkoutExperience.CARDIO, PredefinedRoutine.WorkoutExperience.CARDIO },
-                {WorkoutExperience.ENDURANCE, PredefinedRoutine.WorkoutExperience.ENDURANCE },
-                {WorkoutExperience.HIGHER_INTENSITY, PredefinedRoutine.WorkoutExperience.HIGHER_INTENSITY },
-                {WorkoutExperience.LOW_IMPACT, PredefinedRoutine.WorkoutExperience.LOW_IMPACT },
-                {WorkoutExperience.MIGHTY_MINUTE, PredefinedRoutine.WorkoutExperience.MIGHTY_MINUTE },
-                {WorkoutExperience.MOBILITY, PredefinedRoutine.WorkoutExperience.MOBILITY },
-                {WorkoutExperience.STRENGTH, PredefinedRoutine.WorkoutExperience.STRENGTH }
+                {WorkoutExperience.AGILITY, Models.WorkoutExperience.AGILITY },
+                {WorkoutExperience.CARDIO, Models.WorkoutExperience.CARDIO },
+                {WorkoutExperience.ENDURANCE, Models.WorkoutExperience.ENDURANCE },
+                {WorkoutExperience.HIGHER_INTENSITY, Models.WorkoutExperience.HIGHER_INTENSITY },
+                {WorkoutExperience.LOW_IMPACT, Models.WorkoutExperience.LOW_IMPACT },
+                {WorkoutExperience.MIGHTY_MINUTE, Models.WorkoutExperience.MIGHTY_MINUTE },
+                {WorkoutExperience.MOBILITY, Models.WorkoutExperience.MOBILITY },
+                {WorkoutExperience.STRENGTH, Models.WorkoutExperience.STRENGTH }
             };
 
             return dictionary.Lookup(galdalinWorkoutExperience);
@@ -443,14 +444,14 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         #region Body Area
 
-        public static PredefinedRoutine.BodyArea? Convert(this BodyArea? galdalinBodyArea)
+        public static Models.BodyArea? Convert(this BodyArea? galdalinBodyArea)
         {
-            var dictionary = new Dictionary<BodyArea, PredefinedRoutine.BodyArea>
+            var dictionary = new Dictionary<BodyArea, Models.BodyArea>
             {
-                { BodyArea.CORE, PredefinedRoutine.BodyArea.Core },
-                { BodyArea.FULL_BODY, PredefinedRoutine.BodyArea.FullBody },
-                { BodyArea.LOWER_BODY, PredefinedRoutine.BodyArea.LowerBody },
-                { BodyArea.UPPER_BODY, PredefinedRoutine.BodyArea.UpperBody }
+                { BodyArea.CORE, Models.BodyArea.Core },
+                { BodyArea.FULL_BODY, Models.BodyArea.FullBody },
+                { BodyArea.LOWER_BODY, Models.BodyArea.LowerBody },
+                { BodyArea.UPPER_BODY, Models.BodyArea.UpperBody }
             };
 
             return dictionary.Lookup(galdalinBodyArea);

@@ -243,6 +243,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         
                 [System.Runtime.Serialization.EnumMember(Value = @"Unknown")]
         Unknown = 5,
+
+        None = 6,
         
     }
 

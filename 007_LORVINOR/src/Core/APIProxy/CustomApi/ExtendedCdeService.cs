@@ -1,6 +1,4 @@
-using LORVINOR.APIProxy.GALDALIN.CdeService;
 using LORVINOR.Core.Interfaces;
-using LORVINOR.Models.DTO.GALDALIN.Cde;
 
 namespace LORVINOR.Core.APIProxy.CustomApi
 {

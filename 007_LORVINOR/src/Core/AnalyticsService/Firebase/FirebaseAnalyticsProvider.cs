@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
-using LORVINOR.Core.Constants;
+using System.Threading.Tasks;
+using static LORVINOR.Core.Constants;
 using System.Diagnostics;
 
 namespace LORVINOR.Core.AnalyticsService.Firebase;

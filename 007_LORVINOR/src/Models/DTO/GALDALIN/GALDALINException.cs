@@ -18,12 +18,36 @@ namespace LORVINOR.Models.DTO.GALDALIN
 
         public Dictionary<string, IEnumerable<string>> Headers { get { return _headers; } private set { _headers = value; } }
 
+        /// <summary>
+        /// True when the error body (an ErrorResponse) names the request's abcBirthYear field as the one that failed.
+        /// </summary>
+        public bool IsAbcBirthYearError
+        {
+            get
+            {
+                try
+                {
+                    return !string.IsNullOrEmpty(Response) && ErrorResponse.FromJson(Response)?.Errors?.Any(e => e.ResourceIdentifier == "abcBirthYear") == true;
+                }
+                catch (Newtonsoft.Json.JsonException)
+                {
+                    return false;
+                }
+            }
+        }
+
         public GALDALINException(string message, int statusCode, string response, Dictionary<string, IEnumerable<string>> headers, System.Exception innerException)
             : base(message + "\n\nStatus: " + statusCode + "\nResponse: \n" + response.Substring(0, response.Length >= 512 ? 512 : response.Length), innerException)
         {
             StatusCode = statusCode;
             Response = response;
             Headers = headers;
+        }
+
+        public GALDALINException(string message, int statusCode)
+            : base(message + "\n\nStatus: " + statusCode)
+        {
+            StatusCode = statusCode;
         }
 
         public GALDALINException(string message, int statusCode, string response, IReadOnlyDictionary<string, IEnumerable<string>> headers, System.Exception innerException)

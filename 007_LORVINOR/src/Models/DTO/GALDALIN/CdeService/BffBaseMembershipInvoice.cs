@@ -11,12 +11,12 @@ namespace LORVINOR.Models.DTO.GALDALIN.CdeService
         private System.Collections.Generic.IDictionary<string, object> _additionalProperties;
 
         [Newtonsoft.Json.JsonProperty("amount", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string Amount { set { _amount = value; } }
+        public string Amount { get { return _amount; } set { _amount = value; } }
 
         [Newtonsoft.Json.JsonProperty("inPaymentDraftPeriod", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public bool? InPaymentDraftPeriod { set { _inPaymentDraftPeriod = value; } }
+        public bool? InPaymentDraftPeriod { get { return _inPaymentDraftPeriod; } set { _inPaymentDraftPeriod = value; } }
         
         [Newtonsoft.Json.JsonExtensionData]
-        public System.Collections.Generic.IDictionary<string, object> AdditionalProperties { set { _additionalProperties = value; } }
+        public System.Collections.Generic.IDictionary<string, object> AdditionalProperties { get { return _additionalProperties; } set { _additionalProperties = value; } }
     }
 }

@@ -1,3 +1,4 @@
+using LORVINOR.Models.DTO.GALDALIN.MobileService;
 namespace LORVINOR.Models.DTO.GALDALIN.CdeService
 {
     [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.18.2.0 (NJsonSchema v10.8.0.0 (Newtonsoft.Json v13.0.0.0))")]

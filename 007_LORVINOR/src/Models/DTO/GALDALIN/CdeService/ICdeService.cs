@@ -1,6 +1,7 @@
 using System.Net.Http;
 using System.Threading.Tasks;
 using LORVINOR.Models.DTO.GALDALIN.CdeService;
+using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using System.Runtime.CompilerServices;
 

@@ -21,7 +21,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("classes", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Collections.ObjectModel.ObservableCollection<BffClassesResponse>? Classes 
-        { 
+        {
+            get { return _classes; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -34,7 +35,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         /// </summary>
         [Newtonsoft.Json.JsonExtensionData]
         public System.Collections.Generic.IDictionary<string, object>? AdditionalProperties 
-        { 
+        {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {

@@ -22,7 +22,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("maxCapacity", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Nullable<int> MaxCapacity 
-        { 
+        {
+            get { return _maxCapacity; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -32,7 +33,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("crowdHistory", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Collections.ObjectModel.ObservableCollection<CrowdHistoryItem>? CrowdHistory 
-        { 
+        {
+            get { return _crowdHistory; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -45,7 +47,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         /// </summary>
         [Newtonsoft.Json.JsonExtensionData]
         public System.Collections.Generic.IDictionary<string, object>? AdditionalProperties 
-        { 
+        {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {

@@ -23,7 +23,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("current", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Nullable<int> Current 
-        { 
+        {
+            get { return _current; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -33,7 +34,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("max", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Nullable<int> Max 
-        { 
+        {
+            get { return _max; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -43,7 +45,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("percentage", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Nullable<int> Percentage 
-        { 
+        {
+            get { return _percentage; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -56,7 +59,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         /// </summary>
         [Newtonsoft.Json.JsonExtensionData]
         public System.Collections.Generic.IDictionary<string, object>? AdditionalProperties 
-        { 
+        {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using LORVINOR.Utilities;
-using System = global::System;
 using System.Collections.Generic;
 
 #pragma warning disable // Disable all warnings

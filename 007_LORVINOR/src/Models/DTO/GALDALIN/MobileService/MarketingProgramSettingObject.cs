@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using System = global::System;
 using System.Collections.Generic;
 
 #pragma warning disable // Disable all warnings

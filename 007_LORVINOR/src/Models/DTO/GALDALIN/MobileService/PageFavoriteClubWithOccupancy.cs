@@ -22,7 +22,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("content", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Collections.ObjectModel.ObservableCollection<FavoriteClubWithOccupancy>? Content 
-        { 
+        {
+            get { return _content; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -32,7 +33,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("pageable", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public Pageable? Pageable 
-        { 
+        {
+            get { return _pageable; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -45,7 +47,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         /// </summary>
         [Newtonsoft.Json.JsonExtensionData]
         public System.Collections.Generic.IDictionary<string, object>? AdditionalProperties 
-        { 
+        {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {

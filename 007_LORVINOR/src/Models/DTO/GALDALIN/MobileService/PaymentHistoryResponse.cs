@@ -19,6 +19,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         [JsonProperty("payments", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public ObservableCollection<PaymentHistoryItem> Payments { get => _payments; set => _payments = value; }
 
+        [JsonProperty("hasNext", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public bool? HasNext { get; set; }
+
         [JsonExtensionData]
         public IDictionary<string, object> AdditionalProperties { get => _additionalProperties; set => _additionalProperties = value; }
     }

@@ -15,30 +15,30 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("images", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Collections.ObjectModel.ObservableCollection<Item> Images {
+            get { return _images; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _images = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("video", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Collections.ObjectModel.ObservableCollection<Item> Video {
+            get { return _video; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _video = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("icons", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Collections.ObjectModel.ObservableCollection<Icon> Icons {
+            get { return _icons; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _icons = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -57,16 +57,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("syncPayload", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public AbstractExternalPayload SyncPayload {
+            get { return _syncPayload; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _syncPayload = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -84,16 +84,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         [Newtonsoft.Json.JsonPropertyAttribute("type", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         [Newtonsoft.Json.JsonConverter(typeof(LORVINOR.Utilities.DefaultEnumConverter))]
         public System.Nullable<ExternalPayloadType> Type {
+            get { return _type; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _type = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -101,8 +101,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         }
     }
     
-    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.19.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v13.0.0.0))")]
-    public class HealthKitIntegration : AbstractExternalIntegration {
+    public partial class HealthKitIntegration : AbstractExternalIntegration {
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public HealthKitIntegration() {
@@ -118,16 +117,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("response", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public object Response {
+            get { return _response; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _response = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -158,9 +157,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("firstName", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string FirstName {
+            get { return _firstName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _firstName = value; }
         }
         
         /// <summary>
@@ -168,16 +167,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("lastName", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string LastName {
+            get { return _lastName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _lastName = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("galdalinClubId", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string GaldalinClubId {
+            get { return _galdalinClubId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _galdalinClubId = value; }
         }
         
         /// <summary>
@@ -186,9 +185,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         [Newtonsoft.Json.JsonConverter(typeof(DateFormatConverter))]
         [Newtonsoft.Json.JsonPropertyAttribute("birthDate", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public System.Nullable<System.DateTime> BirthDate {
+            get { return _birthDate; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _birthDate = value; }
         }
         
         /// <summary>
@@ -196,16 +195,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         /// </summary>
         [Newtonsoft.Json.JsonPropertyAttribute("email", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Email {
+            get { return _email; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _email = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -224,24 +223,24 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("data", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Data {
+            get { return _data; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _data = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("category", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         [Newtonsoft.Json.JsonConverter(typeof(LORVINOR.Utilities.DefaultEnumConverter))]
         public System.Nullable<UrlCategory> Category {
+            get { return _category; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _category = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -260,24 +259,24 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("url", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Url {
+            get { return _url; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _url = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("type", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         [Newtonsoft.Json.JsonConverter(typeof(LORVINOR.Utilities.DefaultEnumConverter))]
         public System.Nullable<UrlActionType> Type {
+            get { return _type; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _type = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -294,16 +293,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("galdalinClubId", Required=Newtonsoft.Json.Required.Always)]
         public string GaldalinClubId {
+            get { return _galdalinClubId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _galdalinClubId = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -320,16 +319,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("galdalinProspectId", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string GaldalinProspectId {
+            get { return _galdalinProspectId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _galdalinProspectId = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -346,16 +345,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("accountDetails", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public BffCreateAccountDetails AccountDetails {
+            get { return _accountDetails; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _accountDetails = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -374,23 +373,23 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("state", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string State {
+            get { return _state; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _state = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("country", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Country {
+            get { return _country; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _country = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -407,16 +406,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("streetAddress", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public BffCreateAccountAddress StreetAddress {
+            get { return _streetAddress; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _streetAddress = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -441,44 +440,44 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("email", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Email {
+            get { return _email; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _email = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("password", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Password {
+            get { return _password; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _password = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("personalInformation", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public BffCreateAccountPersonalInformation PersonalInformation {
+            get { return _personalInformation; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _personalInformation = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("contactInformation", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public BffCreateAccountContactInformation ContactInformation {
+            get { return _contactInformation; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _contactInformation = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("personalization", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public Personalization Personalization {
+            get { return _personalization; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _personalization = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -497,23 +496,23 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("givenName", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string GivenName {
+            get { return _givenName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _givenName = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("familyName", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string FamilyName {
+            get { return _familyName; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _familyName = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -530,16 +529,16 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("id", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string Id {
+            get { return _id; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _id = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -558,23 +557,23 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
         
         [Newtonsoft.Json.JsonPropertyAttribute("abcEventId", Required=Newtonsoft.Json.Required.Always)]
         public string AbcEventId {
+            get { return _abcEventId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _abcEventId = value; }
         }
         
         [Newtonsoft.Json.JsonPropertyAttribute("galdalinMembershipId", Required=Newtonsoft.Json.Required.Default, NullValueHandling=Newtonsoft.Json.NullValueHandling.Ignore)]
         public string GaldalinMembershipId {
+            get { return _galdalinMembershipId; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _galdalinMembershipId = value; }
         }
         
         [Newtonsoft.Json.JsonExtensionDataAttribute()]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties {
+            get { return _additionalProperties; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set {
-            }
+            set { _additionalProperties = value; }
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

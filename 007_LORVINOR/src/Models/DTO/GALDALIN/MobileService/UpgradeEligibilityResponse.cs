@@ -307,6 +307,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         [JsonProperty("code", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
         public string Code { get => _code; set => _code = value; }
 
+        [JsonProperty("message", Required = Required.Default, NullValueHandling = NullValueHandling.Ignore)]
+        public string Message { get; set; }
+
         [JsonExtensionData]
         public IDictionary<string, object> AdditionalProperties { get => _additionalProperties; set => _additionalProperties = value; }
     }

@@ -370,54 +370,20 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         #endregion
     }
 
-    [System.CodeDom.Compiler.GeneratedCode("NJsonSchema", "13.19.0.0 (NJsonSchema v10.9.0.0 (Newtonsoft.Json v13.0.0.0))")]
-    public class AgreementInformation
+    public partial class AgreementInformation
     {
         #region Fields
 
-        private string _agreementNumber = null;
-        private DateTime? _beginDate = null;
-        private decimal? _downPayment = null;
         private decimal? _monthlyPreTaxAmount = null;
         private decimal? _annualPreTaxAmount = null;
-        private string _renewalType = null;
-        private GaldalinMembershipStatus? _membershipStatus = null;
-        private DigitalExperience? _digitalExperience = null;
-        private DateTime? _memberSinceDate = null;
-        private AgreementHomeClub _homeClub = null;
         private System.Collections.Generic.IDictionary<string, object> _additionalProperties;
 
         #endregion
 
         #region Properties
 
-        [Newtonsoft.Json.JsonProperty("agreementNumber", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string AgreementNumber
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _agreementNumber; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _agreementNumber = value; }
-        }
 
-        [Newtonsoft.Json.JsonProperty("beginDate", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [Newtonsoft.Json.JsonConverter(typeof(DateFormatConverter))]
-        public DateTime? BeginDate
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _beginDate; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _beginDate = value; }
-        }
 
-        [Newtonsoft.Json.JsonProperty("downPayment", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public decimal? DownPayment
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _downPayment; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _downPayment = value; }
-        }
 
         [Newtonsoft.Json.JsonProperty("monthlyPreTaxAmount", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public decimal? MonthlyPreTaxAmount
@@ -437,53 +403,10 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             set { _annualPreTaxAmount = value; }
         }
 
-        [Newtonsoft.Json.JsonProperty("renewalType", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public string RenewalType
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _renewalType; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _renewalType = value; }
-        }
 
-        [Newtonsoft.Json.JsonConverter(typeof(LORVINOR.Utilities.DefaultEnumConverter))]
-        [Newtonsoft.Json.JsonProperty("membershipStatus", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public GaldalinMembershipStatus? MembershipStatus
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _membershipStatus; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _membershipStatus = value; }
-        }
 
-        [Newtonsoft.Json.JsonProperty("digitalExperience", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [Newtonsoft.Json.JsonConverter(typeof(LORVINOR.Utilities.DefaultEnumConverter))]
-        public DigitalExperience? DigitalExperience
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _digitalExperience; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _digitalExperience = value; }
-        }
 
-        [Newtonsoft.Json.JsonProperty("memberSinceDate", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        [Newtonsoft.Json.JsonConverter(typeof(DateFormatConverter))]
-        public DateTime? MemberSinceDate
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _memberSinceDate; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _memberSinceDate = value; }
-        }
 
-        [Newtonsoft.Json.JsonProperty("homeClub", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
-        public AgreementHomeClub HomeClub
-        {
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return _homeClub; }
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { _homeClub = value; }
-        }
 
         [Newtonsoft.Json.JsonExtensionData]
         public System.Collections.Generic.IDictionary<string, object> AdditionalProperties
@@ -653,6 +576,66 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override void WriteJson(Newtonsoft.Json.JsonWriter writer, object value, Newtonsoft.Json.JsonSerializer serializer)
         {
+            try
+            {
+                _isWriting = true;
+
+                var jObject = JObject.FromObject(value, serializer);
+                jObject.AddFirst(new JProperty(_discriminatorName, GetSubtypeDiscriminator(value.GetType())));
+                writer.WriteToken(jObject.CreateReader());
+            }
+            finally
+            {
+                _isWriting = false;
+            }
+        }
+
+        public override bool CanConvert(System.Type objectType)
+        {
+            return true;
+        }
+
+        public override object ReadJson(Newtonsoft.Json.JsonReader reader, System.Type objectType, object existingValue, Newtonsoft.Json.JsonSerializer serializer)
+        {
+            var jObject = serializer.Deserialize<JObject>(reader);
+            if (jObject == null)
+                return null;
+
+            // The discriminator names the subtype (a JsonInheritance key); an unknown or missing one reads the declared type.
+            var discriminator = jObject.GetValue(_discriminatorName)?.Value<string>();
+            var subtype = GetObjectSubtype(objectType, discriminator);
+            try
+            {
+                _isReading = true;
+                return serializer.Deserialize(jObject.CreateReader(), subtype);
+            }
+            finally
+            {
+                _isReading = false;
+            }
+        }
+
+        private static System.Type GetObjectSubtype(System.Type objectType, string discriminator)
+        {
+            foreach (JsonInheritanceAttribute attribute in System.Reflection.CustomAttributeExtensions.GetCustomAttributes<JsonInheritanceAttribute>(System.Reflection.IntrospectionExtensions.GetTypeInfo(objectType), true))
+            {
+                if (attribute.Key == discriminator)
+                    return attribute.Type;
+            }
+            return objectType;
+        }
+
+        private static string GetSubtypeDiscriminator(System.Type objectType)
+        {
+            for (var type = objectType; type != null; type = System.Reflection.IntrospectionExtensions.GetTypeInfo(type).BaseType)
+            {
+                foreach (JsonInheritanceAttribute attribute in System.Reflection.CustomAttributeExtensions.GetCustomAttributes<JsonInheritanceAttribute>(System.Reflection.IntrospectionExtensions.GetTypeInfo(type), false))
+                {
+                    if (attribute.Type == objectType)
+                        return attribute.Key;
+                }
+            }
+            return objectType.Name;
         }
 
         public override bool CanWrite

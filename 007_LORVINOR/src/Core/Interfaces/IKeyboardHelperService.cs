@@ -1,0 +1,10 @@
+namespace LORVINOR.OSDepend
+{
+    /// <summary>
+    /// Platform keyboard control.
+    /// </summary>
+    public interface IKeyboardHelperService
+    {
+        void ForceHideKeyboard();
+    }
+}
