@@ -110,6 +110,11 @@ namespace LORVINOR.Forms
         /// </summary>
         public bool IsVisibleOnScreen { get; private set; }
 
+        /// <summary>
+        /// Whether the page is really shown: pages check it in OnAppearing, after the base call.
+        /// </summary>
+        public bool PageActuallyAppeared => IsVisibleOnScreen;
+
         #region Life cycle
 
         protected override void OnAppearing()
@@ -213,6 +218,14 @@ namespace LORVINOR.Forms
             var inset = LastKnownGlobalWindowInsets;
             OnWindowInsetsChanged(inset);
             return inset;
+        }
+
+        /// <summary>
+        /// Height of the page's navigation bar: none when the page hides it.
+        /// </summary>
+        public double GetNavigationBarHeight()
+        {
+            return HidesNavigationBar ? 0 : LORVINOR.CrossCutting.Extensions.Device.NavigationBarHeight;
         }
 
         /// <summary>

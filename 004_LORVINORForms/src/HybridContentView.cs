@@ -142,7 +142,7 @@ namespace LORVINOR.Forms {
 
                 // The bearer token is added after the default headers, so it replaces any
                 // Authorization entry copied above.
-                headerDictionary.AddOrUpdate("Authorization", "Bearer " + RefreshTokenDelegatingHandler.AccessToken);
+                headerDictionary.AddOrUpdate("Authorization", "Bearer " + AuthenticationManager.RefreshTokenDelegatingHandler?.AccessToken);
             }
 
             // The list is rebuilt on every load, so headers from a previous URL never carry over

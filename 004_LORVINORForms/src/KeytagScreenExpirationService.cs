@@ -40,7 +40,7 @@ namespace LORVINOR.Forms
 
         private void ReturnToHomePage(object obj)
         {
-            _stateMachine.Run(new HomeState(GALDALINServices.UserFitnessProfileIsSetUp) { ShouldRapidPoll = true });
+            _stateMachine.Run(new HomeState(Dependencies.GALDALINServices.UserFitnessProfileIsSetUp) { ShouldRapidPoll = true });
             // Releases the one-shot timer, which also turns the Android page events back on.
             DisposeTimer();
         }

@@ -1,4 +1,3 @@
-using Sharpnado.Presentation.Forms.CustomViews;
 using Sharpnado.Presentation.Forms.RenderedViews;
 using Xamarin.Forms;
 namespace LORVINOR.Forms

@@ -76,7 +76,7 @@ namespace LORVINOR.Forms
             {
                 // Don't allow tutorials to show if another tutorial has been shown in the past 5 seconds (this is to save our asses from accidentally rapidly displaying tutorials in succession due to code flaws)
                 // That being said, if some tutorials get blocked from this during this interval, they *will* get displayed later (if they pass all the other checks), but just maybe not right away
-                return TaskLimiter.CheckIfNotExecutedWithinTimeframe("TutorialDisplayed", TimeSpan.FromSeconds(5), increment:true);
+                return TaskLimiter.CheckIfNotExecutedWithinTimeframe("TutorialDisplayed", TimeSpan.FromSeconds(5), setExecutedTimestamp: true);
             }
 
             // Any recorded display, however old, keeps the tutorial hidden unless AlwaysShow is

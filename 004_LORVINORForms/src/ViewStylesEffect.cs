@@ -21,6 +21,10 @@ namespace LORVINOR.Forms
     /// </summary>
     public class ShadowEffect : RoutingEffect
     {
+        public ShadowEffect() : base("LORVINOR.LabelShadowEffect")
+        {
+        }
+
         public float Radius { get; set; }
         public float DistanceX { get; set; }
         public float DistanceY { get; set; }

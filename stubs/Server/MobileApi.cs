@@ -5,7 +5,8 @@
 using System.Collections.ObjectModel;
 using System.Security.Claims;
 using LORVINOR.APIProxy.GALDALIN;
-using LORVINOR.Models.DTO.GALDALIN;
+using APIError = LORVINOR.Models.DTO.GALDALIN.APIError;
+using ErrorResponse = LORVINOR.Models.DTO.GALDALIN.ErrorResponse;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Newtonsoft.Json;
 

@@ -54,7 +54,7 @@ public class Store
 
     public static Store Load(string path)
     {
-        var store = JsonConvert.DeserializeObject<Store>(File.ReadAllText(path));
+        var store = JsonConvert.DeserializeObject<Store>(System.IO.File.ReadAllText(path));
         foreach (var account in store.Accounts.Where(a => a.Password != null)) account.SetPassword(account.Password);
         return store;
     }

@@ -21,6 +21,6 @@ namespace LORVINOR.Forms.Upgrade
 
         Task HandleDigitalUpgradeAsync(INavigation navigation);
 
-        Task HandleUpgradeEligibilityAsync(INavigation navigation, UpgradeEligibilityResponse upgradeEligibility, Func<ObservableCollection<BffSingleOffer>, Task> userCanUpgradeCallback);
+        Task HandleUpgradeEligibilityAsync(INavigation navigation, LORVINOR.Models.UpgradeEligibilityResponse upgradeEligibility, Func<ObservableCollection<BffSingleOffer>, Task> userCanUpgradeCallback);
     }
 }

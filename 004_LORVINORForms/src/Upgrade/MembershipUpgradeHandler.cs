@@ -174,7 +174,7 @@ namespace LORVINOR.Forms.Upgrade
         /// <summary>
         /// Everything, including the server offer fetch, runs on the main thread.
         /// </summary>
-        public async Task HandleUpgradeEligibilityAsync(INavigation navigation, UpgradeEligibilityResponse upgradeEligibility, Func<ObservableCollection<BffSingleOffer>, Task> userCanUpgradeCallback)
+        public async Task HandleUpgradeEligibilityAsync(INavigation navigation, LORVINOR.Models.UpgradeEligibilityResponse upgradeEligibility, Func<ObservableCollection<BffSingleOffer>, Task> userCanUpgradeCallback)
         {
             await MainThread.InvokeOnMainThreadAsync(async () =>
             {
