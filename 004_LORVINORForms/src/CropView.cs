@@ -5,50 +5,55 @@ using Xamarin.Forms;
 namespace LORVINOR.Forms
 {
     /// <summary>
-    /// Modal page that crops a profile photo to the centered square: "Use photo" hands the cropped
-    /// JPEG bytes to onCropped, "Cancel" calls onCancel; either closes the page.
+    /// Modal page that crops a profile photo (Image). Cropping sets CroppedImage and DidCrop and
+    /// closes the page (here "Use photo" keeps the centered square, as JPEG); when the page goes,
+    /// onCropped gets the cropped bytes, or onCancel runs if nothing was cropped.
     /// </summary>
     public class CropView : ContentPage
     {
-        readonly byte[] _image;
         readonly Action<byte[]> _onCropped;
         readonly Action _onCancel;
 
+        public byte[] Image { get; }
+
+        public byte[] CroppedImage { get; set; }
+
+        public bool DidCrop { get; set; }
+
         public CropView(byte[] image, Action<byte[]> onCropped, Action onCancel)
         {
-            _image = image;
+            Image = image;
             _onCropped = onCropped;
             _onCancel = onCancel;
 
             var useButton = new Button { Text = "Use photo", AutomationId = "CropUseButton" };
             useButton.Clicked += async (s, e) =>
             {
-                var cropped = CropToSquare(_image);
+                CroppedImage = CropToSquare(Image);
+                DidCrop = true;
                 await Navigation.PopModalAsync();
-                _onCropped?.Invoke(cropped);
             };
             var cancelButton = new Button { Text = "Cancel", AutomationId = "CropCancelButton" };
-            cancelButton.Clicked += async (s, e) =>
-            {
-                await Navigation.PopModalAsync();
-                _onCancel?.Invoke();
-            };
+            cancelButton.Clicked += async (s, e) => await Navigation.PopModalAsync();
             Content = new StackLayout
             {
                 Padding = new Thickness(20),
                 Children =
                 {
-                    new Image { Source = ImageSource.FromStream(() => new System.IO.MemoryStream(_image ?? new byte[0])), Aspect = Aspect.AspectFit, VerticalOptions = LayoutOptions.FillAndExpand },
+                    new Image { Source = ImageSource.FromStream(() => new System.IO.MemoryStream(Image ?? new byte[0])), Aspect = Aspect.AspectFit, VerticalOptions = LayoutOptions.FillAndExpand },
                     useButton,
                     cancelButton
                 }
             };
         }
 
-        protected override bool OnBackButtonPressed()
+        protected override void OnDisappearing()
         {
-            _onCancel?.Invoke();
-            return base.OnBackButtonPressed();
+            base.OnDisappearing();
+            if (DidCrop)
+                _onCropped?.Invoke(CroppedImage);
+            else
+                _onCancel?.Invoke();
         }
 
         static byte[] CropToSquare(byte[] image)
