@@ -30,7 +30,7 @@ namespace LORVINOR.Utilities
         /// <param name="timeframe"></param>
         /// <param name="setExecutedTimestamp"></param>
         /// <returns></returns>
-        public static bool CheckIfNotExecutedWithinTimeframe(string key, TimeSpan timeframe, bool setExecutedTimestamp)
+        public static bool CheckIfNotExecutedWithinTimeframe(string key, TimeSpan timeframe, bool setExecutedTimestamp = false)
         {
             lock (lockObject)
             {

@@ -15,7 +15,10 @@ namespace LORVINOR.Models
         {
             Sport,
             Routine,
-            None
+            None,
+            EndWorkout,
+            Regular = Sport,
+            Workout = Routine
         }
 
         public enum ActivityCategory

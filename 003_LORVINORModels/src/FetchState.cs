@@ -14,6 +14,19 @@ namespace LORVINOR.Models
 		/// <summary>
 		/// Fetch the cached data ignoring expiration. 
 		/// </summary>
-		Force
+		Force,
+
+		/// <summary>
+		/// A remote config fetch brought new values.
+		/// </summary>
+		New,
+
+		RemoteConfigFetching,
+
+		RefreshFinished,
+
+		NotNeeded,
+
+		SUCCESSFUL = New
 	}
 }

@@ -15,6 +15,9 @@ namespace LORVINOR.Models
         MembershipInactive,
         ServerError,
         Timeout,
-        UnknownFailure
+        UnknownFailure,
+        Exception,
+        InvalidUserEmail,
+        LinkingError
     }
 }

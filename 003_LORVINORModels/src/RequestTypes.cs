@@ -18,6 +18,9 @@ namespace LORVINOR.Models
         /// request type that was not given.
         /// </summary>
         Other, // this is the catch-all
-        Unknown
+        Unknown,
+        CoolIdeasForTheApp = CoolIdeasForApp,
+        ProblemWithMyProfile = ProblemWithProfile,
+        ProblemWithMyDashboard = ProblemWithDashboard
     }
 }

@@ -8,6 +8,10 @@ namespace LORVINOR.Models
         Standard,
         LongForm,
         Informational,
-        TSC
+        TSC,
+        SingleExercise,
+        Fullscreen,
+        StartScreen,
+        IntervalRunning
     }
 }

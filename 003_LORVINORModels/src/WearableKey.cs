@@ -7,6 +7,11 @@ namespace LORVINOR.Models
     {
         None,
         AppleHealth,
-        Fitbit
+        Fitbit,
+        POSEIDON = AppleHealth,
+        FITBIT = Fitbit,
+        HealthKit = AppleHealth,
+        FitBit = Fitbit,
+        PersonalFit = None
     }
 }

@@ -12,6 +12,7 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

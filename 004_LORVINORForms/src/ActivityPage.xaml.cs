@@ -9,6 +9,7 @@ using Acr.UserDialogs;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 using LORVINOR.Core;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

@@ -186,7 +186,7 @@ namespace LORVINOR.Forms
         /// For a new activity from a sport, every level is listed, even a single one. The picker is
         /// shown and the first level preselected only when there is more than one.
         /// </summary>
-        public ActivityViewModel(ContentPageBase page, IUserManager userManager, IPFX galdalinServices, IAppConfiguration appConfiguration, IActivityResourceService activityResourceService, Sport sport, Action<int, string> activitySaveCallback)
+        public ActivityViewModel(ContentPageBase page, IUserManager userManager, IPFX galdalinServices, IAppConfiguration appConfiguration, IActivityResourceService activityResourceService, Sport sport, Action<int, string> activitySaveCallback = null)
             : this(userManager, galdalinServices, appConfiguration, activityResourceService, page)
         {
             _sport = sport;
@@ -960,7 +960,7 @@ namespace LORVINOR.Forms
                     activityEntry.Date, activityEntry.Duration, _caloriesHint);
 
                 // The tutorial is offered only after a new activity is created.
-                var context = new TutorialAttribute(nameof(ActivityTrackedPage), "SuppressTutorialForActivityTracked", new string[] { _tutorialId });
+                var context = new TutorialAttribute("ActivityTrackedPage", "SuppressTutorialForActivityTracked", new string[] { _tutorialId });
                 await Page.DisplayPageTutorialIfAppropriate(context);
             }
 

@@ -296,7 +296,7 @@ namespace LORVINOR.Forms
             {
                 doc.IsDocumentLoading = true;
 
-                var downloadDocumentResult = await _galdalinServices.DownloadContractAsync(doc.Id);
+                var downloadDocumentResult = await _galdalinServices.DownloadDocumentAsync(doc.Id);
 
                 // Connectivity is checked only after the download returns, and the offline alert
                 // wins over any service error, so offline users see the no-internet text and the

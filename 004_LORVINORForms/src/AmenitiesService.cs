@@ -8,7 +8,6 @@ using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Core.Extensions;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Utilities;
-using Xamarin.Forms.Internals;
 
 namespace LORVINOR.Forms
 {
@@ -33,7 +32,7 @@ namespace LORVINOR.Forms
                 return new List<string>();
             }
 
-            ClubInfo clubInfo = await _galdalinServices.GetClubInfo(galdalinClubId);
+            var clubInfo = await _galdalinServices.GetClubInfo(galdalinClubId);
 
             var amenityCodes = GetAmenityCodesForMembership(clubInfo.Amenities, digitalExperience);
 
@@ -94,7 +93,7 @@ namespace LORVINOR.Forms
 
         /// <summary>
         /// Digital and Basic return the club's own collection rather than a copy, so callers must
-        /// not change it. Unknown tiers, Prospect and null all give an empty list.
+        /// not change it. Unknown tiers, None and null all give an empty list.
         /// </summary>
         private static ObservableCollection<string> GetAmenityCodesForMembership(Amenities clubAmenities, DigitalExperience? digitalExperience)
         {
@@ -102,16 +101,16 @@ namespace LORVINOR.Forms
             {
                 switch (digitalExperience)
                 {
-                    case DigitalExperience.Digital:
+                    case DigitalExperience.Digital_Only:
                         return clubAmenities.Digital;
-                    case DigitalExperience.Basic:
+                    case DigitalExperience.Classic:
                         return clubAmenities.Basic;
-                    case DigitalExperience.Plus:
+                    case DigitalExperience.Classic_Plus:
                         var plusAmenities = new SmartObservableCollection<string>();
                         plusAmenities.AddRange(clubAmenities.Basic);
                         plusAmenities.AddRange(clubAmenities.BasicPlus);
                         return plusAmenities;
-                    case DigitalExperience.BlackCard:
+                    case DigitalExperience.Black_Card:
                         var blackCardAmenities = new SmartObservableCollection<string>();
                         blackCardAmenities.AddRange(clubAmenities.Basic);
                         blackCardAmenities.AddRange(clubAmenities.Premium);
@@ -119,12 +118,12 @@ namespace LORVINOR.Forms
                         // {A, B}, BasicPlus {A} yields {A, B}.
                         clubAmenities.BasicPlus?.ForEach((amenity) => blackCardAmenities.Remove(amenity));
                         return blackCardAmenities;
-                    case DigitalExperience.Member:
+                    case DigitalExperience.Black_Card_Plus:
                         var premiumAmenities = new SmartObservableCollection<string>();
                         premiumAmenities.AddRange(clubAmenities.Basic);
                         premiumAmenities.AddRange(clubAmenities.Premium);
                         return premiumAmenities;
-                    case DigitalExperience.Prospect:
+                    case DigitalExperience.None:
                         return new ObservableCollection<string>();
                 }
             }

@@ -21,6 +21,7 @@ using System.Diagnostics.Contracts;
 using System.Diagnostics;
 using static LORVINOR.Core.LinkIntent;
 using LORVINOR.Forms.Upgrade;
+using IntentTypes = LORVINOR.Core.LinkIntent.IntentTypes;
 
 namespace LORVINOR.Forms
 {
@@ -46,7 +47,7 @@ namespace LORVINOR.Forms
         /// </summary>
         public static MapStyle MapBoxMapStyle { get; set; }
 
-        public event EventHandler<EventArg<OrientationRequestArgs>> OrientationChangeRequest;
+        public event EventHandler<Core.EventArg<OrientationRequestArgs>> OrientationChangeRequest;
 
         public event EventHandler AppBackgrounded;
         public event EventHandler AppResumed;
@@ -54,7 +55,7 @@ namespace LORVINOR.Forms
         public void RequestOrientation(OrientationRequestArgs orientation)
         {
             // Without a subscriber the request is silently ignored.
-            OrientationChangeRequest?.Invoke(this, new EventArg<OrientationRequestArgs>(orientation));
+            OrientationChangeRequest?.Invoke(this, new Core.EventArg<OrientationRequestArgs>(orientation));
         }
 
         public App(IDictionary<string, object> payload = null)
@@ -231,7 +232,7 @@ namespace LORVINOR.Forms
             return (base.MainPage as IFlowController).BlockLink();
         }
 
-        void HandleDeprecationEvent(object sender, EventArg<ClientDeprecation> e)
+        void HandleDeprecationEvent(object sender, Core.EventArg<ClientDeprecation> e)
         {
             // Selectively show a deprecation warning alert if we have a reasonable redirect URL
             if (e?.Data != null && e.Data.State == ClientDeprecationState.DeprecatedPending && !string.IsNullOrEmpty(e.Data.DeprecationRedirectUrl) && !string.IsNullOrEmpty(e.Data.DeprecationTitle) &&
@@ -264,7 +265,7 @@ namespace LORVINOR.Forms
         /// This is async void, so the state machine does not wait for the root swap, and exceptions
         /// here never reach the caller.
         /// </summary>
-        public async void HandleStateChange(object sender, EventArg<StateChangeEventArgument> e)
+        public async void HandleStateChange(object sender, Core.EventArg<StateChangeEventArgument> e)
         {
             if (e.Data.State is InitialState)
             {
@@ -335,8 +336,8 @@ namespace LORVINOR.Forms
             }
             else if (e.Data.State is MembershipRetrievingErrorState)
             {
-                var popup = new ExtendedConfirmationPopup(body: Strings.RetrieveMembership_LoginFailed_Message,
-                                                          option: new PopupOptionModel() 
+                var popup = new ExtendedConfirmationPopup(message: Strings.RetrieveMembership_LoginFailed_Message,
+                                                          popupOptionModel: new PopupOptionModel() 
                                                           {
                                                               Title = Strings.RetrieveMembership_LoginFailed,
                                                               SvgResourcePath = "resource://LORVINOR.Forms.Resources.SvgImages.oops.svg",

@@ -80,7 +80,13 @@ namespace LORVINOR.Forms
             
         }
 
-        
+        private void CustomAnimation(double startY, double height)
+        {
+            // The title fades out over the first quarter of the page as the content scrolls up under the bar.
+            _startY = startY;
+            var visible = height > 0 ? System.Math.Max(0, 1 - startY / (height / 4)) : 1;
+            NavigationBarTextColor = ResourceHelper.Get<Color>(ResourceKeys.Global_Colors_PFWhite).MultiplyAlpha(visible);
+        }
 
         private bool DownDirection(double startY, double currentY)
         {

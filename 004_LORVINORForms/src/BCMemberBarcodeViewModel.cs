@@ -204,7 +204,7 @@ namespace LORVINOR.Forms
 							// This is logged for every recent success, before the tier check, so
 							// it also runs when the new tier is not a Plus tier.
 							_userManager.LogUserNotifiedOfUpgradeResult();
-							if (_userManager.Membership?.DigitalExperience == DigitalExperience.BlackCardPlus ||
+							if (_userManager.Membership?.DigitalExperience == DigitalExperience.Black_Card_Plus ||
 								_userManager.Membership?.DigitalExperience == DigitalExperience.ABCEssentialsPlus)
 							{
 								IsPendingBlackCardPlus = _userManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.BlackCardPlusUpgradePending;

@@ -103,7 +103,7 @@ namespace LORVINOR.Forms
 
             // Only a server-sourced response counts as success; any other source shows the generic
             // error and keeps this screen open.
-            if (response.ResultSource == GALDALINServicesResponse.Source.Server)
+            if (response.ResultSource == GALDALINServicesResponse.Source.Service)
             {
                 await PopPageAsync();
             }

@@ -15,6 +15,7 @@ using LORVINOR.Utilities;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using static LORVINOR.Forms.BCMemberGuestsListVisibilityScreenState;
+using UpgradeEligibilityResponse = LORVINOR.Models.UpgradeEligibilityResponse;
 
 namespace LORVINOR.Forms
 {

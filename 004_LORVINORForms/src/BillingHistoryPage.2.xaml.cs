@@ -257,6 +257,34 @@ namespace LORVINOR.Forms
 			return ((IMarkupExtension<double>)SizeExtension).ProvideValue(null);
 		}
 
+		class DefaultItemTemplate
+		{
+			internal BillingHistoryPage root;
+			internal object[] parentValues;
+			internal object LoadDataTemplate() => CreateDefaultItemTemplate().CreateContent();
+		}
+
+		class LoadingItemTemplate
+		{
+			internal BillingHistoryPage root;
+			internal object[] parentValues;
+			internal object LoadDataTemplate() => root.LoadLoadingCell();
+		}
+
+		class EmptyItemTemplate
+		{
+			internal BillingHistoryPage root;
+			internal object[] parentValues;
+			internal object LoadDataTemplate() => root.LoadNoRecordsCell();
+		}
+
+		class ErrorItemTemplate
+		{
+			internal BillingHistoryPage root;
+			internal object[] parentValues;
+			internal object LoadDataTemplate() => root.CreateErrorMessageTemplate().CreateContent();
+		}
+
 		private T FindResource<T>(string key)
 		{
 			if (Resources.TryGetValue(key, out var value))

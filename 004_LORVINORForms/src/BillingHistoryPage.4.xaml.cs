@@ -10,10 +10,8 @@ namespace LORVINOR.Forms
     {
         #region Constructors
 
-        public BillingHistoryPage()
+        static DataTemplate CreateDefaultItemTemplate()
         {
-            InitializeComponent();
-
             #region LoadDataTemplate
 
             // Builds the card template for the billing history list; each item's description,
@@ -224,6 +222,7 @@ namespace LORVINOR.Forms
             }
 
             #endregion
+            return LoadDataTemplate();
         }
         #endregion
     }

@@ -355,7 +355,7 @@ namespace LORVINOR.Forms
             // HandleResult checks it.
             _loadItemCancellationToken = new CancellationTokenSource();
 
-            HandleResult(await this.ProcessRequest(x => x.GetBillingHistoryAsync(StartDate, EndDate, HandleResult, CurrentPage, PageSize)));
+            HandleResult(await this.ProcessRequest(x => x.GetBillingHistoryAsync(StartDate, EndDate, CurrentPage, PageSize, HandleResult)));
         }
 
         private void HandleResult(GALDALINServicesResponse<LORVINOR.Models.BillingHistory> billingHistoryResponse)
@@ -465,7 +465,7 @@ namespace LORVINOR.Forms
             _loadMoreItemCancellationToken?.Cancel();
             _loadMoreItemCancellationToken = new CancellationTokenSource();
 
-            var resultReponse = await _galdalinService.GetBillingHistoryAsync(StartDate, EndDate, null, pageNumber, pageSize);
+            var resultReponse = await _galdalinService.GetBillingHistoryAsync(StartDate, EndDate, pageNumber, pageSize, null);
             var billingHistoryResult = resultReponse.Result;
 
             // Cancellation is checked after the request completes. A cancelled page yields null

@@ -89,6 +89,14 @@ namespace LORVINOR.Forms
         double _startY;
         LastDirection _lastDirection;
 
+        void CustomAnimation(double startY, double height)
+        {
+            // The title fades out over the first quarter of the view as the content scrolls up under the bar.
+            _startY = startY;
+            var visible = height > 0 ? System.Math.Max(0, 1 - startY / (height / 4)) : 1;
+            _basePage.NavigationBarTextColor = ResourceHelper.Get<Color>(ResourceKeys.Global_Colors_PFWhite).MultiplyAlpha(visible);
+        }
+
         enum LastDirection
         {
             Up,

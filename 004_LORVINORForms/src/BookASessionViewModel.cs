@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using LORVINOR.Core;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 

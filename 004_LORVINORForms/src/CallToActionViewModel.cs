@@ -247,7 +247,7 @@ namespace LORVINOR.Forms
 
             await PushPageModalAsync(
                 new TransparentNavigationPage(
-                    new FullscreenVideoPage(VideoSource.FromUri(commercialUrl), orientation: Orientation.Portrait, "BiggestLoserCommercial")), true);
+                    new FullscreenVideoPage(VideoSource.FromUri(commercialUrl), desiredOrientation: Orientation.Portrait, "BiggestLoserCommercial")), true);
 
             UserSawCommercial = true;
             await KVPStore.SetValueAsync(commercialPlayedPersistenceKey, true);

@@ -22,7 +22,7 @@ namespace LORVINOR.Forms
 					viewModel = new CheckEmailViewModel(this, Strings.VerifyEmailTitle, Strings.VerifyEmailMessage, Strings.GotIt, String.Empty, String.Empty);
 					break;
 				case EmailCheckReason.UserMigration:
-					viewModel = new CheckEmailViewModel(this, "Check your email.", "Check your email to update your login\r\nfor improved features and functionality.", "I received my email!", "Wait, what's this?", AppConfiguration.Current.Get(x => x.Settings.MiviniaCheckEmailHelpText));
+					viewModel = new CheckEmailViewModel(this, "Check your email.", "Check your email to update your login\r\nfor improved features and functionality.", "I received my email!", "Wait, what's this?", AppConfiguration.Current.Get(x => x.Settings.NetpulseCheckEmailHelpText));
 					break;
 				case EmailCheckReason.ResetPasswordNative:
 					viewModel = new CheckEmailViewModel(this, Strings.CheckYourEmailTitle, Strings.CheckYourEmailResetPasswordText, Strings.IReceivedMyEmail, String.Empty, String.Empty);

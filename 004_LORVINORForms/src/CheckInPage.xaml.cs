@@ -26,7 +26,7 @@ namespace LORVINOR.Forms
                 Dependencies.Get<IDialogService>(),
                 Dependencies.Get<IMembershipUpgradeHandler>(),
                 Dependencies.FeatureAvailability,
-                enableUnlockDiscount: false,
+                isTransitionViewModel: false,
                 upgradeAnimation: upgradeAnimation);
 
             // Set before InitializeComponent so the XAML bindings (AppearingCommand,
@@ -77,8 +77,8 @@ namespace LORVINOR.Forms
                     View.Content = _keyTagCheckInPlusView;
 
                     if (Dependencies.UserManager != null &&
-                        (Dependencies.UserManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.Approved ||
-                        Dependencies.UserManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.Pending))
+                        (Dependencies.UserManager.UserUpgradeStatus == Core.UserManager.PendingUpgradeStatus.Approved ||
+                        Dependencies.UserManager.UserUpgradeStatus == Core.UserManager.PendingUpgradeStatus.Pending))
 
                     {
                         // Replaces _viewModel only. BindingContext still holds the first view
@@ -92,7 +92,7 @@ namespace LORVINOR.Forms
                             Dependencies.Get<IDialogService>(),
                             Dependencies.Get<IMembershipUpgradeHandler>(),
                             Dependencies.FeatureAvailability,
-                            enableUnlockDiscount: true);
+                            isTransitionViewModel: true);
 
                         _viewModel.KeyTag = Dependencies.UserManager?.UserKeyTag;
 
@@ -110,8 +110,8 @@ namespace LORVINOR.Forms
                     View.Content = keyTagCheckInView;
 
                     if (Dependencies.UserManager != null &&
-                        (Dependencies.UserManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.Approved ||
-                        Dependencies.UserManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.Pending))
+                        (Dependencies.UserManager.UserUpgradeStatus == Core.UserManager.PendingUpgradeStatus.Approved ||
+                        Dependencies.UserManager.UserUpgradeStatus == Core.UserManager.PendingUpgradeStatus.Pending))
 
                     {
                         _viewModel = new CheckInViewModel(
@@ -122,7 +122,7 @@ namespace LORVINOR.Forms
                             Dependencies.Get<IDialogService>(),
                             Dependencies.Get<IMembershipUpgradeHandler>(),
                             Dependencies.FeatureAvailability,
-                            enableUnlockDiscount: true);
+                            isTransitionViewModel: true);
 
                         _viewModel.KeyTag = Dependencies.UserManager?.UserKeyTag;
 
@@ -148,7 +148,7 @@ namespace LORVINOR.Forms
                 // outgoing card's animation before navigation.
                 View.Content = null;
                 BackgroundView.Content = null;
-                await _viewModel.ChangePage(new BCMemberBarcodePage(startWithAnimation: true));
+                await _viewModel.ChangePage(new BCMemberBarcodePage(upgradeAnimation: true));
             });
         }
 
@@ -181,7 +181,7 @@ namespace LORVINOR.Forms
                             Dependencies.Get<IDialogService>(),
                             Dependencies.Get<IMembershipUpgradeHandler>(),
                             Dependencies.FeatureAvailability,
-                            enableUnlockDiscount: true);
+                            isTransitionViewModel: true);
 
                     _viewModel.KeyTag = Dependencies.UserManager?.UserKeyTag;
 
@@ -214,7 +214,7 @@ namespace LORVINOR.Forms
                             Dependencies.Get<IDialogService>(),
                             Dependencies.Get<IMembershipUpgradeHandler>(),
                             Dependencies.FeatureAvailability,
-                            enableUnlockDiscount: true);
+                            isTransitionViewModel: true);
 
                     _viewModel.KeyTag = Dependencies.UserManager?.UserKeyTag;
 

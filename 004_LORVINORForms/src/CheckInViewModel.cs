@@ -67,7 +67,7 @@ namespace LORVINOR.Forms
             if (!this.isTransitionViewModel)
             {
                 // Both Black and Unlimited experiences count as a black card for colours and text.
-                IsBlackCard = _userManager?.Membership?.DigitalExperience == LORVINOR.Models.DTO.GALDALIN.MobileService.DigitalExperience.Black ||
+                IsBlackCard = _userManager?.Membership?.DigitalExperience == LORVINOR.Models.DTO.GALDALIN.MobileService.DigitalExperience.Black_Card ||
                               _userManager?.Membership?.DigitalExperience == LORVINOR.Models.DTO.GALDALIN.MobileService.DigitalExperience.Unlimited;
                 IsPendingBlackCard = _userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.Pending;
                 IsBlackCardCongrats = _userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.Congrats;
@@ -273,7 +273,7 @@ namespace LORVINOR.Forms
                 return LazyCommandInitializer(() =>
                 {
                     return new ExtendedCommand(DismissCommandHandler, this, "CheckInViewModel.Dismiss",
-                                               reportAppInsights: true, reportFirebase: true);
+                                               logToAnalyticsService: true);
                 }, nameof(DismissCommand));
             }
         }
@@ -285,7 +285,7 @@ namespace LORVINOR.Forms
                 return LazyCommandInitializer(() =>
                 {
                     return new ExtendedCommand(UpgradeCommandHandler, this, "CheckInViewModel.Upgrade",
-                                               reportAppInsights: true, reportFirebase: true);
+                                               logToAnalyticsService: true);
                 }, nameof(UpgradeCommand));
             }
         }
@@ -330,7 +330,7 @@ namespace LORVINOR.Forms
                             _userManager.LogUserNotifiedOfUpgradeResult();
 
                             //fade to black only if the upgrade succeeded
-                            if ((_userManager.Membership?.DigitalExperience == LORVINOR.Models.DTO.GALDALIN.MobileService.DigitalExperience.Black ||
+                            if ((_userManager.Membership?.DigitalExperience == LORVINOR.Models.DTO.GALDALIN.MobileService.DigitalExperience.Black_Card ||
                                  _userManager.Membership?.DigitalExperience == LORVINOR.Models.DTO.GALDALIN.MobileService.DigitalExperience.Unlimited) &&
                                 Page is CheckInPage checkInPage)
                             {

@@ -15,7 +15,12 @@ namespace LORVINOR.Forms
 		{
 			JoinFlow = 0,
 			MemberViewClubs = 1,
-			ClubSupport = 2
+			ClubSupport = 2,
+			ClubChosen = JoinFlow,
+			NoHomeClub = JoinFlow,
+			UpdateHomeClub = MemberViewClubs,
+			FindAClubToVisitOnClubJoin = MemberViewClubs,
+			FindAClubToVisitWithoutMembershipOnClubJoin = JoinFlow
 		}
 	}
 }

@@ -12,6 +12,7 @@ using LORVINOR.DTO;
 using System.Globalization;
 using Xamarin.Essentials;
 using LORVINOR.Core;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Utilities;
 using System.Collections.ObjectModel;
 using LORVINOR.APIProxy.GALDALIN;
@@ -21,7 +22,6 @@ using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Naxam.Mapbox.Annotations;
 using Naxam.Controls.Forms;
 using Naxam.Mapbox;
-using Naxam.Mapbox.Platform;
 
 namespace LORVINOR.Forms
 {
@@ -306,8 +306,8 @@ namespace LORVINOR.Forms
             if (CurrentMapStyle == null)
             {
                 MapBoxService.GetStyle(LORVINOR.Core.Environment.MapboxApiKey,
-                        AppConfiguration.Current.Get<string>(x => x.Settings.MapboxStyleUsername),
-                        AppConfiguration.Current.Get<string>(x => x.Settings.MapboxStyleID))
+                        AppConfiguration.Current.Get(x => x.Settings.MapboxStyleUsername),
+                        AppConfiguration.Current.Get(x => x.Settings.MapboxStyleID))
                     .ContinueWith(messageResult =>
                     {
                         CurrentMapStyle = messageResult.Result; return;
@@ -556,7 +556,7 @@ namespace LORVINOR.Forms
 
             try
             {
-                var galdalinBasicClubs = GALDALINServices.GetClubs(mapCenter.Lat.ToString(CultureInfo.InvariantCulture), mapCenter.Long.ToString(CultureInfo.InvariantCulture)).Result;
+                var galdalinBasicClubs = GALDALINServices.GetClubs(mapCenter.Lat.ToString(CultureInfo.InvariantCulture), mapCenter.Long.ToString(CultureInfo.InvariantCulture), null).Result;
                 RepopulateClubs(galdalinBasicClubs, false);
 
                 // The shown clubs now belong to the map centre rather than the search, so the

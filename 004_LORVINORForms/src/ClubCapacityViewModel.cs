@@ -201,11 +201,11 @@ namespace LORVINOR.Forms
                 // If the location does not parse, no marker is drawn and the map keeps its
                 // previous position.
                 var latLng = _clubData.Location.TryParse();
-                if (latLng.Valid)
+                if (latLng.isValid)
                 {
                     var marker = new SymbolAnnotation
                     {
-                        Coordinates = new LatLng(latLng.Lat, latLng.Lon),
+                        Coordinates = new LatLng(latLng.latitude, latLng.longitude),
                         Title = _clubData?.Name,
                         IconImage = "smarker",
                         Id = _clubData.GaldalinClubId
@@ -213,7 +213,7 @@ namespace LORVINOR.Forms
                     // The map is centred slightly south of the club so the marker sits above the
                     // middle of the view. For a club at latitude 40.0 the centre is 39.9985 on iOS
                     // and 39.9975 elsewhere.
-                    MapPosition = new LatLng(latLng.Lat - MapLocationOffset, latLng.Lon);
+                    MapPosition = new LatLng(latLng.latitude - MapLocationOffset, latLng.longitude);
                     // A new collection replaces the old one, so the map only ever holds this one
                     // marker.
                     Annotations = new SmartObservableCollection<SymbolAnnotation>

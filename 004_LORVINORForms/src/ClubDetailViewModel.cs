@@ -12,6 +12,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Device = Xamarin.Forms.Device;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

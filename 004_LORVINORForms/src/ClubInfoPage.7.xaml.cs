@@ -13,6 +13,10 @@ namespace LORVINOR.Forms
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubInfoPage : ContentPageBase
     {
+        // Named in no XAML of the page (its XAML holds no content): the amenities heading and the offers skeleton.
+        readonly ExtendedLabel amenitiesLabelDetails = new ExtendedLabel();
+        readonly View ListadoSkeleton = new ContentView();
+
         /// <summary>
         /// Passes the shared blank club id, so whether any club data loads depends on that constant
         /// being non-empty.

@@ -11,7 +11,7 @@ using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Forms.Resources;
 using Xamarin.Forms;
 using Acr.UserDialogs;
-using AddressBase = LORVINOR.Models.DTO.GALDALIN.MobileService.AddressBase;
+using AddressBase = LORVINOR.Models.DTO.GALDALIN.MobileService.ClubAddress;
 using GALDALINException = LORVINOR.Models.DTO.GALDALIN.GALDALINException;
 
 namespace LORVINOR.Forms

@@ -115,6 +115,16 @@ namespace LORVINOR.Forms
         /// </summary>
         public bool PageActuallyAppeared => IsVisibleOnScreen;
 
+        /// <summary>Binds the property to a path of the binding context.</summary>
+        protected void SetBinding(BindableProperty targetProperty, string path) => SetBinding(targetProperty, new Binding(path));
+
+        // The registered services, read from Dependencies on every access, under the names the pages use.
+        protected static IStateMachine StateMachine => Dependencies.StateMachine;
+        protected static IPFX GALDALINServices => Dependencies.GALDALINServices;
+        protected static LORVINOR.OSDepend.INativeUIService NativeUIService => Dependencies.NativeUIService;
+        protected static LORVINOR.OSDepend.IShareService ShareService => Dependencies.ShareService;
+        protected static IUserManager UserManager => Dependencies.UserManager;
+
         #region Life cycle
 
         protected override void OnAppearing()
@@ -244,6 +254,24 @@ namespace LORVINOR.Forms
         public void RequestOrientation(OrientationRequestArgs orientation)
         {
             (Application.Current as App)?.RequestOrientation(orientation);
+        }
+
+        /// <summary>
+        /// Hands a deep link to the page's view model; false when it has none.
+        /// </summary>
+        public virtual Task<bool> HandleLink(LinkIntent data) => (BindingContext as ViewModelBase)?.HandleLink(data) ?? Task.FromResult(false);
+
+        /// <summary>
+        /// Called as the page's size is allocated, with the orientation that the new size gives.
+        /// </summary>
+        public virtual void OnOrientationChanged(Xamarin.Essentials.DisplayOrientation orientation, double width, double height)
+        {
+        }
+
+        protected override void OnSizeAllocated(double width, double height)
+        {
+            base.OnSizeAllocated(width, height);
+            OnOrientationChanged(width > height ? Xamarin.Essentials.DisplayOrientation.Landscape : Xamarin.Essentials.DisplayOrientation.Portrait, width, height);
         }
 
         /// <summary>

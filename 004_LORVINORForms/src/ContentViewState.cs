@@ -11,5 +11,6 @@ namespace LORVINOR.Forms
         AlternateA,
         AlternateB,
         AlternateC,
+        Full = AlternateC,
     }
 }

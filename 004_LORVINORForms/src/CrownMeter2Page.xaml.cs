@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace LORVINOR.Forms
 {
-    [RequiredFeatures(nameof(FeatureSet.ShowDebugPage))]
+    [RequiredFeatures(nameof(IFeatureAvailability.ShowDebugPage))]
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CrownMeter2Page : ContentPageBase
     {
@@ -63,7 +63,7 @@ namespace LORVINOR.Forms
             };
             // Steps through the enum by incrementing it, so Sunday through Saturday must be
             // consecutive values. This yields 7 × 24 = 168 items.
-            for (CrowdHistoryItemWeekDay day = CrowdHistoryItemWeekDay.Sunday; day <= CrowdHistoryItemWeekDay.Saturday; day++)
+            for (CrowdHistoryItemWeekDay day = CrowdHistoryItemWeekDay.MONDAY; day <= CrowdHistoryItemWeekDay.SUNDAY; day++)
             {
                 for (int j = 0; j < 24; j++)
                 {

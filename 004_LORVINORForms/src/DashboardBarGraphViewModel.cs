@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.Core;
@@ -208,6 +209,56 @@ namespace LORVINOR.Forms
                             new ActivityLogListPage(_keyboardHelperService);
 
             await PushPageAsync(activityPage, true);
+        }
+
+        /// <summary>
+        /// One bar per day of the month (minutes that day) and the month's totals; null activities
+        /// show the error state.
+        /// </summary>
+        internal void SetUp(MemberProfile memberProfile, System.Collections.Generic.IEnumerable<TrackedActivity> monthsActivities, DateTime today, int daysInMonth)
+        {
+            SetMonthlyMinutesGoal(memberProfile);
+            if (monthsActivities == null)
+            {
+                ShowError();
+                return;
+            }
+
+            IsErrorState = false;
+            var activities = monthsActivities.Where(a => a.Duration.TotalMinutes >= 0).ToList();
+            var minutesByDay = activities.GroupBy(a => a.Date.Date).ToDictionary(k => k.Key, v => v.Sum(a => a.Duration.TotalMinutes));
+            // The scale of the bars: the longest day, and at least 50 minutes (the 30-minute line at 60%).
+            var scaleMinutes = Math.Max(50d, minutesByDay.Count > 0 ? minutesByDay.Values.Max() : 0d);
+            var firstDay = new DateTime(today.Year, today.Month, 1);
+            var activityBarGraph = new SmartObservableCollection<ActivityBarGraphViewModel>();
+            for (var day = 0; day < daysInMonth; day++)
+            {
+                minutesByDay.TryGetValue(firstDay.AddDays(day), out var minutes);
+                activityBarGraph.Add(new ActivityBarGraphViewModel(Page)
+                {
+                    Duration = minutes,
+                    PercentDuration = Math.Max(minutes / scaleMinutes, 0.01),
+                    Percent30Minutes = 30 / scaleMinutes
+                });
+            }
+
+            lock (activityBarGraphLock)
+                ActivityBarGraph.Reset(activityBarGraph);
+
+            TotalMinutes = activities.Sum(a => a.Duration.TotalMinutes);
+            UpdateActivityRingPercentage();
+            if (activities.Count == 0)
+            {
+                SetMetricsToZero();
+                return;
+            }
+
+            // Kilometres become miles, e.g. 10 km -> 6.21 miles.
+            var miles = activities.Sum(a => a.DistanceTraveledUnit == ActivityModelExtension.DistanceUnit.Kilometers ? a.DistanceTraveled * 0.621371192 : a.DistanceTraveled);
+            ExerciseMinutes = TotalMinutes.TruncateNumber("0", 5, true);
+            CaloriesBurned = ((double)activities.Sum(a => a.CaloriesBurned ?? 0)).TruncateNumber("0", 5, true);
+            MilesTraveled = miles.TruncateNumber("0.##", 3, false);
+            MinsPerActiveDay = (TotalMinutes / minutesByDay.Count).TruncateNumber("0", 3, false);
         }
 
         private void ShowError(bool showEmpty = false)

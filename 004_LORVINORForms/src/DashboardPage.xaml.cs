@@ -44,13 +44,13 @@ namespace LORVINOR.Forms
 
             viewModel = new DashboardViewModel
                         (
-                            view: this,
+                            page: this,
                             galdalinService: Dependencies.GALDALINServices,
                             userManager: Dependencies.UserManager,
                             featureAvailability: Dependencies.FeatureAvailability,
-                            inboxService: Dependencies.AppInboxService,
+                            appInboxService: Dependencies.AppInboxService,
                             watchService: Dependencies.Get<IWatchService>(),
-                            configuration: AppConfiguration.Current,
+                            appConfiguration: AppConfiguration.Current,
                             deepLinkService: Dependencies.DeepLinkService,
                             deviceService: Dependencies.DeviceService,
                             resourceService: Dependencies.Get<IResourceService>(),

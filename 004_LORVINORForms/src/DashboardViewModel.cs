@@ -15,6 +15,7 @@ using LORVINOR.Core.Extensions;
 using LORVINOR.OSDepend;
 using LORVINOR.OSDepend.Salesforce;
 using LORVINOR.Forms.Resources;
+using LORVINOR.Core.AppInbox;
 
 namespace LORVINOR.Forms
 {
@@ -171,7 +172,8 @@ namespace LORVINOR.Forms
             }
         }
         
-        public bool                            ShowKeytagButton                   => _featureAvailability.ShowKeytagButton.IsAvailable;
+        public bool                            ShowKeytagButton                   { get => _showKeytagButton ?? _featureAvailability.ShowKeytagButton.IsAvailable; set => SetProperty(ref _showKeytagButton, value); }
+        private bool?                          _showKeytagButton;
 
         public bool CheckInIsLoading
         {
@@ -274,7 +276,7 @@ namespace LORVINOR.Forms
 
             try
             {
-                var marketingProgramTypeToRefresh = new List<MarketingProgramType> {MarketingProgramType.blackCardGuest};
+                var marketingProgramTypeToRefresh = new List<MarketingProgramType> {MarketingProgramType.BLACK_CARD_GUEST};
 
                 // Refreshes membership data first, so the flow below is chosen from current
                 // membership and guest details.

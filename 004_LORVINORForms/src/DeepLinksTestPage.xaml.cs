@@ -9,6 +9,7 @@ using LORVINOR.Forms.Behaviors;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using IntentTypes = LORVINOR.Core.LinkIntent.IntentTypes;
 
 namespace LORVINOR.Forms
 {

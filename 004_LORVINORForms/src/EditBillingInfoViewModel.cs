@@ -11,6 +11,7 @@ using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
+using LORVINOR.Core.Extensions;
 using Xamarin.Essentials;
 
 namespace LORVINOR.Forms

@@ -13,6 +13,14 @@ namespace LORVINOR.Forms
 		EditProfileViewModel viewModel;
 		public DataTemplateSelector CarouselTemplateSelector { get; private set; }
 
+		/// <summary>
+		/// The editor's carousel pages, in order: the index SingleEditProfilePage opens one by.
+		/// </summary>
+		public static class FieldOptions
+		{
+			public const int MyGoals = 0, Fitness = 1, HeightWeight = 2, Photo = 3;
+		}
+
 		public EditProfilePage(bool onboarding, MemberProfile profile)
 		{
 			InitializeComponent();

@@ -330,7 +330,7 @@ namespace LORVINOR.Forms
             else
             {
                 // Not awaited, so the page pops without waiting for the save.
-                LORVINOR.Utilities.TaskExtensions.DoNotAwait(UpdateMemberProfile(CarouselPosition));
+                LORVINOR.Core.Extensions.TaskExtensions.DoNotAwait(UpdateMemberProfile(CarouselPosition));
                 ButtonText = "Close";
                 await PopPageAsync(true);
             }
@@ -339,7 +339,7 @@ namespace LORVINOR.Forms
         private async Task PhotoStepCompletedHandler()
         {
             // The upload starts before the position changes and is not awaited in either branch.
-            LORVINOR.Utilities.TaskExtensions.DoNotAwait(UpdateProfilePicture());
+            LORVINOR.Core.Extensions.TaskExtensions.DoNotAwait(UpdateProfilePicture());
 
             if (IsOnboarding)
             {
@@ -406,7 +406,7 @@ namespace LORVINOR.Forms
             // stays empty, so every save there is a full save.
             if (carouselViewPosition < 0 || carouselViewPosition >= CarouselItems.Count)
             {
-                await Dependencies.GALDALINServices.UpdateProfile(Height, Weight, FitnessExperience, FitnessGoal, WeightUnit, HeightUnit, ProfilePicture);
+                await Dependencies.GALDALINServices.UpdateProfile(Height, Weight, FitnessGoal, FitnessExperience, WeightUnit, HeightUnit, ProfilePicture);
                 await UpdateWearableDataAsync(Height, Weight, HeightUnit, WeightUnit); 
             }
 
@@ -414,11 +414,11 @@ namespace LORVINOR.Forms
             {
                 // Only the goal is sent; the other values are null and the units are the fixed
                 // Pounds/Inches pair.
-                await Dependencies.GALDALINServices.UpdateProfile(null, null, null, FitnessGoal, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
+                await Dependencies.GALDALINServices.UpdateProfile(null, null, FitnessGoal, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
             }
             else if (CarouselItems[carouselViewPosition] == FitnessExperienceViewModel)
             {
-                await Dependencies.GALDALINServices.UpdateProfile(null, null, FitnessExperience, null, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
+                await Dependencies.GALDALINServices.UpdateProfile(null, null, null, FitnessExperience, LORVINOR.Models.MemberProfile.WeightUnits.Pounds, LORVINOR.Models.MemberProfile.HeightUnits.Inches, null);
             }
             else if (CarouselItems[carouselViewPosition] == HeightWeightViewModel)
             {
@@ -442,7 +442,7 @@ namespace LORVINOR.Forms
                 return Task.CompletedTask;
             }
 
-            return WearablesService.UpdateBodyDataAsync(height, weight, heightUnit, weightUnit);
+            return Dependencies.WearablesService.UpdateBodyDataAsync(height, weight, heightUnit, weightUnit);
         }
 
         public async Task UpdateProfilePicture()

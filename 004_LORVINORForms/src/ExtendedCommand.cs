@@ -35,12 +35,34 @@ namespace LORVINOR.Forms
 
         private bool isBusy = false;
 
+        private readonly bool needsNetworkConnection;
+
+        private readonly bool canExecuteWhenBlocked;
+
+        private readonly bool feedbackGenerator;
+
         private IExecutionDelegate executionDelegate = null;
 
-        public ExtendedCommand(Func<Task> functionToExecuteAsync, IExecutionDelegate executionDelegate, string commandName, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null)
-            : this(commandName, executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource)
+        public ExtendedCommand(Func<Task> functionToExecuteAsync, IExecutionDelegate executionDelegate, string commandName, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null, bool needsNetworkConnection = false)
+            : this(commandName, executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource, needsNetworkConnection)
         {
             this.functionToExecuteAsync = functionToExecuteAsync;
+        }
+
+        /// <summary>
+        /// A command with no execution delegate: it is named after the analytics event, else the
+        /// calling member, and never blocked by a view model.
+        /// </summary>
+        public ExtendedCommand(Func<Task> action, string analyticsEvent = null, [CallerMemberName] String calledCommandName = "")
+            : this(analyticsEvent ?? calledCommandName, null, true, true, true)
+        {
+            this.functionToExecuteAsync = action;
+        }
+
+        public ExtendedCommand(Action action, string analyticsEvent = null, [CallerMemberName] String calledCommandName = "")
+            : this(analyticsEvent ?? calledCommandName, null, true, true, true)
+        {
+            this.actionToExecuteSync = action;
         }
 
         /// <summary>
@@ -86,8 +108,11 @@ namespace LORVINOR.Forms
         /// Registration happens before the name is set. The public constructors assign the action
         /// only after this body returns, so RegisterCommand sees a command that has neither yet.
         /// </summary>
-        protected ExtendedCommand(string commandName, IExecutionDelegate executionDelegate, bool blockWhileExecuting, bool logLocally, bool logToAnalyticsService, IExtendedCommandAnalyticsPropertySource propertySource = null)
+        protected ExtendedCommand(string commandName, IExecutionDelegate executionDelegate, bool blockWhileExecuting, bool logLocally, bool logToAnalyticsService, IExtendedCommandAnalyticsPropertySource propertySource = null, bool needsNetworkConnection = false, bool canExecuteWhenBlocked = false, bool feedbackGenerator = false)
         {
+            this.needsNetworkConnection = needsNetworkConnection;
+            this.canExecuteWhenBlocked = canExecuteWhenBlocked;
+            this.feedbackGenerator = feedbackGenerator;
             this.blockWhileExecuting = blockWhileExecuting;
             this.logLocally = logLocally;
             this.logToAnalyticsService = logToAnalyticsService;
@@ -119,7 +144,7 @@ namespace LORVINOR.Forms
         {
             // A blocked delegate vetoes every command registered with it, whatever
             // blockWhileExecuting says.
-            if (this.executionDelegate != null)
+            if (this.executionDelegate != null && !this.canExecuteWhenBlocked)
             {
                 if (this.executionDelegate.IsBlocked())
                 {
@@ -139,6 +164,17 @@ namespace LORVINOR.Forms
             if (!CanExecute(parameter))
             {
                 return;
+            }
+
+            if (needsNetworkConnection && Xamarin.Essentials.Connectivity.NetworkAccess != Xamarin.Essentials.NetworkAccess.Internet)
+            {
+                await Acr.UserDialogs.UserDialogs.Instance.AlertAsync(LORVINOR.Forms.Resources.Strings.General_Error_NoInternet);
+                return;
+            }
+
+            if (feedbackGenerator)
+            {
+                Xamarin.Essentials.HapticFeedback.Perform(Xamarin.Essentials.HapticFeedbackType.Click);
             }
 
             // isBusy is set even when blocking is off, and the delegate is asked to re-evaluate
@@ -321,10 +357,19 @@ namespace LORVINOR.Forms
             this.actionToExecuteSyncWithParam = actionToExecuteSyncWithParam;
         }
 
-        public ExtendedCommand(Func<T, Task> functionToExecuteAsyncWithParam, IExecutionDelegate executionDelegate, string commandName, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null)
-            : base(commandName, executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource)
+        public ExtendedCommand(Func<T, Task> functionToExecuteAsyncWithParam, IExecutionDelegate executionDelegate, string commandName, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null, bool needsNetworkConnection = false)
+            : base(commandName, executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource, needsNetworkConnection)
         {
             this.functionToExecuteAsyncWithParam = functionToExecuteAsyncWithParam;
+        }
+
+        /// <summary>
+        /// A command with no execution delegate, named after the calling member.
+        /// </summary>
+        public ExtendedCommand(Func<T, Task> action, [CallerMemberName] String calledCommandName = "")
+            : base(calledCommandName, null, true, true, true)
+        {
+            this.functionToExecuteAsyncWithParam = action;
         }
 
         public ExtendedCommand(Action<T> actionToExecuteSyncWithParam, IExecutionDelegate executionDelegate, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null, [CallerMemberName] String calledCommandName = "")
@@ -332,9 +377,10 @@ namespace LORVINOR.Forms
         {
         }
 
-        public ExtendedCommand(Func<T, Task> functionToExecuteAsyncWithParam, IExecutionDelegate executionDelegate, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null, [CallerMemberName] String calledCommandName = "")
-            : this(functionToExecuteAsyncWithParam, executionDelegate, ExtendedCommand.GetCommandDefaultAnalyticsName(executionDelegate, calledCommandName), blockWhileExecuting, logLocally, logToAnalyticsService, propertySource)
+        public ExtendedCommand(Func<T, Task> functionToExecuteAsyncWithParam, IExecutionDelegate executionDelegate, bool blockWhileExecuting = true, bool logLocally = true, bool logToAnalyticsService = true, IExtendedCommandAnalyticsPropertySource propertySource = null, bool canExecuteWhenBlocked = false, bool feedbackGenerator = false, [CallerMemberName] String calledCommandName = "")
+            : base(ExtendedCommand.GetCommandDefaultAnalyticsName(executionDelegate, calledCommandName), executionDelegate, blockWhileExecuting, logLocally, logToAnalyticsService, propertySource, false, canExecuteWhenBlocked, feedbackGenerator)
         {
+            this.functionToExecuteAsyncWithParam = functionToExecuteAsyncWithParam;
         }
 
         /// <summary>

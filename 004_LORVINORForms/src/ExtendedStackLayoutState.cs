@@ -10,6 +10,7 @@ namespace LORVINOR.Forms
         Empty = 2,
         NoFilterResult = 3,
         NoSearchResults = 4,
-        Error = 5
+        Error = 5,
+        AlternateA = NoFilterResult
     }
 }

@@ -10,6 +10,7 @@ using LORVINOR.Models;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
+using LORVINOR.Core.Extensions;
 
 namespace LORVINOR.Forms
 {

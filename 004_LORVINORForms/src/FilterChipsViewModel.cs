@@ -13,14 +13,14 @@ namespace LORVINOR.Forms
 		private string text;
 		private LORVINOR.Models.MemberProfile.FitnessGoals filterTarget;
 		private LORVINOR.Models.ActivityModelExtension.Equipment filterEquipment;
-		private LORVINOR.Models.PredefinedRoutine.BodyArea workoutType;
+		private LORVINOR.Models.BodyArea workoutType;
 		private LORVINOR.Models.MemberProfile.FitnessExperiences filterFitnessLevel;
 		private bool isSelected;
 		private WorkoutFilterGroupBoxViewModel.GroupType filtersGroupType;
 		private FilterTime filterWorkoutTime;
 		private TimeEnum time;
 		private string trainerName;
-		private PredefinedRoutine.WorkoutExperience workoutExperience;
+		private WorkoutExperience workoutExperience;
 
 		/// <summary>
 		/// The attribute strings are parsed with TimeSpan.TryParse by GetFilterTime. The last value
@@ -116,7 +116,7 @@ namespace LORVINOR.Forms
 			}
 		}
 
-		public LORVINOR.Models.PredefinedRoutine.BodyArea FilterWorkoutType
+		public LORVINOR.Models.BodyArea FilterWorkoutType
 		{
 			get { return workoutType; }
 			set
@@ -183,7 +183,7 @@ namespace LORVINOR.Forms
 			}
 		}
 
-		public PredefinedRoutine.WorkoutExperience WorkoutExperience
+		public WorkoutExperience WorkoutExperience
 		{
 			get { return workoutExperience; }
 			set
@@ -220,9 +220,9 @@ namespace LORVINOR.Forms
 				return;
 			}
 
-			if (type is LORVINOR.Models.PredefinedRoutine.BodyArea)
+			if (type is LORVINOR.Models.BodyArea)
 			{
-				var bodyArea = (LORVINOR.Models.PredefinedRoutine.BodyArea)type;
+				var bodyArea = (LORVINOR.Models.BodyArea)type;
 				FilterWorkoutType = bodyArea;
 				return;
 			}
@@ -244,9 +244,9 @@ namespace LORVINOR.Forms
 				return;
 			}
 
-			if (type is PredefinedRoutine.WorkoutExperience)
+			if (type is WorkoutExperience)
 			{
-				var workoutExp = (PredefinedRoutine.WorkoutExperience)type;
+				var workoutExp = (WorkoutExperience)type;
 				WorkoutExperience = workoutExp;
 				return;
 			}

@@ -2,6 +2,7 @@ using LORVINOR.Core;
 using LORVINOR.Utilities;
 using System.Windows.Input;
 using Xamarin.Forms;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {

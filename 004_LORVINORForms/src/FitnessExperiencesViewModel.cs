@@ -6,6 +6,7 @@ using System.Windows.Input;
 using LORVINOR.Core;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {

@@ -1,6 +1,8 @@
 using LORVINOR.Core;
 using LORVINOR.Utilities;
 using System.Windows.Input;
+using static LORVINOR.Core.Analytics;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {

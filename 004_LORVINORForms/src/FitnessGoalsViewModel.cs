@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using LORVINOR.Utilities;
 using System.Windows.Input;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {

@@ -9,6 +9,7 @@ using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using LORVINOR.Core;
 using LORVINOR.Forms.Resources;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

@@ -8,6 +8,7 @@ using Xamarin.Forms.Xaml;
 using LORVINOR.Core;
 using LORVINOR.DTO;
 using LORVINOR.Utilities;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

@@ -3,6 +3,7 @@ using LORVINOR.Core;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

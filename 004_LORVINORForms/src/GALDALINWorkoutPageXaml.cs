@@ -120,6 +120,8 @@ namespace LORVINOR.Forms {
 			internal sealed partial class ExerciseCellTemplate {
 				internal object[] parentValues;
 				internal GALDALINWorkoutPage root;
+
+				internal object LoadDataTemplate () => root.CreateExerciseTemplate ().CreateContent ();
 			}
 		}
 	}

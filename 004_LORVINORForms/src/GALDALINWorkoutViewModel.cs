@@ -10,6 +10,7 @@ using Acr.UserDialogs;
 using LORVINOR.Core;
 using LORVINOR.Utilities;
 using LORVINOR.OSDepend;
+using LORVINOR.Core.Extensions;
 
 namespace LORVINOR.Forms
 {

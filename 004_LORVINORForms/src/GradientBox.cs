@@ -125,6 +125,16 @@ namespace LORVINOR.Forms
             get { return (float)GetValue(EndColorPosProperty); }
             set { SetValue(EndColorPosProperty, value);OnPropertyChanged(); }
         }
+        SKColor[] gradientColors;
+        /// <summary>
+        /// When set, the gradient runs through these colours, evenly spaced, instead of StartColor
+        /// and EndColor.
+        /// </summary>
+        public SKColor[] GradientColors
+        {
+            get { return gradientColors; }
+            set { gradientColors = value; OnPropertyChanged(); }
+        }
         public bool ColorPosEnabled
         {
             get { return (bool)GetValue(ColorPosEnabledProperty); }
@@ -156,7 +166,7 @@ namespace LORVINOR.Forms
             canvas.Clear();
             float[] colorPositions = null;
             // A null positions array makes Skia place the two colours at 0 and 1.
-            if (ColorPosEnabled)
+            if (ColorPosEnabled && GradientColors == null)
             {
                 colorPositions = new[] { StartColorPos, EndColorPos };
             }
@@ -173,7 +183,7 @@ namespace LORVINOR.Forms
                     paint.Shader = SKShader.CreateLinearGradient(
                     new SKPoint(info.Rect.MidX, info.Rect.Top),
                     new SKPoint(info.Rect.MidX, info.Rect.Bottom),
-                    new SKColor[] { startColor, endColor },
+                    GradientColors ?? new SKColor[] { startColor, endColor },
                     colorPositions, SKShaderTileMode.Mirror);
                 }
                 else
@@ -182,7 +192,7 @@ namespace LORVINOR.Forms
                     paint.Shader = SKShader.CreateLinearGradient(
                     new SKPoint(info.Rect.Left,info.Rect.MidY),
                     new SKPoint(info.Rect.Right,info.Rect.MidY),
-                    new SKColor[] { startColor, endColor },
+                    GradientColors ?? new SKColor[] { startColor, endColor },
                     colorPositions, SKShaderTileMode.Mirror);
                 }
                 paint.Style = SKPaintStyle.Fill;

@@ -241,24 +241,24 @@ namespace LORVINOR.Forms
                     // Assume the account is in LORVINOR-X as we couldn't verify.
                     AnimateToPasswordMode();
                     break;
-                case AccountLookupResponse.LookupDetailsCode.TemporaryPassword:
+                case AccountLookupResponse.LookupDetailsCode.NeedsPassword:
                     // The account is in LORVINOR-X but is flagged as using a temporary password.
                     await PopToOrPushPageAsync(() => new SetPasswordPage(Email, response.GivenName));
                     break;
-                case AccountLookupResponse.LookupDetailsCode.OldAPI:
+                case AccountLookupResponse.LookupDetailsCode.PasswordResetTriggered:
                     // The account is still in Auth0, it needs to be migrated to LORVINOR-X.
                     await PopToOrPushPageAsync(() => new CheckEmailPage(CheckEmailPage.EmailCheckReason.UserMigration));
                     break;
-                case AccountLookupResponse.LookupDetailsCode.NullAccount:
+                case AccountLookupResponse.LookupDetailsCode.UnknownEmail:
                     // The account has an email address that doesn't match the HID, open the create account screen and explain
                     await PopToOrPushPageAsync(() => new GALDALINCreateAccountPage(Email, "Hmmm...", "Looks like you haven't set up your account with us yet. Let's do it now, it only takes a minute!", true));
                     break;
                 // Stays on the email step. Both panels bind ErrorText, so the message shows on
                 // whichever panel is visible.
-                case AccountLookupResponse.LookupDetailsCode.Failure:
+                case AccountLookupResponse.LookupDetailsCode.Error:
                     ErrorText = Strings.ErrorOccuredLookingEmail;
                     break;
-                case AccountLookupResponse.LookupDetailsCode.Success:
+                case AccountLookupResponse.LookupDetailsCode.HasPassword:
                     // Success, account is in LORVINOR-X.
                     AnimateToPasswordMode();
                     break;

@@ -1,5 +1,6 @@
 using System.Windows.Input;
 using LORVINOR.Utilities;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {

@@ -6,6 +6,8 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
+using static LORVINOR.Core.Analytics;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {
@@ -440,7 +442,7 @@ namespace LORVINOR.Forms
         }
 
         // handles button to go to next page
-        public ICommand HeightWeightCommand => LazyCommandInitializer(() => new ExtendedCommand(HeightWeightHandler, this, analyticsPropertySource: this));
+        public ICommand HeightWeightCommand => LazyCommandInitializer(() => new ExtendedCommand(HeightWeightHandler, this, propertySource: this));
         /// <summary>
         /// Units are not written here because the unit handlers have already stored them on the
         /// profile. Only the values are read back from the picker strings.

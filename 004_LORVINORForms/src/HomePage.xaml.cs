@@ -18,6 +18,8 @@ using static LORVINOR.Core.LinkIntent;
 using System.Linq.Expressions;
 using LORVINOR.Forms.Workouts.Main;
 using PfLocalisedStrings = LORVINOR.Forms.Resources.Strings;
+using LORVINOR.Core.Purchase;
+using IntentTypes = LORVINOR.Core.LinkIntent.IntentTypes;
 
 namespace LORVINOR.Forms
 {
@@ -152,7 +154,7 @@ namespace LORVINOR.Forms
 			// method.
 			if (Xamarin.Essentials.DeviceInfo.Platform == DevicePlatform.Android && _featureAvailability.AutoConfirmSubscriptionFlowOnStart.IsAvailable)
 			{
-                GALDALINServicesResponse<ObservableCollection<SubscriptionConfiguration>> subscriptionResponse = await _galdalinService.GetSubscriptionConfigurationAsync();
+                GALDALINServicesResponse<ObservableCollection<SubscriptionConfiguration>> subscriptionResponse = await _galdalinService.GetSubscriptionConfigurationsAsync();
                 if (subscriptionResponse.Result != null)
                 {
                     needShowPaymentPage = false;
@@ -178,7 +180,7 @@ namespace LORVINOR.Forms
             if (state == PurchaseState.RequestSucceeded || state == PurchaseState.RestorePurchaseError)
             {
                 var subscriptionSyncResponse =
-                    await _galdalinService.SubscriptionSyncAsync(subscription);
+                    await _galdalinService.SyncSubscriptionAsync(subscription);
 				// User details are refreshed before the sync result is inspected, so they refresh
 				// even when the sync failed.
 				await _userManager.RefreshUserDetails();
@@ -592,7 +594,7 @@ namespace LORVINOR.Forms
             var clubJoin = Dependencies.UserManager.IsMember
                 ? ChooseAClubPage.ChooserMode.FindAClubToVisitOnClubJoin
                 : ChooseAClubPage.ChooserMode.FindAClubToVisitWithoutMembershipOnClubJoin;
-            await homeNavPage.PushAsync(new ChooseAClubPage(clubJoin, isJoinViewModel: true));
+            await homeNavPage.PushAsync(new ChooseAClubPage(clubJoin, isInClubAssistanceJoin: true));
             return true;
         }
 
@@ -605,7 +607,7 @@ namespace LORVINOR.Forms
             var networkAccess = Connectivity.NetworkAccess;
 			if (networkAccess == NetworkAccess.Internet)
             {
-                var clubTourUrl = AppConfiguration.Current.Get<IConfigurationProperties>(x => x.Settings.ClubTourUrl);
+                var clubTourUrl = AppConfiguration.Current.Get(x => x.Settings.ClubTourUrl);
                 if (!string.IsNullOrEmpty(clubTourUrl))
                 {
                     // Play video
@@ -925,10 +927,10 @@ namespace LORVINOR.Forms
             // GaldalinUserId may be null here when the user details are not loaded.
             appInboxService.RegisterUser(Dependencies.UserManager?.UserDetails?.User?.GaldalinUserId);
 
-            appBadgeService.Start(AppConfiguration.Current.Get<IConfigurationProperties>(x => x.Settings.BadgeCounterUpdateIntervalInHours));
+            appBadgeService.Start(AppConfiguration.Current.Get(x => x.Settings.BadgeCounterUpdateIntervalInHours));
 
             appInboxService.Initialize(
-                AppConfiguration.Current.Get<IConfigurationProperties>(x =>
+                AppConfiguration.Current.Get(x =>
                     x.Settings.InboxMessageLiveCounterUpdateIntervalInMinutes));
 
             // The continuation runs off the main thread and copies the unread count into the app

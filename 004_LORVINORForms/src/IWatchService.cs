@@ -10,6 +10,10 @@ namespace LORVINOR.Forms
     public interface IWatchService
     {
         void SendKeytagToWatch(string keytag, DateTime expirationDate);
+        /// <summary>
+        /// Sends the signed-in member's current keytag (the service reads it itself).
+        /// </summary>
+        void SendKeytagToWatch();
         void SendErrorToWatch(string errorMessage);
         void SendLogoutToWatch();
         void HandleAppContextReceivedFromWatch(Dictionary<string, object> appContext);

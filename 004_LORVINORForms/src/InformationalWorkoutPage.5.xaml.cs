@@ -1,7 +1,6 @@
 using System.Linq;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
-using Naxam.Mapbox.LocationComponent;
 using LORVINOR.Core.Interfaces;
 #if TESTUITEST
 using Xamarin.Forms.PlatformConfiguration;

@@ -7,6 +7,18 @@ namespace LORVINOR.Forms
     [SuppressMessage("ReSharper", "RedundantNameQualifier")]
     public partial class InformationalWorkoutPage : ContentPageBase
     {
+        private DataTemplate ExampleDataTemplate;
+
+        /// <summary>
+        /// One exercise row, built from ExampleDataTemplate (made on first use).
+        /// </summary>
+        private View CreateExerciseCell()
+        {
+            if (ExampleDataTemplate == null)
+                CreateExampleDataTemplate();
+            return (View)ExampleDataTemplate.CreateContent();
+        }
+
         private void CreateExampleDataTemplate()
         {
             // The factory runs per row, so each row gets its own views and gesture.

@@ -9,7 +9,6 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using static LORVINOR.Core.ActionExtension;
 
 namespace LORVINOR.Forms
 {

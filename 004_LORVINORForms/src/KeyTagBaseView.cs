@@ -17,6 +17,9 @@ namespace LORVINOR.Forms
 
         protected string KeyTag { get; set; }
 
+        /// <summary>Binds the property to a path of the binding context.</summary>
+        protected void SetBinding(BindableProperty targetProperty, string path) => SetBinding(targetProperty, new Binding(path));
+
         /// <summary>
         /// Pixel size passed to the QR generator. Subclasses may override the 300 by 300 default.
         /// </summary>

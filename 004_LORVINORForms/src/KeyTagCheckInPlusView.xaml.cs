@@ -1,6 +1,6 @@
 using Xamarin.Forms;
 using static LORVINOR.Core.Dependencies;
-using static LORVINOR.Forms.ExtensionMethods;
+using LORVINOR.Forms.ExtensionMethods;
 
 namespace LORVINOR.Forms
 {
@@ -27,7 +27,7 @@ namespace LORVINOR.Forms
 
             // Bound after InitializeComponent so qrCodeImage exists when the change callback first
             // renders.
-            SetBinding(KeyTagProperty, nameof(checkInViewModel.KeyTag));
+            this.SetBinding(KeyTagProperty, nameof(checkInViewModel.KeyTag));
         }
 
         public void RenderQrCode(string content)

@@ -39,5 +39,19 @@ namespace LORVINOR.Forms
         {
             AnimatedGearsView.StopAnimation();
         }
+
+        /// <summary>
+        /// One perk row, as KeyTagCheckInView.xaml lays it out: a check mark and the perk's text.
+        /// </summary>
+        object LoadAmenityTemplate()
+        {
+            var text = new ExtendedLabel { TextColor = (Color)Application.Current.Resources["Global-Colors-PFWhite"], TextCase = ExtendedLabel.Casing.None };
+            text.SetBinding(Label.TextProperty, ".");
+            return new StackLayout
+            {
+                Orientation = StackOrientation.Horizontal,
+                Children = { new Image { Source = "check.png", Margin = new Thickness(0, 0, 5, 0) }, text }
+            };
+        }
     }
 }

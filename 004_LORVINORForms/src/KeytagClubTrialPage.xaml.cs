@@ -56,7 +56,7 @@ namespace LORVINOR.Forms
             var vm = BindingContext as KeytagClubTrialViewModel;
             if (vm != null)
             {
-                await vm.ChangePage(new CheckInPage(startedFromKeytagPage: true));
+                await vm.ChangePage(new CheckInPage(upgradeAnimation: true));
             }
         });
 

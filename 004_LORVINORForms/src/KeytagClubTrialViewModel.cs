@@ -160,7 +160,7 @@ namespace LORVINOR.Forms
             // This does nothing unless the current page is a KeytagClubTrialPage.
             if (Page is KeytagClubTrialPage currentPage)
             {
-                await this.InsertPageBeforeAndClosePage(newPage, currentPage);
+                await this.InsertPageBeforeAndClosePage(newPage, currentPage, true);
             }
         }
     }

@@ -20,6 +20,8 @@ using LORVINOR.Forms.DigitalMembership;
 using LORVINOR.Forms.BlackCard;
 using LORVINOR.Models;
 using LORVINOR.Forms.Upgrade;
+using UpgradeEligibilityResponse = LORVINOR.Models.UpgradeEligibilityResponse;
+using LORVINOR.Core.AppInbox;
 
 namespace LORVINOR.Forms
 {
@@ -951,7 +953,7 @@ namespace LORVINOR.Forms
                     }
                 case MenuItemViewModel.LinkAction.EditProfilePage:
                     {
-                        var profileResponse = await _galdalinServices.GetProfile(asyncCache: false);
+                        var profileResponse = await _galdalinServices.GetProfile(fromCacheOnly: false);
                         await PushPageAsync(new EditProfilePage(true, profileResponse.Result));
                         break;
                     }
@@ -995,8 +997,8 @@ namespace LORVINOR.Forms
                     if (_userManager.Membership?.ValidatedMembership == false)
                     {
                         await PushPageModalAsync(new TransparentNavigationPage(
-                            new SecurityCheckMembershipPage(false, securedResourceDisplayName: _userManager.Membership?.AbcBarcode,
-                            onTestPassed: async () => await PushPageAsync(new AgreementInfoPage()))));
+                            new SecurityCheckMembershipPage(false, barcode: _userManager.Membership?.AbcBarcode,
+                            onResult: async () => await PushPageAsync(new AgreementInfoPage()))));
                     }
                     else
                     {
@@ -1012,8 +1014,8 @@ namespace LORVINOR.Forms
 
                         await PushPageModalAsync(new TransparentNavigationPage(
                             new SecurityCheckMembershipPage(false,
-                            securedResourceDisplayName: _userManager.Membership?.AbcBarcode,
-                            onTestPassed: async () => await PushPageAsync(new ViewBillingInfoPage()))));
+                            barcode: _userManager.Membership?.AbcBarcode,
+                            onResult: async () => await PushPageAsync(new ViewBillingInfoPage()))));
                     }
                     else
                     {
@@ -1025,8 +1027,8 @@ namespace LORVINOR.Forms
                     {
                         await PushPageModalAsync(new TransparentNavigationPage(
                             new SecurityCheckMembershipPage(false,
-                            securedResourceDisplayName: _userManager.Membership?.AbcBarcode,
-                            onTestPassed: async () => await PushPageAsync(new BillingHistoryPage()))));
+                            barcode: _userManager.Membership?.AbcBarcode,
+                            onResult: async () => await PushPageAsync(new BillingHistoryPage()))));
                     }
                     else
                     {

@@ -5,6 +5,7 @@ using System.Windows.Input;
 
 using LORVINOR.Models;
 using LORVINOR.Core;
+using LORVINOR.Core.Extensions;
 using Xamarin.Forms;
 
 using System.Threading.Tasks;
@@ -26,7 +27,7 @@ namespace LORVINOR.Forms
 			// barcode-already-linked and inactive-membership failures show the support button.
 			switch (result)
 			{
-				case MembershipLinkingResult.Unknown:
+				case MembershipLinkingResult.UnknownFailure:
 				case MembershipLinkingResult.Exception:
 				case MembershipLinkingResult.InvalidUserEmail:
 				case MembershipLinkingResult.LinkingError:
@@ -34,12 +35,12 @@ namespace LORVINOR.Forms
 					LinkingErrorTypeText = "Oops! Something went wrong.";
 					LinkingErrorMessageText = "Enter your barcode and postal code again. If that doesn't work, hit up your club and they'll help you out.";
 					break;
-				case MembershipLinkingResult.AlreadyBarcodeLinked:
+				case MembershipLinkingResult.MembershipAlreadyLinked:
 					ShowSupportButton = true;
 					LinkingErrorTypeText = "Hmm. It looks like this barcode is already linked to an account.";
 					LinkingErrorMessageText = "If you think this is a mistake, submit a support ticket by tapping the button below. We'll help.";
 					break;
-				case MembershipLinkingResult.InactiveMembership:
+				case MembershipLinkingResult.MembershipInactive:
 					ShowSupportButton = true;
 					LinkingErrorTypeText = "Hmm. It looks like your membership is inactive.";
 					LinkingErrorMessageText = "If you think this is a mistake, submit a support ticket by tapping the button below. We'll help.";

@@ -10,5 +10,8 @@ namespace LORVINOR.Forms
         Empty,
         NoSearchResults,
         Error,
+        Hidden,
+        NoData = Empty,
+        NoItem = Empty,
     }
 }

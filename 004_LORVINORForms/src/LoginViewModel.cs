@@ -143,7 +143,7 @@ namespace LORVINOR.Forms
 
         void SendLogsToAnalytics()
         {
-            LoggerHistoryWrapperException.Track();
+            LoggerHistoryWrapperException.Track(true);
         }
 
         async Task SupportRequestHandler()

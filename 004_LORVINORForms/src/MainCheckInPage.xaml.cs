@@ -71,8 +71,8 @@ namespace LORVINOR.Forms
                 checkInViewModel.KeyTag = _userManager?.UserKeyTag; 
                 View.Content = _currentView;
                 if (_userManager != null &&
-                    (_userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.InProgressPremium ||
-                     _userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.InProgressPremiumPlus
+                    (_userManager?.UserUpgradeStatus == Core.UserManager.PendingUpgradeStatus.InProgressPremium ||
+                     _userManager?.UserUpgradeStatus == Core.UserManager.PendingUpgradeStatus.InProgressPremiumPlus
                     )
                    )
                 {

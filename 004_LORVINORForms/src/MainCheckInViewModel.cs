@@ -7,6 +7,7 @@ using LORVINOR.Models;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using TinyIoC;
+using UpgradeEligibilityResponse = LORVINOR.Models.UpgradeEligibilityResponse;
 
 namespace LORVINOR.Forms
 {
@@ -483,7 +484,7 @@ namespace LORVINOR.Forms
             // state.
             if (!_isTransitionViewModel)
             {
-                IsBlackCard = _userManager?.Membership?.DigitalExperience is DigitalExperience.Black ||
+                IsBlackCard = _userManager?.Membership?.DigitalExperience is DigitalExperience.Black_Card ||
                 _userManager?.Membership?.DigitalExperience is DigitalExperience.Signature;
                 IsPendingUpgrade = _userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.UpgradeInProgress;
                 // Set this after IsPendingUpgrade, because its setter rebuilds the sentence text

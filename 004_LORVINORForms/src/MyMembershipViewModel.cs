@@ -10,6 +10,7 @@ using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Strings = LORVINOR.Forms.Resources.Strings;
 using System.IO;
+using UpgradeEligibilityResponse = LORVINOR.Models.UpgradeEligibilityResponse;
 
 namespace LORVINOR.Forms
 {
@@ -278,13 +279,13 @@ namespace LORVINOR.Forms
 
                 var membership = userDetails?.GetMembership();
                 // No membership or no experience value counts as Free.
-                _membershipCategory = membership?.DigitalExperience ?? DigitalExperience.Free;
+                _membershipCategory = membership?.DigitalExperience ?? DigitalExperience.Digital_Only;
 
                 IsBlackCard = _userManager.IsAnyBCMember;
                 IsPendingUpgradeSectionVisible = _userManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.PendingAccessKeyPickUp;
                 // This must follow the pending flag above; Free members and pending upgrades hide
                 // the type label.
-                IsMembershipTypeLabelVisible = _membershipCategory != DigitalExperience.Free && !IsPendingUpgradeSectionVisible;
+                IsMembershipTypeLabelVisible = _membershipCategory != DigitalExperience.Digital_Only && !IsPendingUpgradeSectionVisible;
 
                 // Club details load before the state leaves Loading; a club failure only hides
                 // that section.

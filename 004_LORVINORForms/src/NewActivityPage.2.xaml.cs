@@ -8,17 +8,6 @@ namespace LORVINOR.Forms
     {
         private IEventAggregator eventAggregator =
              Bootstrapper.Resolve<IEventAggregator>();
-        #region ToolbarEditVisible props
-        public static readonly BindableProperty ToolbarEditVisibleProperty = BindableProperty.Create(
-            propertyName: "ToolbarEditVisible",
-            propertyChanged: ToolbarEditVisibleChanged,
-          returnType: typeof(bool),
-          declaringType: typeof(NewActivityPage),
-          defaultValue: null,
-          defaultBindingMode: BindingMode.OneWay);
-
-
-        #endregion
 
         private void TextValidationEvent_Handle(TextValidationEventPayload handle)
         {

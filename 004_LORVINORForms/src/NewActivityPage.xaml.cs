@@ -16,6 +16,17 @@ namespace LORVINOR.Forms
         private Sport _sport;
 
         private readonly ToolbarItem _toolbarEditItem;
+        #region ToolbarEditVisible props
+        public static readonly BindableProperty ToolbarEditVisibleProperty = BindableProperty.Create(
+            propertyName: "ToolbarEditVisible",
+            propertyChanged: ToolbarEditVisibleChanged,
+          returnType: typeof(bool),
+          declaringType: typeof(NewActivityPage),
+          defaultValue: null,
+          defaultBindingMode: BindingMode.OneWay);
+
+
+        #endregion
         public bool ToolbarEditVisible
         {
             get => (bool) GetValue(ToolbarEditVisibleProperty);

@@ -303,7 +303,7 @@ namespace LORVINOR.Forms
                 //Looks for Fine print in content then returns latest response if nothing populated for that offer
                 var refreshOffersResponse = await GALDALINServices.GetOffer(Offer.GaldalinOfferId);
                 string finePrint = refreshOffersResponse?.Result?.Details?.FinePrint;
-                FinePrint = LegacyServices.GetFinePrintForCode(refreshOffersResponse, finePrint);
+                FinePrint = Dependencies.LegacyServices.GetFinePrintForCode(refreshOffersResponse, finePrint);
                
                 // Only the fine print is refreshed. All other fields of the new view model still
                 // come from the cached Offer.

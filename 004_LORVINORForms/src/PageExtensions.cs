@@ -23,6 +23,25 @@ namespace LORVINOR.Forms
         }
 
         /// <summary>
+        /// The page shown inside the page: a navigation page's top page, a tabbed page's selected
+        /// page, a flyout's detail, followed down; any other page is itself.
+        /// </summary>
+        public static Page GetCurrentPage(this Page page)
+        {
+            switch (page)
+            {
+                case NavigationPage navigationPage:
+                    return navigationPage.CurrentPage?.GetCurrentPage();
+                case MultiPage<Page> multiPage:
+                    return multiPage.CurrentPage?.GetCurrentPage();
+                case FlyoutPage flyoutPage:
+                    return flyoutPage.Detail?.GetCurrentPage();
+                default:
+                    return page;
+            }
+        }
+
+        /// <summary>
         /// The binding context as T, or null when it is of another type.
         /// </summary>
         public static T BindingContextTyped<T>(this BindableObject bindable) where T : class

@@ -5,7 +5,7 @@ namespace LORVINOR.Forms
 {
     public partial class PaymentUserInfoPage : ContentPageBase
     {
-        public PaymentUserInfoPage(bool fromDigitalMembershipPage)
+        public PaymentUserInfoPage(bool fromDigitalMembershipPage = false)
         {
             BindingContext = new PaymentUserInfoViewModel(this, fromDigitalMembershipPage, Dependencies.UserManager);
             InitializeComponent();

@@ -9,6 +9,7 @@ using LORVINOR.Forms.Resources;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
+using LORVINOR.Core.Extensions;
 
 namespace LORVINOR.Forms
 {
@@ -362,7 +363,7 @@ namespace LORVINOR.Forms
             OnPropertyChanged(nameof(IsSubmitEnable));
         }
 
-        public ICommand SubmitCommand => LazyCommandInitializer(() => new ExtendedCommand(this.SubmitHandler, this, commandName: nameof(PaymentUserInfo) + "." + nameof(SubmitCommand)), nameof(SubmitCommand));
+        public ICommand SubmitCommand => LazyCommandInitializer(() => new ExtendedCommand(this.SubmitHandler, this, commandName: "PaymentUserInfo." + nameof(SubmitCommand)), nameof(SubmitCommand));
 
         async System.Threading.Tasks.Task SubmitHandler()
         {
@@ -424,7 +425,7 @@ namespace LORVINOR.Forms
 
         async void UpdateUserProfile()
         {
-            await _userManager.LookupUserDetails(CacheRetrievalMode.NetworkOnly);
+            await _userManager.LookupUserDetails(CacheRetrievalMode.ForceRefresh);
         }
 
         void ShowServiceError()

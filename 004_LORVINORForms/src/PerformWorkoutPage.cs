@@ -17,6 +17,42 @@ namespace LORVINOR.Forms
 		/// </summary>
 		public string currentVideoId = "empty";
 
+		// Named views of the page, set in InitializeComponent (the page has no XAML).
+		PerformWorkoutPage WorkoutPage;
+		AbsoluteLayout TopLayout;
+		VideoPlayer videoPlayer;
+		BoxView RestOverlay, VideoWhiteOverlay, BackgroundToggleAreaBoxView, ToggleAreaBoxView, BottomToggleAreaBoxView;
+		StackLayout RestTextStack;
+		ExtendedLabel Timer;
+		Label LandscapeTimer, LowerTimerText;
+		ExtendedContentView UpcomingView;
+		Grid PauseGrid, BottomLayout;
+		Image StopButton, PauseButton, PlayButton, SkipButton;
+		ScrollableContent WorkoutsList;
+
+		public PerformWorkoutPage(GALDALINWorkoutViewModel workoutViewModel)
+		{
+			InitializeComponent();
+			BindingContext = new PerformWorkoutViewModel(this, App.Current, workoutViewModel.GetWorkoutSectionsShallowCopy(), workoutViewModel.Name, workoutViewModel.ID, workoutViewModel.CategoryForTracking);
+		}
+
+		/// <summary>
+		/// One workout section a view: its exercises, one line each.
+		/// </summary>
+		object LoadDataTemplate()
+		{
+			var exercises = new ExtendedStackLayout { Margin = new Thickness(20, 0) };
+			exercises.SetBinding(ExtendedStackLayout.ItemsSourceProperty, "Exercises");
+			exercises.SetValue(ExtendedStackLayout.ItemTemplateProperty, new DataTemplate(() =>
+			{
+				var exerciseName = new ExtendedLabel();
+				exerciseName.SetBinding(Label.TextProperty, "Name");
+				exerciseName.SetBinding(OpacityProperty, "Opacity");
+				return exerciseName;
+			}));
+			return exercises;
+		}
+
 		/// <summary>
 		/// Builds the view tree in code; later children in TopLayout draw above earlier ones.
 		/// </summary>

@@ -6,7 +6,7 @@ using Xamarin.Forms;
 
 namespace LORVINOR.Forms
 {
-    [Tutorial(nameof(PredefinedWorkoutsPage), "SuppressTutorialForPredefinedWorkouts", "Tutorial_Workouts")]
+    [Tutorial("PredefinedWorkoutsPage", "SuppressTutorialForPredefinedWorkouts", "Tutorial_Workouts")]
     public partial class PredefinedWorkoutsCardPage : CardScrollPage
     {
         public Color Purple => (Color)ResourceHelper.Get(ResourceKeys.Global_Colors_PFPurple);

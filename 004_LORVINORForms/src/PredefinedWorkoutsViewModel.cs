@@ -111,7 +111,7 @@ namespace LORVINOR.Forms
             {
                 return LazyCommandInitializer(() =>
                 {
-                    return new ExtendedCommand(TryThisWorkoutCommandHandler, this, name: "PredefinedWorkoutsViewModel.TryThisWorkout", needsNetworkConnection: true);
+                    return new ExtendedCommand(TryThisWorkoutCommandHandler, this, commandName: "PredefinedWorkoutsViewModel.TryThisWorkout", needsNetworkConnection: true);
                 });
             }
         }
@@ -122,7 +122,7 @@ namespace LORVINOR.Forms
             {
                 return LazyCommandInitializer(() =>
                 {
-                    return new ExtendedCommand<GALDALINWorkoutViewModel>(WorkoutSelectedCommandHandler, this, name: "PredefinedWorkoutsViewModel.WorkoutSelected", needsNetworkConnection: true);
+                    return new ExtendedCommand<GALDALINWorkoutViewModel>(WorkoutSelectedCommandHandler, this, commandName: "PredefinedWorkoutsViewModel.WorkoutSelected", needsNetworkConnection: true);
                 });
             }
         }
@@ -140,7 +140,7 @@ namespace LORVINOR.Forms
                 return LazyCommandInitializer(() =>
                     new ExtendedCommand(OpenFilterCommandHandler,
                                         this,
-                                        name: nameof(OpenFilterCommand),
+                                        commandName: nameof(OpenFilterCommand),
                                         needsNetworkConnection: true)
                     , nameof(OpenFilterCommand));
             }

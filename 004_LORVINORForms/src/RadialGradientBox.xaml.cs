@@ -30,6 +30,10 @@ namespace LORVINOR.Forms
 
         public float CornerRadius { get; set; }
 
+        public Color StartColor { get; set; }
+
+        public Color EndColor { get; set; }
+
         protected override void OnPaintSurface(SKPaintSurfaceEventArgs args)
         {
             base.OnPaintSurface(args);
@@ -42,7 +46,6 @@ namespace LORVINOR.Forms
 
             using (SKPaint paint = new SKPaint
             {
-                FilterQuality = SKFilterQuality.High,
                 IsAntialias = true,
                 Style = SKPaintStyle.Fill,
                 Shader = SKShader.CreateRadialGradient(new SKPoint((float)(Center.X * info.Width), (float)(Center.Y * info.Height)),

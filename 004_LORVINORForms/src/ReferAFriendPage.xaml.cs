@@ -11,7 +11,7 @@ namespace LORVINOR.Forms
         {
             // The view model is set before InitializeComponent so the page's compiled bindings,
             // including BeforeAppearingCommand, resolve against it when the XAML loads.
-            BindingContext = new ReferAFriendViewModel(this);
+            BindingContext = new ReferAFriendViewModel(this, Dependencies.InAppPurchaseService, Dependencies.GALDALINServices, Dependencies.UserManager, Dependencies.FeatureAvailability);
             InitializeComponent();
 
             HidesNavigationBar = false;

@@ -9,6 +9,7 @@ using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;
 using Xamarin.Forms;
+using LORVINOR.Core.Purchase;
 
 namespace LORVINOR.Forms
 {
@@ -232,7 +233,7 @@ namespace LORVINOR.Forms
             try
             {
                 var countryCode = _inAppPurchaseService.GetUserCountryCode();
-                var response = await _galdalinService.GetUserDetails(_userManager.GaldalinUserId, new List<Models.DTO.GALDALIN.MobileService.MarketingProgramType> { Models.DTO.GALDALIN.MobileService.MarketingProgramType.Exercise }, countryCode);
+                var response = await _galdalinService.GetUserDetails(countryCode, _userManager.GaldalinUserId, new List<Models.DTO.GALDALIN.MobileService.MarketingProgramType> { Models.DTO.GALDALIN.MobileService.MarketingProgramType.Exercise });
 
                 // UserReferral is only set by UpdateReferralPage, so referral status must load
                 // before sharing. If it is null, this throws and the catch below shows the generic

@@ -46,10 +46,10 @@ namespace LORVINOR.Forms
 
 		public string FreeMonth => Strings.FreeMonth.ToUpper(CultureInfo.CurrentCulture);
 
-		public Color BackgroundColor => _resourceService.Get<Color>(IsFree ? ResourceKeys.Green : ResourceKeys.LightGray6);
+		public Color BackgroundColor => _resourceService.Get<Color>(IsFree ? ResourceKeys.Global_Colors_PFGreenLight : ResourceKeys.Global_Colors_PFGray);
 
-		public Color NameColor => _resourceService.Get<Color>(IsFree ? ResourceKeys.Settings : ResourceKeys.Green);
+		public Color NameColor => _resourceService.Get<Color>(IsFree ? ResourceKeys.Global_Colors_PFWhite : ResourceKeys.Global_Colors_PFGreenLight);
 
-		public Color DateColor => _resourceService.Get<Color>(IsFree ? ResourceKeys.Settings : ResourceKeys.DarkGrey2);
+		public Color DateColor => _resourceService.Get<Color>(IsFree ? ResourceKeys.Global_Colors_PFWhite : ResourceKeys.Global_Colors_TextDark_SemanticGray);
 	}
 }

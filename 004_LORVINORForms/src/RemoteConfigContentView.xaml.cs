@@ -154,9 +154,9 @@ namespace LORVINOR.Forms
 		{
 			if (!string.IsNullOrWhiteSpace(this.RemoteXamlPropertyName))
 			{
-				if (BffRemoteXamlService.CanUse(this.RemoteXamlPropertyName))
+				if (Dependencies.BffRemoteXamlService.CanUse(this.RemoteXamlPropertyName))
 				{
-					return BffRemoteXamlService.GetRemoteXaml(RemoteXamlPropertyName);
+					return Dependencies.BffRemoteXamlService.GetRemoteXaml(RemoteXamlPropertyName);
 				}
 				else
 				{

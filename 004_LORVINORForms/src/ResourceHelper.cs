@@ -47,6 +47,14 @@ namespace LORVINOR.Forms
 			}
 		}
 
+		/// <summary>
+		/// Binds the property to the application resource that the key names, following later changes of it.
+		/// </summary>
+		public static void SetDynamicResource(this Element element, BindableProperty property, ResourceKeys key)
+		{
+			element.SetDynamicResource(property, GetNormalizedKeyName(key));
+		}
+
 		static string GetNormalizedKeyName(ResourceKeys key)
 		{
 			return key.ToString().Replace('_', '-');

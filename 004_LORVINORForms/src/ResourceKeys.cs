@@ -169,5 +169,9 @@ namespace LORVINOR.Forms
         /// this line.
         /// </summary>
         Global_Templates_ViewModelToDataTemplateMapping_Error_Fallback,
+        Global_Colors_BorderColorPink,
+        Global_Colors_PFPurplish,
+        Global_Colors_PrimaryPurple,
+        Style_Heading3Orange,
     }
 }

@@ -10,7 +10,7 @@ namespace LORVINOR.Forms
     {
         #region Constructors
 
-        public SecurityCheckMembershipPage(bool linkMembership, string barcode, Action onResult)
+        public SecurityCheckMembershipPage(bool linkMembership, string barcode, Action onResult = null)
         {
             // Set before InitializeComponent so the XAML bindings resolve against this view model
             // as they are created.

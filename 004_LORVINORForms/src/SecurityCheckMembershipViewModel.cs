@@ -165,7 +165,7 @@ namespace LORVINOR.Forms
 
             // The entry mode comes from the barcode passed in, before the security-check branch
             // replaces it, so a barcode supplied by the caller counts as Scanned.
-            _barcodeEntryModeForTracking = string.IsNullOrWhiteSpace(barcode) ? BarcodeEntryMode.Manual : BarcodeEntryMode.Scanned;
+            _barcodeEntryModeForTracking = string.IsNullOrWhiteSpace(barcode) ? BarcodeEntryMode.Manual : BarcodeEntryMode.Camera;
 
             Title = _linkMembership ? Strings.LinkMyAccount_Title : Strings.SecurityCheck_Title;
             Description = _linkMembership ?
@@ -291,19 +291,19 @@ namespace LORVINOR.Forms
 
                 if (IsSubmitEnable)
                 {
-                    var response = await ProcessRequest<MembershipLinkingResult>(x => x.ReLinkMembership(BarCodeViewModel.Value, ZipCodeViewModel.Value, DOBViewModel.Value));
+                    var response = await ProcessRequest<MembershipLinkingResult>(x => x.ReLinkMembershipAsync(BarCodeViewModel.Value, ZipCodeViewModel.Value, DOBViewModel.Value));
                     // Popups and navigation touch the UI, so the outcome is handled on the main
                     // thread.
                     Device.BeginInvokeOnMainThread(() =>
                     {
                         switch (response.Result)
                         {
-                            case MembershipLinkingResult.Successful:
+                            case MembershipLinkingResult.Success:
                             GoToMembershipSuccess().DoNotAwait();
                             break;
                             // Only a membership-not-found result gets the access-failed popup.
                             // Every other non-successful result falls to the general error.
-                            case MembershipLinkingResult.FailedMembershipNotFound:
+                            case MembershipLinkingResult.MembershipNotFound:
                             ShowLinkMembershipError(response.Result);
                             break;
                             default:
@@ -324,7 +324,7 @@ namespace LORVINOR.Forms
         {
             // The result is tracked before the user details refresh, so the event is recorded even
             // if the refresh fails.
-            TrackLinkingResult(MembershipLinkingResult.Successful);
+            TrackLinkingResult(MembershipLinkingResult.Success);
             await _userManager.RefreshUserDetails();
             if (_linkMembership)
             {

@@ -10,7 +10,6 @@ using Xamarin.Forms;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Lottie.Forms;
-using DeviceInformation = LORVINOR.Core.Models.DeviceInformation;
 using LORVINOR.Models;
 using LORVINOR.Utilities;
 

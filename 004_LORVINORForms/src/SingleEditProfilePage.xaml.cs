@@ -1,3 +1,4 @@
+using LORVINOR.Core;
 using LORVINOR.Forms.Resources;
 using System.Threading;
 using Xamarin.Essentials;

@@ -71,7 +71,7 @@ namespace LORVINOR.Forms
         {
             if (CheckConnection)
             {
-                GALDALINServicesResponse<ObservableCollection<SubscriptionConfiguration>> result = await _galdalinService.GetSubscriptionConfigurationAsync();
+                GALDALINServicesResponse<ObservableCollection<SubscriptionConfiguration>> result = await _galdalinService.GetSubscriptionConfigurationsAsync();
 
                 // A null result gets the same popup as having no connection.
                 if (result.Result != null)

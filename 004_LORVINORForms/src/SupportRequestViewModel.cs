@@ -480,7 +480,7 @@ namespace LORVINOR.Forms
                 {
                     switch ((RequestTypes)requestType)
                     {
-                        case RequestTypes.CoolIdeasForTheApp:
+                        case RequestTypes.CoolIdeasForApp:
                             requestTypes.Add("Cool ideas for the app");
                             break;
                         case RequestTypes.ProblemLoggingIn:
@@ -492,7 +492,7 @@ namespace LORVINOR.Forms
                         case RequestTypes.ProblemWithSessions:
                             requestTypes.Add("Problem with sessions (PE@LORVINOR)");
                             break;
-                        case RequestTypes.ProblemWithMyProfile:
+                        case RequestTypes.ProblemWithProfile:
                             requestTypes.Add("Problem with my profile");
                             break;
                         case RequestTypes.ProblemLinkingMembership:
@@ -501,7 +501,7 @@ namespace LORVINOR.Forms
                         case RequestTypes.ProblemLoggingActivity:
                             requestTypes.Add("Problem logging activity");
                             break;
-                        case RequestTypes.ProblemWithMyDashboard:
+                        case RequestTypes.ProblemWithDashboard:
                             requestTypes.Add("Problem with my dashboard");
                             break;
                         case RequestTypes.Other:

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using LORVINOR.OSDepend;
 using Xamarin.Forms;
+using Xamarin.Essentials;
 using LORVINOR.DTO;
 using Newtonsoft.Json;
 using Acr.UserDialogs;
@@ -285,8 +286,8 @@ namespace LORVINOR.Forms
 
         private async Task GetReferral()
         {
-            // ignoreCache: true makes the callback receive fresh service data. The returned value
-            // is reported separately below as the cache result.
+            // The callback receives the fresh service data (the cache is read first, then fetched).
+            // The returned value is reported separately below as the cache result.
             var response = await Dependencies.GALDALINServices.GetReferralsForUser(async (obj) =>
             {
                 // When Error is null but Data is missing, the alert body is the JSON text "null".
@@ -313,7 +314,7 @@ namespace LORVINOR.Forms
 
                 }
 
-            }, ignoreCache: true);
+            });
 
             // Both an error and a null Result land in this branch under the "Cache Error" title.
             if (response.Error != null || response.Result == null)

@@ -9,7 +9,6 @@ using System.Net.Http;
 using LORVINOR.OSDepend;
 using Xamarin.Essentials;
 using Acr.UserDialogs;
-using Naxam.MapboxSDK.Geometry;
 using LORVINOR.Models;
 using ContextMenu;
 using SkiaSharp;

@@ -66,6 +66,10 @@ namespace LORVINOR.Forms
 
         public bool IgnoreLayoutChange { get; set; }
 
+        public Color DefaultTextColor { get; set; }
+
+        public Color DefaultBackgroundColor { get; set; }
+
         public string DefaultFontName { get; set; }
 
         public string FontName { get; set; }

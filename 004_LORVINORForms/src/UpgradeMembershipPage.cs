@@ -8,6 +8,8 @@ using global::Xamarin.Forms.Xaml;
 
 public partial class UpgradeMembershipPage : global::LORVINOR.Forms.ContentPageBase {
 	private sealed partial class vi {
+		internal object[] parentValues;
+
 		internal object LoadDataTemplate() {
 			global::Xamarin.Forms.AbsoluteLayout absoluteLayout = new global::Xamarin.Forms.AbsoluteLayout();
 			// Each template instance gets its own name scope, so names registered inside it cannot
@@ -61,9 +63,9 @@ public partial class UpgradeMembershipPage : global::LORVINOR.Forms.ContentPageB
 			// after every parent misses.
 			foreach (object parent in parentValues) {
 				global::Xamarin.Forms.ResourceDictionary resources = parent as global::Xamarin.Forms.ResourceDictionary;
-				// Providers are skipped until IsResourcesCreated, so the lookup never makes them
-				// create an empty dictionary.
-				if (resources == null && parent is global::Xamarin.Forms.IResourcesProvider provider && provider.IsResourcesCreated)
+				// An element's own resources (Forms keeps IsResourcesCreated internal, so reading them
+				// may create an empty dictionary).
+				if (resources == null && parent is global::Xamarin.Forms.VisualElement provider)
 					resources = provider.Resources;
 				if (resources != null && resources.TryGetValue(key, out object value))
 					return value;

@@ -125,7 +125,7 @@ namespace LORVINOR.Forms
 				// moving from.
 				var previousPlanName = _userManager.Membership?.DigitalExperience.ToAnalyticsPlanName();
 				// A false result and an exception both fall through to the error alert below.
-				if (await _galdalinServices.PostUpgrade(offerID))
+				if (await _galdalinServices.PostUpgradeAsync(offerID))
 				{
 					TrackSuccessUpgrade(previousPlanName);
 					// The page is closed before the success link is set, and the early return

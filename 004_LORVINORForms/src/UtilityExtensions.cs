@@ -30,6 +30,38 @@ namespace LORVINOR.Utilities
             properties.AddOrUpdate(other);
         }
 
+        /// <summary>
+        /// The value as text in the given format. When its whole part has more than maxDigits digits
+        /// (-1: no limit) it is shown in thousands or millions ("12K"); truncate drops the fraction
+        /// instead of rounding it.
+        /// </summary>
+        public static string TruncateNumber(this double value, string format, int maxDigits, bool truncate)
+        {
+            var suffix = string.Empty;
+            foreach (var unit in new[] { "K", "M", "B" })
+            {
+                if (maxDigits <= 0 || Math.Abs(Math.Truncate(value)).ToString("0").Length <= maxDigits)
+                    break;
+                value /= 1000;
+                suffix = unit;
+            }
+            if (truncate)
+                value = Math.Truncate(value);
+            return value.ToString(format) + suffix;
+        }
+
+        /// <summary>
+        /// The collection's keys and values (the values of a repeated key joined by commas).
+        /// </summary>
+        public static Dictionary<string, string> ToDictionary(this System.Collections.Specialized.NameValueCollection collection)
+        {
+            var dictionary = new Dictionary<string, string>();
+            foreach (string key in collection.AllKeys)
+                if (key != null)
+                    dictionary[key] = collection[key];
+            return dictionary;
+        }
+
         public static int GetCount(this IEnumerable items)
         {
             if (items is ICollection collection)

@@ -93,6 +93,19 @@ namespace LORVINOR.Forms
             Analytics.Current.TrackEvent(Analytics.EventKeys.VideoPlayerDismissed, properties);
         }
 
+        /// <summary>
+        /// The player's tracking name and source, for the events of the page that shows it.
+        /// </summary>
+        public AnalyticsProperties GetVideoPlayerAnalyticsProperties()
+        {
+            return new AnalyticsProperties
+            {
+                [Analytics.PropertyKeys.TrackingName] = VideoPlayerTrackingName ?? string.Empty,
+                [Analytics.PropertyKeys.VideoSourceType] = Source?.GetType().Name ?? string.Empty,
+                [Analytics.PropertyKeys.VideoSourcePath] = Source?.GetSourceString() ?? string.Empty
+            };
+        }
+
         void OnSourceChanged()
         {
             Position = TimeSpan.Zero;

@@ -8,6 +8,7 @@ using System.Timers;
 using System.Windows.Input;
 using Newtonsoft.Json;
 using LORVINOR.Core;
+using LORVINOR.Core.Extensions;
 using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models.DTO.GALDALIN;
@@ -189,6 +190,25 @@ namespace LORVINOR.Forms
                 this.OnPropertyChanged();
             }
         }
+
+        #region Services
+
+        // The registered services, read from Dependencies on every access, under the names the view models use.
+        protected static IStateMachine StateMachine => Dependencies.StateMachine;
+        protected static IPFX GALDALINServices => Dependencies.GALDALINServices;
+        protected static INativeUIService NativeUIService => Dependencies.NativeUIService;
+        protected static IShareService ShareService => Dependencies.ShareService;
+        protected static LORVINOR.DTO.IGeocoder Geocoder => Dependencies.Geocoder;
+        protected static IDeviceGPSAvailability DeviceGPSAvailability => Dependencies.DeviceGPSAvailability;
+        protected static LORVINOR.Core.Purchase.IInAppPurchaseService InAppPurchaseService => Dependencies.InAppPurchaseService;
+        protected static IInClubJoinHelper InClubJoin => Dependencies.InClubJoin;
+        protected static IAppEvents AppEvents => Dependencies.AppEvents;
+        protected static IFeatureAvailability FeatureAvailability => Dependencies.FeatureAvailability;
+        protected static LORVINOR.Core.IDeviceService DeviceService => Dependencies.DeviceService;
+        protected static LORVINOR.Core.AppInbox.IAppInboxService AppInboxService => Dependencies.AppInboxService;
+        protected static ILocalize Localize => Dependencies.Localize;
+
+        #endregion
 
         /// <summary>
         /// Occurs when property changed.
@@ -650,7 +670,7 @@ namespace LORVINOR.Forms
         {
             try
             {
-                var e = JsonConvert.DeserializeObject<APFXModels.AbcError>(error.Response);
+                var e = JsonConvert.DeserializeObject<ErrorResponse>(error.Response);
                 // Only the first error's message is shown. If there is no message, or the body
                 // cannot be deserialized, no popup appears, and the latter case is only logged.
                 var message = e?.Errors?.FirstOrDefault()?.Message;

@@ -2,6 +2,9 @@ using LORVINOR.Forms.Resources;
 using System.Collections.Generic;
 using System.Linq;
 using LORVINOR.Utilities;
+using LORVINOR.Models;
+using static LORVINOR.Models.ActivityModelExtension;
+using static LORVINOR.Models.MemberProfile;
 
 namespace LORVINOR.Forms
 {
@@ -31,7 +34,7 @@ namespace LORVINOR.Forms
         // Equipment
         public Dictionary<Equipment, string> DisplayedEquipments = new Dictionary<Equipment, string>() {
 
-            { Equipment.BodyWeight, Strings.NoneText},
+            { Equipment.Bodyweight, Strings.NoneText},
             { Equipment.Mat, Strings.MatText},
             { Equipment.Bike, Strings.BikeText},
             { Equipment.BattleRope, Strings.BattleRopeText},
@@ -42,7 +45,7 @@ namespace LORVINOR.Forms
             { Equipment.Dumbbell, Strings.DumbbellText},
             { Equipment.ResistanceBand, Strings.ResistanceBandText},
             { Equipment.MedicineBall, Strings.MedicineBallText},
-            { Equipment.StrengthBar, Strings.StrengthBandText},
+            { Equipment.StrengthBand, Strings.StrengthBandText},
             { Equipment.Cable, Strings.CableText},
             { Equipment.Step, Strings.StepText},
             { Equipment.Machine, Strings.MachineText},
@@ -61,11 +64,11 @@ namespace LORVINOR.Forms
 
         // Target
         public Dictionary<FitnessGoals, string> DisplayedTargets = new Dictionary<FitnessGoals, string>() {
-            { FitnessGoals.Maintain, Strings.StayActiveText},
-            { FitnessGoals.Gain, Strings.IncreaseStrengthText},
-            { FitnessGoals.Lose, Strings.LoseWeightText},
-            { FitnessGoals.Cardio, Strings.BoostEnduranceText},
-            { FitnessGoals.Flexibility, Strings.ImproveFlexibilityText},
+            { FitnessGoals.StayActive, Strings.StayActiveText},
+            { FitnessGoals.IncreaseStrength, Strings.IncreaseStrengthText},
+            { FitnessGoals.LoseWeight, Strings.LoseWeightText},
+            { FitnessGoals.BoostEndurance, Strings.BoostEnduranceText},
+            { FitnessGoals.ImproveFlexibility, Strings.ImproveFlexibilityText},
         };
 
         // Focus Area
@@ -104,14 +107,14 @@ namespace LORVINOR.Forms
         public Dictionary<WorkoutExperience, string>
             DisplayedWorkoutExperiences = new Dictionary<WorkoutExperience, string>
             {
-                { WorkoutExperience.Agility, Strings.AgilityText},
-                { WorkoutExperience.Cardio, Strings.CardioText},
-                { WorkoutExperience.Endurance, Strings.EnduranceText},
-                { WorkoutExperience.HigherIntensity, Strings.HigherIntensityText},
-                { WorkoutExperience.LowImpact, Strings.LowImpactText},
-                { WorkoutExperience.MightyMinute, Strings.MightyMinuteText},
-                { WorkoutExperience.Mobility, Strings.MobilityText},
-                { WorkoutExperience.Strength, Strings.StrengthText},
+                { WorkoutExperience.AGILITY, Strings.AgilityText},
+                { WorkoutExperience.CARDIO, Strings.CardioText},
+                { WorkoutExperience.ENDURANCE, Strings.EnduranceText},
+                { WorkoutExperience.HIGHER_INTENSITY, Strings.HigherIntensityText},
+                { WorkoutExperience.LOW_IMPACT, Strings.LowImpactText},
+                { WorkoutExperience.MIGHTY_MINUTE, Strings.MightyMinuteText},
+                { WorkoutExperience.MOBILITY, Strings.MobilityText},
+                { WorkoutExperience.STRENGTH, Strings.StrengthText},
             };
         /// <summary>
         /// Create a FilterChipsViewModel from Source and type using Source<type,name>

@@ -4,6 +4,7 @@ using System.Linq;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using LORVINOR.Models;
 
 namespace LORVINOR.Forms
 {
@@ -16,7 +17,7 @@ namespace LORVINOR.Forms
         /// <summary>
         /// Load the WorkoutFilterPage, with the default values and chekboxes from the filter
         /// </summary>
-        public WorkoutFilterPage(Func<List<WorkoutCollection>, List<FilterChipsViewModel>, Workouts, List<string>, System.Threading.Tasks.Task> applyNavigationAction, Workouts loadedWorkouts,List<string> trainers)
+        public WorkoutFilterPage(Func<List<WorkoutCollection>, List<FilterChipsViewModel>, LORVINOR.Models.Workouts, List<string>, System.Threading.Tasks.Task> applyNavigationAction, LORVINOR.Models.Workouts loadedWorkouts,List<string> trainers)
         {
             InitializeComponent();
             _viewModel = new WorkoutFilterViewModel(this, applyNavigationAction, loadedWorkouts, new WorkoutFilterConfig(trainers));

@@ -4,6 +4,7 @@ using LORVINOR.Core;
 using LORVINOR.OSDepend;
 using LORVINOR.Utilities;
 using Xamarin.Forms;
+using static LORVINOR.Core.Analytics;
 
 namespace LORVINOR.Forms
 {

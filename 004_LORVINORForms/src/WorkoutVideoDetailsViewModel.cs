@@ -5,8 +5,8 @@ using LORVINOR.DTO;
 using Xamarin.Forms;
 using static LORVINOR.Models.ExerciseVideoAttribute;
 using static LORVINOR.Models.MemberProfile;
-using static LORVINOR.Utilities.EnumHelperExtensions;
-using static LORVINOR.Utilities.GenericExtensions;
+using static LORVINOR.Core.Extensions.EnumHelperExtensions;
+using static LORVINOR.Core.Extensions.GenericExtensions;
 using static LORVINOR.Models.ActivityModelExtension;
 
 namespace LORVINOR.Forms

@@ -13,6 +13,7 @@ using LORVINOR.Utilities;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
+using LORVINOR.Core.Extensions;
 
 namespace LORVINOR.Forms
 {

@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 
 namespace LORVINOR.Server;
 
-public static class MobileApi
+public static partial class MobileApi
 {
     static readonly string[] CommonPasswords = { "password", "password1", "12345678", "123456789", "qwertyuiop", "iloveyou", "letmein1", "welcome1" };
 
@@ -150,6 +150,8 @@ public static class MobileApi
                 return Auth.Json(new BffAccountCreatedResponse { Id = id }, 201);
             }
         });
+
+        MapJobs(app, any, member);
     }
 
     static IResult ClubResult(ClubRecord record, bool? includeOccupancy)

@@ -8,7 +8,7 @@ using Newtonsoft.Json.Linq;
 
 namespace LORVINOR.Server;
 
-public class Account
+public partial class Account
 {
     /// <summary>Plain in the seed file; replaced by a salted hash on load.</summary>
     public string Password { get; set; }
@@ -36,7 +36,7 @@ public class Account
     static byte[] HashOf(string password, byte[] salt) => Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(password), salt, 10000, HashAlgorithmName.SHA256, 32);
 }
 
-public class ClubRecord
+public partial class ClubRecord
 {
     public int MaxCapacity { get; set; }
     /// <summary>Usual visitors present at each hour of the day (0-23), the club's crowd figures.</summary>
@@ -44,18 +44,17 @@ public class ClubRecord
     public BffExtendedClub Club { get; set; }
 }
 
-public class Store
+public partial class Store
 {
     public List<Account> Accounts { get; set; } = new List<Account>();
     public List<ClubRecord> Clubs { get; set; } = new List<ClubRecord>();
     public AppGlobalSettings GlobalSettings { get; set; } = new AppGlobalSettings();
-    public List<JObject> Offers { get; set; } = new List<JObject>();
-    public List<JObject> Workouts { get; set; } = new List<JObject>();
 
     public static Store Load(string path)
     {
         var store = JsonConvert.DeserializeObject<Store>(System.IO.File.ReadAllText(path));
         foreach (var account in store.Accounts.Where(a => a.Password != null)) account.SetPassword(account.Password);
+        store.LoadJobData(Path.GetDirectoryName(path));
         return store;
     }
 

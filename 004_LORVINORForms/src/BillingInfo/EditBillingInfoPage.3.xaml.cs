@@ -8,6 +8,16 @@ namespace LORVINOR.Forms.BillingInfo
 {
     public partial class EditBillingInfoPage : ContentPageBase
     {
+        EditBillingInfoViewModel ViewModel => BindingContext as EditBillingInfoViewModel;
+
+        /// <summary>
+        /// saveDataHandle is told whether the billing page must fetch its data again.
+        /// </summary>
+        public EditBillingInfoPage(System.Action<bool> saveDataHandle) : this()
+        {
+            BindingContext = new EditBillingInfoViewModel(this, saveDataHandle);
+        }
+
         #region Layout
         /// <summary>
         /// Every binding path below is relative to the page's BindingContext. nameof makes renaming

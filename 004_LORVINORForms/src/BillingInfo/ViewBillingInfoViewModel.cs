@@ -8,6 +8,7 @@ using LORVINOR.Forms.CustomControls;
 using LORVINOR.Forms.Resources;
 using LORVINOR.Models.DTO;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
+using LORVINOR.Models.DTO.GALDALIN.CdeService;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -241,7 +242,7 @@ namespace LORVINOR.Forms.BillingInfo
         {
             IsLoading = true;
 
-            var response = await ProcessRequest(galdalin => galdalin.GetBillingInformationAsync(_isNeedForceUpdate));
+            var response = await ProcessRequest(galdalin => galdalin.GetBillingInfoAsync(_isNeedForceUpdate));
 
             // A null Result is treated as unavailable data. The popup is shown instead of clearing
             // the displayed fields.
@@ -300,7 +301,7 @@ namespace LORVINOR.Forms.BillingInfo
         {
             // Null gives an empty string, and 12.5 gives "$ 12.50". The decimal separator follows
             // the current culture.
-            string formatCurrency(double? val) => (val == null) ? string.Empty : ("$ " + string.Format("{0:0.00}", val));
+            string formatCurrency(decimal? val) => (val == null) ? string.Empty : ("$ " + string.Format("{0:0.00}", val));
 
             PaymentNextDue = formatCurrency(billingInfo.NextDueAmount);
             // The "/" in the format is the current culture's date separator. A null date gives an

@@ -119,7 +119,7 @@ namespace LORVINOR.Forms.CheckInHistory
 
             // HandleResult is passed to the request as a callback and is also applied to the
             // response it returns, so it can run more than once for a single load.
-            HandleResult(await this.ProcessRequest(x => x.GetCheckInsHistoryAsync(CurrentMonth, EndOfCurrentMonth, HandleResult, CurrentPage, PageSize)));
+            HandleResult(await this.ProcessRequest(x => x.GetCheckInsHistoryAsync(CurrentMonth, EndOfCurrentMonth, CurrentPage, PageSize, HandleResult)));
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace LORVINOR.Forms.CheckInHistory
             IsReportSharing = true;
             // The report covers only the check-ins loaded so far and the home club from the last
             // successful load.
-            var streamResult = await GALDALINServices.GenerateCheckInsReportAsync(this.currentMonth, EndOfCurrentMonth, CheckInsHistory, homeClub);
+            var streamResult = await GALDALINServices.GenerateCheckinsReportAsync(homeClub, this.currentMonth, EndOfCurrentMonth, CheckInsHistory);
             if (streamResult.Error != null)
             {
                 Device.BeginInvokeOnMainThread(() =>
@@ -206,7 +206,7 @@ namespace LORVINOR.Forms.CheckInHistory
             loadMoreItemCancellationToken?.Cancel();
             loadMoreItemCancellationToken = new CancellationTokenSource();
 
-            var checkInHistoryResponse = await GALDALINServices.GetCheckInsHistoryAsync(CurrentMonth, EndOfCurrentMonth, null, pageNumber, pageSize);
+            var checkInHistoryResponse = await GALDALINServices.GetCheckInsHistoryAsync(CurrentMonth, EndOfCurrentMonth, pageNumber, pageSize, null);
             var checkInHistoryResult = checkInHistoryResponse.Result;
             // Returns null when a newer load-more request or CancelLoading has superseded this
             // one.

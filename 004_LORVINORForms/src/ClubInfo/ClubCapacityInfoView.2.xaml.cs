@@ -14,6 +14,9 @@ namespace LORVINOR.Forms.ClubInfo
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ClubCapacityInfoView : StackLayout
     {
+        BoxView Handle;
+        ExtendedLabel PrivateClubNameLabel;
+        CrowdMeter GarphsCrowdMeter;
 
         public ClubCapacityInfoView( )
         {

@@ -1,6 +1,7 @@
 using System.Threading;
 using LORVINOR.Forms.ExtensionMethods;
 using LORVINOR.Utilities;
+using static LORVINOR.Core.Dependencies;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -10,6 +10,9 @@ namespace LORVINOR.Forms.CustomControls
     {
         public string Title { get; set; }
         public string SvgResourcePath { get; set; }
+        public Color? BackgroundIconColor { get; set; }
+        public Color? BackgroundColor { get; set; }
+        public Color? IconBorderColor { get; set; }
         
         public string PrimaryButtonText { get; set; }
         public System.Windows.Input.ICommand PrimaryCommand { get; set; }

@@ -4,6 +4,7 @@ using LORVINOR.Core;
 using LORVINOR.OSDepend;
 using LORVINOR.OSDepend.Mocks;
 using Xamarin.Forms;
+using LORVINOR.Core.AppInbox;
 
 namespace LORVINOR.Forms.Debug
 {

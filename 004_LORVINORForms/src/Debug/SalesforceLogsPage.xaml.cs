@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using LORVINOR.Core;
+using LORVINOR.Core.Salesforce;
 using LORVINOR.Models.DTO.GALDALIN;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.OSDepend.Salesforce;

@@ -13,6 +13,7 @@ using LORVINOR.Utilities;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using AppResources = LORVINOR.Forms.Resources.Strings;
+using LORVINOR.Core.Purchase;
 
 namespace LORVINOR.Forms.DigitalMembership
 {
@@ -140,7 +141,7 @@ namespace LORVINOR.Forms.DigitalMembership
 
             if (CheckConnection)
             {
-                var dscResult = await _galdalinService.GetSubscriptionConfigurationAsync();
+                var dscResult = await _galdalinService.GetSubscriptionConfigurationsAsync();
 
                 if (dscResult.Result != null)
                 {
@@ -230,7 +231,7 @@ namespace LORVINOR.Forms.DigitalMembership
             {
                 // The store result counts as success only after the backend accepts it. Failure
                 // and Expired keep the user on this page.
-                var response = await _galdalinService.SubscriptionSyncAsync(subscription);
+                var response = await _galdalinService.SyncSubscriptionAsync(subscription);
 
                 // User details are refreshed whatever the sync returned, before the error check.
                 await _userManager.RefreshUserDetails();
@@ -242,7 +243,7 @@ namespace LORVINOR.Forms.DigitalMembership
                     await ShowBffPurchaseErrorPopupAsync();
                     IsLoading = false;
                 }
-                else if (response.Result.SubscriptionStatus == BffDigitalMembershipCreatedResponseSubscriptionStatus.Expired)
+                else if (response.Result.SubscriptionStatus == BffDigitalMembershipCreatedResponseSubscriptionStatus.EXPIRED)
                 {
                     var exception = new Exception($"SubscriptionStatus is {response.Result.SubscriptionStatus}");
                     Logger.Current.Error(exception);
@@ -259,7 +260,7 @@ namespace LORVINOR.Forms.DigitalMembership
 
                     // Members still pending activation go on to enter their details. Everyone else
                     // returns to the previous page.
-                    if (response?.Result?.MemberStatus == BffDigitalMembershipCreatedResponseMemberStatus.PendingActivation)
+                    if (response?.Result?.MemberStatus == BffDigitalMembershipCreatedResponseMemberStatus.PERSONAL_INFO_REQUIRED)
                     {
                         await PushPageAsync(new PaymentUserInfoPage(true));
                     }

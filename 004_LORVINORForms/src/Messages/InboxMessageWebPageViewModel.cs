@@ -67,7 +67,7 @@ namespace LORVINOR.Forms.Messages
             get
             {
                 return LazyCommandInitializer(() => new ExtendedCommand<WebNavigatedEventArgs>
-                        (PageLoadedHandler, this, eventDescription: nameof(InboxMessagesViewModel) + ".PageLoaded"));
+                        (PageLoadedHandler, this, commandName: nameof(InboxMessagesViewModel) + ".PageLoaded"));
             }
         }
 
@@ -81,7 +81,7 @@ namespace LORVINOR.Forms.Messages
             get
             {
                 return LazyCommandInitializer(() => new ExtendedCommand<WebNavigatingEventArgs>
-                        (NavigatingHandler, this, eventDescription: nameof(InboxMessagesViewModel) + ".NavigatingCommand"));
+                        (NavigatingHandler, this, commandName: nameof(InboxMessagesViewModel) + ".NavigatingCommand"));
             }
         }
 

@@ -104,7 +104,7 @@ namespace LORVINOR.Forms.Messages
         {
             get
             {
-                return LazyCommandInitializer(() => new ExtendedCommand<string>(DeleteMessageHandler, sender: this, analyticsKey: nameof(InboxMessagesViewModel) + ".DeleteMessage"), nameof(DeleteMessageCommand));
+                return LazyCommandInitializer(() => new ExtendedCommand<string>(DeleteMessageHandler, executionDelegate: this, commandName: nameof(InboxMessagesViewModel) + ".DeleteMessage"), nameof(DeleteMessageCommand));
             }
         }
 
@@ -112,7 +112,7 @@ namespace LORVINOR.Forms.Messages
         {
             get
             {
-                return LazyCommandInitializer(() => new ExtendedCommand<InboxMessage>(MessageSelectedHandler, sender: this, analyticsKey: nameof(InboxMessagesViewModel) + ".MessageSelected"), nameof(MessageSelectedCommand));
+                return LazyCommandInitializer(() => new ExtendedCommand<InboxMessage>(MessageSelectedHandler, executionDelegate: this, commandName: nameof(InboxMessagesViewModel) + ".MessageSelected"), nameof(MessageSelectedCommand));
             }
         }
 
@@ -120,7 +120,7 @@ namespace LORVINOR.Forms.Messages
         {
             get
             {
-                return LazyCommandInitializer(() => new ExtendedCommand(AllowNotificationsHandler, sender: this, analyticsKey: nameof(InboxMessagesViewModel) + "." + nameof(AllowNotificationsCommand)), nameof(AllowNotificationsCommand));
+                return LazyCommandInitializer(() => new ExtendedCommand(AllowNotificationsHandler, executionDelegate: this, commandName: nameof(InboxMessagesViewModel) + "." + nameof(AllowNotificationsCommand)), nameof(AllowNotificationsCommand));
             }
         }
 
@@ -128,7 +128,7 @@ namespace LORVINOR.Forms.Messages
         {
             get
             {
-                return LazyCommandInitializer(() => new ExtendedCommand(NotNowHandler, sender: this, analyticsKey: nameof(InboxMessagesViewModel) + "." + nameof(NotNowCommand)), nameof(NotNowCommand));
+                return LazyCommandInitializer(() => new ExtendedCommand(NotNowHandler, executionDelegate: this, commandName: nameof(InboxMessagesViewModel) + "." + nameof(NotNowCommand)), nameof(NotNowCommand));
             }
         }
 

@@ -3753,5 +3753,35 @@ namespace LORVINOR.Forms.Resources {
                 return ResourceManager.GetString("ZipCode", resourceCulture);
             }
         }
+        internal static string BlackCardToMembershipPlusUpgrade_Benefits1 {
+            get {
+                return ResourceManager.GetString("BlackCardToMembershipPlusUpgrade_Benefits1", resourceCulture);
+            }
+        }
+        
+        internal static string BlackCardToMembershipPlusUpgrade_Benefits2 {
+            get {
+                return ResourceManager.GetString("BlackCardToMembershipPlusUpgrade_Benefits2", resourceCulture);
+            }
+        }
+        
+        internal static string BlackCardToMembershipPlusUpgrade_Benefits3 {
+            get {
+                return ResourceManager.GetString("BlackCardToMembershipPlusUpgrade_Benefits3", resourceCulture);
+            }
+        }
+        
+        internal static string BlackCardToMembershipPlusUpgrade_Benefits4 {
+            get {
+                return ResourceManager.GetString("BlackCardToMembershipPlusUpgrade_Benefits4", resourceCulture);
+            }
+        }
+        
+        internal static string LoadingSpinner_Text {
+            get {
+                return ResourceManager.GetString("LoadingSpinner_Text", resourceCulture);
+            }
+        }
+        
     }
 }

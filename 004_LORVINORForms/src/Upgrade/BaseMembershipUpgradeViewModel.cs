@@ -71,7 +71,7 @@ namespace LORVINOR.Forms.Upgrade
                 await PushPageAsync(
                     new ClassicPlusSubscriptionPage(
                         offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.ClassicUpgrade),
-                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Bc))
+                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Black_Card))
                       ));
                       
            
@@ -89,7 +89,7 @@ namespace LORVINOR.Forms.Upgrade
                 await PushPageAsync(
                     new ClassicSubscriptionPage(
                         offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.TrialClassic),
-                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Bc))
+                        offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Black_Card))
                 ));
             
             IsBusy = false;
@@ -102,7 +102,7 @@ namespace LORVINOR.Forms.Upgrade
 
             // Only the Bc offer is passed here, unlike the two-offer pages above.
             await _membershipUpgradeHandler.HandleUpgradeEligibilityAsync(Page.Navigation, eligibity.Result, async (offers) =>
-                await PushPageAsync(new BlackCardPlusSubscriptionPage(offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Bc))));
+                await PushPageAsync(new BlackCardPlusSubscriptionPage(offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Black_Card))));
                       
            
             IsBusy = false;

@@ -6,6 +6,7 @@ using LORVINOR.Core;
 using LORVINOR.Forms.Messages;
 using LORVINOR.OSDepend.Salesforce;
 using LORVINOR.Utilities;
+using LORVINOR.Core.AppInbox;
 
 namespace LORVINOR.Forms.Workouts
 {

@@ -117,7 +117,9 @@ namespace LORVINOR.Core
         {
             Entered,
             Handled,
-            Navigating
+            Navigating,
+            View,
+            Click
         }
 
         public static class PropertyKeys

@@ -53,7 +53,7 @@ namespace LORVINOR.Core
         /// </summary>
         public static event EventHandler RemoteConfigFetchCompleted;
 
-        private static void SendRemoteConfigReceivedEvent() =>
+        public static void SendRemoteConfigReceivedEvent() =>
             RemoteConfigFetchCompleted?.Invoke(Current, null);
 
         public static void SendRemoteConfigReceivedEvent(FetchState fetchState) =>

@@ -203,7 +203,7 @@ namespace LORVINOR.Core
         /// </summary>
         /// <returns>The predefined workout.</returns>
         /// <param name="galdalinWorkoutID">GALDALIN workout I.</param>
-        private async Task<GALDALINServicesResponse<PredefinedRoutine>> GetPredefinedWorkout(string galdalinWorkoutID)
+        public async Task<GALDALINServicesResponse<PredefinedRoutine>> GetPredefinedWorkout(string galdalinWorkoutID)
         {
             async Task<PredefinedRoutine> fetchTask()
             {

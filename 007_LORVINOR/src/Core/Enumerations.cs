@@ -17,7 +17,23 @@ public enum UserMembershipType
 	ClassicPlus = 3,
 	BlackCard = 4,
 	BlackCardPlus = 5,
-	NoMembership = 6
+	NoMembership = 6,
+	BCMax = 7,
+	UpgradeEligible = 8,
+	BlackCardClubTrial = 9,
+	Peloton = 10,
+	PremiumTrial = 11,
+	SuperAdmin = 12,
+	Signature = 13,
+	BCPlus = BlackCardPlus,
+	NonMember = NoMembership,
+	None = NoMembership,
+	BlackCardGuest = GuestOnly,
+	Black = BlackCard,
+	AnyBlackCard = BlackCard,
+	BlackCardClubMember = BlackCardPlus,
+	Digital = DigitalOnly,
+	Guest = GuestOnly
 }
 
 namespace LORVINOR.Core
@@ -30,7 +46,15 @@ namespace LORVINOR.Core
 		[EnumHelper(Value = "en-US", DisplayName = "en")]
 		English = 0,
 		[EnumHelper(Value = "es-ES", DisplayName = "es")]
-		Spanish = 1
+		Spanish = 1,
+		[EnumHelper(Value = "es-ES", DisplayName = "es")]
+		SpanishUS = Spanish,
+		[EnumHelper(Value = "en-US", DisplayName = "en")]
+		enUS = English,
+		[EnumHelper(Value = "es-ES", DisplayName = "es")]
+		ES_es = Spanish,
+		[EnumHelper(Value = "es-ES", DisplayName = "es")]
+		es = Spanish
 	}
 
 	/// <summary>
@@ -61,6 +85,8 @@ namespace LORVINOR.Core
 		Supported = 0,
 		[EnumMember(Value = "DeprecationPending")]
 		DeprecationPending = 1,
+		[EnumMember(Value = "DeprecationPending")]
+		DeprecatedPending = DeprecationPending,
 		[EnumMember(Value = "Deprecated")]
 		Deprecated = 2,
 		[EnumMember(Value = "Verify")]
@@ -119,6 +145,8 @@ namespace LORVINOR.Core
 		Default = 0,
 		BiggestLoser = 1,
 		HomeWorkIns = 2,
-		RemoteNative = 3
+		RemoteNative = 3,
+		NativeCTA = RemoteNative,
+		HomeWorkInsightsView = HomeWorkIns
 	}
 }

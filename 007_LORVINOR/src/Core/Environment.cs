@@ -27,6 +27,8 @@ namespace LORVINOR.Core
 
         public static string Auth0AuthorizationFlowClientId => FromSettings(nameof(Auth0AuthorizationFlowClientId));
 
+        public static string Auth0LoginRedirectUrl => FromSettings(nameof(Auth0LoginRedirectUrl));
+
         public static string Auth0ClientCredentialClientId => FromSettings(nameof(Auth0ClientCredentialClientId));
 
         public static string Auth0ClientCredentialClientSecret => FromSettings(nameof(Auth0ClientCredentialClientSecret));

@@ -21,6 +21,8 @@ public class FeatureAvailability : IFeatureAvailability {
     public virtual IsFeatureAvailableResponse ShowDebugPage =>
         new(((Environment.EnvironmentName == "Development" || Environment.EnvironmentName == "NonProd") && GetExtendedFeatureFlag(x => x.FeatureToggles.ShowDebugPage)));
 
+    public virtual IsFeatureAvailableResponse EnableGearsAnimation => new(GetExtendedFeatureFlag(x => x.FeatureToggles.EnableGearsAnimation));
+
     public virtual IsFeatureAvailableResponse ShowWorkoutsTab => new(GetExtendedFeatureFlag(x => x.FeatureToggles.ShowWorkoutsTab));
 
     public virtual IsFeatureAvailableResponse ShowPFClassesPage => new(GetExtendedFeatureFlag(x => x.FeatureToggles.ShowPFClassesPage));

@@ -19,6 +19,9 @@ namespace LORVINOR.Core
 		[RemoteConfigMapping(true, MappingPath = "FeatureToggles_ShowDebugPage")]
 		public bool ShowDebugPage { get; set; }
 	
+		[RemoteConfigMapping(false, MappingPath = "FeatureToggles_EnableGearsAnimation")]
+		public bool EnableGearsAnimation { get; set; }
+	
 		[RemoteConfigMapping(true, MappingPath = "FeatureToggles_ShowWorkoutsTab")]
 		public bool ShowWorkoutsTab { get; set; }
 	

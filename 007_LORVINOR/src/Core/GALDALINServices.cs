@@ -107,7 +107,8 @@ namespace LORVINOR.Core
         {
             Cache,
             Service,
-            Unknown
+            Unknown,
+            NoNetwork
         }
 
         /// <summary>

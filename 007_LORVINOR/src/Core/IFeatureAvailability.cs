@@ -10,6 +10,7 @@ namespace LORVINOR.Core
     public interface IFeatureAvailability
     {
         IsFeatureAvailableResponse ShowDebugPage { get; }
+        IsFeatureAvailableResponse EnableGearsAnimation { get; }
 
         IsFeatureAvailableResponse ShowWorkoutsTab { get; }
 

@@ -88,5 +88,16 @@ namespace LORVINOR.Core
         bool UserHasAlreadyBeenPresentedProfileWizard(string userId, bool logThisUser = true);
         Task SyncExternalIntegrationProfileData(WearableKey wearableType, MobileService.Height height, MobileService.Weight weight);
         Task SyncExternalIntegrationActivity(WearableKey wearableType, WearableActivity activity);
+        Task<GALDALINServicesResponse<Stream>> DownloadDocumentAsync(string contractId);
+        Task<GALDALINServicesResponse<Stream>> GetAgreementDocument(string galdalinOfferId);
+        void ClearCachedVerifyUpgradeEligibility();
+        Task<GALDALINServicesResponse<BillingInfoDetails>> GetBillingInfoAsync(bool isNeedForceUpdate);
+        Task<GALDALINServicesResponse<ObservableCollection<SubscriptionConfiguration>>> GetSubscriptionConfigurationsAsync(bool isNeedForceUpdate = false);
+        Task<GALDALINServicesResponse<BffDigitalMembershipCreatedResponse>> SyncSubscriptionAsync(AbstractBffSubscription subscription);
+        Task<GALDALINServicesResponse<Stream>> GenerateCheckinsReportAsync(string homeClubNumber, DateTime from, DateTime to, IEnumerable<CheckInModel> checkInModels);
+        Task<GALDALINServicesResponse<List<LiveWorkoutScheduleItem>>> GetLiveWorkoutsScheduleAsync(bool isNeedForceUpdate = false);
+        Task<GALDALINServicesResponse<MembershipLinkingResult>> ReLinkMembershipAsync(string barcode, string postalCode, string birthYear);
+        Task<bool> PostUpgradeAsync(string galdalinOfferId);
+        Task<GALDALINServicesResponse<PredefinedRoutine>> GetPredefinedWorkout(string galdalinWorkoutID);
     }
 }

@@ -9,7 +9,16 @@ namespace LORVINOR.Core
         {
             DecisionPage,
             JoinPage,
-            LinkPage
+            LinkPage,
+            Splash,
+            ClubCode,
+            Registration,
+            HomeAccessMembership,
+            ClaimEmailMobile,
+            Join = JoinPage,
+            ClubSelection = JoinPage,
+            Link = LinkPage,
+            DirectMembershipLinking = LinkPage
         }
 
         IInClubJoinHelper _inClubJoin;

@@ -711,6 +711,12 @@ namespace LORVINOR.Core
         public string CdeHost { get; set; }
 
         /// <summary>
+        /// JSON of the live stream (LiveStreamingDTO); null until the remote configuration supplies it.
+        /// </summary>
+        [RemoteConfigMapping(null, MappingPath = "Settings_LiveStreamingData")]
+        public string LiveStreamingData { get; set; }
+
+        /// <summary>
         /// The default contains a non-ASCII emoji and curly quotes. Overrides pass through as plain
         /// strings.
         /// </summary>

@@ -8,5 +8,6 @@ namespace LORVINOR.OSDepend
     public enum ShareFileType
     {
         [EnumHelper(DisplayName = "pdf")] PDF,
+        [EnumHelper(DisplayName = "pdf")] Pdf = PDF,
     }
 }

@@ -153,7 +153,8 @@ namespace LORVINOR.Models
         {
             NONE,
             MPH,
-            KPH
+            KPH,
+            MET
         }
 
         /// <summary>
@@ -163,7 +164,8 @@ namespace LORVINOR.Models
         {
             Miles,
             Kilometers,
-            None
+            None,
+            Km = Kilometers
         }
     }
 }

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using LORVINOR.Core.Extensions;
 using System.Runtime.CompilerServices;
 
 namespace LORVINOR.Models
@@ -17,6 +20,24 @@ namespace LORVINOR.Models
         public string Description { get; set; }
         public string GaldalinExerciseId { get; set; }
         public List<string> Tips { get; set; }
+
+        /// <summary>
+        /// One attribute a fitness experience (None left out), the difficulty filters.
+        /// </summary>
+        public static List<ExerciseVideoAttribute> GetVideoDifficultyTags()
+            => Enum.GetValues<MemberProfile.FitnessExperiences>().Where(experience => experience != MemberProfile.FitnessExperiences.None).Select(experience => new ExerciseVideoAttribute(experience)).ToList();
+
+        /// <summary>
+        /// One attribute a type of equipment, the exercise type filters.
+        /// </summary>
+        public static List<ExerciseVideoAttribute> GetVideoExcerciseTypeTags()
+            => Enum.GetValues<ActivityModelExtension.Equipment>().Select(equipment => new ExerciseVideoAttribute(equipment)).ToList();
+
+        /// <summary>
+        /// One attribute a body part, the muscle group filters.
+        /// </summary>
+        public static List<ExerciseVideoAttribute> GetVideoMuscleGroupTags()
+            => Enum.GetValues<ActivityModelExtension.BodyPart>().Select(bodyPart => new ExerciseVideoAttribute(bodyPart)).ToList();
     }
 
     /// <summary>
@@ -39,7 +60,10 @@ namespace LORVINOR.Models
         {
             MuscleGroups,
             ExcerciseTypes,
-            Difficulty
+            Difficulty,
+            BodyParts = MuscleGroups,
+            EquipmentTypes = ExcerciseTypes,
+            Fitness = Difficulty
         }
 
         public CategoryTypes CategoryType { get; set; }
@@ -52,13 +76,18 @@ namespace LORVINOR.Models
         public ActivityModelExtension.Equipment? Equipment { get; set; }
         public int Priority { get; set; }
 
+        /// <summary>
+        /// The display name of the value the attribute holds, e.g. "Arms" or "Beginner".
+        /// </summary>
+        public string Name => BodyPart?.DisplayName() ?? Equipment?.DisplayName() ?? Experience?.DisplayName();
+
         public ExerciseVideoAttribute() { }
 
-        public ExerciseVideoAttribute(ActivityModelExtension.BodyPart bodyPart) { }
+        public ExerciseVideoAttribute(ActivityModelExtension.BodyPart bodyPart) { CategoryType = CategoryTypes.BodyParts; BodyPart = bodyPart; }
 
-        public ExerciseVideoAttribute(ActivityModelExtension.Equipment type) { }
+        public ExerciseVideoAttribute(ActivityModelExtension.Equipment type) { CategoryType = CategoryTypes.EquipmentTypes; Equipment = type; }
 
-        public ExerciseVideoAttribute(MemberProfile.FitnessExperiences experience) { }
+        public ExerciseVideoAttribute(MemberProfile.FitnessExperiences experience) { CategoryType = CategoryTypes.Fitness; Experience = experience; }
     }
 
     public class ExerciseVideoAttributeComparer : IEqualityComparer<ExerciseVideoAttribute>

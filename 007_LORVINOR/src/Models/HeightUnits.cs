@@ -11,7 +11,11 @@ namespace LORVINOR.Models
     {
         None,
         Inch,
-        Centimeter
+        Centimeter,
+        Inches = Inch,
+        Centimeters = Centimeter,
+        Feet = Inch,
+        NotSet = None
     }
     }
 }

@@ -19,6 +19,9 @@ namespace LORVINOR.Models
             [EnumHelper(DisplayName = null)]
             None = 0,
 
+            [EnumHelper(DisplayName = null)]
+            Blank = None,
+
             [EnumHelper(DisplayName = "Lose Weight", StringResourceId = "LoseWeightText")]
 			LoseWeight = 1,
 
@@ -138,6 +141,11 @@ namespace LORVINOR.Models
 
         [DoNotNotify]
         public string MotivationMessage { get; set; }
+
+        /// <summary>
+        /// A copy of the profile's values, detached from the stored object.
+        /// </summary>
+        public MemberProfile Clone() => (MemberProfile)MemberwiseClone();
         #endregion
 
         #region Private Functions

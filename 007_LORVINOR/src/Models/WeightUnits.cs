@@ -14,6 +14,7 @@ namespace LORVINOR.Models
         Kilogram,
         Pounds = Pound,
         Kilograms = Kilogram,
+        NotSet = None,
     }
     }
 }

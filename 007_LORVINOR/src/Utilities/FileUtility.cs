@@ -24,5 +24,35 @@ namespace LORVINOR.Utilities
 			&& !f.Name.Contains("freeClubIds")).ToList().ForEach(f => f.Delete());
 
 		}
+
+		/// <summary>
+		/// Writes the stream (from its current position) to a file of that name in the folder, creating the
+		/// folder when needed and replacing a file of the same name, and returns the file's full path.
+		/// </summary>
+		public static string SaveFile(Stream stream, string fileName, string folder)
+		{
+			Directory.CreateDirectory(folder);
+			var path = Path.GetFullPath(Path.Combine(folder, fileName));
+			using (var file = File.Create(path))
+			{
+				stream.CopyTo(file);
+			}
+
+			return path;
+		}
+
+		/// <summary>
+		/// The text of the resource embedded under resourceId in the assembly that holds type.
+		/// </summary>
+		public static string ReadFile(Type type, string resourceId)
+		{
+			using (var stream = type.Assembly.GetManifestResourceStream(resourceId))
+			{
+				if (stream == null)
+					throw new FileNotFoundException("No embedded resource " + resourceId, resourceId);
+				using (var reader = new StreamReader(stream))
+					return reader.ReadToEnd();
+			}
+		}
 	}
 }

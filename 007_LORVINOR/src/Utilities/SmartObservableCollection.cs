@@ -91,6 +91,14 @@ namespace LORVINOR.Utilities
 		}
 
 		/// <summary>
+		/// Raises PropertyChanged for a property of a derived collection (by default the calling one).
+		/// </summary>
+		protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
+		{
+			TryOnPropertyChanged(propertyName);
+		}
+
+		/// <summary>
 		/// Null clears the collection. Unlike AddRange, an empty input still raises a Reset.
 		/// </summary>
 		public virtual void SetRange(IEnumerable<T> range)
@@ -115,6 +123,14 @@ namespace LORVINOR.Utilities
 		public virtual void Reset(IEnumerable<T> range)
 		{
 			SetRange(range);
+		}
+
+		/// <summary>
+		/// A new collection holding the same items (not copies of them), with the same comparer.
+		/// </summary>
+		public SmartObservableCollection<T> Clone()
+		{
+			return new SmartObservableCollection<T>(Items.ToList(), _comparer);
 		}
 
 		#endregion

@@ -16,7 +16,10 @@ namespace LORVINOR.Utilities
 		{
 			MinimumTimeBetween,
 			OneAtATime,
-			Debounce
+			Debounce,
+			// Both keep only the newest waiting request and run it once the minimum time has passed.
+			KeepNewest = MinimumTimeBetween,
+			LastRequested = MinimumTimeBetween
 		}
 
 		#region Properties

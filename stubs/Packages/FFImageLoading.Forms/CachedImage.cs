@@ -18,6 +18,8 @@ namespace FFImageLoading.Forms
         public static readonly BindableProperty CacheTypeProperty = BindableProperty.Create(nameof(CacheType), typeof(CacheType), typeof(CachedImage), CacheType.All);
         public static readonly BindableProperty CacheDurationProperty = BindableProperty.Create(nameof(CacheDuration), typeof(TimeSpan?), typeof(CachedImage));
         public static readonly BindableProperty LoadingPriorityProperty = BindableProperty.Create(nameof(LoadingPriority), typeof(LoadingPriority), typeof(CachedImage), LoadingPriority.Normal);
+        public static readonly BindableProperty SuccessCommandProperty = BindableProperty.Create(nameof(SuccessCommand), typeof(System.Windows.Input.ICommand), typeof(CachedImage));
+        public static readonly BindableProperty ErrorCommandProperty = BindableProperty.Create(nameof(ErrorCommand), typeof(System.Windows.Input.ICommand), typeof(CachedImage));
 
         public double DownsampleHeight
         {
@@ -65,6 +67,18 @@ namespace FFImageLoading.Forms
         {
             get => (LoadingPriority)GetValue(LoadingPriorityProperty);
             set => SetValue(LoadingPriorityProperty, value);
+        }
+
+        public System.Windows.Input.ICommand SuccessCommand
+        {
+            get => (System.Windows.Input.ICommand)GetValue(SuccessCommandProperty);
+            set => SetValue(SuccessCommandProperty, value);
+        }
+
+        public System.Windows.Input.ICommand ErrorCommand
+        {
+            get => (System.Windows.Input.ICommand)GetValue(ErrorCommandProperty);
+            set => SetValue(ErrorCommandProperty, value);
         }
 
         public event EventHandler<CachedImageEvents.SuccessEventArgs> Success;

@@ -186,6 +186,20 @@ namespace Xamarin.Essentials
         }
     }
 
+    public enum HapticFeedbackType
+    {
+        Click,
+        LongPress
+    }
+
+    /// <summary>This machine has no vibration motor, so a haptic tap is felt by no one and does nothing.</summary>
+    public static class HapticFeedback
+    {
+        public static void Perform(HapticFeedbackType type = HapticFeedbackType.Click)
+        {
+        }
+    }
+
     public enum EnergySaverStatus
     {
         Unknown,

@@ -44,6 +44,8 @@ namespace Xamarin.Essentials
     {
         public string Title { get; set; }
 
+        public string Subject { get; set; }
+
         public string Text { get; set; }
 
         public string Uri { get; set; }

@@ -15,6 +15,9 @@ namespace ZXing.Net.Mobile.Forms
 
         public event ScanResultDelegate OnScanResult;
 
+        // The formats to report (PossibleFormats); null reports every format.
+        public MobileBarcodeScanningOptions Options { get; set; }
+
         public bool IsScanning
         {
             get => (bool)GetValue(IsScanningProperty);
@@ -29,7 +32,7 @@ namespace ZXing.Net.Mobile.Forms
 
         public void RaiseScanResult(Result result)
         {
-            if (IsScanning && IsAnalyzing)
+            if (IsScanning && IsAnalyzing && (Options?.PossibleFormats == null || Options.PossibleFormats.Count == 0 || Options.PossibleFormats.Contains(result.BarcodeFormat)))
                 OnScanResult?.Invoke(result);
         }
     }

@@ -95,7 +95,7 @@ namespace LORVINOR.Forms.Upgrade.Subscription
             try
             {
                 IsBusy = true;
-                if (await Galdalin.PostUpgrade(Offer.GaldalinOfferId))
+                if (await Galdalin.PostUpgradeAsync(Offer.GaldalinOfferId))
                 {
                     Analytics.Current.TrackSuccessUpgrade(_userManager.Membership?.DigitalExperience.ToAnalyticsPlanName(), Offer.GaldalinOfferId, Offer.Details.DigitalExperience.ToAnalyticsPlanName());
                     // The modal closes before the membership link is set. Returning skips the
@@ -128,7 +128,7 @@ namespace LORVINOR.Forms.Upgrade.Subscription
         {
             IsBusy = true;
 
-            var previewResponse = await Galdalin.GenerateAgreementPreviewAsync(Offer.GaldalinOfferId);
+            var previewResponse = await Galdalin.GetAgreementDocument(Offer.GaldalinOfferId);
 
             // A GALDALINException gets the general error text. Any other error, or a null stream, gets
             // the agreement-specific text.
@@ -157,7 +157,7 @@ namespace LORVINOR.Forms.Upgrade.Subscription
                 await Page.Navigation.PushAsync(new PreviewAgreementPage(agreementTitle, stream));
             else 
             {
-                await _shareService.Share(stream, agreementTitle);
+                await _shareService.Share(stream, agreementTitle, ShareFileType.Pdf);
                 // Keeps IsBusy set for 500 ms after the share call returns.
                 await Task.Delay(500);
             }

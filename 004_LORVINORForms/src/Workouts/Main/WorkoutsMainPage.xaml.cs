@@ -15,10 +15,10 @@ namespace LORVINOR.Forms.Workouts.Main
             // The view model receives this page itself along with the shared services, and the
             // page's XAML bindings resolve against it.
             BindingContext = new WorkoutsMainViewModel(
-                page: this,
+                pageBase: this,
                 featureAvailability: Dependencies.FeatureAvailability,
                 userManager: Dependencies.UserManager,
-                servicesManager: Dependencies.GALDALINServices
+                galdalin: Dependencies.GALDALINServices
                 );
         }
     }

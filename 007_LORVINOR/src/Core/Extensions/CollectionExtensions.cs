@@ -47,5 +47,8 @@ public static class CollectionExtensions
     /// </summary>
     public static IEnumerable<T> AsNotNull<T>(this IEnumerable<T> enumeration) => enumeration ?? Enumerable.Empty<T>();
 
+    /// <summary>A copy of the items, leaving out the first <paramref name="skip"/>, so the source may change meanwhile.</summary>
+    public static List<T> Clone<T>(this IEnumerable<T> enumeration, int skip = 0) => enumeration.Skip(skip).ToList();
+
     public static bool IsNullOrEmpty<T>(this IEnumerable<T> enumeration) => enumeration == null || !enumeration.Any();
 }

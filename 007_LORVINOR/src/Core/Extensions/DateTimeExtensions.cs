@@ -13,4 +13,10 @@ public static class DateTimeExtensions
     /// </summary>
     public static DateTimeOffset LocalDateTimeToDateTimeOffset(this DateTime localDateTime, TimeSpan offset)
         => new DateTimeOffset(DateTime.SpecifyKind(localDateTime, DateTimeKind.Unspecified), offset);
+
+    /// <summary>
+    /// The same wall-clock time, read as a time in the given time zone (its offset on that date).
+    /// </summary>
+    public static DateTimeOffset LocalDateTimeToDateTimeOffset(this DateTime localDateTime, TimeZoneInfo timeZone)
+        => localDateTime.LocalDateTimeToDateTimeOffset(timeZone.GetUtcOffset(DateTime.SpecifyKind(localDateTime, DateTimeKind.Unspecified)));
 }

@@ -46,5 +46,7 @@ public static class EnumHelperExtensions
 
     public static string ImageName(this Enum value) => GetEnumHelper(value)?.ImageName;
 
+    public static string Value(this Enum value) => GetEnumHelper(value)?.Value;
+
     public static List<string> GetAllDisplayNames<T>() where T : struct, Enum => Enum.GetValues<T>().Select(value => value.DisplayName()).ToList();
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
@@ -32,6 +34,8 @@ public static class GenericExtensions
         if (itemToInsert.HasValue)
             list.Add(itemToInsert.Value);
     }
+
+    public static string ToListString<T>(this IEnumerable<T> items, string separator, Func<T, string> selector) => string.Join(separator, items.Select(selector));
 
     #endregion
 

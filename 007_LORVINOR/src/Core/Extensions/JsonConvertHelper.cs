@@ -8,7 +8,7 @@ namespace LORVINOR.Core.Extensions
 		/// <summary>
 		/// Returns false on any deserialization error instead of throwing.
 		/// </summary>
-		public static bool TryDeserializeObject<T>(string value, out T result)
+		public static bool TryDeserializeObject<T>(this string value, out T result)
 		{
 			var success = true;
 

@@ -13,4 +13,9 @@ public static class StringExtensions
     /// Null for a null or empty string, otherwise the string itself.
     /// </summary>
     public static string EmptyStringAsNull(this string value) => string.IsNullOrEmpty(value) ? null : value;
+
+    /// <summary>
+    /// The string cut to at most maxLength characters.
+    /// </summary>
+    public static string Limit(this string value, int maxLength) => value.Length > maxLength ? value.Substring(0, maxLength) : value;
 }

@@ -9,5 +9,7 @@ namespace LORVINOR.OSDepend
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         string GetDeviceLocale();
+
+        System.Globalization.CultureInfo GetCurrentCultureInfo();
     }
 }

@@ -40,5 +40,10 @@ namespace LORVINOR.Core.Interfaces
         /// Tells the configuration service the running build, for values targeted by app version.
         /// </summary>
         void UpdateUserProperties(string appBuildString);
+
+        /// <summary>
+        /// Tells the configuration service the user's culture name, for values targeted by language.
+        /// </summary>
+        void SetUserCulture(string culture);
     }
 }

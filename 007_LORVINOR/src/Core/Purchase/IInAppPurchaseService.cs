@@ -28,6 +28,9 @@ namespace LORVINOR.Core.Purchase
         string GetStoreCountryCode();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        string GetUserCountryCode();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         void Shutdown();
     }
 
@@ -42,7 +45,13 @@ namespace LORVINOR.Core.Purchase
         SuccessCompleted,
         Failed,
         Restored,
-        ServiceError
+        ServiceError,
+        DeferredSuccess,
+        RestoredNone,
+        RestorePurchaseError,
+        PurchasedSuccess = SuccessCompleted,
+        RequestSucceeded = SuccessCompleted,
+        RestoredSuccess = Restored
     }
 
     /// <summary>

@@ -665,6 +665,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
 
 		[System.Runtime.Serialization.EnumMemberAttribute(Value = @"BLACK_CARD_GUEST")]
 		BLACK_CARD_GUEST = 0,
+		
+		[System.Runtime.Serialization.EnumMemberAttribute(Value = @"EXERCISE")]
+		Exercise = 1,
 	}
 	
 	/// <summary>Type of membership</summary>
@@ -818,6 +821,10 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
 		
 		[System.Runtime.Serialization.EnumMemberAttribute(Value = @"UNKNOWN")]
 		UNKNOWN = 1,
+
+		Default = QR,
+
+		Auto = UNKNOWN,
 	}
 
 }

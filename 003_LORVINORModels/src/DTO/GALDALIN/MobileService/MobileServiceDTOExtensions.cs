@@ -19,7 +19,15 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             UserNotFound,
             UserPreviouslyMigrated,
             UserAlreadyChecked,
-            Error
+            Error,
+            // Names the UI gives the same outcomes: the migration e-mail went out (the account exists in the old
+            // system and awaits confirmation), already registered, not found, failure.
+            SentEmail = MigrationSuccessfullyInitiated,
+            Exists = MigrationSuccessfullyInitiated,
+            AuthModifiedConfirmationPending = MigrationSuccessfullyInitiated,
+            AlreadyRegistered = UserPreviouslyMigrated,
+            NotFound = UserNotFound,
+            InternalServerError = Error
         }
 
         #region Validate

@@ -63,6 +63,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         
                 [System.Runtime.Serialization.EnumMember(Value = @"GRACE_PERIOD")]
         GRACE_PERIOD = 5,
+
+        StatusPending = PENDING_PAYMENT,
         
     }
 
@@ -245,6 +247,19 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         Unknown = 5,
 
         None = 6,
+
+        Unlimited = 7,
+        Signature = 8,
+        BlackEssentials = 9,
+        ABCEssentialsPlus = 10,
+        BCPlusSub = 11,
+        ClassicUpgrade = 12,
+        TrialClassic = 13,
+        CHECKIN = 14,
+        KEY_TAG = 15,
+        IAP = 16,
+        VA = 17,
+        Identify = 18,
         
     }
 

@@ -10,5 +10,11 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
         [Newtonsoft.Json.JsonProperty("googleSubscriptionId", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
         public string GoogleSubscriptionId { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("description", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public string Description { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("benefits", Required = Newtonsoft.Json.Required.Default, NullValueHandling = Newtonsoft.Json.NullValueHandling.Ignore)]
+        public System.Collections.ObjectModel.ObservableCollection<string> Benefits { get; set; } = new System.Collections.ObjectModel.ObservableCollection<string>();
     }
 }

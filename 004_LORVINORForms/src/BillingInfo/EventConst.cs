@@ -1,0 +1,10 @@
+namespace LORVINOR.Forms
+{
+    /// <summary>
+    /// Message names sent through MessagingCenter.
+    /// </summary>
+    public static class EventConst
+    {
+        public const string BackOnPage = nameof(BackOnPage);
+    }
+}
