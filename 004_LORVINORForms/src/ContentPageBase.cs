@@ -27,6 +27,28 @@ namespace LORVINOR.Forms
         public static readonly BindableProperty BeforeDisappearingCommandProperty = BindableProperty.Create(nameof(BeforeDisappearingCommand), typeof(ICommand), typeof(ContentPageBase));
         public static readonly BindableProperty DisappearingCommandProperty = BindableProperty.Create(nameof(DisappearingCommand), typeof(ICommand), typeof(ContentPageBase));
         public static readonly BindableProperty NavigationBarBackButtonClickedCommandProperty = BindableProperty.Create(nameof(NavigationBarBackButtonClickedCommand), typeof(ICommand), typeof(ContentPageBase));
+        public static readonly BindableProperty StartColorProperty = BindableProperty.Create(nameof(StartColor), typeof(Color), typeof(ContentPageBase), Color.Default,
+            propertyChanged: (bindable, oldValue, newValue) => ((ContentPageBase)bindable).UpdateGradientBackground());
+        public static readonly BindableProperty EndColorProperty = BindableProperty.Create(nameof(EndColor), typeof(Color), typeof(ContentPageBase), Color.Default,
+            propertyChanged: (bindable, oldValue, newValue) => ((ContentPageBase)bindable).UpdateGradientBackground());
+
+        public Color StartColor
+        {
+            get => (Color)GetValue(StartColorProperty);
+            set => SetValue(StartColorProperty, value);
+        }
+
+        public Color EndColor
+        {
+            get => (Color)GetValue(EndColorProperty);
+            set => SetValue(EndColorProperty, value);
+        }
+
+        // The page's background runs from StartColor at the top to EndColor at the bottom.
+        void UpdateGradientBackground()
+        {
+            Background = new LinearGradientBrush(new GradientStopCollection { new GradientStop(StartColor, 0), new GradientStop(EndColor, 1) }, new Point(0, 0), new Point(0, 1));
+        }
 
         public Color NavigationBarTextColor
         {

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using LORVINOR.Core;
+using LORVINOR.OSDepend.Salesforce;
 using Xamarin.Forms;
 
 namespace LORVINOR.Forms
@@ -30,6 +32,19 @@ namespace LORVINOR.Forms
             }
 
             Dependencies.StateMachine?.SetLink(intent);
+        }
+
+        /// <summary>
+        /// An opened marketing push: its link (open-direct, then cloud page, then in-app URL) is
+        /// handled as a deep link; a push without one leaves the app where it is.
+        /// </summary>
+        public static void ProcessSalesforcePushNotificationNavigation(IDictionary<string, object> userInfo)
+        {
+            var url = SalesforceServiceBase.ExctractUrlFromPushNotification(userInfo);
+            if (!string.IsNullOrEmpty(url))
+            {
+                HandleDeepLink(new LinkIntent(url));
+            }
         }
     }
 }

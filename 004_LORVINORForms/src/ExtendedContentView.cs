@@ -85,6 +85,21 @@ namespace LORVINOR.Forms
             defaultValue: true
         );
 
+        /// <summary>
+        /// In the Loading state the view shows LoadingTemplate's content in place of its own.
+        /// </summary>
+        public static readonly BindableProperty StateProperty = BindableProperty.Create(propertyName: "State", returnType: typeof(ContentViewState), declaringType: typeof(ExtendedContentView), defaultValue: ContentViewState.Default, propertyChanged: StatePropertyChanged);
+        public static readonly BindableProperty LoadingTemplateProperty = BindableProperty.Create(propertyName: "LoadingTemplate", returnType: typeof(DataTemplate), declaringType: typeof(ExtendedContentView), propertyChanged: StatePropertyChanged);
+
+        private static void StatePropertyChanged(BindableObject bindable, object oldValue, object newValue)
+        {
+            var userControl = (ExtendedContentView)bindable;
+            var loadingTemplate = userControl.LoadingTemplate;
+            userControl.ControlTemplate = userControl.State == ContentViewState.Loading && loadingTemplate != null
+                ? new ControlTemplate(() => loadingTemplate.CreateContent())
+                : null;
+        }
+
         #region properties
         /// <summary>
         /// Gets or sets the should dim during execution.
@@ -106,6 +121,16 @@ namespace LORVINOR.Forms
                     value.CanExecuteChanged += IsViewAvailableChanged;
                 }
             }
+        }
+
+        public ContentViewState State {
+            get { return (ContentViewState)GetValue(StateProperty); }
+            set { SetValue(StateProperty, value); }
+        }
+
+        public DataTemplate LoadingTemplate {
+            get { return (DataTemplate)GetValue(LoadingTemplateProperty); }
+            set { SetValue(LoadingTemplateProperty, value); }
         }
 
         public object CommandParameter {

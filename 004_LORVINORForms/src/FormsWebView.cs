@@ -31,6 +31,7 @@ namespace LORVINOR.Forms
         public event EventHandler<WebViewErrorEventArgs> OnNavigationError;
         public event EventHandler<string> OnContentLoaded;
         public event EventHandler<DecisionHandlerDelegate> BeforeLoadInternetContent;
+        public event EventHandler<string> OnScriptReceived;
 
         public string Source
         {
@@ -82,6 +83,15 @@ namespace LORVINOR.Forms
             OnNavigationCompleted?.Invoke(this, uri);
             OnContentLoaded?.Invoke(this, uri);
             return decision;
+        }
+
+        /// <summary>
+        /// A message the page's script sent to the app; it is dropped once the view is disposed.
+        /// </summary>
+        public void HandleScriptReceived(string data)
+        {
+            if (!IsDisposed)
+                OnScriptReceived?.Invoke(this, data);
         }
 
         public void Dispose()

@@ -90,6 +90,11 @@ namespace LORVINOR.Forms
             }
         }
 
+        /// <summary>
+        /// Text of the button that shares the member's code.
+        /// </summary>
+        public string ButtonText => Strings.ShareMyCodeText;
+
         public string OfferText
         {
             get

@@ -173,5 +173,9 @@ namespace LORVINOR.Forms
         Global_Colors_PFPurplish,
         Global_Colors_PrimaryPurple,
         Style_Heading3Orange,
+        BrandColor,
+        PrimaryColor,
+        AccentColor,
+        Black,
     }
 }

@@ -109,6 +109,11 @@ namespace LORVINOR.Forms
         public bool HasNotificationBadge { get; set; }
 
         /// <summary>
+        /// The tab's badge as the Android tab bar draws it: null for none, 0 for a dot.
+        /// </summary>
+        public int? NotificationBadge => HasNotificationBadge ? 0 : (int?)null;
+
+        /// <summary>
         /// This lets bindings re-read CurrentPage when no push or pop has happened.
         /// </summary>
         public void NotifyCurrentPageChanged()

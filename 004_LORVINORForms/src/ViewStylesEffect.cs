@@ -29,6 +29,7 @@ namespace LORVINOR.Forms
         public float DistanceX { get; set; }
         public float DistanceY { get; set; }
         public double Opacity { get; set; }
+        public Color Color { get; set; }
     }
 
     /// <summary>

@@ -1,5 +1,7 @@
 using LORVINOR.Android;
 using LORVINOR.Core;
+using LORVINOR.Core.Interfaces;
+using LORVINOR.Core.Purchase;
 using LORVINOR.DTO;
 using LORVINOR.Forms;
 using LORVINOR.OSDepend;
@@ -88,7 +90,7 @@ namespace LORVINOR.Android
 
         // Landscape maps to User rather than a fixed landscape, so rotation follows the user's
         // setting. Other values leave the orientation unchanged.
-        private void FormsApp_OrientationChangeRequest(object sender, Xamarin.Forms.Internals.EventArg<OrientationRequestArgs> e)
+        private void FormsApp_OrientationChangeRequest(object sender, Core.EventArg<OrientationRequestArgs> e)
         {
             var requestedOrientation = e.Data.RequestedOrientation;
 
@@ -97,7 +99,7 @@ namespace LORVINOR.Android
                 case Orientation.Portrait:
                     RequestedOrientation = ScreenOrientation.Portrait;
                     break;
-                case Orientation.Landscape:
+                case Orientation.AllButUpsideDown:
                     RequestedOrientation = ScreenOrientation.User;
                     break;
             }
@@ -170,7 +172,7 @@ namespace LORVINOR.Android
             Dependencies.Register<IGeocoder, MapBoxService>(new MapBoxService());
             Dependencies.Register<ISecureStore, XESecureStore>(new XESecureStore());
             Dependencies.Register<IDeviceGPSAvailability, DeviceGPSAvailabilityAndroid>();
-            Dependencies.Register<ICaching, MonkeyCacheCaching>(new MonkeyCacheCaching(DiskCacheDirectory: "com.gymapp.cache"));
+            Dependencies.Register<ICaching, MonkeyCacheCaching>(new MonkeyCacheCaching(applicationId: "com.gymapp.cache"));
             Dependencies.Register<IRemoteConfiguration, FirebaseRemoteConfiguration>(new FirebaseRemoteConfiguration());
             Dependencies.Register<IFirebaseAnalytics, FirebaseAnalyticsAndroid>();
             Dependencies.Register<IAssetUtils, AssetUtils>(new AssetUtils());

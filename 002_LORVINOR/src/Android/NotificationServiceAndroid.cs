@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
@@ -33,6 +34,12 @@ namespace LORVINOR.Android
         public static readonly string WorkerKeyBody = "pf.mobile.notificationbody";
         public static readonly string WorkerKeyNotificationType = "pf.mobile.notificationtype";
         public static readonly string WorkerKeyChannel = "pf.mobile.notificationchannel";
+
+        /// <summary>
+        /// WorkManager does not report when a job will run, so the times of the reminders scheduled
+        /// here are kept by tag.
+        /// </summary>
+        private static readonly Dictionary<string, DateTime> scheduledTimesUTC = new Dictionary<string, DateTime>();
 
         public enum NotificationType
         {
@@ -94,6 +101,7 @@ namespace LORVINOR.Android
                     .Build();
 
                 WorkManager.Instance.Enqueue(workRequest);
+                lock (scheduledTimesUTC) scheduledTimesUTC[notificationTag] = notificationTimeUTC;
                 completionHandler?.Invoke(null);
             }
         }
@@ -101,6 +109,21 @@ namespace LORVINOR.Android
         public override void CancelNotification(string notificationTag)
         {
             WorkManager.Instance.CancelAllWorkByTag(notificationTag);
+            lock (scheduledTimesUTC) scheduledTimesUTC.Remove(notificationTag);
+        }
+
+        /// <summary>
+        /// Whole seconds until the tagged reminder shows; 0 when none was scheduled here or its
+        /// time has passed.
+        /// </summary>
+        public override Task<int> GetScheduleNotificationTimeIn(string notificationTag)
+        {
+            lock (scheduledTimesUTC)
+            {
+                return Task.FromResult(scheduledTimesUTC.TryGetValue(notificationTag, out var timeUTC)
+                    ? Math.Max(0, (int)timeUTC.Subtract(DateTime.UtcNow).TotalSeconds)
+                    : 0);
+            }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using Android.App;
 using Android.OS;
 using AndroidX.Core.Content;
 using LORVINOR.Core;
+using LORVINOR.Core.Salesforce;
 using LORVINOR.Core.Services;
 using LORVINOR.OSDepend.Android.Salesforce;
 using LORVINOR.Utilities;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using LORVINOR.Core;
+using LORVINOR.Forms;
 
 namespace LORVINOR.Android
 {
@@ -13,5 +14,10 @@ namespace LORVINOR.Android
         public void SendKeytagToWatch() { }
         public void SendLogoutToWatch() { }
         public void HandleMessageReceivedFromWatch(Dictionary<string, object> message) { }
+        public void SendKeytagToWatch(string keytag, System.DateTime expirationDate) { }
+        public void SendErrorToWatch(string errorMessage) { }
+        public void HandleAppContextReceivedFromWatch(Dictionary<string, object> appContext) { }
+        public void SendDefaultSettingsToWatch(string text) { }
+        public void SendKeytagAvailability(bool isAvailable) { }
     }
 }

@@ -59,7 +59,7 @@ namespace LORVINOR.Android
         {
             // The position is stored only while the element reports Paused. The stored value is
             // therefore the last second reported during a pause.
-            if (Element is YouTubePlayerWebView youTubePlayerWebView && youTubePlayerWebView.CurrentState == YouTubePlayerState.Paused)
+            if (Element is YouTubePlayerWebView youTubePlayerWebView && youTubePlayerWebView.CurrentState == YouTubePlayerState.Pause)
             {
                 _lastPositionBeforePause = seconds;
             }

@@ -15,7 +15,7 @@ namespace LORVINOR.Core
 
         public static string BuildTag => Secrets.BuildTag;
 
-        public static string UserAgent => "LORVINOR/" + Secrets.BuildTag;
+        public static string UserAgent => "LORVINOR (" + Secrets.BuildTag + ")";
 
         public static string Auth0Domain => FromSettings(nameof(Auth0Domain));
 
@@ -43,6 +43,8 @@ namespace LORVINOR.Core
 
         public static string MapboxApiKey => FromSettings(nameof(MapboxApiKey));
 
+        public static string MapboxApiBaseURL => FromSettings(nameof(MapboxApiBaseURL));
+
         public static string FitbitClientId => FromSettings(nameof(FitbitClientId));
 
         public static string FitbitApiSecret => FromSettings(nameof(FitbitApiSecret));
@@ -54,6 +56,20 @@ namespace LORVINOR.Core
         public static string AppCenterAndroidAppSecret => FromSettings(nameof(AppCenterAndroidAppSecret));
 
         public static string AppCenteriOSAppSecret => FromSettings(nameof(AppCenteriOSAppSecret));
+
+        public static string AndroidPackageName => FromSettings(nameof(AndroidPackageName));
+
+        public static string BranchIOKey => FromSettings(nameof(BranchIOKey));
+
+        public static string MCAppId => FromSettings(nameof(MCAppId));
+
+        public static string MCAccessToken => FromSettings(nameof(MCAccessToken));
+
+        public static string MCSenderId => FromSettings(nameof(MCSenderId));
+
+        public static string MCMID => FromSettings(nameof(MCMID));
+
+        public static string MCServerUrl => FromSettings(nameof(MCServerUrl));
 
         private static string FromSettings(string name)
         {

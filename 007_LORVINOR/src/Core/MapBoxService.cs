@@ -21,9 +21,9 @@ namespace LORVINOR.Core
         static readonly string GeocodeCachePrefix = "LORVINOR.MapBox.Gecode";
         static readonly string CachePrefix = "LORVINOR.MapBox.Style";
 
-        static string geocodeBaseURL = "https://api.mapbox.com/geocoding/v5/mapbox.places/";
+        static string geocodeBaseURL => baseURL + "geocoding/v5/mapbox.places/";
 
-        static string baseURL = "https://api.mapbox.com/";
+        static string baseURL => string.IsNullOrEmpty(Environment.MapboxApiBaseURL) ? "https://api.mapbox.com/" : Environment.MapboxApiBaseURL;
 
         [Obsolete("Not used. Possible can be used for debug or will removed")]
         public static async Task<MapStyle[]> GetAllStyles(string accessToken, string username)

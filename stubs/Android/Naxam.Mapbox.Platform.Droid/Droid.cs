@@ -60,6 +60,11 @@ namespace Naxam.Mapbox.Platform.Droid.Extensions
 			return new Com.Mapbox.Mapboxsdk.Geometry.LatLng (pos.Lat, pos.Long);
 		}
 
+		public static Com.Mapbox.Mapboxsdk.Geometry.LatLngBounds ToLatLngBounds (this Naxam.Mapbox.LatLngBounds bounds)
+		{
+			return Com.Mapbox.Mapboxsdk.Geometry.LatLngBounds.From (bounds.NorthEast.Lat, bounds.NorthEast.Long, bounds.SouthWest.Lat, bounds.SouthWest.Long);
+		}
+
 		/// <summary>The square of half-side radius around the point.</summary>
 		public static RectF ToRectF (this PointF point, float radius)
 		{

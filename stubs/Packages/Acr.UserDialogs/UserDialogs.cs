@@ -12,6 +12,14 @@ namespace Acr.UserDialogs
     public static class UserDialogs
     {
         public static IUserDialogs Instance { get; set; } = new UserDialogsImpl();
+
+        /// <summary>
+        /// The Android head's call (its Init takes the top activity to draw the dialogs on); the
+        /// dialogs here need no activity, so Instance is kept.
+        /// </summary>
+        public static void Init(Func<object> topActivityFactory)
+        {
+        }
     }
 
     public interface IUserDialogs

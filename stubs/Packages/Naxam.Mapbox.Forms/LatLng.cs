@@ -1,4 +1,4 @@
-// Stands in for Naxam.Mapbox's LatLng: a map position, equal to another with the same latitude and longitude.
+// Stands in for Naxam.Mapbox's LatLng (a map position, equal to another with the same latitude and longitude) and LatLngBounds.
 namespace Naxam.Mapbox
 {
     public class LatLng
@@ -23,5 +23,19 @@ namespace Naxam.Mapbox
         public static bool operator ==(LatLng a, LatLng b) => a is null ? b is null : a.Equals(b);
 
         public static bool operator !=(LatLng a, LatLng b) => !(a == b);
+    }
+}
+
+namespace Naxam.Mapbox
+{
+    /// <summary>
+    /// A map area between its south-west and north-east corners; empty until both are set.
+    /// </summary>
+    public struct LatLngBounds
+    {
+        public LatLng SouthWest { get; set; }
+        public LatLng NorthEast { get; set; }
+
+        public bool IsEmpty() => SouthWest == null || NorthEast == null;
     }
 }

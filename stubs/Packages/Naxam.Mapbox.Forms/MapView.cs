@@ -16,11 +16,22 @@ namespace Naxam.Controls.Forms
     {
         public static MapStyle LIGHT { get; } = new MapStyle { UrlString = "mapbox://styles/mapbox/light-v9" };
 
+        public MapStyle()
+        {
+        }
+
+        public MapStyle(string urlString)
+        {
+            UrlString = urlString;
+        }
+
         public string UrlString { get; set; }
     }
 
     public class AnnotationChangedEventArgs : EventArgs
     {
+        public IEnumerable<Annotation> OldAnnotations { get; set; }
+        public IEnumerable<Annotation> NewAnnotations { get; set; }
     }
 
     public class MapView : View
@@ -28,12 +39,20 @@ namespace Naxam.Controls.Forms
         public static readonly BindableProperty AnnotationsProperty = BindableProperty.Create(nameof(Annotations), typeof(IEnumerable<Annotation>), typeof(MapView),
             propertyChanged: (b, o, n) => ((MapView)b).OnAnnotationsReplaced((IEnumerable<Annotation>)o, (IEnumerable<Annotation>)n));
         public static readonly BindableProperty CenterProperty = BindableProperty.Create(nameof(Center), typeof(LatLng), typeof(MapView), null, BindingMode.TwoWay);
-        public static readonly BindableProperty ZoomLevelProperty = BindableProperty.Create(nameof(ZoomLevel), typeof(double), typeof(MapView), 0d);
+        public static readonly BindableProperty ZoomLevelProperty = BindableProperty.Create(nameof(ZoomLevel), typeof(double?), typeof(MapView));
+        public static readonly BindableProperty PitchEnabledProperty = BindableProperty.Create(nameof(PitchEnabled), typeof(bool), typeof(MapView), false);
+        public static readonly BindableProperty PitchProperty = BindableProperty.Create(nameof(Pitch), typeof(double), typeof(MapView), 0d);
+        public static readonly BindableProperty RotateEnabledProperty = BindableProperty.Create(nameof(RotateEnabled), typeof(bool), typeof(MapView), false);
+        public static readonly BindableProperty RotatedDegreeProperty = BindableProperty.Create(nameof(RotatedDegree), typeof(double), typeof(MapView), 0d);
+        public static readonly BindableProperty VisibleBoundsProperty = BindableProperty.Create(nameof(VisibleBounds), typeof(LatLngBounds), typeof(MapView), default(LatLngBounds));
         public static readonly BindableProperty MapStyleProperty = BindableProperty.Create(nameof(MapStyle), typeof(MapStyle), typeof(MapView));
         public static readonly BindableProperty ShowUserLocationProperty = BindableProperty.Create(nameof(ShowUserLocation), typeof(bool), typeof(MapView), false);
         public static readonly BindableProperty InfoWindowTemplateProperty = BindableProperty.Create(nameof(InfoWindowTemplate), typeof(DataTemplate), typeof(MapView));
         public static readonly BindableProperty DidTapOnMarkerCommandProperty = BindableProperty.Create(nameof(DidTapOnMarkerCommand), typeof(ICommand), typeof(MapView));
         public static readonly BindableProperty RegionDidChangeCommandProperty = BindableProperty.Create(nameof(RegionDidChangeCommand), typeof(ICommand), typeof(MapView));
+        public static readonly BindableProperty DidTapOnMapCommandProperty = BindableProperty.Create(nameof(DidTapOnMapCommand), typeof(ICommand), typeof(MapView));
+        public static readonly BindableProperty DidTapOnCalloutViewCommandProperty = BindableProperty.Create(nameof(DidTapOnCalloutViewCommand), typeof(ICommand), typeof(MapView));
+        public static readonly BindableProperty DidFinishLoadingStyleCommandProperty = BindableProperty.Create(nameof(DidFinishLoadingStyleCommand), typeof(ICommand), typeof(MapView));
         public static readonly BindableProperty DidFinishRenderingCommandProperty = BindableProperty.Create(nameof(DidFinishRenderingCommand), typeof(ICommand), typeof(MapView),
             propertyChanged: (b, o, n) => ((MapView)b).FinishRendering());
 
@@ -53,10 +72,41 @@ namespace Naxam.Controls.Forms
             set => SetValue(CenterProperty, value);
         }
 
-        public double ZoomLevel
+        public double? ZoomLevel
         {
-            get => (double)GetValue(ZoomLevelProperty);
+            get => (double?)GetValue(ZoomLevelProperty);
             set => SetValue(ZoomLevelProperty, value);
+        }
+
+        public bool PitchEnabled
+        {
+            get => (bool)GetValue(PitchEnabledProperty);
+            set => SetValue(PitchEnabledProperty, value);
+        }
+
+        public double Pitch
+        {
+            get => (double)GetValue(PitchProperty);
+            set => SetValue(PitchProperty, value);
+        }
+
+        public bool RotateEnabled
+        {
+            get => (bool)GetValue(RotateEnabledProperty);
+            set => SetValue(RotateEnabledProperty, value);
+        }
+
+        public double RotatedDegree
+        {
+            get => (double)GetValue(RotatedDegreeProperty);
+            set => SetValue(RotatedDegreeProperty, value);
+        }
+
+        /// <summary>The area the map is to show; empty leaves the camera to Center and ZoomLevel.</summary>
+        public LatLngBounds VisibleBounds
+        {
+            get => (LatLngBounds)GetValue(VisibleBoundsProperty);
+            set => SetValue(VisibleBoundsProperty, value);
         }
 
         public MapStyle MapStyle
@@ -89,6 +139,24 @@ namespace Naxam.Controls.Forms
             set => SetValue(RegionDidChangeCommandProperty, value);
         }
 
+        public ICommand DidTapOnMapCommand
+        {
+            get => (ICommand)GetValue(DidTapOnMapCommandProperty);
+            set => SetValue(DidTapOnMapCommandProperty, value);
+        }
+
+        public ICommand DidTapOnCalloutViewCommand
+        {
+            get => (ICommand)GetValue(DidTapOnCalloutViewCommandProperty);
+            set => SetValue(DidTapOnCalloutViewCommandProperty, value);
+        }
+
+        public ICommand DidFinishLoadingStyleCommand
+        {
+            get => (ICommand)GetValue(DidFinishLoadingStyleCommandProperty);
+            set => SetValue(DidFinishLoadingStyleCommandProperty, value);
+        }
+
         public ICommand DidFinishRenderingCommand
         {
             get => (ICommand)GetValue(DidFinishRenderingCommandProperty);
@@ -116,12 +184,12 @@ namespace Naxam.Controls.Forms
                 oldCollection.CollectionChanged -= OnAnnotationsCollectionChanged;
             if (newAnnotations is INotifyCollectionChanged newCollection)
                 newCollection.CollectionChanged += OnAnnotationsCollectionChanged;
-            AnnotationsChanged?.Invoke(this, new AnnotationChangedEventArgs());
+            AnnotationsChanged?.Invoke(this, new AnnotationChangedEventArgs { OldAnnotations = oldAnnotations, NewAnnotations = newAnnotations });
         }
 
         void OnAnnotationsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            AnnotationsChanged?.Invoke(this, new AnnotationChangedEventArgs());
+            AnnotationsChanged?.Invoke(this, new AnnotationChangedEventArgs { OldAnnotations = Annotations, NewAnnotations = Annotations });
         }
     }
 }

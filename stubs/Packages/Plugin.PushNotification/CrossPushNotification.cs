@@ -10,6 +10,9 @@ namespace Plugin.PushNotification
     {
         string Token { get; }
 
+        /// <summary>Stores a new token (an empty one clears it); the app sets it, or leaves it null.</summary>
+        Action<string> SaveToken { get; set; }
+
         void RegisterForPushNotifications();
     }
 
@@ -33,6 +36,8 @@ namespace Plugin.PushNotification
 
             /// <summary>Empty until the device has registered.</summary>
             public string Token => File.Exists(TokenPath) ? File.ReadAllText(TokenPath) : string.Empty;
+
+            public Action<string> SaveToken { get; set; }
 
             public void RegisterForPushNotifications()
             {

@@ -281,6 +281,15 @@ namespace Xamarin.Essentials
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(action);
         }
 
+        public static Task InvokeOnMainThreadAsync(Action action)
+        {
+            return InvokeOnMainThreadAsync(() =>
+            {
+                action();
+                return Task.CompletedTask;
+            });
+        }
+
         public static Task InvokeOnMainThreadAsync(Func<Task> funcTask)
         {
             if (IsMainThread)

@@ -16,7 +16,7 @@ namespace LORVINOR.Android.Notifications
         /// Null data is ignored; every opened message is tracked, but only Marketing Cloud messages
         /// trigger in-app navigation.
         /// </summary>
-        public void OnAction(NotificationResponse response)
+        public override void OnAction(NotificationResponse response)
         {
             if (response?.Data == null)
             {

@@ -2,7 +2,6 @@ using Android;
 using Auth0.OidcClient;
 using LORVINOR.Core;
 using LORVINOR.Models.DTO.Auth;
-using LORVINOR.Models.Task;
 using LORVINOR.OSDepend.Android;
 using LORVINOR.Utilities;
 using System;

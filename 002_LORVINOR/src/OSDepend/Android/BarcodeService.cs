@@ -48,7 +48,7 @@ namespace LORVINOR.OSDepend.Android
             // JPEG keeps no alpha, so transparent areas are flattened.
             mergeBitMap.Compress(Bitmap.CompressFormat.Jpeg, 100, stream);
             stream.Position = 0;
-            return stream.ToByteArray();
+            return stream.ToArray();
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using Android.OS;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace LORVINOR.OSDepend.Android
@@ -14,5 +15,14 @@ namespace LORVINOR.OSDepend.Android
                 ? "null"
                 : string.Join(", ",
                     bundle?.KeySet().Select(key => string.Format("\"{0}\" + \"{1} \"", key, bundle.Get(key))));
+
+        /// <summary>
+        /// For logging only, each entry rendered as for a bundle.
+        /// </summary>
+        public static string AsPrintableString(this IDictionary<string, string> dictionary) =>
+            dictionary == null
+                ? "null"
+                : string.Join(", ",
+                    dictionary.Select(entry => string.Format("\"{0}\" + \"{1} \"", entry.Key, entry.Value)));
     }
 }

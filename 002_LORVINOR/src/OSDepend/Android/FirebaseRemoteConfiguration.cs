@@ -4,6 +4,7 @@ using Firebase.Analytics;
 using Firebase.RemoteConfig;
 using Plugin.CurrentActivity;
 using LORVINOR.Core;
+using LORVINOR.Core.Interfaces;
 using LORVINOR.Utilities;
 using System.Threading.Tasks;
 

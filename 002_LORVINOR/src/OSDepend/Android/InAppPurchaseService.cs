@@ -2,6 +2,9 @@ using Android.App;
 using Android.BillingClient.Api;
 using Java.Lang;
 using LORVINOR.Core;
+using LORVINOR.Core.Extensions;
+using LORVINOR.Core.Interfaces;
+using LORVINOR.Core.Purchase;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using LORVINOR.Utilities;
 using System;
@@ -223,7 +226,7 @@ namespace LORVINOR.OSDepend.Android
                 {
                     var subscription = new BffGoogleSubscription
                     {
-                        VendorType = BffGoogleSubscriptionVendorType.GooglePlay,
+                        VendorType = BffGoogleSubscriptionVendorType.GOOGLE,
                         PackageName = found.PackageName,
                         PurchaseToken = found.PurchaseToken,
                         SubscriptionId = found.Sku
@@ -335,7 +338,7 @@ namespace LORVINOR.OSDepend.Android
                 {
                     var subscription = new BffGoogleSubscription
                     {
-                        VendorType = BffGoogleSubscriptionVendorType.GooglePlay,
+                        VendorType = BffGoogleSubscriptionVendorType.GOOGLE,
                         PackageName = found.PackageName,
                         PurchaseToken = found.PurchaseToken,
                         SubscriptionId = found.Sku
@@ -432,6 +435,19 @@ namespace LORVINOR.OSDepend.Android
             Analytics.Current.TrackEvent(Analytics.EventKeys.CountryCode, analyticProperties);
             return code;
         }
+
+        /// <summary>
+        /// This billing client reports no store country, so the default locale's country stands for it.
+        /// </summary>
+        public string GetStoreCountryCode()
+        {
+            return Java.Util.Locale.Default.Country;
+        }
+
+        public void Shutdown()
+        {
+            Disconnect();
+        }
     }
 
     /// <summary>
@@ -441,7 +457,7 @@ namespace LORVINOR.OSDepend.Android
     {
         public PurchaseGoogle(Purchase purchase)
         {
-            VendorType = BffGoogleSubscriptionVendorType.GooglePlay;
+            VendorType = BffGoogleSubscriptionVendorType.GOOGLE;
             PackageName = purchase.PackageName;
             PurchaseToken = purchase.PurchaseToken;
             SubscriptionId = purchase.Sku;

@@ -7,6 +7,14 @@ namespace LORVINOR.OSDepend.Android
 {
     public class LocalizeAndroid : ILocalize
     {
+        /// <summary>
+        /// The device's locale as a .NET culture name, e.g. "en-US".
+        /// </summary>
+        public string GetDeviceLocale()
+        {
+            return Java.Util.Locale.Default.ToString().Replace("_", "-");
+        }
+
         public CultureInfo GetCurrentCultureInfo()
         {
             try

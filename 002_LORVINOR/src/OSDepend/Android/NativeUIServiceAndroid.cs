@@ -16,7 +16,7 @@ using Plugin.CurrentActivity;
 using LORVINOR.Android;
 using LORVINOR.Core;
 using LORVINOR.Forms;
-using LORVINOR.Models.Configuration;
+using Settings = Android.Provider.Settings;
 using LORVINOR.OSDepend.Android;
 using LORVINOR.Utilities;
 using Xamarin.Essentials;

@@ -9,6 +9,11 @@ namespace LORVINOR.Core.Interfaces
         LocalStorage,
         Store,
         Locale,
-        Undetermined
+        Undetermined,
+        // The sources the Android head's store service reports: the SIM card's country, the default
+        // locale's, or none.
+        SIM,
+        Default,
+        Error
     }
 }

@@ -51,7 +51,11 @@ namespace LORVINOR.Core.Purchase
         RestorePurchaseError,
         PurchasedSuccess = SuccessCompleted,
         RequestSucceeded = SuccessCompleted,
-        RestoredSuccess = Restored
+        RestoredSuccess = Restored,
+        Success = SuccessCompleted,
+        Completed = SuccessCompleted,
+        NotAvailable = ServiceError,
+        RestorationFailure = Failed
     }
 
     /// <summary>

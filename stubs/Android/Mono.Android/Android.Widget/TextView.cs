@@ -19,6 +19,7 @@ namespace Android.Widget
 
 		public string Text { get; set; }
 		public Android.Views.GravityFlags Gravity { get; set; }
+		public Android.Graphics.Typeface Typeface { get; set; }
 
 		public virtual void SetShadowLayer (float radius, float dx, float dy, Android.Graphics.Color color)
 		{

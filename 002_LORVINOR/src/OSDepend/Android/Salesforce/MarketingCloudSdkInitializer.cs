@@ -6,6 +6,7 @@ using Com.Salesforce.Marketingcloud.Registration;
 using Newtonsoft.Json.Linq;
 using NotificationManager = Com.Salesforce.Marketingcloud.Notifications.NotificationManager;
 using LORVINOR.Core;
+using LORVINOR.Core.Salesforce;
 using LORVINOR.OSDepend.Salesforce;
 using LORVINOR.Utilities;
 using System;
@@ -409,6 +410,51 @@ namespace LORVINOR.OSDepend.Android.Salesforce
 
         public void Shutdown()
         {
+        }
+
+        /// <summary>
+        /// Shutdown leaves the SDK running, so there is nothing to start again.
+        /// </summary>
+        public void Restart()
+        {
+        }
+
+        /// <summary>
+        /// Like RegisterClient, keeping the contact key already registered.
+        /// </summary>
+        public bool UpdateClientAttributes(Dictionary<string, string> attributes, List<string> tags)
+        {
+            IRegistrationManagerEditor editor = marketingCloudSdk.RegistrationManager.Edit();
+
+            if (attributes != null)
+            {
+                foreach (var attr in attributes)
+                {
+                    editor.SetAttribute(attr.Key, attr.Value);
+                }
+            }
+
+            if (tags != null)
+            {
+                foreach (var tag in tags)
+                {
+                    editor.AddTag(tag);
+                }
+            }
+
+            return editor.Commit();
+        }
+
+        /// <summary>
+        /// Returns when the inbox refresh in progress, if any, has finished, or after the timeout.
+        /// </summary>
+        public async Task WaitRefreshInboxMessagesComplete(TimeSpan timeout)
+        {
+            var refresh = taskRefreshInboxMessages;
+            if (refresh != null && !refresh.IsCompleted)
+            {
+                await Task.WhenAny(refresh, Task.Delay(timeout));
+            }
         }
 
         protected override void NativeShowInAppMessage(string messageId)

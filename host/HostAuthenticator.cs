@@ -1,0 +1,98 @@
+// Stands in for AuthenticatorAndroidAuth0 (002_LORVINOR/src/OSDepend/Android/AuthenticatorAndroidAuth0.cs): the
+// universal login through IdentityModel.OidcClient against Environment's sign-in domain, shown in the host's browser
+// (HostBrowser) where the phone opens a Chrome custom tab. The client-credential token is AbstractAuth0Authenticator's.
+using System;
+using System.Threading.Tasks;
+using IdentityModel.Client;
+using IdentityModel.OidcClient;
+using IdentityModel.OidcClient.Browser;
+using LORVINOR.Core;
+using LORVINOR.Models.DTO.Auth;
+using LORVINOR.OSDepend;
+using LORVINOR.Utilities;
+using Xamarin.Forms;
+
+namespace LORVINOR.Host
+{
+    public class HostAuthenticator : AbstractAuth0Authenticator
+    {
+        private readonly IBrowser browser;
+
+        private OnLoginCompleted onLoginCompleted;
+        private OnBrowserDisplayed onBrowserDisplayed;
+
+        /// <summary>
+        /// browser: where the sign-in page opens; without one, each sign-in opens a new HostBrowser.
+        /// </summary>
+        public HostAuthenticator(IBrowser browser = null)
+        {
+            this.browser = browser;
+        }
+
+        /// <summary>
+        /// The host's browser follows the redirect to the app itself and ends the sign-in with it, so a callback
+        /// link has nothing left to hand on (on the phone, ActivityMediator hands it to the waiting tab).
+        /// </summary>
+        public override void ProcessOAuthURLCallback(string callbackURI)
+        {
+            Logger.Current.Debug("HostAuthenticator callback: " + callbackURI);
+        }
+
+        /// <summary>
+        /// Returns at once; the outcome arrives through onLoginCompleted, as on the phone.
+        /// </summary>
+        public override Task LaunchOAuth(Page fromPage, OnBrowserDisplayed onBrowserDisplayed, OnLoginCompleted onLoginCompleted)
+        {
+            var tab = browser ?? new HostBrowser();
+            var domain = LORVINOR.Core.Environment.Auth0Domain;
+            var authenticator = new OidcClient(new OidcClientOptions
+            {
+                Authority = domain.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? domain : "https://" + domain,
+                ClientId = LORVINOR.Core.Environment.Auth0AuthorizationFlowClientId,
+                RedirectUri = LORVINOR.Core.Environment.Auth0LoginRedirectUrl,
+                Browser = tab,
+                Scope = AbstractAuth0Authenticator.Auth0ClientScope,
+                LoadProfile = false
+            });
+            this.onLoginCompleted = onLoginCompleted;
+            this.onBrowserDisplayed = onBrowserDisplayed;
+            if (tab is HostBrowser hostBrowser)
+                hostBrowser.OnBrowserDisplayed += HostBrowser_OnBrowserDisplayed;
+
+            try
+            {
+                // The audience parameter makes the sign-in service issue an access token for that API.
+                var request = new LoginRequest { FrontChannelExtraParameters = new Parameters { { "audience", LORVINOR.Core.Environment.Auth0Audience } } };
+                _ = authenticator.LoginAsync(request).ContinueWith(loginResult =>
+                {
+                    if (!loginResult.IsFaulted)
+                    {
+                        var authenticationIDPResponse = new AuthenticationIDPResponse(AuthenticationIDPResponse.FormatAuthResponse(loginResult.Result));
+
+                        this.onLoginCompleted?.Invoke(!loginResult.Result.IsError, authenticationIDPResponse);
+                    }
+                    else
+                    {
+                        Logger.Current.Error(loginResult.Exception);
+                        Analytics.Current.TrackException(loginResult.Exception);
+                        this.onLoginCompleted?.Invoke(false, null);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Logger.Current.Error(ex);
+                Analytics.Current.TrackException(ex);
+                this.onLoginCompleted?.Invoke(false, null);
+            }
+
+            return Task.CompletedTask;
+        }
+
+        private void HostBrowser_OnBrowserDisplayed(object sender, EventArgs e)
+        {
+            onBrowserDisplayed?.Invoke();
+            ((HostBrowser)sender).OnBrowserDisplayed -= HostBrowser_OnBrowserDisplayed;
+        }
+    }
+}
