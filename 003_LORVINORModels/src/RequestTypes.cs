@@ -18,9 +18,6 @@ namespace LORVINOR.Models
         /// request type that was not given.
         /// </summary>
         Other, // this is the catch-all
-        Unknown,
-        CoolIdeasForTheApp = CoolIdeasForApp,
-        ProblemWithMyProfile = ProblemWithProfile,
-        ProblemWithMyDashboard = ProblemWithDashboard
+        Unknown
     }
 }

@@ -97,6 +97,7 @@ namespace LORVINOR.Forms
             Dependencies.Register<IKeytagScreenExpirationService, KeytagScreenExpirationService>(new KeytagScreenExpirationService(Dependencies.StateMachine));
             Dependencies.Register<IBffRemoteXamlService, BffRemoteXamlService>();
             Dependencies.Register<IActivityResourceService, Forms.ActivityResourceService>();
+            Dependencies.Register<IInClubJoinHelper, InClubJoinHelper>();
             // The handlers are subscribed before Start so that the first state change is not
             // missed.
             Dependencies.StateMachine.StateChangeEvent += HandleStateChange;
@@ -112,8 +113,6 @@ namespace LORVINOR.Forms
             Dependencies.Register<IMembershipUpgradeHandler, MembershipUpgradeHandler>(new MembershipUpgradeHandler(Dependencies.GALDALINServices, Dependencies.FeatureAvailability, Dependencies.UserManager));
             Dependencies.NotificationService.TrackPermissionStatus("AppStarted");
             Analytics.Current.TrackMarketingCloudError(Dependencies.AppInboxService.InitStatus);
-            Dependencies.Register<IInClubJoinHelper, InClubJoinHelper>();
-
             Xamarin.Forms.PlatformConfiguration.iOSSpecific.Application.SetHandleControlUpdatesOnMainThread(On<iOS>(), true);
         }
 

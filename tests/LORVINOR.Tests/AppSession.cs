@@ -37,6 +37,8 @@ namespace LORVINOR.Tests
             System.Environment.SetEnvironmentVariable("LORVINOR_DATA_DIR", DataDir);
             Host = Program.Start();
             Screen = Host.Run("wait");
+            for (var i = 0; i < 10 && Screen.StartsWith("== XamarinSplashPage"); i++)
+                Screen = Host.Run("wait");
         }
 
         public string DataDir { get; }
@@ -55,10 +57,34 @@ namespace LORVINOR.Tests
         public int Number(string text)
         {
             var line = Screen.Split('\n').FirstOrDefault(l => l.Contains(text));
-            Assert.True(line != null, $"'{text}' is not on the screen:\n{Screen}");
+            Assert.True(line != null, $"'{text}' is not on the screen:\n{Screen}\n{string.Join("\n", Host.MainThread.Errors)}");
             var start = line.IndexOf('[');
             var parts = line.Substring(start + 1).Split(' ', ':');
             return int.Parse(parts[1]);
+        }
+
+        /// <summary>Signs in from the sign-in page through the guided login, as a member would.</summary>
+        public string SignIn(string email, string password)
+        {
+            Run($"tap {Number("Sign in]")}");
+            if (Screen.StartsWith("== User Migration"))
+                Run("wait");
+            if (Screen.Contains("I'm not an existing app user."))
+                Run($"tap {Number("I'm not an existing app user.")}");
+            Run($"tap {Number("Sign in]")}");
+            Run($"type {Number("[entry 1")} {email}");
+            Run($"tap {Number("Next]")}");
+            Run($"type {Number("[entry 4")} {password}");
+            Run($"tap {Number("Sign in]")}");
+            return WaitFor("== DashboardPage", "== LoginSelectionPage", "== IntroEditProfilePage");
+        }
+
+        /// <summary>Lets the app work (`wait`) until the screen starts with one of the titles, or ten waits have passed.</summary>
+        public string WaitFor(params string[] titles)
+        {
+            for (var i = 0; i < 10 && !titles.Any(Screen.StartsWith); i++)
+                Run("wait");
+            return Screen;
         }
 
         public void Dispose() => Host.Quit();
