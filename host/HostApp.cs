@@ -55,6 +55,13 @@ namespace LORVINOR.Host
                 Device.SetFlags(new[] { "Shapes_Experimental", "Brush_Experimental" });
                 HostForms.Init(host.MainThread);
                 host.App = createApp();
+                // As the phone's platform on each new main page (SetPage): a fresh modal stack; modals over the old page go with it.
+                host.App.NavigationProxy.Inner = new PlatformNavigation();
+                host.App.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == nameof(Application.MainPage))
+                        host.App.NavigationProxy.Inner = new PlatformNavigation();
+                };
                 host.Screen = new Screen(host.App);
                 host.MainThread.AfterWork = host.FollowPages;
                 host.App.SendStart();
@@ -193,6 +200,36 @@ namespace LORVINOR.Host
                     page.SendAppearing();
                 }
             }
+        }
+
+        /// <summary>The modal pages over one main page, as the phone's platform keeps them (its navigation model).</summary>
+        class PlatformNavigation : INavigation
+        {
+            readonly List<Page> modals = new List<Page>();
+
+            public IReadOnlyList<Page> ModalStack => modals.ToList();
+            public IReadOnlyList<Page> NavigationStack => new List<Page>();
+            public Task PushModalAsync(Page modal) => PushModalAsync(modal, true);
+            public Task PushModalAsync(Page modal, bool animated)
+            {
+                modals.Add(modal);
+                return Task.CompletedTask;
+            }
+            public Task<Page> PopModalAsync() => PopModalAsync(true);
+            public Task<Page> PopModalAsync(bool animated)
+            {
+                var modal = modals.Last();
+                modals.Remove(modal);
+                return Task.FromResult(modal);
+            }
+            public Task PushAsync(Page page) => throw new InvalidOperationException("PushAsync is not supported globally, please use a NavigationPage.");
+            public Task PushAsync(Page page, bool animated) => PushAsync(page);
+            public Task<Page> PopAsync() => throw new InvalidOperationException("PopAsync is not supported globally, please use a NavigationPage.");
+            public Task<Page> PopAsync(bool animated) => PopAsync();
+            public Task PopToRootAsync() => throw new InvalidOperationException("PopToRootAsync is not supported globally, please use a NavigationPage.");
+            public Task PopToRootAsync(bool animated) => PopToRootAsync();
+            public void InsertPageBefore(Page page, Page before) => throw new InvalidOperationException("InsertPageBefore is not supported globally, please use a NavigationPage.");
+            public void RemovePage(Page page) => throw new InvalidOperationException("RemovePage is not supported globally, please use a NavigationPage.");
         }
 
         /// <summary>The console: reads commands (typed, or piped from a file) and prints the screen after each.</summary>

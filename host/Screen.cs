@@ -40,12 +40,14 @@ namespace LORVINOR.Host
             public string Text;
             public List<(string Text, Action Answer)> Answers = new List<(string, Action)>();
             public Action Cancel;
+            public Picker Picker;
         }
 
         readonly Application app;
         readonly List<object> dialogs = new List<object>();
         readonly ConditionalWeakTable<ITabBarController, StrongBox<bool>> tabBars = new ConditionalWeakTable<ITabBarController, StrongBox<bool>>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<Picker, object> pickers = new ConditionalWeakTable<Picker, object>();
         StringBuilder text;
         List<Target> targets;
         bool numbering;
@@ -148,8 +150,17 @@ namespace LORVINOR.Host
             }
             var shown = Dialogs();
             var top = shown.LastOrDefault(d => !IsToast(d));
-            numbering = top == null;
+            var overlay = HostNativeUIService.Overlay;
+            numbering = top == null && overlay == null;
             RenderPages();
+            if (overlay != null)
+            {
+                // The native overlay dialog above every page (NativeUIService.ShowGlobalOverlay).
+                numbering = top == null;
+                Line($"-- overlay: {overlay.Title ?? overlay.GetType().Name} --");
+                Walk(overlay);
+                Line("--");
+            }
             foreach (var dialog in shown)
             {
                 numbering = dialog == top;
@@ -215,6 +226,16 @@ namespace LORVINOR.Host
                     Line(forms.Message);
                 if (forms.Kind == "prompt")
                     Add("entry", $"{forms.Placeholder} = {forms.Text}", type: t => forms.Text = t);
+                if (forms.Picker != null)
+                    Add("picker", $"{forms.Title} ({string.Join(" | ", forms.Picker.Items)})", pick: choice =>
+                    {
+                        var index = Choice(forms.Picker.Items, choice);
+                        Close(forms, () =>
+                        {
+                            FromUser(forms.Picker, Picker.SelectedIndexProperty, index);
+                            forms.Cancel();
+                        });
+                    });
                 foreach (var answer in forms.Answers)
                     Add("button", answer.Text, tap: () => Close(forms, answer.Answer));
             }
@@ -231,6 +252,15 @@ namespace LORVINOR.Host
                 }
             }
             Line("--");
+        }
+
+        bool OpenPicker(Picker picker)
+        {
+            FromUser(picker, VisualElement.IsFocusedProperty, true);
+            var dialog = new FormsDialog { Kind = "picker", Title = picker.Title, Picker = picker, Cancel = () => FromUser(picker, VisualElement.IsFocusedProperty, false) };
+            dialog.Answers.Add(("Cancel", dialog.Cancel));
+            Show(dialog);
+            return true;
         }
 
         void Close(FormsDialog dialog, Action answer)
@@ -270,6 +300,12 @@ namespace LORVINOR.Host
 
         void Walk(Element element)
         {
+            if (element is Picker shown && !pickers.TryGetValue(shown, out _))
+            {
+                // As the phone's picker renderer: a picker given the focus (even one kept hidden behind a field) opens its list.
+                pickers.Add(shown, null);
+                shown.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenPicker(shown);
+            }
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
             var enabled = !(element is VisualElement v) || v.IsEnabled;
@@ -280,6 +316,10 @@ namespace LORVINOR.Host
                     return;
                 case WebView web:
                     Add("web", (web.Source as UrlWebViewSource)?.Url ?? "(page)", go: url => Navigate(web, url));
+                    return;
+                case ZXing.Net.Mobile.Forms.ZXingScannerView camera:
+                    // The camera: `type N text` holds a keytag (a CODE 128 barcode of that text) in front of it.
+                    Add("camera", camera.IsScanning ? "scanning" : "off", type: t => camera.RaiseScanResult(new ZXing.Result(t, null, null, ZXing.BarcodeFormat.CODE_128)), enabled: enabled);
                     return;
                 case Entry entry:
                     Add("entry", $"{entry.Placeholder} = {(entry.IsPassword ? new string('*', (entry.Text ?? "").Length) : entry.Text)}", type: t => Type(entry, t), enabled: enabled && !entry.IsReadOnly);
@@ -648,6 +688,8 @@ namespace LORVINOR.Host
                     pending.Answer(pending.Buttons.Count - 1);
                 return true;
             }
+            if (HostNativeUIService.Overlay != null)
+                return true; // the overlay dialog is not cancelable: back does nothing
             var main = app.MainPage;
             if (main == null)
                 return false;
