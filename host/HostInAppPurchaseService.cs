@@ -1,9 +1,10 @@
 // Stands in for InAppPurchaseService (002_LORVINOR/src/OSDepend/Android/InAppPurchaseService.cs, Google Play Billing):
-// this machine has no store, so billing never connects: no product is found, nothing is owned, and a purchase or a
-// restore answers Failed, as the phone's service does when the store gives no product. The member stays unpaid;
-// only a test's own call to SetPaid makes it answer paid.
+// the store lists the products settings.json names (Device.StoreProducts, as the store's console would), but nothing
+// is owned and no payment goes through: a purchase or a restore answers Failed, as the phone's service does when the
+// billing flow ends without a purchase. The member stays unpaid; only a test's own call to SetPaid makes it answer paid.
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Threading.Tasks;
 using LORVINOR.Core.Purchase;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
@@ -33,9 +34,12 @@ namespace LORVINOR.Host
             return Task.CompletedTask;
         }
 
-        public Task<bool> CheckProductAsync(string productId) => Task.FromResult(false);
+        public Task<bool> CheckProductAsync(string productId) => Task.FromResult(Product(productId) != null);
 
-        public Task<ProductModel> GetProductInfo(string productId) => Task.FromResult<ProductModel>(null);
+        public Task<ProductModel> GetProductInfo(string productId) => Task.FromResult(Product(productId));
+
+        static ProductModel Product(string productId) =>
+            HostServices.Device?["StoreProducts"]?.ToObject<ProductModel[]>()?.FirstOrDefault(p => p.ProductIdentifier == productId);
 
         /// <summary>The store's country; here this machine's region.</summary>
         public string GetStoreCountryCode() => RegionInfo.CurrentRegion.TwoLetterISORegionName;

@@ -40,14 +40,14 @@ namespace LORVINOR.Host
             public string Text;
             public List<(string Text, Action Answer)> Answers = new List<(string, Action)>();
             public Action Cancel;
-            public Picker Picker;
+            public (string Kind, string Label, Action<string> Set) Choice;
         }
 
         readonly Application app;
         readonly List<object> dialogs = new List<object>();
         readonly ConditionalWeakTable<ITabBarController, StrongBox<bool>> tabBars = new ConditionalWeakTable<ITabBarController, StrongBox<bool>>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
-        readonly ConditionalWeakTable<Picker, object> pickers = new ConditionalWeakTable<Picker, object>();
+        readonly ConditionalWeakTable<VisualElement, object> pickers = new ConditionalWeakTable<VisualElement, object>();
         StringBuilder text;
         List<Target> targets;
         bool numbering;
@@ -226,16 +226,8 @@ namespace LORVINOR.Host
                     Line(forms.Message);
                 if (forms.Kind == "prompt")
                     Add("entry", $"{forms.Placeholder} = {forms.Text}", type: t => forms.Text = t);
-                if (forms.Picker != null)
-                    Add("picker", $"{forms.Title} ({string.Join(" | ", forms.Picker.Items)})", pick: choice =>
-                    {
-                        var index = Choice(forms.Picker.Items, choice);
-                        Close(forms, () =>
-                        {
-                            FromUser(forms.Picker, Picker.SelectedIndexProperty, index);
-                            forms.Cancel();
-                        });
-                    });
+                if (forms.Choice.Set != null)
+                    Add(forms.Choice.Kind, forms.Choice.Label, pick: choice => forms.Choice.Set(choice));
                 foreach (var answer in forms.Answers)
                     Add("button", answer.Text, tap: () => Close(forms, answer.Answer));
             }
@@ -254,10 +246,29 @@ namespace LORVINOR.Host
             Line("--");
         }
 
-        bool OpenPicker(Picker picker)
+        /// <summary>The list (or calendar, or clock) a focused picker opens; picking sets its value and closes it.</summary>
+        bool OpenPicker(VisualElement input)
         {
-            FromUser(picker, VisualElement.IsFocusedProperty, true);
-            var dialog = new FormsDialog { Kind = "picker", Title = picker.Title, Picker = picker, Cancel = () => FromUser(picker, VisualElement.IsFocusedProperty, false) };
+            FromUser(input, VisualElement.IsFocusedProperty, true);
+            var dialog = new FormsDialog { Kind = "picker", Cancel = () => FromUser(input, VisualElement.IsFocusedProperty, false) };
+            void Set(BindableProperty property, object value) => Close(dialog, () =>
+            {
+                FromUser(input, property, value);
+                dialog.Cancel();
+            });
+            switch (input)
+            {
+                case Picker picker:
+                    dialog.Title = picker.Title;
+                    dialog.Choice = ("picker", $"{picker.Title} ({string.Join(" | ", picker.Items)})", choice => Set(Picker.SelectedIndexProperty, Choice(picker.Items, choice)));
+                    break;
+                case DatePicker date:
+                    dialog.Choice = ("date", $"{date.Date.ToString(date.Format)} ({date.MinimumDate:yyyy-MM-dd} to {date.MaximumDate:yyyy-MM-dd})", choice => Set(DatePicker.DateProperty, DateTime.Parse(choice).Date));
+                    break;
+                case TimePicker time:
+                    dialog.Choice = ("time", DateTime.Today.Add(time.Time).ToString(time.Format), choice => Set(TimePicker.TimeProperty, TimeSpan.Parse(choice)));
+                    break;
+            }
             dialog.Answers.Add(("Cancel", dialog.Cancel));
             Show(dialog);
             return true;
@@ -300,9 +311,9 @@ namespace LORVINOR.Host
 
         void Walk(Element element)
         {
-            if (element is Picker shown && !pickers.TryGetValue(shown, out _))
+            if ((element is Picker || element is DatePicker || element is TimePicker) && element is VisualElement shown && !pickers.TryGetValue(shown, out _))
             {
-                // As the phone's picker renderer: a picker given the focus (even one kept hidden behind a field) opens its list.
+                // As the phone's picker renderers: a picker given the focus (even one kept hidden behind a field) opens its dialog.
                 pickers.Add(shown, null);
                 shown.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenPicker(shown);
             }

@@ -763,11 +763,15 @@ public static partial class MobileApi
             lock (store)
             {
                 var me = Caller(ctx);
-                if (me.Details.User.MemberDetails?.Address?.ZipCode == null)
-                    return Auth.Json(new BffDigitalMembershipCreatedResponse { MemberStatus = BffDigitalMembershipCreatedResponseMemberStatus.PERSONAL_INFO_REQUIRED, SubscriptionStatus = BffDigitalMembershipCreatedResponseSubscriptionStatus.PENDING_PAYMENT });
                 me.Details.Memberships ??= new ObservableCollection<BffMembership>();
                 if (me.Details.Memberships.Count == 0)
                     me.Details.Memberships.Add(new BffMembership { GaldalinMembershipId = "m-d" + me.Id.Substring(2), DigitalExperience = DigitalExperience.Digital_Only, ValidatedMembership = true, IsActive = true });
+                // Without the member's address the membership waits for it: UpdateAccount makes it active.
+                if (me.Details.User.MemberDetails?.Address?.ZipCode == null)
+                {
+                    me.Details.MemberStatus = BffUserDetailsMemberStatus.PERSONAL_INFO_REQUIRED;
+                    return Auth.Json(new BffDigitalMembershipCreatedResponse { MemberStatus = BffDigitalMembershipCreatedResponseMemberStatus.PERSONAL_INFO_REQUIRED, SubscriptionStatus = BffDigitalMembershipCreatedResponseSubscriptionStatus.PENDING_PAYMENT });
+                }
                 me.Details.MemberStatus = BffUserDetailsMemberStatus.ACTIVE;
                 return Auth.Json(new BffDigitalMembershipCreatedResponse { MemberStatus = BffDigitalMembershipCreatedResponseMemberStatus.ACTIVE, SubscriptionStatus = BffDigitalMembershipCreatedResponseSubscriptionStatus.ACTIVE });
             }
