@@ -73,22 +73,29 @@ namespace LORVINOR.Host
             result.TrySetResult(answer);
         }
 
-        /// <summary>Follows redirects until the page to show, or the app's redirect URL (which ends the browser step).</summary>
-        async Task Load(HttpRequestMessage request)
+        /// <summary>Whether the browser goes no further than this address: the app's redirect URL ends the browser step.</summary>
+        protected virtual bool Leaves(string url)
+        {
+            if (!url.StartsWith(endUrl, StringComparison.OrdinalIgnoreCase))
+                return false;
+            Finish(new BrowserResult { ResultType = BrowserResultType.Success, Response = url });
+            return true;
+        }
+
+        /// <summary>Follows redirects until the page to show, or an address the browser leaves at (see Leaves).</summary>
+        protected async Task Load(HttpRequestMessage request)
         {
             try
             {
                 for (int hops = 0; hops < 10; hops++)
                 {
                     var response = await http.SendAsync(request);
-                    var location = response.Headers.Location == null ? null : new Uri(request.RequestUri, response.Headers.Location).ToString();
+                    var target = response.Headers.Location;
+                    var location = target == null ? null : target.IsAbsoluteUri ? target.OriginalString : new Uri(request.RequestUri, target).ToString();
                     if (location != null && (int)response.StatusCode >= 300 && (int)response.StatusCode < 400)
                     {
-                        if (location.StartsWith(endUrl, StringComparison.OrdinalIgnoreCase))
-                        {
-                            Finish(new BrowserResult { ResultType = BrowserResultType.Success, Response = location });
+                        if (Leaves(location))
                             return;
-                        }
                         request = new HttpRequestMessage(HttpMethod.Get, location);
                         continue;
                     }
@@ -107,7 +114,7 @@ namespace LORVINOR.Host
             }
         }
 
-        void ShowPage(string html, string status)
+        protected void ShowPage(string html, string status)
         {
             Lines.Clear();
             Fields.Clear();

@@ -48,6 +48,7 @@ namespace LORVINOR.Host
         readonly ConditionalWeakTable<ITabBarController, StrongBox<bool>> tabBars = new ConditionalWeakTable<ITabBarController, StrongBox<bool>>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
         readonly ConditionalWeakTable<VisualElement, object> pickers = new ConditionalWeakTable<VisualElement, object>();
+        readonly ConditionalWeakTable<FormsWebView, HostWebView> webViews = new ConditionalWeakTable<FormsWebView, HostWebView>();
         StringBuilder text;
         List<Target> targets;
         bool numbering;
@@ -323,7 +324,15 @@ namespace LORVINOR.Host
             switch (element)
             {
                 case FormsWebView web:
-                    Add("web", web.CurrentUrl ?? "(page)", go: url => web.HandleNavigationStartRequest(url));
+                    if (!webViews.TryGetValue(web, out var page))
+                        webViews.Add(web, page = new HostWebView(web));
+                    Add("web", Uri.TryCreate(web.CurrentUrl, UriKind.Absolute, out var address) ? address.GetLeftPart(UriPartial.Path) : web.CurrentUrl ?? "(page)", go: page.Go);
+                    foreach (var line in page.Lines)
+                        Line(line);
+                    foreach (var field in page.VisibleFields)
+                        Add("entry", $"{field.Label} = {field.Value}", type: t => field.Value = t);
+                    if (!string.IsNullOrEmpty(page.SubmitText))
+                        Add("button", page.SubmitText, tap: page.Submit);
                     return;
                 case WebView web:
                     Add("web", (web.Source as UrlWebViewSource)?.Url ?? "(page)", go: url => Navigate(web, url));

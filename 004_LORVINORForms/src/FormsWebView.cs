@@ -99,7 +99,11 @@ namespace LORVINOR.Forms
             IsDisposed = true;
         }
 
-        void OnSourceChanged()
+        /// <summary>
+        /// The page loads once the view is built and shown (as the platform's web view loads it), not while the
+        /// source is being set.
+        /// </summary>
+        void OnSourceChanged() => Device.BeginInvokeOnMainThread(() =>
         {
             if (IsDisposed || string.IsNullOrEmpty(Source))
                 return;
@@ -111,6 +115,6 @@ namespace LORVINOR.Forms
             CurrentUrl = null;
             OnNavigationCompleted?.Invoke(this, string.Empty);
             OnContentLoaded?.Invoke(this, string.Empty);
-        }
+        });
     }
 }

@@ -9,10 +9,11 @@ namespace LORVINOR.Forms
     {
         public OfferDetailPage(OfferDetailViewModel viewModel)
         {
-            // Set before InitializeComponent so the XAML bindings see the view model as soon as
-            // they are created.
-            this.BindingContext = viewModel;
             InitializeComponent();
+            // The amenities' item template is built in code (AmenityItemTemplate); it is in place
+            // before the view model reaches the XAML bindings that fill the amenities.
+            Amenities.ItemTemplate = new DataTemplate(new AmenityItemTemplate().LoadDataTemplate);
+            this.BindingContext = viewModel;
         }
     }
 }

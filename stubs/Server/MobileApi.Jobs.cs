@@ -695,8 +695,8 @@ public static partial class MobileApi
             var club = store.FindClub(clubId ?? offer.ClubIds.FirstOrDefault())?.Club;
             var fees = offer.Offer.Fees?.Standard;
             var html = $"<html><body><h1>Join {Html(club?.Name)}</h1><p>{Html(offer.Offer.Content?.Title ?? offer.Offer.Details?.Plan)}: ${Html(fees?.Monthly?.Amount1)} a month, ${Html(fees?.Startup?.Amount1)} today</p>" +
-                $"<form method='post'><input type='hidden' name='clubId' value='{Html(club?.GaldalinClubId)}'/>" + (string.IsNullOrEmpty(access_token) ? "Access token: <input name='access_token'/><br/>" : $"<input type='hidden' name='access_token' value='{Html(access_token)}'/>") + "ZIP code: <input name='zip'/><br/>Date of birth (yyyy-mm-dd): <input name='birthDate'/><br/><button type='submit'>Join</button></form>" +
-                $"<a href='com.example.memberapp://back'>Back</a></body></html>";
+                $"<form method=\"post\"><input type=\"hidden\" name=\"clubId\" value=\"{Html(club?.GaldalinClubId)}\"/>" + (string.IsNullOrEmpty(access_token) ? "<label>Access token <input name=\"access_token\"/></label><br/>" : $"<input type=\"hidden\" name=\"access_token\" value=\"{Html(access_token)}\"/>") + "<label>ZIP code <input name=\"zip\"/></label><br/><label>Date of birth (yyyy-mm-dd) <input name=\"birthDate\"/></label><br/><button type=\"submit\">Join</button></form>" +
+                $"<a href=\"com.example.memberapp://back\">Back</a></body></html>";
             return Results.Content(html, "text/html");
         });
         app.MapPost("/join/{galdalinOfferId}", async (HttpContext ctx, Store store, Tokens tokens, string galdalinOfferId) =>
