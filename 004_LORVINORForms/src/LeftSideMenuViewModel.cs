@@ -438,22 +438,26 @@ namespace LORVINOR.Forms
             HasActivityItems = response.Result.Count > 0;
         }
 
-        public Task RefreshUpgradeAvailability()
+        public async Task RefreshUpgradeAvailability()
         {
             if (_userManager != null)
             {
                 // The callback runs under _upgradeLock so that CanUpgrade and UpgradeOffer are
-                // always written as a pair, even if callbacks overlap.
-                return _userManager.CanUserUpgrade(cachingResponse =>
+                // always written as a pair, even if callbacks overlap. The answer at hand (cached
+                // or fetched) is applied too; the callback brings a later fetch.
+                var response = await _userManager.CanUserUpgrade(cachingResponse =>
                 {
                     lock (_upgradeLock)
                     {
                         HandleUpgradeEligibilityResponse(cachingResponse.Data, cachingResponse.Error);
                     }
                 });
+                lock (_upgradeLock)
+                {
+                    HandleUpgradeEligibilityResponse(response.Result, response.Error);
+                }
             }
             // Without a user manager the existing upgrade state is left unchanged.
-            return Task.CompletedTask;
         }
 
         private void HandleUpgradeEligibilityResponse(UpgradeEligibilityResponse response, Exception error)
