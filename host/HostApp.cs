@@ -49,6 +49,8 @@ namespace LORVINOR.Host
             Current?.MainThread.Stop();
             var host = new HostApp(openLink);
             Current = host;
+            // A new start of the app shows no overlay (a previous run's stays with that run).
+            HostNativeUIService.Overlay = null;
             host.MainThread.Invoke(() =>
             {
                 registerServices();
