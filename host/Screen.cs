@@ -344,8 +344,10 @@ namespace LORVINOR.Host
         void WalkChildren(Element element)
         {
             IEnumerable<Element> children = ((IElementController)element).LogicalChildren;
-            if (element is Grid)
-                children = children.OrderBy(c => Grid.GetRow(c)).ThenBy(c => Grid.GetColumn(c)).ToList();
+            if (element is Grid grid)
+                // What stands only in rows of a fixed height of 0 has no room on the screen (a collapsed row).
+                children = children.Where(c => !Enumerable.Range(Grid.GetRow(c), Grid.GetRowSpan(c)).All(r => r < grid.RowDefinitions.Count && grid.RowDefinitions[r].Height.IsAbsolute && grid.RowDefinitions[r].Height.Value == 0))
+                    .OrderBy(c => Grid.GetRow(c)).ThenBy(c => Grid.GetColumn(c)).ToList();
             foreach (var child in children.ToList())
                 Walk(child);
         }
@@ -489,6 +491,12 @@ namespace LORVINOR.Host
             {
                 if (e is VisualElement ve && !ve.IsVisible)
                     return;
+                // A view that names itself to the screen reader (e.g. a drawn meter) is read by that name.
+                if (AutomationProperties.GetIsInAccessibleTree(e) == true && AutomationProperties.GetName(e) != null && !(e is Label))
+                {
+                    parts.Add(AutomationProperties.GetName(e));
+                    return;
+                }
                 switch (e)
                 {
                     case Label label:

@@ -31,7 +31,7 @@ namespace LORVINOR.Forms
 
         protected override void OnDisappearing()
         {
-            InboxButton.Children.Remove(InboxBadge);
+            InboxButton?.Children.Remove(InboxBadge);
             base.OnDisappearing();
         }
 

@@ -65,12 +65,12 @@ namespace LORVINOR.Forms
             BindingContext = viewModel;
             PerformanceProfiler.Checkpoint(label, "ViewModels Initialized");
 
-            // Built after InitializeComponent because the two templates come from the XAML. Items
+            // Built after InitializeComponent, which builds the page's resources the templates use. Items
             // are matched by their view model type.
             CarouselTemplateSelector = new ViewModelToDataTemplateMapping(
                 new Dictionary<Type, DataTemplate> {
-                    { typeof(WeeklyViewViewModel), WeeklyStatsTemplate},
-                    { typeof(DashboardBarGraphViewModel), MonthlyStatsTemplate}
+                    { typeof(WeeklyViewViewModel), CreateWeeklyStatsTemplate()},
+                    { typeof(DashboardBarGraphViewModel), new DataTemplate(LoadDataTemplate)}
                 });
 
             Carousel.PropertyChanged += CarouselPropertyChanged;

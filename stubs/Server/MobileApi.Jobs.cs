@@ -272,6 +272,26 @@ public static partial class MobileApi
         });
     }
 
+    /// <summary>
+    /// The member's details with the programs asked for: a black-card guest (someone on a Black Card member's guest
+    /// list) gets the BLACK_CARD_GUEST program with the host's club and, when unlocked today, the guest pass barcode.
+    /// </summary>
+    static object WithPrograms(Store store, Account me, string[] includePrograms)
+    {
+        var host = includePrograms?.Contains(nameof(MarketingProgramType.BLACK_CARD_GUEST)) == true
+            ? store.Accounts.FirstOrDefault(a => IsBlackCard(a) && a.Guests.Any(g => g.UserId == me.Id)) : null;
+        if (host == null) return me.Details;
+        var guest = host.Guests.First(g => g.UserId == me.Id);
+        var details = JsonConvert.DeserializeObject<BffUserDetails>(JsonConvert.SerializeObject(me.Details));
+        details.EnrolledMarketingPrograms = new ObservableCollection<MarketingProgramType>((details.EnrolledMarketingPrograms ?? new ObservableCollection<MarketingProgramType>()).Append(MarketingProgramType.BLACK_CARD_GUEST).Distinct());
+        details.ProgramsSettings = new ObservableCollection<MarketingProgramSettingsobject> { new MarketingProgramSettingsobject { Type = MarketingProgramType.BLACK_CARD_GUEST,
+            Configuration = Newtonsoft.Json.Linq.JObject.FromObject(new Prospect { GaldalinClubId = host.Membership?.GaldalinClubId, AbcBarcode = guest.UnlockedToday ? guest.Barcode : null }) } };
+        // The program's BlackCardGuestDetails is the app's reading of its configuration, not a field of the API.
+        var json = Newtonsoft.Json.Linq.JObject.FromObject(details);
+        foreach (var program in json["programsSettings"].Children<Newtonsoft.Json.Linq.JObject>()) program.Remove(nameof(MarketingProgramSettingsobject.BlackCardGuestDetails));
+        return json;
+    }
+
     static bool IsBlackCard(Account account) => account.Details.Memberships?.Any(m => m.DigitalExperience == DigitalExperience.Black_Card || m.DigitalExperience == DigitalExperience.Black_Card_Plus) == true;
 
     static BffBlackCardGuestUnlockedResponse Unlocked(Account host, GuestRecord guest) =>

@@ -23,9 +23,9 @@ public static partial class MobileApi
         var member = app.MapGroup("/").AddEndpointFilter(async (context, next) =>
             Caller(context.HttpContext) == null ? Error(401, "UNAUTHORIZED", "A member's bearer token is required.") : await next(context));
 
-        member.MapGet(MobileServiceRoutes.GetUserDetails, (HttpContext ctx, Store store) =>
+        member.MapGet(MobileServiceRoutes.GetUserDetails, (HttpContext ctx, Store store, string[] includePrograms) =>
         {
-            lock (store) return Auth.Json(Caller(ctx).Details);
+            lock (store) return Auth.Json(WithPrograms(store, Caller(ctx), includePrograms));
         });
 
         member.MapGet(MobileServiceRoutes.GetProfile, (HttpContext ctx, Store store) =>
