@@ -55,6 +55,7 @@ namespace LORVINOR.Host
                 Device.SetFlags(new[] { "Shapes_Experimental", "Brush_Experimental" });
                 HostForms.Init(host.MainThread);
                 host.App = createApp();
+                HostForms.FollowMainPage(host.App);
                 host.Screen = new Screen(host.App);
                 host.MainThread.AfterWork = host.FollowPages;
                 host.App.SendStart();

@@ -33,6 +33,24 @@ namespace LORVINOR.Host
             Registrar.RegisterAll(new[] { typeof(ExportFontAttribute) });
         }
 
+        /// <summary>
+        /// As the platform does when the app sets a new MainPage (Android's Platform.SetPage starts a new navigation
+        /// model): the pages shown modally over the old root go with it. Forms keeps its modal stack in the
+        /// application's navigation when no platform holds it, so the host empties it there.
+        /// </summary>
+        public static void FollowMainPage(Application app)
+        {
+            app.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName != nameof(Application.MainPage))
+                    return;
+                var navigation = typeof(Application).GetProperty("NavigationProxy", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(app);
+                var modals = (Lazy<List<Page>>)typeof(NavigationProxy).GetField("_modalStack", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(navigation);
+                if (modals.IsValueCreated)
+                    modals.Value.Clear();
+            };
+        }
+
         /// <summary>The app's data folder (the Xamarin.Essentials stand-in's, the parent of its cache folder).</summary>
         internal static string DataFolder => Path.GetDirectoryName(Xamarin.Essentials.FileSystem.CacheDirectory);
 

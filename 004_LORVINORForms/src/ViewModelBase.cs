@@ -841,6 +841,15 @@ namespace LORVINOR.Forms
             timer.AutoReset = false;
             timer.Elapsed += (sender, e) =>
             {
+                // The timer's clock is not DateTime.UtcNow, which IsBlocked reads: it may tick a few ms before the
+                // window has passed by that clock, and a re-query then would leave the commands disabled for good.
+                var remaining = this.MinimumMillisecondsRequiredBetweenBlockingOperations - DateTime.UtcNow.Subtract(this.lastBlockingOperationStartTime).TotalMilliseconds;
+                if (remaining > 0)
+                {
+                    timer.Interval = remaining + 1;
+                    timer.Start();
+                    return;
+                }
                 ReevaluateBlockedStatus();
                 timer.Dispose();
             };

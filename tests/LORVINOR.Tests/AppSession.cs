@@ -66,17 +66,23 @@ namespace LORVINOR.Tests
         /// <summary>Signs in from the sign-in page through the guided login, as a member would.</summary>
         public string SignIn(string email, string password)
         {
-            Run($"tap {Number("Sign in]")}");
-            if (Screen.StartsWith("== User Migration"))
-                Run("wait");
-            if (Screen.Contains("I'm not an existing app user."))
-                Run($"tap {Number("I'm not an existing app user.")}");
-            Run($"tap {Number("Sign in]")}");
+            OpenGuidedLogin();
             Run($"type {Number("[entry 1")} {email}");
             Run($"tap {Number("Next]")}");
             Run($"type {Number("[entry 4")} {password}");
             Run($"tap {Number("Sign in]")}");
             return WaitFor("== DashboardPage", "== LoginSelectionPage", "== IntroEditProfilePage");
+        }
+
+        /// <summary>From the sign-in page to the guided login's email and password (past the migration question).</summary>
+        public string OpenGuidedLogin()
+        {
+            Run($"tap {Number("Sign in]")}");
+            if (Screen.StartsWith("== User Migration"))
+                Run("wait");
+            if (Screen.Contains("I'm not an existing app user."))
+                Run($"tap {Number("I'm not an existing app user.")}");
+            return Run($"tap {Number("Sign in]")}");
         }
 
         /// <summary>Lets the app work (`wait`) until the screen starts with one of the titles, or ten waits have passed.</summary>
