@@ -2,12 +2,14 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using LORVINOR.Core;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using LORVINOR.Forms.Resources;
 using System;
 
 namespace LORVINOR.Forms
 {
+	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CheckEmailPage : ContentPageBase
 	{
 		protected CheckEmailViewModel viewModel;

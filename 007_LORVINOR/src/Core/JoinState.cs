@@ -39,6 +39,7 @@ namespace LORVINOR.Core
         public override bool CanDoState(AppState appState)
         {
             return appState is LoggedOutState ||
+                appState is LoggingOutState ||
                 appState is HomeState ||
                 appState is DeprecatedState;
         }
