@@ -120,6 +120,8 @@ public static class Auth
             var p = await ReadParams(ctx.Request);
             var email = p.GetValueOrDefault("email");
             if (string.IsNullOrWhiteSpace(email)) return Error(400, "bad.email", "email is required");
+            if (!System.Net.Mail.MailAddress.TryCreate(email.Trim(), out var address) || address.Address != email.Trim())
+                return Error(400, "invalid_request", "email has an invalid format");
             if (!store.RequestPasswordReset(email, out var limited) && limited) return Error(429, "too_many_requests", "Too many requests");
             // As Auth0: the same answer whether or not the email is known.
             return Results.Text("We've just sent you an email to reset your password.");
