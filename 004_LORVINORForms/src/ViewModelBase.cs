@@ -841,6 +841,15 @@ namespace LORVINOR.Forms
             timer.AutoReset = false;
             timer.Elapsed += (sender, e) =>
             {
+                // The timer may fire a few milliseconds before the window (timed by DateTime.UtcNow) ends; re-queried then, the
+                // commands would stay disabled for good, so the rest of the window is waited out first.
+                var left = this.MinimumMillisecondsRequiredBetweenBlockingOperations - DateTime.UtcNow.Subtract(this.lastBlockingOperationStartTime).TotalMilliseconds;
+                if (left > 0)
+                {
+                    timer.Interval = left + 1;
+                    timer.Start();
+                    return;
+                }
                 ReevaluateBlockedStatus();
                 timer.Dispose();
             };
