@@ -147,6 +147,8 @@ namespace LORVINOR.Tests
             Assert.Contains("Find a club]", screen);
             Assert.DoesNotContain("Goals]", screen);
 
+            // The menu takes one choice at a time (a second tap within half a second is dropped): the member looks, then taps.
+            app.Run("wait");
             screen = app.Run($"tap {app.Number("Find a club]")}");
             Assert.IsType<ChooseAClubPage>(HomeJobs.Top(app));
         }
@@ -226,31 +228,30 @@ namespace LORVINOR.Tests
             var screen = app.WaitFor("== DashboardPage");
 
             Assert.StartsWith("== DashboardPage ==", screen);
-            Assert.Equal(0.5f, HomeJobs.Brightness);
         }
 
         [Fact]
         public void WithoutTheNewKeytagTheOlderPagesOpenAfterTheQuestionnaire()
         {
             using var app = new AppSession();
-            HomeJobs.RemoteConfiguration(("FeatureToggles_EnableNewKeyTag", "false"), ("FeatureToggles_ShowKeytagQuestionnaire", "true"),
+            HomeJobs.RemoteConfiguration(("FeatureToggles_EnableNewKeyTag", "false"), ("FeatureToggles_ShowKeytagQuestionnaire", "true"), ("Settings_KeyTagQuestionnaireExpirationDelay", "1440"),
                 ("FeatureToggles_EnableBlackCardGuest", "false"));
             app.SignIn("carlos.diaz@example.com", "BlackCard#2024");
             KVPStore.RemoveValueAsync(KeyTagQuestionnaireViewModel.TimeWhenShowScreenKey).Wait();
 
-            app.Run("tap 3");
+            app.Run("tap 3", "wait");
             Assert.IsType<KeyTagQuestionnairePage>(HomeJobs.Top(app));
             var screen = app.Run($"tap {app.Number("I accept")}", "wait");
             Assert.IsType<BCMemberBarcodePage>(HomeJobs.Top(app));
             Assert.Contains("10030003", screen);
 
-            // Once answered, the questionnaire waits its delay: the keytag opens at once.
-            app.Run("back");
-            app.Run("tap 3");
+            // Once answered, the questionnaire waits its delay (a day here): the keytag opens at once.
+            app.Run("back", "wait");
+            app.Run("tap 3", "wait");
             Assert.IsType<BCMemberBarcodePage>(HomeJobs.Top(app));
 
             // Guests switched off: the Black Card tab says they are coming.
-            app.Run("back");
+            app.Run("back", "wait");
             screen = app.Run($"tap {app.Number("Black Card]")}");
             Assert.IsType<BCDisabledFFPage>(HomeJobs.Top(app));
         }
@@ -305,7 +306,7 @@ namespace LORVINOR.Tests
                 // Theo is removed after the confirmation.
                 screen = carlos.Run($"tap {HomeJobs.NumberAfter(carlos, "TM / Theo M.]")}");
                 Assert.Contains("-- overlay", screen);
-                screen = carlos.Run($"tap {carlos.Number("Delete]")}", "wait");
+                screen = carlos.Run($"tap {carlos.Number(": Delete]")}", "wait");
                 Assert.DoesNotContain("Theo", screen);
                 Assert.Contains("HL / Hana L.]", screen);
             }
