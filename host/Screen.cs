@@ -40,12 +40,15 @@ namespace LORVINOR.Host
             public string Text;
             public List<(string Text, Action Answer)> Answers = new List<(string, Action)>();
             public Action Cancel;
+            public (string Kind, string Label, Action<string> Set) Choice;
         }
 
         readonly Application app;
         readonly List<object> dialogs = new List<object>();
         readonly ConditionalWeakTable<ITabBarController, StrongBox<bool>> tabBars = new ConditionalWeakTable<ITabBarController, StrongBox<bool>>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<VisualElement, object> pickers = new ConditionalWeakTable<VisualElement, object>();
+        readonly ConditionalWeakTable<FormsWebView, HostWebView> webViews = new ConditionalWeakTable<FormsWebView, HostWebView>();
         StringBuilder text;
         List<Target> targets;
         bool numbering;
@@ -148,8 +151,17 @@ namespace LORVINOR.Host
             }
             var shown = Dialogs();
             var top = shown.LastOrDefault(d => !IsToast(d));
-            numbering = top == null;
+            var overlay = HostNativeUIService.Overlay;
+            numbering = top == null && overlay == null;
             RenderPages();
+            if (overlay != null)
+            {
+                // The native overlay dialog above every page (NativeUIService.ShowGlobalOverlay).
+                numbering = top == null;
+                Line($"-- overlay: {overlay.Title ?? overlay.GetType().Name} --");
+                Walk(overlay);
+                Line("--");
+            }
             foreach (var dialog in shown)
             {
                 numbering = dialog == top;
@@ -215,6 +227,8 @@ namespace LORVINOR.Host
                     Line(forms.Message);
                 if (forms.Kind == "prompt")
                     Add("entry", $"{forms.Placeholder} = {forms.Text}", type: t => forms.Text = t);
+                if (forms.Choice.Set != null)
+                    Add(forms.Choice.Kind, forms.Choice.Label, pick: choice => forms.Choice.Set(choice));
                 foreach (var answer in forms.Answers)
                     Add("button", answer.Text, tap: () => Close(forms, answer.Answer));
             }
@@ -231,6 +245,34 @@ namespace LORVINOR.Host
                 }
             }
             Line("--");
+        }
+
+        /// <summary>The list (or calendar, or clock) a focused picker opens; picking sets its value and closes it.</summary>
+        bool OpenPicker(VisualElement input)
+        {
+            FromUser(input, VisualElement.IsFocusedProperty, true);
+            var dialog = new FormsDialog { Kind = "picker", Cancel = () => FromUser(input, VisualElement.IsFocusedProperty, false) };
+            void Set(BindableProperty property, object value) => Close(dialog, () =>
+            {
+                FromUser(input, property, value);
+                dialog.Cancel();
+            });
+            switch (input)
+            {
+                case Picker picker:
+                    dialog.Title = picker.Title;
+                    dialog.Choice = ("picker", $"{picker.Title} ({string.Join(" | ", picker.Items)})", choice => Set(Picker.SelectedIndexProperty, Choice(picker.Items, choice)));
+                    break;
+                case DatePicker date:
+                    dialog.Choice = ("date", $"{date.Date.ToString(date.Format)} ({date.MinimumDate:yyyy-MM-dd} to {date.MaximumDate:yyyy-MM-dd})", choice => Set(DatePicker.DateProperty, DateTime.Parse(choice).Date));
+                    break;
+                case TimePicker time:
+                    dialog.Choice = ("time", DateTime.Today.Add(time.Time).ToString(time.Format), choice => Set(TimePicker.TimeProperty, TimeSpan.Parse(choice)));
+                    break;
+            }
+            dialog.Answers.Add(("Cancel", dialog.Cancel));
+            Show(dialog);
+            return true;
         }
 
         void Close(FormsDialog dialog, Action answer)
@@ -270,16 +312,34 @@ namespace LORVINOR.Host
 
         void Walk(Element element)
         {
+            if ((element is Picker || element is DatePicker || element is TimePicker) && element is VisualElement shown && !pickers.TryGetValue(shown, out _))
+            {
+                // As the phone's picker renderers: a picker given the focus (even one kept hidden behind a field) opens its dialog.
+                pickers.Add(shown, null);
+                shown.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenPicker(shown);
+            }
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
             var enabled = !(element is VisualElement v) || v.IsEnabled;
             switch (element)
             {
                 case FormsWebView web:
-                    Add("web", web.CurrentUrl ?? "(page)", go: url => web.HandleNavigationStartRequest(url));
+                    if (!webViews.TryGetValue(web, out var page))
+                        webViews.Add(web, page = new HostWebView(web));
+                    Add("web", Uri.TryCreate(web.CurrentUrl, UriKind.Absolute, out var address) ? address.GetLeftPart(UriPartial.Path) : web.CurrentUrl ?? "(page)", go: page.Go);
+                    foreach (var line in page.Lines)
+                        Line(line);
+                    foreach (var field in page.VisibleFields)
+                        Add("entry", $"{field.Label} = {field.Value}", type: t => field.Value = t);
+                    if (!string.IsNullOrEmpty(page.SubmitText))
+                        Add("button", page.SubmitText, tap: page.Submit);
                     return;
                 case WebView web:
                     Add("web", (web.Source as UrlWebViewSource)?.Url ?? "(page)", go: url => Navigate(web, url));
+                    return;
+                case ZXing.Net.Mobile.Forms.ZXingScannerView camera:
+                    // The camera: `type N text` holds a keytag (a CODE 128 barcode of that text) in front of it.
+                    Add("camera", camera.IsScanning ? "scanning" : "off", type: t => camera.RaiseScanResult(new ZXing.Result(t, null, null, ZXing.BarcodeFormat.CODE_128)), enabled: enabled);
                     return;
                 case Entry entry:
                     Add("entry", $"{entry.Placeholder} = {(entry.IsPassword ? new string('*', (entry.Text ?? "").Length) : entry.Text)}", type: t => Type(entry, t), enabled: enabled && !entry.IsReadOnly);
@@ -656,6 +716,8 @@ namespace LORVINOR.Host
                     pending.Answer(pending.Buttons.Count - 1);
                 return true;
             }
+            if (HostNativeUIService.Overlay != null)
+                return true; // the overlay dialog is not cancelable: back does nothing
             var main = app.MainPage;
             if (main == null)
                 return false;

@@ -17,7 +17,7 @@ namespace LORVINOR.Tests
         {
             using var app = new AppSession();
             app.Run($"tap {app.Number("Create account]")}");
-            FillCreateAccount(app, "Nora", "Quinn", "nora.quinn@example.com", "Sunrise#77", "Sunrise#77");
+            FillCreateAccount(app, "Nora", "Quinn", "nora.quill@example.com", "Sunrise#77", "Sunrise#77");
 
             app.Run($"tap {app.Number("Create account]")}");
             Assert.StartsWith("== CheckEmailPage", app.Screen);
@@ -27,7 +27,7 @@ namespace LORVINOR.Tests
             app.Run($"tap {app.Number("Got it]")}");
             app.WaitFor("== User Migration");
             app.Run($"tap {app.Number("I'm not an existing app user.")}");
-            Assert.StartsWith("== LoginSelectionPage", SignInAsGuided(app, "nora.quinn@example.com", "Sunrise#77"));
+            Assert.StartsWith("== LoginSelectionPage", SignInAsGuided(app, "nora.quill@example.com", "Sunrise#77"));
         }
 
         [Fact]
