@@ -553,9 +553,9 @@ namespace LORVINOR.Host
         {
             if (input.MaxLength >= 0 && value.Length > input.MaxLength)
                 value = value.Substring(0, input.MaxLength);
-            FromUser(input, VisualElement.IsFocusedProperty, true);
+            ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
             FromUser(input, InputView.TextProperty, value);
-            FromUser(input, VisualElement.IsFocusedProperty, false);
+            ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
         }
 
         static void Press(VisualElement button)

@@ -32,7 +32,7 @@ namespace LORVINOR.Models
 
             foreach (var culture in cultureList)
             {
-                var region = new RegionInfo(culture.LCID);
+                var region = new RegionInfo(culture.Name);
 
                 // The region name is upper-cased but countryCode is not, so a lowercase code never
                 // matches and is returned unchanged.

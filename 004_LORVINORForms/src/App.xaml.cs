@@ -92,6 +92,7 @@ namespace LORVINOR.Forms
             Dependencies.Register<IPermissionService, PermissionService>();
             Dependencies.Register<ILocalizationService, LocalizationService>();
             Dependencies.Register<IAmenitiesService, AmenitiesService>(new AmenitiesService(Dependencies.GALDALINServices));
+            Dependencies.Register<Core.AnalyticsService.IAnalyticsService, Core.AnalyticsService.AnalyticsService>();
             Dependencies.Register<IDeepLinkService, DeepLinkService>();
             // This depends on the state machine registered above being resolvable.
             Dependencies.Register<IKeytagScreenExpirationService, KeytagScreenExpirationService>(new KeytagScreenExpirationService(Dependencies.StateMachine));

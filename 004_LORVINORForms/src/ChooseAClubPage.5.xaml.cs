@@ -137,7 +137,7 @@ namespace LORVINOR.Forms
             // members see first.
             var container = new ExtendedContentView
             {
-                Style = (Style)Application.Current.Resources["Local-Styles-ExtendedContentView-DataContainer"],
+                Style = FindStyle("Local-Styles-ExtendedContentView-DataContainer"),
                 BorderColor = (Xamarin.Forms.Color)Application.Current.Resources["Global-Colors-PFPurple"],
                 Content = new StackLayout
                 {

@@ -22,6 +22,10 @@ public partial class ChooseAClubPage : ContentPageBase
     public ChooseAClubPage(ChooserMode mode, bool isInClubAssistanceJoin = false)
     {
         InitializeComponent();
+        var listStates = (StatefulListViewBehavior)ClubList.Behaviors[1];
+        listStates.DefaultTemplate = new DataTemplate(LoadDataTemplate);
+        listStates.ErrorTemplate = new DataTemplate(CreateErrorCell);
+        listStates.EmptyTemplate = new DataTemplate(CreateNoResultsCell);
 
         // The map starts untouchable until a caller changes it.
         Map.InputTransparent = true;

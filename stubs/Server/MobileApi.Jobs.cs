@@ -33,8 +33,8 @@ public static partial class MobileApi
 
     static void MapClubs(WebApplication app, RouteGroupBuilder any, RouteGroupBuilder member)
     {
-        // Near a point: the clubs within 100 miles, nearest first; with a search text: the clubs whose name, city,
-        // state or ZIP holds it (nearest first when a point comes too).
+        // Near a point (the device's, or the geocoded place the search text names): the clubs within 100 miles,
+        // nearest first; with a search text alone: the clubs whose name, city, state or ZIP holds it.
         any.MapGet(MobileServiceRoutes.GetClubs, (Store store, string lat, string @long, string searchQuery) =>
         {
             bool hasPoint = double.TryParse(lat, NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude)
@@ -42,13 +42,13 @@ public static partial class MobileApi
             lock (store)
             {
                 var found = store.Clubs.Select(c => (Club: c.Club, Miles: hasPoint ? Store.Miles(latitude, longitude, Num(c.Club.Location?.Latitude), Num(c.Club.Location?.Longitude)) : 0));
-                if (!string.IsNullOrWhiteSpace(searchQuery))
+                if (hasPoint) found = found.Where(f => f.Miles <= 100);
+                else if (!string.IsNullOrWhiteSpace(searchQuery))
                 {
                     var q = searchQuery.Trim();
                     var address = (Func<BffExtendedClub, string[]>)(c => new[] { c.Name, c.Location?.Address?.City, c.Location?.Address?.StateCode, c.Location?.Address?.PostalCode });
                     found = found.Where(f => address(f.Club).Any(s => s?.Contains(q, StringComparison.OrdinalIgnoreCase) == true));
                 }
-                else if (hasPoint) found = found.Where(f => f.Miles <= 100);
                 var clubs = found.OrderBy(f => f.Miles).Select(f => Copy<BffBaseClub>(f.Club));
                 return Auth.Json(new BffClubs { Clubs = new ObservableCollection<BffBaseClub>(clubs) });
             }
@@ -122,21 +122,23 @@ public static partial class MobileApi
         });
 
         // The geocoding web API MapBoxService calls (forward geocoding), answered from places.json: the places
-        // whose name starts with the text (or holds it), at most `limit`, in Mapbox's feature form.
+        // whose name holds the text or whose full name (as place_name gives it) starts with it, at most `limit`,
+        // in Mapbox's feature form.
         app.MapGet("/geocoding/v5/mapbox.places/{query}.json", (Store store, string query, string country, string types, int? limit) =>
         {
             var q = Uri.UnescapeDataString(query ?? "").Trim();
             var countries = country?.Split(',', StringSplitOptions.RemoveEmptyEntries);
             var allowed = types?.Split(',', StringSplitOptions.RemoveEmptyEntries);
+            var placeName = (Func<Place, string>)(p => $"{p.Name}, {p.Region}, {(p.Country == "us" ? "United States" : p.Country.ToUpperInvariant())}");
             var features = store.Places
-                .Where(p => q.Length > 0 && (p.Name.Contains(q, StringComparison.OrdinalIgnoreCase) || $"{p.Name}, {p.Region}".StartsWith(q, StringComparison.OrdinalIgnoreCase)))
+                .Where(p => q.Length > 0 && (p.Name.Contains(q, StringComparison.OrdinalIgnoreCase) || placeName(p).StartsWith(q, StringComparison.OrdinalIgnoreCase)))
                 .Where(p => countries == null || countries.Contains(p.Country, StringComparer.OrdinalIgnoreCase))
                 .Where(p => allowed == null || allowed.Contains(p.Type))
                 .OrderBy(p => p.Name.StartsWith(q, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
                 .Take(limit ?? 5)
                 .Select(p => new
                 {
-                    place_name = $"{p.Name}, {p.Region}, {(p.Country == "us" ? "United States" : p.Country.ToUpperInvariant())}",
+                    place_name = placeName(p),
                     text = p.Name,
                     center = new[] { p.Longitude, p.Latitude },
                     place_type = new[] { p.Type },
