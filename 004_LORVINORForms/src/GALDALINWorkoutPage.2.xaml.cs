@@ -12,11 +12,11 @@ namespace LORVINOR.Forms
             DataTemplate loadingTemplate = null;
             loadingTemplate = new DataTemplate(() => new LoadingTemplateLoader { parentValues = new object[] { loadingTemplate, this }, root = this }.LoadDataTemplate());
             DataTemplate errorTemplate = null;
-            errorTemplate = new DataTemplate(() => new ErrorTemplateLoader { parentValues = new object[] { errorTemplate, this }, root = this }.LoadDataTemplate());
+            errorTemplate = new DataTemplate(() => new EmptyCellTemplate { parentValues = new object[] { errorTemplate, this }, root = this }.LoadDataTemplate());
             DataTemplate emptyTemplate = null;
-            emptyTemplate = new DataTemplate(() => new EmptyTemplateLoader { parentValues = new object[] { emptyTemplate, this }, root = this }.LoadDataTemplate());
+            emptyTemplate = new DataTemplate(() => new NoResultsCellTemplate { parentValues = new object[] { emptyTemplate, this }, root = this }.LoadDataTemplate());
             DataTemplate defaultTemplate = null;
-            defaultTemplate = new DataTemplate(() => new DefaultTemplateLoader { parentValues = new object[] { defaultTemplate, this }, root = this }.LoadDataTemplate());
+            defaultTemplate = new DataTemplate(() => new CircuitCellTemplate { parentValues = new object[] { defaultTemplate, this }, root = this }.LoadDataTemplate());
 
             GALDALINPredefinedWorkoutPage = this;
             StyleId = "GALDALINPredefinedWorkoutPage";

@@ -8,5 +8,9 @@ namespace LORVINOR.Forms
 {
     public partial class GALDALINWorkoutPage : ContentPageBase
     {
+        // the named elements GALDALINWorkoutPage.2.xaml.cs's InitializeComponent sets
+        private ContentPageBase GALDALINPredefinedWorkoutPage;
+        private GradientBox Overlay;
+        private ListView WorkoutsListView;
     }
 }

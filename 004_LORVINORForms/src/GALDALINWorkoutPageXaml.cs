@@ -19,6 +19,24 @@ namespace LORVINOR.Forms {
 			return Application.Current.Resources [key];
 		}
 
+		// the list's loading placeholder cell, as GALDALINWorkoutPage.xaml draws it (a shimmer over a card)
+		sealed class LoadingTemplateLoader {
+			internal object[] parentValues;
+			internal GALDALINWorkoutPage root;
+
+			internal object LoadDataTemplate ()
+			{
+				var layout = new AbsoluteLayout ();
+				var shimmer = new ShimmerControl ();
+				AbsoluteLayout.SetLayoutFlags (shimmer, AbsoluteLayoutFlags.All);
+				AbsoluteLayout.SetLayoutBounds (shimmer, new Rectangle (0, 0, 1, 1));
+				layout.Children.Add (shimmer);
+				return new ViewCell {
+					View = new ExtendedContentView { Padding = 0, Margin = new Thickness (10, 5, 10, 5), BackgroundColor = (Color)FindStaticResource (parentValues, "Global-Colors-CardBackground"), Content = layout }
+				};
+			}
+		}
+
 		sealed class EmptyCellTemplate {
 			internal object[] parentValues;
 			internal GALDALINWorkoutPage root;

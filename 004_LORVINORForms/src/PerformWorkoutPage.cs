@@ -33,7 +33,28 @@ namespace LORVINOR.Forms
 		public PerformWorkoutPage(GALDALINWorkoutViewModel workoutViewModel)
 		{
 			InitializeComponent();
-			BindingContext = new PerformWorkoutViewModel(this, App.Current, workoutViewModel.GetWorkoutSectionsShallowCopy(), workoutViewModel.Name, workoutViewModel.ID, workoutViewModel.CategoryForTracking);
+			var viewModel = new PerformWorkoutViewModel(this, App.Current, workoutViewModel.GetWorkoutSectionsShallowCopy(), workoutViewModel.Name, workoutViewModel.ID, workoutViewModel.CategoryForTracking);
+			BindingContext = viewModel;
+			// The controls and the rest text follow the view model's state, which no binding of the view tree reads.
+			viewModel.PropertyChanged += (sender, e) => Device.BeginInvokeOnMainThread(() => ShowState(viewModel));
+			ShowState(viewModel);
+		}
+
+		void ShowState(PerformWorkoutViewModel viewModel)
+		{
+			void Show(View view, bool shown)
+			{
+				view.IsVisible = shown;
+				view.Opacity = shown ? 1 : 0;
+				view.InputTransparent = !shown;
+			}
+
+			var state = viewModel.CurrentControlState;
+			Show(StopButton, state == PerformWorkoutViewModel.Controls.PlayControls || state == PerformWorkoutViewModel.Controls.PauseControls);
+			Show(SkipButton, state == PerformWorkoutViewModel.Controls.PlayControls || state == PerformWorkoutViewModel.Controls.PauseControls);
+			Show(PauseButton, state == PerformWorkoutViewModel.Controls.PlayControls && !viewModel.IsPaused);
+			Show(PlayButton, state == PerformWorkoutViewModel.Controls.PauseControls || (state == PerformWorkoutViewModel.Controls.PlayControls && viewModel.IsPaused));
+			RestOverlay.IsVisible = RestTextStack.IsVisible = viewModel.IsRest;
 		}
 
 		/// <summary>

@@ -355,12 +355,17 @@ public static partial class MobileApi
         {
             var request = await Body<CreateActivityRequest>(ctx);
             if (request?.Date == null || request.Type == null || string.IsNullOrEmpty(request.GaldalinWorkoutId)) return Errors("date, type and galdalinWorkoutId are required.");
-            var seconds = request.DurationInSeconds ?? (request.Duration?.ExerciseDurationInSeconds ?? 0) + (request.Duration?.RestDurationInSeconds ?? 0);
+            // a routine's time comes as its exercise and rest parts (the app sends durationInSeconds 0 with them)
+            var seconds = request.Duration != null ? (request.Duration.ExerciseDurationInSeconds ?? 0) + (request.Duration.RestDurationInSeconds ?? 0) : request.DurationInSeconds ?? 0;
             if (seconds <= 0) return Errors("The duration must be more than zero.");
             lock (store)
             {
                 var name = request.Type == ActivityType.SPORT ? store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name : store.Workouts.FirstOrDefault(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name;
                 if (name == null) return Error(404, "NOT_FOUND", "No such sport or workout.");
+                // a routine comes without calories: the member's weight (kg) x the routine's MET x the hours
+                var weight = Caller(ctx).Details.FitnessProfile?.Weight;
+                var kilos = weight?.Value == null ? 0 : weight.Unit == WeightUnit.POUNDS ? LORVINOR.Utilities.Measurement.PoundsToKilograms((double)weight.Value.Value) : (double)weight.Value.Value;
+                request.CaloriesBurned ??= request.Type == ActivityType.ROUTINE ? (int)Math.Round(kilos * (store.Workouts.First(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId).Met ?? 1) * seconds / 3600d) : null;
                 var activity = new BffActivity
                 {
                     GaldalinActivityId = NewActivityId(store), ActivityDate = request.Date.Value.ToUniversalTime(), CaloriesBurned = request.CaloriesBurned ?? 0,
