@@ -430,7 +430,8 @@ public static partial class MobileApi
         });
         any.MapGet(MobileServiceRoutes.GetExercises, (Store store) =>
         {
-            lock (store) return Auth.Json(new BffExercises { Exercises = new ObservableCollection<BffExercise>(store.Exercises.Select(e => Brief(e))) });
+            // with their descriptions and tips: the app's exercise pages are built from this list
+            lock (store) return Auth.Json(new BffExercises { Exercises = new ObservableCollection<BffExercise>(store.Exercises) });
         });
         any.MapGet(MobileServiceRoutes.GetExerciseById, (Store store, string galdalinExerciseId, bool? extended) =>
         {

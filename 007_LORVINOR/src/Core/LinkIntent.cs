@@ -54,7 +54,6 @@ namespace LORVINOR.Core
             GetToKnowLibrary,
             UpgradeBundlesMembership,
             // Intents that the pages build directly; they have no path.
-            Activities,
             BinARecord,
             BlackCard,
             CheckIn,
@@ -64,18 +63,15 @@ namespace LORVINOR.Core
             DashboardWorkouts,
             DigitalExperienceUpgradeSuccessful,
             EnrollNow,
-            Exercise,
             ExternalWeb,
             HowAppWorks,
             LinkMembershipDeeplink,
-            LogAnActivity,
             ManualChooseAClub,
             MemberAccess,
             MemberCheckIn,
             MemberPerksInGratitude,
             Membership,
             MyGoals,
-            OnDemandWorkouts,
             PaymentUserInfo,
             PerkCategory,
             PfMembership,
@@ -88,14 +84,20 @@ namespace LORVINOR.Core
             StartClubTour,
             SupportLink,
             Tour,
-            ViewWorkouts,
-            Vod,
             Workout,
             WorkoutList,
             WorkoutQuiz,
             WorkoutVideosView,
             // A link that names no intent: the same value as Unknown.
-            NONE = Unknown
+            NONE = Unknown,
+            // The names the pages give the path intents: the workouts page's exercise list and activity tile, and the
+            // home page's handlers (exercise videos, activity log, premium content, on-demand workouts).
+            Exercise = Exercises,
+            ViewWorkouts = Exercises,
+            Activities = TrackActivity,
+            LogAnActivity = TrackActivity,
+            Vod = PremiumContent,
+            OnDemandWorkouts = OnDemand
         }
 
         /// <summary>
