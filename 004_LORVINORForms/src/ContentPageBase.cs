@@ -307,7 +307,8 @@ namespace LORVINOR.Forms
                 return;
             }
 
-            await Navigation.PushModalAsync(new TutorialPage(tutorial.TutorialPageResourceIds));
+            // shown above the pages, as its dismissal (TutorialViewModel: HideGlobalOverlay) takes it away
+            NativeUIService.ShowGlobalOverlay(new TutorialPage(tutorial.TutorialPageResourceIds));
             await TutorialAttribute.LogTutorialWasShown(tutorial.TutorialId);
         }
 

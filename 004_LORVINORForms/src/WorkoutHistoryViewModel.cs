@@ -21,6 +21,8 @@ namespace LORVINOR.Forms
         {
             _galdalinServices = galdalinServices;
             _featureAvailability = featureAvailability;
+            // an activity created, edited or deleted (from this list's activity page) shows on return
+            _galdalinServices.ActivityDataChanged += (sender, e) => InitializeAsync().DoNotAwait();
         }
 
         public int PageSize { get; set; } = 200;

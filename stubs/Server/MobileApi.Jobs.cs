@@ -362,10 +362,13 @@ public static partial class MobileApi
             {
                 var name = request.Type == ActivityType.SPORT ? store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name : store.Workouts.FirstOrDefault(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name;
                 if (name == null) return Error(404, "NOT_FOUND", "No such sport or workout.");
-                // a routine comes without calories: the member's weight (kg) x the routine's MET x the hours
+                // calories left out (a routine's, a sport's left empty): the member's weight (kg) x the MET (the routine's,
+                // or the sport's level, its first by default) x the hours
                 var weight = Caller(ctx).Details.FitnessProfile?.Weight;
                 var kilos = weight?.Value == null ? 0 : weight.Unit == WeightUnit.POUNDS ? LORVINOR.Utilities.Measurement.PoundsToKilograms((double)weight.Value.Value) : (double)weight.Value.Value;
-                request.CaloriesBurned ??= request.Type == ActivityType.ROUTINE ? (int)Math.Round(kilos * (store.Workouts.First(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId).Met ?? 1) * seconds / 3600d) : null;
+                var levels = store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.IntensityLevels;
+                var met = request.Type == ActivityType.ROUTINE ? store.Workouts.First(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId).Met : (levels?.FirstOrDefault(l => l.Name == request.IntensityLevel) ?? levels?.FirstOrDefault())?.Met;
+                request.CaloriesBurned ??= (int)Math.Round(kilos * (met ?? 1) * seconds / 3600d);
                 var activity = new BffActivity
                 {
                     GaldalinActivityId = NewActivityId(store), ActivityDate = request.Date.Value.ToUniversalTime(), CaloriesBurned = request.CaloriesBurned ?? 0,
@@ -442,7 +445,7 @@ public static partial class MobileApi
             }
         });
         // A scanned machine code ("<exercise id>" or a link ending in it) becomes the app link that opens the exercise
-        // (LinkIntent: path "exercises", the exercise in video_id).
+        // (LinkIntent: path "exercises", the exercise in the last path segment, as WorkoutVideosViewModel reads it).
         any.MapPost(MobileServiceRoutes.ProcessLink, async (HttpContext ctx, Store store) =>
         {
             var draft = await Body<DraftDeeplink>(ctx);
@@ -452,7 +455,7 @@ public static partial class MobileApi
             {
                 var exercise = store.Exercises.FirstOrDefault(e => string.Equals(e.GaldalinExerciseId, code, StringComparison.OrdinalIgnoreCase));
                 if (exercise == null) return Error(404, "UNKNOWN_CODE", "This code is not known.");
-                return Auth.Json(new ConvertedDeeplink { Url = store.GlobalSettings.AdditionalProperties?.TryGetValue("exerciseLinkFormat", out var format) == true ? string.Format(format.ToString(), exercise.GaldalinExerciseId) : $"{Auth.Issuer(ctx)}mobile/exercises?video_id={exercise.GaldalinExerciseId}" });
+                return Auth.Json(new ConvertedDeeplink { Url = store.GlobalSettings.AdditionalProperties?.TryGetValue("exerciseLinkFormat", out var format) == true ? string.Format(format.ToString(), exercise.GaldalinExerciseId) : $"{Auth.Issuer(ctx)}mobile/exercises/{exercise.GaldalinExerciseId}" });
             }
         });
         member.MapGet(MobileServiceRoutes.GetSchedule, (Store store) =>

@@ -205,6 +205,8 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 				// A missing Met is stored as -1.
 				foreach (var intensityLevel in serviceSport.IntensityLevels) {
 					sportNew.IntensityLevels.Add(new IntensityLevel() {
+						// a named level with its MET: the MET form the activity pages show by name
+						Unit = ActivityModelExtension.IntensityUnits.MET,
 						Name = intensityLevel.Name,
 						Met = intensityLevel.Met ?? -1
 					});
