@@ -404,12 +404,14 @@ public static partial class MobileApi
             lock (store)
             {
                 var visible = VisibleWorkouts(store).ToList();
-                var collections = store.Collections.Select(c => new BffWorkoutCollection { Name = c.Name, Routines = new ObservableCollection<BffWorkoutCollectionItem>(c.Routines.Where(r => visible.Any(w => w.GaldalinWorkoutId == r.GaldalinWorkoutId))) }).ToList();
+                Func<BffWorkoutCollection, BffWorkoutCollection> visibleOnly = c => new BffWorkoutCollection { Name = c.Name, Routines = new ObservableCollection<BffWorkoutCollectionItem>(c.Routines.Where(r => visible.Any(w => w.GaldalinWorkoutId == r.GaldalinWorkoutId))) };
+                var collections = store.Collections.Select(visibleOnly).ToList();
                 return Auth.Json(new BffWorkoutsResponse
                 {
                     Routines = includeRoutines == false ? null : new ObservableCollection<BffRoutine>(visible),
                     Collections = new ObservableCollection<BffWorkoutCollection>(collections),
-                    ContentGroups = new ObservableCollection<BffWorkoutContentGroup> { new BffWorkoutContentGroup { Name = "Workouts", Collections = new ObservableCollection<BffWorkoutCollection>(collections) } },
+                    ContentGroups = new ObservableCollection<BffWorkoutContentGroup>(new[] { new BffWorkoutContentGroup { Name = "Workouts", Collections = new ObservableCollection<BffWorkoutCollection>(collections) } }
+                        .Concat(store.ContentGroups.Select(g => new BffWorkoutContentGroup { Name = g.Name, Collections = new ObservableCollection<BffWorkoutCollection>(g.Collections.Select(visibleOnly)) }))),
                     FeaturedRoutine = store.FeaturedRoutine,
                 });
             }

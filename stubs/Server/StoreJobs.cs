@@ -93,6 +93,8 @@ public partial class Store
     public List<OfferRecord> Offers { get; set; } = new List<OfferRecord>();
     public List<BffRoutine> Workouts { get; set; } = new List<BffRoutine>();
     public List<BffWorkoutCollection> Collections { get; set; } = new List<BffWorkoutCollection>();
+    /// <summary>The named groups beside the free workouts (INFORMATIONAL: the machines' get-to-know workouts, PREMIUM).</summary>
+    public List<BffWorkoutContentGroup> ContentGroups { get; set; } = new List<BffWorkoutContentGroup>();
     public BffFeaturedRoutine FeaturedRoutine { get; set; }
     public List<BffSportWorkout> Sports { get; set; } = new List<BffSportWorkout>();
     public List<BffExercise> Exercises { get; set; } = new List<BffExercise>();
