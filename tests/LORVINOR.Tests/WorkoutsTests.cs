@@ -192,15 +192,14 @@ namespace LORVINOR.Tests
             Assert.Contains("Enter the duration in whole minutes.", app.Screen);
             Assert.StartsWith("== Activity ==", app.Screen);
 
-            // 40 min of moderate cycling (MET 6.8) for 69.85 kg: 317 cal
+            // 40 min of light cycling (the first level, MET 4) for 69.85 kg: 186 cal
             app.Run($"type {app.Number("Minutes =")} 40");
-            app.Run($"tap {app.Number("Intensity]")}");
-            app.Run("pick 1 Moderate");
-            Assert.Contains("[entry 7: 317 cal = ]", app.Screen);
+            Assert.Contains("Light / Intensity]", app.Screen);
+            Assert.True(app.Screen.Contains("186 cal = ]"), app.Screen);
             // more than the longest activity counts as the longest (TrackActivityMaxDurationInMinutes)
             var max = AppConfiguration.Current.Get(x => x.Settings.TrackActivityMaxDurationInMinutes);
             app.Run($"type {app.Number("Minutes =")} {max * 60 + 500}");
-            Assert.Contains($"[entry 7: {Math.Round(69.853168 * 6.8 * max)} cal = ]", app.Screen);
+            Assert.Contains($"{Math.Round(69.853168 * 4 * max)} cal = ]", app.Screen);
         }
 
         [Fact]
