@@ -377,12 +377,20 @@ public static partial class MobileApi
         {
             var request = await Body<CreateActivityRequest>(ctx);
             if (request?.Date == null || request.Type == null || string.IsNullOrEmpty(request.GaldalinWorkoutId)) return Errors("date, type and galdalinWorkoutId are required.");
-            var seconds = request.DurationInSeconds ?? (request.Duration?.ExerciseDurationInSeconds ?? 0) + (request.Duration?.RestDurationInSeconds ?? 0);
+            // a routine's time comes as its exercise and rest parts (the app sends durationInSeconds 0 with them)
+            var seconds = request.Duration != null ? (request.Duration.ExerciseDurationInSeconds ?? 0) + (request.Duration.RestDurationInSeconds ?? 0) : request.DurationInSeconds ?? 0;
             if (seconds <= 0) return Errors("The duration must be more than zero.");
             lock (store)
             {
                 var name = request.Type == ActivityType.SPORT ? store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name : store.Workouts.FirstOrDefault(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name;
                 if (name == null) return Error(404, "NOT_FOUND", "No such sport or workout.");
+                // calories left out (a routine's, a sport's left empty): the member's weight (kg) x the MET (the routine's,
+                // or the sport's level, its first by default) x the hours
+                var weight = Caller(ctx).Details.FitnessProfile?.Weight;
+                var kilos = weight?.Value == null ? 0 : weight.Unit == WeightUnit.POUNDS ? LORVINOR.Utilities.Measurement.PoundsToKilograms((double)weight.Value.Value) : (double)weight.Value.Value;
+                var levels = store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.IntensityLevels;
+                var met = request.Type == ActivityType.ROUTINE ? store.Workouts.First(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId).Met : (levels?.FirstOrDefault(l => l.Name == request.IntensityLevel) ?? levels?.FirstOrDefault())?.Met;
+                request.CaloriesBurned ??= (int)Math.Round(kilos * (met ?? 1) * seconds / 3600d);
                 var activity = new BffActivity
                 {
                     GaldalinActivityId = NewActivityId(store), ActivityDate = request.Date.Value.ToUniversalTime(), CaloriesBurned = request.CaloriesBurned ?? 0,
@@ -418,12 +426,14 @@ public static partial class MobileApi
             lock (store)
             {
                 var visible = VisibleWorkouts(store).ToList();
-                var collections = store.Collections.Select(c => new BffWorkoutCollection { Name = c.Name, Routines = new ObservableCollection<BffWorkoutCollectionItem>(c.Routines.Where(r => visible.Any(w => w.GaldalinWorkoutId == r.GaldalinWorkoutId))) }).ToList();
+                Func<BffWorkoutCollection, BffWorkoutCollection> visibleOnly = c => new BffWorkoutCollection { Name = c.Name, Routines = new ObservableCollection<BffWorkoutCollectionItem>(c.Routines.Where(r => visible.Any(w => w.GaldalinWorkoutId == r.GaldalinWorkoutId))) };
+                var collections = store.Collections.Select(visibleOnly).ToList();
                 return Auth.Json(new BffWorkoutsResponse
                 {
                     Routines = includeRoutines == false ? null : new ObservableCollection<BffRoutine>(visible),
                     Collections = new ObservableCollection<BffWorkoutCollection>(collections),
-                    ContentGroups = new ObservableCollection<BffWorkoutContentGroup> { new BffWorkoutContentGroup { Name = "Workouts", Collections = new ObservableCollection<BffWorkoutCollection>(collections) } },
+                    ContentGroups = new ObservableCollection<BffWorkoutContentGroup>(new[] { new BffWorkoutContentGroup { Name = "Workouts", Collections = new ObservableCollection<BffWorkoutCollection>(collections) } }
+                        .Concat(store.ContentGroups.Select(g => new BffWorkoutContentGroup { Name = g.Name, Collections = new ObservableCollection<BffWorkoutCollection>(g.Collections.Select(visibleOnly)) }))),
                     FeaturedRoutine = store.FeaturedRoutine,
                 });
             }
@@ -447,7 +457,8 @@ public static partial class MobileApi
         });
         any.MapGet(MobileServiceRoutes.GetExercises, (Store store) =>
         {
-            lock (store) return Auth.Json(new BffExercises { Exercises = new ObservableCollection<BffExercise>(store.Exercises.Select(e => Brief(e))) });
+            // with their descriptions and tips: the app's exercise pages are built from this list
+            lock (store) return Auth.Json(new BffExercises { Exercises = new ObservableCollection<BffExercise>(store.Exercises) });
         });
         any.MapGet(MobileServiceRoutes.GetExerciseById, (Store store, string galdalinExerciseId, bool? extended) =>
         {
@@ -458,7 +469,7 @@ public static partial class MobileApi
             }
         });
         // A scanned machine code ("<exercise id>" or a link ending in it) becomes the app link that opens the exercise
-        // (LinkIntent: path "exercises", the exercise in video_id).
+        // (LinkIntent: path "exercises", the exercise in the last path segment, as WorkoutVideosViewModel reads it).
         any.MapPost(MobileServiceRoutes.ProcessLink, async (HttpContext ctx, Store store) =>
         {
             var draft = await Body<DraftDeeplink>(ctx);
@@ -468,7 +479,7 @@ public static partial class MobileApi
             {
                 var exercise = store.Exercises.FirstOrDefault(e => string.Equals(e.GaldalinExerciseId, code, StringComparison.OrdinalIgnoreCase));
                 if (exercise == null) return Error(404, "UNKNOWN_CODE", "This code is not known.");
-                return Auth.Json(new ConvertedDeeplink { Url = store.GlobalSettings.AdditionalProperties?.TryGetValue("exerciseLinkFormat", out var format) == true ? string.Format(format.ToString(), exercise.GaldalinExerciseId) : $"{Auth.Issuer(ctx)}mobile/exercises?video_id={exercise.GaldalinExerciseId}" });
+                return Auth.Json(new ConvertedDeeplink { Url = store.GlobalSettings.AdditionalProperties?.TryGetValue("exerciseLinkFormat", out var format) == true ? string.Format(format.ToString(), exercise.GaldalinExerciseId) : $"{Auth.Issuer(ctx)}mobile/exercises/{exercise.GaldalinExerciseId}" });
             }
         });
         member.MapGet(MobileServiceRoutes.GetSchedule, (Store store) =>
