@@ -1,5 +1,5 @@
 // Stands in for the phone running the app: the activity's life (LoadApplication, start, sleep and resume, links
-// handed to the app), the pages' appearing and disappearing as the screen shows them, and the user's commands,
+// handed to the app), the pages' appearing and disappearing as the screen shows them, their web views loading, and the user's commands,
 // one a line, each followed by the app's queued work and the screen as text.
 using System;
 using System.Collections.Generic;
@@ -21,6 +21,7 @@ namespace LORVINOR.Host
 
         readonly Action<string> openLink;
         List<Page> shownPages = new List<Page>();
+        readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebView, string> loadedWebViews = new System.Runtime.CompilerServices.ConditionalWeakTable<WebView, string>();
         bool started;
         bool background;
 
@@ -55,6 +56,13 @@ namespace LORVINOR.Host
                 Device.SetFlags(new[] { "Shapes_Experimental", "Brush_Experimental" });
                 HostForms.Init(host.MainThread);
                 host.App = createApp();
+                // As the phone's platform does when the app sets a new main page: the modal pages shown over the old one go.
+                host.App.PropertyChanged += (sender, e) =>
+                {
+                    if (e.PropertyName == nameof(Application.MainPage))
+                        while (host.App.MainPage?.Navigation.ModalStack.Count > 0)
+                            host.App.MainPage.Navigation.PopModalAsync(false);
+                };
                 host.Screen = new Screen(host.App);
                 host.MainThread.AfterWork = host.FollowPages;
                 host.App.SendStart();
@@ -179,7 +187,11 @@ namespace LORVINOR.Host
             {
                 var pages = Screen.VisiblePages(App);
                 if (pages.SequenceEqual(shownPages))
+                {
+                    foreach (var page in pages)
+                        LoadWebViews(page);
                     return;
+                }
                 var old = shownPages;
                 shownPages = pages;
                 foreach (var page in Enumerable.Reverse(old).Where(p => !pages.Contains(p)))
@@ -193,6 +205,32 @@ namespace LORVINOR.Host
                     page.SendAppearing();
                 }
             }
+        }
+
+        /// <summary>
+        /// As a web view's renderer does once it is on a shown page: it loads its address, telling the page (Navigating;
+        /// then, unless the page cancelled, Navigated once the page has loaded, a second later: `wait` lets it finish).
+        /// The host fetches nothing; `go N URL` follows a link inside the page.
+        /// </summary>
+        void LoadWebViews(Element element)
+        {
+            if (element is WebView web)
+            {
+                var url = (web.Source as UrlWebViewSource)?.Url;
+                if (url != null && (!loadedWebViews.TryGetValue(web, out var loaded) || loaded != url))
+                {
+                    loadedWebViews.AddOrUpdate(web, url);
+                    var controller = (IWebViewController)web;
+                    var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
+                    controller.SendNavigating(navigating);
+                    if (!navigating.Cancel)
+                        Task.Delay(TimeSpan.FromSeconds(1)).ContinueWith(_ => Device.BeginInvokeOnMainThread(() =>
+                            controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success))));
+                }
+                return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+                LoadWebViews(child);
         }
 
         /// <summary>The console: reads commands (typed, or piped from a file) and prints the screen after each.</summary>

@@ -2,7 +2,7 @@
 // (002_LORVINOR/src/Android/MainActivity.cs), in its order, after the Salesforce service that
 // VelleNiaApplication.OnCreate registers before it. The project's own classes where they run here, its mocks where
 // the real one is a phone SDK (remote configuration fed from settings.json, badge, Salesforce), and the host's
-// stand-ins (Host*.cs) for the other phone services. settings.json also holds the device's location.
+// stand-ins (Host*.cs) for the other phone services. settings.json also holds the device's location and where Fitbit's web API is.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,8 +35,21 @@ namespace LORVINOR.Host
             Device = (JObject)settings["Device"] ?? new JObject();
             var location = Device["Location"];
             Geolocation.DeviceLocation = location == null ? null : new Location((double)location["Latitude"], (double)location["Longitude"]);
+            // Fitbit's web API and sign-in page: the Fitbit stand-in's requests go where settings.json's "Fitbit" says.
+            var fitbit = settings["Fitbit"];
+            if (fitbit != null)
+            {
+                Fitbit.Api.Portable.FitbitClient.ApiBaseAddress = new Uri((string)fitbit["ApiBaseAddress"]);
+                Fitbit.Api.Portable.OAuth2.OAuth2Helper.WebAuthBaseAddress = new Uri((string)fitbit["WebAuthBaseAddress"]);
+            }
 
-            Dependencies.Register<ISalesforceService, SalesforceServiceMock>(new SalesforceServiceMock());
+            // The Marketing Cloud inbox of this phone: the messages of inbox.json beside the program.
+            var salesforceService = new SalesforceServiceMock();
+            var inbox = Path.Combine(AppContext.BaseDirectory, "inbox.json");
+            if (File.Exists(inbox))
+                foreach (var message in JArray.Parse(File.ReadAllText(inbox)))
+                    salesforceService.CreateInboxMessage((DateTime)message["startDate"], (string)message["subject"], (string)message["url"]);
+            Dependencies.Register<ISalesforceService, SalesforceServiceMock>(salesforceService);
             var appBadgeService = new AppBadgeServiceMock();
 
             Dependencies.Register<IAuthenticator, HostAuthenticator>();

@@ -304,7 +304,7 @@ namespace LORVINOR.Host
                     return;
                 case Picker picker:
                     Add("picker", $"{picker.Title} = {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "")} ({string.Join(" | ", picker.Items)})",
-                        pick: choice => FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice)), enabled: enabled);
+                        pick: choice => Pick(picker, choice), enabled: enabled);
                     return;
                 case DatePicker date:
                     Add("date", date.Date.ToString(date.Format), pick: choice => FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date), enabled: enabled);
@@ -556,6 +556,20 @@ namespace LORVINOR.Host
             FromUser(input, VisualElement.IsFocusedProperty, true);
             FromUser(input, InputView.TextProperty, value);
             FromUser(input, VisualElement.IsFocusedProperty, false);
+        }
+
+        /// <summary>What picking does: the picker gets the focus (its list opens), the choice is made among the items it then holds, and the focus leaves.</summary>
+        static void Pick(Picker picker, string choice)
+        {
+            FromUser(picker, VisualElement.IsFocusedProperty, true);
+            try
+            {
+                FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice));
+            }
+            finally
+            {
+                FromUser(picker, VisualElement.IsFocusedProperty, false);
+            }
         }
 
         static void Press(VisualElement button)

@@ -39,6 +39,9 @@ namespace LORVINOR.Forms
             PerformanceProfiler.Checkpoint(label, "CarouselHeight calculated");
 
             InitializeComponent();
+            // XamlC sets no field for a name inside the tab items' x:Array: the inbox tab's layout and badge come from the tab.
+            InboxButton = (AbsoluteLayout)TabbedControl.Items[0].CustomContent;
+            InboxBadge = InboxButton.Children.OfType<CountIndicator>().First();
             
             PerformanceProfiler.Checkpoint(label, "UI Initialized");
 
@@ -108,6 +111,13 @@ namespace LORVINOR.Forms
         protected override void OnAppearing()
         {
             base.OnAppearing();
+
+            // The inbox badge that OnDisappearing (DashboardPage.3.xaml.cs) takes off is put back, as that piece's OnAppearing did.
+            if (InboxButton.Children.Contains(InboxBadge))
+            {
+                InboxButton.Children.Remove(InboxBadge);
+            }
+            InboxButton.Children.Add(InboxBadge, new Point(20, -5));
 
             LoadCarouselIfNecessary();
 

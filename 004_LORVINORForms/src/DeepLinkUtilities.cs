@@ -12,12 +12,20 @@ namespace LORVINOR.Forms
     {
         /// <summary>
         /// An intent a page builds (it has no link) goes straight to the app's flow controller. A
-        /// link goes to the state machine, which keeps it until a state can take it.
+        /// link goes to the state machine, which keeps it until a state can take it; the Fitbit
+        /// sign-in's redirect goes to FitbitSource.
         /// </summary>
         public static void HandleDeepLink(LinkIntent intent)
         {
             if (intent == null)
             {
+                return;
+            }
+
+            // The Fitbit sign-in sends the browser back to the app with the code FitbitSource exchanges for its token.
+            if (intent.IntentType == LinkIntent.IntentTypes.FitbitAuth && Dependencies.FitbitSource is Core.Wearables.FitbitSource fitbitSource)
+            {
+                fitbitSource.SetTokenFromUri(intent.Parameters);
                 return;
             }
 

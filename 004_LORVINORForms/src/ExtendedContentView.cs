@@ -95,9 +95,16 @@ namespace LORVINOR.Forms
         {
             var userControl = (ExtendedContentView)bindable;
             var loadingTemplate = userControl.LoadingTemplate;
+            var hadTemplate = userControl.ControlTemplate != null;
             userControl.ControlTemplate = userControl.State == ContentViewState.Loading && loadingTemplate != null
                 ? new ControlTemplate(() => loadingTemplate.CreateContent())
                 : null;
+            // Forms does not put the view's own content back when the template goes, so it is set again.
+            if (hadTemplate && userControl.ControlTemplate == null && userControl.Content is View content)
+            {
+                userControl.Content = null;
+                userControl.Content = content;
+            }
         }
 
         #region properties

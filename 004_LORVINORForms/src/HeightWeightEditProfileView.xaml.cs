@@ -10,11 +10,17 @@ namespace LORVINOR.Forms
         public HeightWeightEditProfileView()
         {
             InitializeComponent();
+            // The unit lists' item views are built by CreateHeightUnitTemplate and CreateWeightUnitTemplate.
+            HeightUnits.ItemTemplate = CreateHeightUnitTemplate();
+            WeightUnits.ItemTemplate = CreateWeightUnitTemplate();
         }
 
         public HeightWeightEditProfileView(ViewModelBase viewModel)
         {
             InitializeComponent();
+            // The unit lists' item views are built by CreateHeightUnitTemplate and CreateWeightUnitTemplate.
+            HeightUnits.ItemTemplate = CreateHeightUnitTemplate();
+            WeightUnits.ItemTemplate = CreateWeightUnitTemplate();
             BindingContext = viewModel;
         }
 

@@ -17,6 +17,8 @@ namespace LORVINOR.Forms
             firstAppear = true;
             
             InitializeComponent();
+            // The membership's card and sections (CreateMembershipLayout) show once the loading template goes.
+            ((ExtendedContentView)Content).Content = CreateMembershipLayout();
 
             myMembershipViewModel = new MyMembershipViewModel(this, Dependencies.Get<IAmenitiesService>(), Dependencies.UserManager, Dependencies.Get<IDeviceService>(), Dependencies.FeatureAvailability, Dependencies.Get<IMembershipUpgradeHandler>());
             BindingContext = myMembershipViewModel;

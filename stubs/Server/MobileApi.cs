@@ -54,8 +54,14 @@ public static partial class MobileApi
             if (profile == null) return Error(400, "BAD_REQUEST", "A profile is required.");
             lock (store)
             {
-                Caller(ctx).Details.FitnessProfile = profile;
-                return Auth.Json(profile);
+                // The app sends only what a step changed (no height or weight from the goal step): what it leaves out stays.
+                var stored = Caller(ctx).Details.FitnessProfile;
+                if (stored == null) return Error(404, "NOT_FOUND", "The member has no fitness profile.");
+                stored.Height = profile.Height ?? stored.Height;
+                stored.Weight = profile.Weight ?? stored.Weight;
+                stored.FitnessGoal = profile.FitnessGoal ?? stored.FitnessGoal;
+                stored.ExperienceLevel = profile.ExperienceLevel ?? stored.ExperienceLevel;
+                return Auth.Json(stored);
             }
         });
 

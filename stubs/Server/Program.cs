@@ -12,6 +12,7 @@ public static class ServerHost
         var app = builder.Build();
         Auth.Map(app);
         MobileApi.Map(app);
+        Fitbit.Map(app);
         return app;
     }
 

@@ -22,7 +22,8 @@ namespace LORVINOR.Forms
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            throw new NotImplementedException();
+            // FilteredImage.FilterColor binds two-way by default: a colour gives no selection back.
+            return Binding.DoNothing;
         }
     }
 }

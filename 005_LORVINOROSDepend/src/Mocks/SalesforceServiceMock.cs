@@ -52,7 +52,7 @@ namespace LORVINOR.OSDepend.Mocks
             var m = inboxMessages.FirstOrDefault(message => message.Id == messageId);
             if (m != null)
             {
-                inboxMessages.Remove(m);
+                Change(() => inboxMessages.Remove(m));
             }
             return Task.CompletedTask;
         }
@@ -61,7 +61,7 @@ namespace LORVINOR.OSDepend.Mocks
         {
             // Mutates the passed object, so it only affects the store when that object came from
             // it.
-            message.IsRead = true;
+            Change(() => message.IsRead = true);
             return Task.CompletedTask;
         }
 
@@ -122,7 +122,18 @@ namespace LORVINOR.OSDepend.Mocks
 
         public void ClearAllInboxMessages()
         {
-            inboxMessages.Clear();
+            Change(() => inboxMessages.Clear());
+        }
+
+        /// <summary>
+        /// As the SDK's inbox does, each change is told with the unread and total counts before and after it.
+        /// </summary>
+        private void Change(Action change)
+        {
+            var unread = inboxMessages.Count(message => !message.IsRead);
+            var all = inboxMessages.Count;
+            change();
+            AppInboxStateChanged?.Invoke(this, new AppInboxStateChangedEventArgs(unread, inboxMessages.Count(message => !message.IsRead), all, inboxMessages.Count));
         }
 
         public void CreateInboxMessage(DateTime startDate, string subject, string url)
@@ -134,7 +145,7 @@ namespace LORVINOR.OSDepend.Mocks
                 Url = url,
                 Id = Guid.NewGuid().ToString()
             };
-            inboxMessages.Add(msg);
+            Change(() => inboxMessages.Add(msg));
         }
 
         /// <summary>

@@ -321,7 +321,9 @@ namespace LORVINOR.Core
         {
             var previous = _userDetails;
             _userDetails = details;
-            UserDetailsChanged?.Invoke(this, new UserDetailsChangedEventArgs(previous, details));
+            // Details that come back the same change nothing (a page that refreshes on the event would refresh forever).
+            if (previous == null || Newtonsoft.Json.JsonConvert.SerializeObject(previous) != Newtonsoft.Json.JsonConvert.SerializeObject(details))
+                UserDetailsChanged?.Invoke(this, new UserDetailsChangedEventArgs(previous, details));
         }
 
         private static string UpgradeTimestampKey(string galdalinUserId) => $"UpgradeRequestTimestamp_{galdalinUserId}";

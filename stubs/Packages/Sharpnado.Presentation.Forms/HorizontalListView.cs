@@ -1,6 +1,6 @@
 // Stands in for Sharpnado's HorizontalListView: a horizontal ScrollView whose row holds one view per
 // item of ItemsSource, made from ItemTemplate (a DataTemplateSelector picks per item; a ViewCell gives
-// its View), rebuilt when the source or its collection changes. The list options LORVINOR sets are
+// its View), rebuilt when the source or its collection changes; a carousel that cannot be scrolled shows the item at CurrentIndex alone. The list options LORVINOR sets are
 // bindable properties; item size, spacing and padding are applied to the row.
 using System.Collections;
 using System.Collections.Specialized;
@@ -27,8 +27,10 @@ namespace Sharpnado.Presentation.Forms.RenderedViews
             propertyChanged: (b, o, n) => ((HorizontalListView)b).OnItemsSourceChanged((IEnumerable)o, (IEnumerable)n));
         public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(HorizontalListView),
             propertyChanged: (b, o, n) => ((HorizontalListView)b).Rebuild());
-        public static readonly BindableProperty CurrentIndexProperty = BindableProperty.Create(nameof(CurrentIndex), typeof(int), typeof(HorizontalListView), 0, BindingMode.TwoWay);
-        public static readonly BindableProperty ListLayoutProperty = BindableProperty.Create(nameof(ListLayout), typeof(HorizontalListViewLayout), typeof(HorizontalListView), HorizontalListViewLayout.Linear);
+        public static readonly BindableProperty CurrentIndexProperty = BindableProperty.Create(nameof(CurrentIndex), typeof(int), typeof(HorizontalListView), 0, BindingMode.TwoWay,
+            propertyChanged: (b, o, n) => ((HorizontalListView)b).ShowCurrent());
+        public static readonly BindableProperty ListLayoutProperty = BindableProperty.Create(nameof(ListLayout), typeof(HorizontalListViewLayout), typeof(HorizontalListView), HorizontalListViewLayout.Linear,
+            propertyChanged: (b, o, n) => ((HorizontalListView)b).ShowCurrent());
         public static readonly BindableProperty ScrollSpeedProperty = BindableProperty.Create(nameof(ScrollSpeed), typeof(ScrollSpeed), typeof(HorizontalListView), ScrollSpeed.Normal);
         public static readonly BindableProperty ItemSpacingProperty = BindableProperty.Create(nameof(ItemSpacing), typeof(int), typeof(HorizontalListView), 0,
             propertyChanged: (b, o, n) => ((HorizontalListView)b).row.Spacing = (int)n);
@@ -41,7 +43,8 @@ namespace Sharpnado.Presentation.Forms.RenderedViews
         public static readonly BindableProperty VisibleCellCountProperty = BindableProperty.Create(nameof(VisibleCellCount), typeof(int), typeof(HorizontalListView), 0);
         public static readonly BindableProperty ViewCacheSizeProperty = BindableProperty.Create(nameof(ViewCacheSize), typeof(int), typeof(HorizontalListView), 0);
         public static readonly BindableProperty EnableDragAndDropProperty = BindableProperty.Create(nameof(EnableDragAndDrop), typeof(bool), typeof(HorizontalListView), false);
-        public static readonly BindableProperty DisableScrollProperty = BindableProperty.Create(nameof(DisableScroll), typeof(bool), typeof(HorizontalListView), false);
+        public static readonly BindableProperty DisableScrollProperty = BindableProperty.Create(nameof(DisableScroll), typeof(bool), typeof(HorizontalListView), false,
+            propertyChanged: (b, o, n) => ((HorizontalListView)b).ShowCurrent());
 
         readonly StackLayout row = new StackLayout { Orientation = StackOrientation.Horizontal, Spacing = 0 };
 
@@ -158,6 +161,17 @@ namespace Sharpnado.Presentation.Forms.RenderedViews
                     view.HeightRequest = ItemHeight;
                 row.Children.Add(view);
             }
+            ShowCurrent();
+        }
+
+        /// <summary>
+        /// A carousel the user cannot scroll (DisableScroll) shows the item at CurrentIndex alone; where the user may
+        /// swipe, every item stays on the text screen, which has no swipe.
+        /// </summary>
+        void ShowCurrent()
+        {
+            for (int i = 0; i < row.Children.Count; i++)
+                row.Children[i].IsVisible = ListLayout != HorizontalListViewLayout.Carousel || !DisableScroll || i == CurrentIndex;
         }
     }
 }

@@ -581,7 +581,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
                 _isWriting = true;
 
                 var jObject = JObject.FromObject(value, serializer);
-                jObject.AddFirst(new JProperty(_discriminatorName, GetSubtypeDiscriminator(value.GetType())));
+                // A subtype that holds the discriminator as its own property (HealthKitIntegration's datasourceType) keeps its value.
+                if (jObject.Property(_discriminatorName) == null)
+                    jObject.AddFirst(new JProperty(_discriminatorName, GetSubtypeDiscriminator(value.GetType())));
                 writer.WriteToken(jObject.CreateReader());
             }
             finally
