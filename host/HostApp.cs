@@ -1,5 +1,5 @@
 // Stands in for the phone running the app: the activity's life (LoadApplication, start, sleep and resume, links
-// handed to the app), the pages' appearing and disappearing as the screen shows them, and the user's commands,
+// handed to the app), the pages' appearing and disappearing as the screen shows them, their web views loading, and the user's commands,
 // one a line, each followed by the app's queued work and the screen as text.
 using System;
 using System.Collections.Generic;
@@ -21,6 +21,7 @@ namespace LORVINOR.Host
 
         readonly Action<string> openLink;
         List<Page> shownPages = new List<Page>();
+        readonly System.Runtime.CompilerServices.ConditionalWeakTable<WebView, string> loadedWebViews = new System.Runtime.CompilerServices.ConditionalWeakTable<WebView, string>();
         bool started;
         bool background;
 
@@ -186,7 +187,11 @@ namespace LORVINOR.Host
             {
                 var pages = Screen.VisiblePages(App);
                 if (pages.SequenceEqual(shownPages))
+                {
+                    foreach (var page in pages)
+                        LoadWebViews(page);
                     return;
+                }
                 var old = shownPages;
                 shownPages = pages;
                 foreach (var page in Enumerable.Reverse(old).Where(p => !pages.Contains(p)))
