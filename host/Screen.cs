@@ -10,6 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using LORVINOR.Forms;
 using Xamarin.Forms;
@@ -40,12 +41,17 @@ namespace LORVINOR.Host
             public string Text;
             public List<(string Text, Action Answer)> Answers = new List<(string, Action)>();
             public Action Cancel;
+            public Picker Picker;
+            public DatePicker DatePicker;
         }
 
         readonly Application app;
         readonly List<object> dialogs = new List<object>();
         readonly ConditionalWeakTable<ITabBarController, StrongBox<bool>> tabBars = new ConditionalWeakTable<ITabBarController, StrongBox<bool>>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
+        readonly ConditionalWeakTable<Picker, object> pickers = new ConditionalWeakTable<Picker, object>();
+        readonly ConditionalWeakTable<DatePicker, object> datePickers = new ConditionalWeakTable<DatePicker, object>();
+        readonly ConditionalWeakTable<WebView, StrongBox<string>> webLoads = new ConditionalWeakTable<WebView, StrongBox<string>>();
         StringBuilder text;
         List<Target> targets;
         bool numbering;
@@ -148,8 +154,17 @@ namespace LORVINOR.Host
             }
             var shown = Dialogs();
             var top = shown.LastOrDefault(d => !IsToast(d));
-            numbering = top == null;
+            var overlay = HostNativeUIService.Overlay;
+            numbering = top == null && overlay == null;
             RenderPages();
+            if (overlay != null)
+            {
+                // The native overlay dialog above every page (NativeUIService.ShowGlobalOverlay).
+                numbering = top == null;
+                Line($"-- overlay: {overlay.Title ?? overlay.GetType().Name} --");
+                Walk(overlay);
+                Line("--");
+            }
             foreach (var dialog in shown)
             {
                 numbering = dialog == top;
@@ -215,6 +230,26 @@ namespace LORVINOR.Host
                     Line(forms.Message);
                 if (forms.Kind == "prompt")
                     Add("entry", $"{forms.Placeholder} = {forms.Text}", type: t => forms.Text = t);
+                if (forms.Picker != null)
+                    Add("picker", $"{forms.Title} ({string.Join(" | ", forms.Picker.Items)})", pick: choice =>
+                    {
+                        var index = Choice(forms.Picker.Items, choice);
+                        Close(forms, () =>
+                        {
+                            FromUser(forms.Picker, Picker.SelectedIndexProperty, index);
+                            forms.Cancel();
+                        });
+                    });
+                if (forms.DatePicker != null)
+                    Add("date", forms.DatePicker.Date.ToString(forms.DatePicker.Format), pick: choice =>
+                    {
+                        var date = DateTime.Parse(choice).Date;
+                        Close(forms, () =>
+                        {
+                            FromUser(forms.DatePicker, DatePicker.DateProperty, date);
+                            forms.Cancel();
+                        });
+                    });
                 foreach (var answer in forms.Answers)
                     Add("button", answer.Text, tap: () => Close(forms, answer.Answer));
             }
@@ -231,6 +266,25 @@ namespace LORVINOR.Host
                 }
             }
             Line("--");
+        }
+
+        bool OpenPicker(Picker picker)
+        {
+            FromUser(picker, VisualElement.IsFocusedProperty, true);
+            var dialog = new FormsDialog { Kind = "picker", Title = picker.Title, Picker = picker, Cancel = () => FromUser(picker, VisualElement.IsFocusedProperty, false) };
+            dialog.Answers.Add(("Cancel", dialog.Cancel));
+            Show(dialog);
+            return true;
+        }
+
+        /// <summary>As the phone's date picker dialog: the picker has the focus while it is open and loses it when it closes (chosen or cancelled).</summary>
+        bool OpenDatePicker(DatePicker picker)
+        {
+            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            var dialog = new FormsDialog { Kind = "date picker", DatePicker = picker, Cancel = () => ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false) };
+            dialog.Answers.Add(("Cancel", dialog.Cancel));
+            Show(dialog);
+            return true;
         }
 
         void Close(FormsDialog dialog, Action answer)
@@ -270,6 +324,23 @@ namespace LORVINOR.Host
 
         void Walk(Element element)
         {
+            if (element is Picker shown && !pickers.TryGetValue(shown, out _))
+            {
+                // As the phone's picker renderer: a picker given the focus (even one kept hidden behind a field) opens its list.
+                pickers.Add(shown, null);
+                shown.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenPicker(shown);
+            }
+            if (element is WebView loading && loading.Source is UrlWebViewSource source && webLoads.GetOrCreateValue(loading).Value != source.Url)
+            {
+                // As the web view's renderer, shown or hidden: it loads its source (Navigating, then Navigated once loaded).
+                webLoads.GetOrCreateValue(loading).Value = source.Url;
+                Device.BeginInvokeOnMainThread(() => Navigate(loading, source.Url, TimeSpan.FromMilliseconds(500)));
+            }
+            if (element is DatePicker datePicker && !datePickers.TryGetValue(datePicker, out _))
+            {
+                datePickers.Add(datePicker, null);
+                datePicker.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenDatePicker(datePicker);
+            }
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
             var enabled = !(element is VisualElement v) || v.IsEnabled;
@@ -280,6 +351,10 @@ namespace LORVINOR.Host
                     return;
                 case WebView web:
                     Add("web", (web.Source as UrlWebViewSource)?.Url ?? "(page)", go: url => Navigate(web, url));
+                    return;
+                case ZXing.Net.Mobile.Forms.ZXingScannerView camera:
+                    // The camera: `type N text` holds a keytag (a CODE 128 barcode of that text) in front of it.
+                    Add("camera", camera.IsScanning ? "scanning" : "off", type: t => camera.RaiseScanResult(new ZXing.Result(t, null, null, ZXing.BarcodeFormat.CODE_128)), enabled: enabled);
                     return;
                 case Entry entry:
                     Add("entry", $"{entry.Placeholder} = {(entry.IsPassword ? new string('*', (entry.Text ?? "").Length) : entry.Text)}", type: t => Type(entry, t), enabled: enabled && !entry.IsReadOnly);
@@ -498,7 +573,7 @@ namespace LORVINOR.Host
                         parts.Add(button.Text);
                         return;
                     case Entry entry:
-                        parts.Add(entry.Text ?? entry.Placeholder);
+                        parts.Add(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? new string('*', entry.Text.Length) : entry.Text ?? entry.Placeholder);
                         return;
                     case Image image:
                         parts.Add(AutomationProperties.GetName(image));
@@ -581,14 +656,18 @@ namespace LORVINOR.Host
                 gesture.SendTapped(sender);
         }
 
-        static void Navigate(WebView web, string url)
+        static void Navigate(WebView web, string url, TimeSpan loading = default)
         {
             var controller = (IWebViewController)web;
             var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
             controller.SendNavigating(navigating);
             if (navigating.Cancel)
                 return;
-            controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success));
+            var navigated = new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success);
+            if (loading == default)
+                controller.SendNavigated(navigated);
+            else
+                Task.Delay(loading).ContinueWith(_ => Device.BeginInvokeOnMainThread(() => controller.SendNavigated(navigated)));
         }
 
         /// <summary>
@@ -648,6 +727,8 @@ namespace LORVINOR.Host
                     pending.Answer(pending.Buttons.Count - 1);
                 return true;
             }
+            if (HostNativeUIService.Overlay != null)
+                return true; // the overlay dialog is not cancelable: back does nothing
             var main = app.MainPage;
             if (main == null)
                 return false;
