@@ -31,7 +31,7 @@ namespace LORVINOR.Forms
 
         protected override void OnDisappearing()
         {
-            InboxButton.Children.Remove(InboxBadge);
+            InboxButton?.Children.Remove(InboxBadge); // XamlC registers no names inside x:Array: both fields stay null
             base.OnDisappearing();
         }
 

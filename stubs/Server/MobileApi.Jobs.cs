@@ -506,7 +506,7 @@ public static partial class MobileApi
                 if (new DateTime(year, month, 1).AddMonths(1) <= DateTime.UtcNow) return Errors("The card has expired.");
                 if (string.IsNullOrWhiteSpace(card.CreditCardFirstName) || string.IsNullOrWhiteSpace(card.CreditCardLastName) || string.IsNullOrWhiteSpace(card.CreditCardPostalCode)) return Errors("The card holder's name and ZIP are required.");
                 var type = number[0] == '4' ? "VISA" : number[0] == '5' ? "MASTERCARD" : number[0] == '3' ? "AMEX" : number[0] == '6' ? "DISCOVER" : card.CreditCardType;
-                stored = new BffBillingInformation { PaymentMethodType = info.PaymentMethodType ?? "CREDIT_CARD", CreditCard = new BffPrimaryBillingCreditCard
+                stored = new BffBillingInformation { PaymentMethodType = "Credit Card", CreditCard = new BffPrimaryBillingCreditCard
                 {
                     CreditCardFirstName = card.CreditCardFirstName.Trim(), CreditCardLastName = card.CreditCardLastName.Trim(), CreditCardType = type,
                     CreditCardAccountNumber = new string('*', number.Length - 4) + number[^4..], CreditCardAccountNumberLastFour = number[^4..],
@@ -520,7 +520,7 @@ public static partial class MobileApi
                 if (account.Length < 4 || account.Length > 17) return Errors("The account number is not valid.");
                 if (routing.Length != 9) return Errors("The routing number is not valid.");
                 if (string.IsNullOrWhiteSpace(bank.DraftAccountFirstName) || string.IsNullOrWhiteSpace(bank.DraftAccountLastName)) return Errors("The account holder's name is required.");
-                stored = new BffBillingInformation { PaymentMethodType = info.PaymentMethodType ?? "EFT", BankAccount = new BffPrimaryBillingBankAccount
+                stored = new BffBillingInformation { PaymentMethodType = "EFT", BankAccount = new BffPrimaryBillingBankAccount
                 {
                     DraftAccountFirstName = bank.DraftAccountFirstName.Trim(), DraftAccountLastName = bank.DraftAccountLastName.Trim(), DraftAccountRoutingNumber = "*****" + routing[^4..],
                     DraftAccountNumber = new string('*', account.Length - 4) + account[^4..], DraftAccountNumberLastFour = account[^4..], DraftAccountType = bank.DraftAccountType, DraftAccountBankName = bank.DraftAccountBankName,
@@ -569,8 +569,6 @@ public static partial class MobileApi
                 me.Agreement.AgreementNumber = me.Membership.AgreementNumber;
                 me.Agreement.DigitalExperience = me.Membership.DigitalExperience;
                 me.Agreement.HomeClub = club == null ? null : new AgreementHomeClub { GaldalinClubId = club.GaldalinClubId, Name = club.Name, Location = club.Location, Telephone = club.Telephone };
-                foreach (var document in me.Agreement.Documents ?? new ObservableCollection<Document>())
-                    document.Location = $"{Auth.Issuer(ctx)}{MobileServiceRoutes.DownloadDocument.Replace("{documentId}", document.Id)}";
                 return Auth.Json(me.Agreement);
             }
         });
@@ -725,7 +723,7 @@ public static partial class MobileApi
                 }
                 me.Agreement = new AgreementInformation { BeginDate = DateTime.UtcNow.Date, MemberSinceDate = DateTime.UtcNow.Date, MembershipStatus = "OK", MembershipType = offer.Offer.Details?.Category, RenewalType = "Monthly",
                     MonthlyPreTaxAmount = Money(offer.Offer.Fees?.Standard?.Monthly?.Amount1), AnnualPreTaxAmount = Money(offer.Offer.Fees?.Standard?.Yearly?.Amount1), DownPayment = (double?)Money(offer.Offer.Fees?.Standard?.Startup?.Amount1),
-                    Documents = new ObservableCollection<Document> { new Document { Id = "agreement-" + number, Name = "Membership agreement" } } };
+                    Documents = new ObservableCollection<Document> { new Document { Id = "agreement-" + number, Name = "Membership agreement", Location = "MBS" } } };
             }
             return Results.Redirect("com.example.memberapp://join");
         });

@@ -3,13 +3,15 @@ using LORVINOR.Core.Interfaces;
 namespace LORVINOR.Core
 {
     /// <summary>
-    /// Build-time values. Names and tags come from Secrets; values that point at a server (sign-in,
-    /// GALDALIN hosts, referral link) and the keys this build does not carry come from the remote
-    /// configuration under "Environment_" + the member name, and are empty when it has none.
+    /// Build-time values. Names and tags come from Secrets (the environment's name from the remote
+    /// configuration when it names one, as a build for that environment carries it); values that
+    /// point at a server (sign-in, GALDALIN hosts, referral link) and the keys this build does not
+    /// carry come from the remote configuration under "Environment_" + the member name, and are
+    /// empty when it has none.
     /// </summary>
     public static class Environment
     {
-        public static string EnvironmentName => Secrets.SeedName;
+        public static string EnvironmentName => FromSettings(nameof(EnvironmentName)) is var name && name.Length > 0 ? name : Secrets.SeedName;
 
         public static string SeedName => Secrets.SeedName;
 
