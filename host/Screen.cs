@@ -10,6 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using LORVINOR.Forms;
 using Xamarin.Forms;
@@ -566,7 +567,7 @@ namespace LORVINOR.Host
                         parts.Add(button.Text);
                         return;
                     case Entry entry:
-                        parts.Add(entry.Text ?? entry.Placeholder);
+                        parts.Add(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? new string('*', entry.Text.Length) : entry.Text ?? entry.Placeholder);
                         return;
                     case Image image:
                         parts.Add(AutomationProperties.GetName(image));
@@ -663,14 +664,18 @@ namespace LORVINOR.Host
                 gesture.SendTapped(sender);
         }
 
-        static void Navigate(WebView web, string url)
+        static void Navigate(WebView web, string url, TimeSpan loading = default)
         {
             var controller = (IWebViewController)web;
             var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
             controller.SendNavigating(navigating);
             if (navigating.Cancel)
                 return;
-            controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success));
+            var navigated = new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success);
+            if (loading == default)
+                controller.SendNavigated(navigated);
+            else
+                Task.Delay(loading).ContinueWith(_ => Device.BeginInvokeOnMainThread(() => controller.SendNavigated(navigated)));
         }
 
         /// <summary>
