@@ -237,6 +237,32 @@ namespace LORVINOR.Host
             public void RemovePage(Page page) => throw new InvalidOperationException("RemovePage is not supported globally, please use a NavigationPage.");
         }
 
+        /// <summary>
+        /// As a web view's renderer does once it is on a shown page: it loads its address, telling the page (Navigating;
+        /// then, unless the page cancelled, Navigated once the page has loaded, a second later: `wait` lets it finish).
+        /// The host fetches nothing; `go N URL` follows a link inside the page.
+        /// </summary>
+        void LoadWebViews(Element element)
+        {
+            if (element is WebView web)
+            {
+                var url = (web.Source as UrlWebViewSource)?.Url;
+                if (url != null && (!loadedWebViews.TryGetValue(web, out var loaded) || loaded != url))
+                {
+                    loadedWebViews.AddOrUpdate(web, url);
+                    var controller = (IWebViewController)web;
+                    var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
+                    controller.SendNavigating(navigating);
+                    if (!navigating.Cancel)
+                        Task.Delay(TimeSpan.FromSeconds(1)).ContinueWith(_ => Device.BeginInvokeOnMainThread(() =>
+                            controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success))));
+                }
+                return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren.ToList())
+                LoadWebViews(child);
+        }
+
         /// <summary>The console: reads commands (typed, or piped from a file) and prints the screen after each.</summary>
         public void RunConsole(TextReader input, TextWriter output)
         {

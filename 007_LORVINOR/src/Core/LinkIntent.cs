@@ -97,17 +97,7 @@ namespace LORVINOR.Core
             ClubFinderFlow = ChooseClub,
             SignIn = Join,
             // A link that names no intent: the same value as Unknown.
-            NONE = Unknown,
-            // The names the pages give the path intents: the workouts page's exercise list and activity tile, and the
-            // home page's handlers (exercise videos, activity log, premium content, on-demand workouts).
-            Exercise = Exercises,
-            ViewWorkouts = Exercises,
-            // an exercises link naming one exercise (its last path segment), as a machine's QR code gives it
-            WorkoutVideosView = Exercises,
-            Activities = TrackActivity,
-            LogAnActivity = TrackActivity,
-            Vod = PremiumContent,
-            OnDemandWorkouts = OnDemand
+            NONE = Unknown
         }
 
         /// <summary>
