@@ -7,6 +7,10 @@ using SkiaSharp.Views.Forms;
 using FFImageLoading.Svg.Forms;
 using Xamarin.Essentials;
 
+// The XAML carries no x:Class (this file holds what XamlG would write), so its resource is named for the type here,
+// as XamlG does for a XAML with x:Class: LoadFromXaml finds a page's XAML by this attribute.
+[assembly: Xamarin.Forms.Xaml.XamlResourceId("LORVINOR.Forms.src.RemotePFPerksContent.xaml", "src/RemotePFPerksContent.xaml", typeof(LORVINOR.Forms.RemotePFPerksContent))]
+
 namespace LORVINOR.Forms
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -841,6 +841,16 @@ namespace LORVINOR.Forms
             timer.AutoReset = false;
             timer.Elapsed += (sender, e) =>
             {
+                // The timer's clock may run a little ahead of DateTime.UtcNow: if the window has not ended by IsBlocked's
+                // measure, the timer waits out the rest, or the commands would stay disabled (a task quicker than the
+                // window re-queried them while still blocked).
+                var remaining = this.MinimumMillisecondsRequiredBetweenBlockingOperations - DateTime.UtcNow.Subtract(this.lastBlockingOperationStartTime).TotalMilliseconds;
+                if (remaining > 0)
+                {
+                    timer.Interval = remaining + 1;
+                    timer.Start();
+                    return;
+                }
                 ReevaluateBlockedStatus();
                 timer.Dispose();
             };

@@ -178,8 +178,10 @@ namespace Realms
             var table = Table(obj.GetType());
             if (table.Contains(obj))
                 return;
+            // An object of a class with a primary key replaces the stored one with the same key, a null key included.
             var key = KeyOf(obj);
-            var existing = key == null ? -1 : table.FindIndex(o => KeyOf(o) == key);
+            var hasKey = obj.GetType().GetProperties().Any(p => p.GetCustomAttribute<PrimaryKeyAttribute>() != null);
+            var existing = !hasKey ? -1 : table.FindIndex(o => KeyOf(o) == key);
             if (existing >= 0 && !update)
                 throw new RealmException($"An object of type {obj.GetType().Name} with primary key {key} is already stored.");
             if (existing >= 0)
