@@ -174,7 +174,7 @@ namespace LORVINOR.Tests
             Assert.DoesNotContain("Running / 30 mins / 210 cal", app.Screen);
 
             app.Run($"tap {Tap(app, "Running / 45 mins / 576 cal]")}");
-            app.Run($"tap {app.Number("Edit]")}");
+            app.Run($"tap {app.Number("Edit]")}", "wait");
             app.Run($"tap {app.Number("Delete]")}");
             app.Run($"tap {app.Number("Yes]")}", "wait");
             Assert.DoesNotContain("Running / 45 mins", app.Screen);
