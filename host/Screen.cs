@@ -307,7 +307,7 @@ namespace LORVINOR.Host
                         pick: choice => FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice)), enabled: enabled);
                     return;
                 case DatePicker date:
-                    Add("date", date.Date.ToString(date.Format), pick: choice => FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date), enabled: enabled);
+                    Add("date", date.Date.ToString(date.Format), pick: choice => { SetFocus(date, true); FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date); SetFocus(date, false); }, enabled: enabled);
                     return;
                 case TimePicker time:
                     Add("time", DateTime.Today.Add(time.Time).ToString(time.Format), pick: choice => FromUser(time, TimePicker.TimeProperty, TimeSpan.Parse(choice)), enabled: enabled);
@@ -489,6 +489,12 @@ namespace LORVINOR.Host
             {
                 if (e is VisualElement ve && !ve.IsVisible)
                     return;
+                // A view that names itself to the screen reader (e.g. a drawn meter) is read by that name.
+                if (AutomationProperties.GetIsInAccessibleTree(e) == true && AutomationProperties.GetName(e) != null && !(e is Label))
+                {
+                    parts.Add(AutomationProperties.GetName(e));
+                    return;
+                }
                 switch (e)
                 {
                     case Label label:
@@ -553,10 +559,14 @@ namespace LORVINOR.Host
         {
             if (input.MaxLength >= 0 && value.Length > input.MaxLength)
                 value = value.Substring(0, input.MaxLength);
-            ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            SetFocus(input, true);
             FromUser(input, InputView.TextProperty, value);
-            ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+            SetFocus(input, false);
         }
+
+        /// <summary>The field takes or leaves the focus as a touch gives it (a date picker's dialog opens on focus and closes with the choice).</summary>
+        static void SetFocus(VisualElement element, bool focused) =>
+            ((IElementController)element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, focused);
 
         static void Press(VisualElement button)
         {

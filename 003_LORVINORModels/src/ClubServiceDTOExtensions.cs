@@ -40,7 +40,7 @@ namespace LORVINOR.Models
                 {
                     // After the first match countryCode holds a display name, so later cultures no
                     // longer match it.
-                    countryCode = region.DisplayName;
+                    countryCode = region.EnglishName;
                 }
             }
 

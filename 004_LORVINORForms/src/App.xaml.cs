@@ -172,7 +172,7 @@ namespace LORVINOR.Forms
 
         public Task<bool> HandleLink(LinkIntent data)
         {
-            if(data.IntentType == IntentTypes.SupportLink)
+            if(data.IntentType == IntentTypes.Support)
             {
                 // A relative or malformed link throws UriFormatException here. The constructor
                 // never returns null, so Query is always read.

@@ -26,6 +26,7 @@ namespace LORVINOR.Forms
         public LeftSideMenu()
         {
             InitializeComponent();
+            BindableLayout.SetItemTemplate(MainMenuStack, CreateGroupedMenuItemTemplate());
             ViewModel = new LeftSideMenuViewModel(this, Dependencies.AppInboxService, Dependencies.GALDALINServices, Dependencies.Get<IResourceService>(), Dependencies.FeatureAvailability, Dependencies.UserManager, AppConfiguration.Current, Dependencies.Get<IEssentialsService>(), Dependencies.AppBadgeService, Dependencies.DeepLinkService, Dependencies.Get<IDeviceService>(), Dependencies.Get<IWatchService>(), Dependencies.Get<IMembershipUpgradeHandler>() ,Dependencies.Get<IHeaderManageable>(), Dependencies.Get<IPermissionService>());
             // This must run after ViewModel is assigned, because RefreshMenuState dereferences
             // _viewModel without a null check.

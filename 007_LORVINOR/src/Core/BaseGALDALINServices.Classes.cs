@@ -34,8 +34,8 @@ namespace LORVINOR.Core
 		}
 
         /// <summary>
-        /// When attendee is null, the search uses the signed-in member's membership id. Only the
-        /// booking data populate option is requested.
+        /// With an attendee (a membership id), only the classes that membership is enrolled in come
+        /// back; without one, all the club's classes.
         /// </summary>
         [MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
         public async Task<ObservableCollection<BffClassesResponse>> GetClassesForClub(string galdalinClubId,
@@ -44,7 +44,7 @@ namespace LORVINOR.Core
                                                                                       string attendee)
         {
             var response = await AuthenticatedMobileService.GetClassScheduleAsync(
-                attendee ?? Dependencies.UserManager?.Membership?.GaldalinMembershipId,
+                attendee,
                 endDate.ToString("yyyy-MM-dd"),
                 galdalinClubId,
                 startDate.ToString("yyyy-MM-dd"));
