@@ -368,7 +368,7 @@ namespace LORVINOR.Host
                         pick: choice => Pick(picker, choice), enabled: enabled);
                     return;
                 case DatePicker date:
-                    Add("date", date.Date.ToString(date.Format), pick: choice => FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date), enabled: enabled);
+                    Add("date", date.Date.ToString(date.Format), pick: choice => { SetFocus(date, true); FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date); SetFocus(date, false); }, enabled: enabled);
                     return;
                 case TimePicker time:
                     Add("time", DateTime.Today.Add(time.Time).ToString(time.Format), pick: choice => FromUser(time, TimePicker.TimeProperty, TimeSpan.Parse(choice)), enabled: enabled);
@@ -622,22 +622,26 @@ namespace LORVINOR.Host
         {
             if (input.MaxLength >= 0 && value.Length > input.MaxLength)
                 value = value.Substring(0, input.MaxLength);
-            ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
+            SetFocus(input, true);
             FromUser(input, InputView.TextProperty, value);
-            ((IElementController)input).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false);
+            SetFocus(input, false);
         }
+
+        /// <summary>The field takes or leaves the focus as a touch gives it (a date picker's dialog opens on focus and closes with the choice).</summary>
+        static void SetFocus(VisualElement element, bool focused) =>
+            ((IElementController)element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, focused);
 
         /// <summary>What picking does: the picker gets the focus (its list opens), the choice is made among the items it then holds, and the focus leaves.</summary>
         static void Pick(Picker picker, string choice)
         {
-            FromUser(picker, VisualElement.IsFocusedProperty, true);
+            SetFocus(picker, true);
             try
             {
                 FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice));
             }
             finally
             {
-                FromUser(picker, VisualElement.IsFocusedProperty, false);
+                SetFocus(picker, false);
             }
         }
 
