@@ -10,6 +10,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Acr.UserDialogs;
 using LORVINOR.Forms;
 using Xamarin.Forms;
@@ -364,10 +365,10 @@ namespace LORVINOR.Host
                     return;
                 case Picker picker:
                     Add("picker", $"{picker.Title} = {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "")} ({string.Join(" | ", picker.Items)})",
-                        pick: choice => FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice)), enabled: enabled);
+                        pick: choice => Pick(picker, choice), enabled: enabled);
                     return;
                 case DatePicker date:
-                    Add("date", date.Date.ToString(date.Format), pick: choice => FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date), enabled: enabled);
+                    Add("date", date.Date.ToString(date.Format), pick: choice => { SetFocus(date, true); FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date); SetFocus(date, false); }, enabled: enabled);
                     return;
                 case TimePicker time:
                     Add("time", DateTime.Today.Add(time.Time).ToString(time.Format), pick: choice => FromUser(time, TimePicker.TimeProperty, TimeSpan.Parse(choice)), enabled: enabled);
@@ -404,8 +405,10 @@ namespace LORVINOR.Host
         void WalkChildren(Element element)
         {
             IEnumerable<Element> children = ((IElementController)element).LogicalChildren;
-            if (element is Grid)
-                children = children.OrderBy(c => Grid.GetRow(c)).ThenBy(c => Grid.GetColumn(c)).ToList();
+            if (element is Grid grid)
+                // What stands only in rows of a fixed height of 0 has no room on the screen (a collapsed row).
+                children = children.Where(c => !Enumerable.Range(Grid.GetRow(c), Grid.GetRowSpan(c)).All(r => r < grid.RowDefinitions.Count && grid.RowDefinitions[r].Height.IsAbsolute && grid.RowDefinitions[r].Height.Value == 0))
+                    .OrderBy(c => Grid.GetRow(c)).ThenBy(c => Grid.GetColumn(c)).ToList();
             foreach (var child in children.ToList())
                 Walk(child);
         }
@@ -549,6 +552,12 @@ namespace LORVINOR.Host
             {
                 if (e is VisualElement ve && !ve.IsVisible)
                     return;
+                // A view that names itself to the screen reader (e.g. a drawn meter) is read by that name.
+                if (AutomationProperties.GetIsInAccessibleTree(e) == true && AutomationProperties.GetName(e) != null && !(e is Label))
+                {
+                    parts.Add(AutomationProperties.GetName(e));
+                    return;
+                }
                 switch (e)
                 {
                     case Label label:
@@ -558,7 +567,7 @@ namespace LORVINOR.Host
                         parts.Add(button.Text);
                         return;
                     case Entry entry:
-                        parts.Add(entry.Text ?? entry.Placeholder);
+                        parts.Add(entry.IsPassword && !string.IsNullOrEmpty(entry.Text) ? new string('*', entry.Text.Length) : entry.Text ?? entry.Placeholder);
                         return;
                     case Image image:
                         parts.Add(AutomationProperties.GetName(image));
@@ -613,9 +622,27 @@ namespace LORVINOR.Host
         {
             if (input.MaxLength >= 0 && value.Length > input.MaxLength)
                 value = value.Substring(0, input.MaxLength);
-            FromUser(input, VisualElement.IsFocusedProperty, true);
+            SetFocus(input, true);
             FromUser(input, InputView.TextProperty, value);
-            FromUser(input, VisualElement.IsFocusedProperty, false);
+            SetFocus(input, false);
+        }
+
+        /// <summary>The field takes or leaves the focus as a touch gives it (a date picker's dialog opens on focus and closes with the choice).</summary>
+        static void SetFocus(VisualElement element, bool focused) =>
+            ((IElementController)element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, focused);
+
+        /// <summary>What picking does: the picker gets the focus (its list opens), the choice is made among the items it then holds, and the focus leaves.</summary>
+        static void Pick(Picker picker, string choice)
+        {
+            SetFocus(picker, true);
+            try
+            {
+                FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice));
+            }
+            finally
+            {
+                SetFocus(picker, false);
+            }
         }
 
         static void Press(VisualElement button)
@@ -641,14 +668,18 @@ namespace LORVINOR.Host
                 gesture.SendTapped(sender);
         }
 
-        static void Navigate(WebView web, string url)
+        static void Navigate(WebView web, string url, TimeSpan loading = default)
         {
             var controller = (IWebViewController)web;
             var navigating = new WebNavigatingEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url);
             controller.SendNavigating(navigating);
             if (navigating.Cancel)
                 return;
-            controller.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success));
+            var navigated = new WebNavigatedEventArgs(WebNavigationEvent.NewPage, new UrlWebViewSource { Url = url }, url, WebNavigationResult.Success);
+            if (loading == default)
+                controller.SendNavigated(navigated);
+            else
+                Task.Delay(loading).ContinueWith(_ => Device.BeginInvokeOnMainThread(() => controller.SendNavigated(navigated)));
         }
 
         /// <summary>

@@ -92,6 +92,7 @@ namespace LORVINOR.Forms
             Dependencies.Register<IPermissionService, PermissionService>();
             Dependencies.Register<ILocalizationService, LocalizationService>();
             Dependencies.Register<IAmenitiesService, AmenitiesService>(new AmenitiesService(Dependencies.GALDALINServices));
+            Dependencies.Register<Core.AnalyticsService.IAnalyticsService, Core.AnalyticsService.AnalyticsService>();
             Dependencies.Register<IDeepLinkService, DeepLinkService>();
             // This depends on the state machine registered above being resolvable.
             Dependencies.Register<IKeytagScreenExpirationService, KeytagScreenExpirationService>(new KeytagScreenExpirationService(Dependencies.StateMachine));
@@ -171,7 +172,7 @@ namespace LORVINOR.Forms
 
         public Task<bool> HandleLink(LinkIntent data)
         {
-            if(data.IntentType == IntentTypes.SupportLink)
+            if(data.IntentType == IntentTypes.Support)
             {
                 // A relative or malformed link throws UriFormatException here. The constructor
                 // never returns null, so Query is always read.

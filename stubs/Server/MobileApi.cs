@@ -23,9 +23,9 @@ public static partial class MobileApi
         var member = app.MapGroup("/").AddEndpointFilter(async (context, next) =>
             Caller(context.HttpContext) == null ? Error(401, "UNAUTHORIZED", "A member's bearer token is required.") : await next(context));
 
-        member.MapGet(MobileServiceRoutes.GetUserDetails, (HttpContext ctx, Store store) =>
+        member.MapGet(MobileServiceRoutes.GetUserDetails, (HttpContext ctx, Store store, string[] includePrograms) =>
         {
-            lock (store) return Auth.Json(Caller(ctx).Details);
+            lock (store) return Auth.Json(WithPrograms(store, Caller(ctx), includePrograms));
         });
 
         member.MapGet(MobileServiceRoutes.GetProfile, (HttpContext ctx, Store store) =>
@@ -54,8 +54,14 @@ public static partial class MobileApi
             if (profile == null) return Error(400, "BAD_REQUEST", "A profile is required.");
             lock (store)
             {
-                Caller(ctx).Details.FitnessProfile = profile;
-                return Auth.Json(profile);
+                // The app sends only what a step changed (no height or weight from the goal step): what it leaves out stays.
+                var stored = Caller(ctx).Details.FitnessProfile;
+                if (stored == null) return Error(404, "NOT_FOUND", "The member has no fitness profile.");
+                stored.Height = profile.Height ?? stored.Height;
+                stored.Weight = profile.Weight ?? stored.Weight;
+                stored.FitnessGoal = profile.FitnessGoal ?? stored.FitnessGoal;
+                stored.ExperienceLevel = profile.ExperienceLevel ?? stored.ExperienceLevel;
+                return Auth.Json(stored);
             }
         });
 
