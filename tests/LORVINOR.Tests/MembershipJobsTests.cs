@@ -186,6 +186,9 @@ namespace LORVINOR.Tests
             Dependencies.UserManager.RefreshUserDetails().GetAwaiter().GetResult();
             Assert.False(Dependencies.UserManager.UserInfoRequired);
             Assert.Equal(DigitalExperience.Digital_Only, Dependencies.UserManager.Membership?.DigitalExperience);
+            // Back on the menu the purchase started from: the subscription's page is under My account.
+            if (!app.Screen.Contains("Subscription info]"))
+                app.Run($"tap {app.Number("My account]")}");
             Assert.StartsWith("== Subscription info", app.Run($"tap {app.Number("Subscription info]")}", "wait"));
         }
 
