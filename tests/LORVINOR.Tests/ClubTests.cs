@@ -29,7 +29,7 @@ namespace LORVINOR.Tests
             Assert.True(screen.StartsWith("== Club info =="), screen);
             Assert.Contains("Chatham Crossing\n900 N Main St\nChatham, IL 62629", screen);
             Assert.Contains("Daily: 5:00 AM - 10:00 PM", screen);
-            Assert.Contains("30-minute circuit", screen);
+            Assert.Contains("30-Minute Circuit", screen);
             var phone = Phone(() => app.Run($"tap {app.Number("+1 217 555 0103]")}", $"tap {app.Number("Directions]")}"));
             Assert.Contains("[phone] dial +1 217 555 0103", phone);
             Assert.Contains("[phone] open http://maps.google.com/?daddr=39.685,-89.704", phone);
@@ -67,8 +67,7 @@ namespace LORVINOR.Tests
         {
             using var app = new AppSession();
             app.SignIn("carlos.diaz@example.com", "BlackCard#2024");
-            app.Run("tap 1");
-            var screen = app.Run($"tap {app.Number("Classes]")}", "wait");
+            var screen = app.Run($"tap {OpenMenuGroupOf(app, "Classes]")}", "wait");
             Assert.True(screen.StartsWith("== Classes =="), screen);
 
             // The first day ahead with a class that has room (the list holds the club's classes, not only the member's).
@@ -115,8 +114,7 @@ namespace LORVINOR.Tests
         {
             using var app = new AppSession();
             app.SignIn("carlos.diaz@example.com", "BlackCard#2024");
-            app.Run("tap 1");
-            app.Run($"tap {app.Number("Classes]")}", "wait");
+            app.Run($"tap {OpenMenuGroupOf(app, "Classes]")}", "wait");
 
             // Tuesday's HIIT at the home club: 15 places, 15 booked at the desk.
             var tuesday = Enumerable.Range(1, 7).Select(d => DateTime.Today.AddDays(d)).First(d => d.DayOfWeek == DayOfWeek.Tuesday);
@@ -158,9 +156,7 @@ namespace LORVINOR.Tests
         {
             using var app = new AppSession();
             app.SignIn("alex.rivera@example.com", "Classic#2024");
-            app.Run("tap 1");
-
-            var screen = app.Run($"tap {app.Number("Club and member support]")}", "wait");
+            var screen = app.Run($"tap {OpenMenuGroupOf(app, "Club and member support]")}", "wait");
             Assert.True(screen.StartsWith("== Club & Member Support =="), screen);
             Assert.Contains("Springfield Downtown\n120 Main St, Springfield, IL 62701", screen);
             Assert.Contains("[phone] dial +1 217 555 0101", Phone(() => app.Run($"tap {app.Number("Give us a call!]")}")));
@@ -173,6 +169,19 @@ namespace LORVINOR.Tests
         }
 
         /// <summary>The club list near the device: once the user allows the location (a second time it shows at once).</summary>
+        /// <summary>Opens the left menu and the group that holds the item; answers the item's number.</summary>
+        static int OpenMenuGroupOf(AppSession app, string item)
+        {
+            app.Run("tap 1", "wait");
+            foreach (var group in new[] { "My club]", "Help]", "My account]", "Profile]", "Legal]" })
+            {
+                if (app.Screen.Contains(item))
+                    break;
+                app.Run($"tap {app.Number(group)}", "wait");
+            }
+            return app.Number(item);
+        }
+
         static string NearMe(AppSession app) =>
             app.Screen.Contains("Find clubs near me]") ? app.Run($"tap {app.Number("Find clubs near me]")}", "wait") : app.Run("wait");
 
