@@ -189,7 +189,7 @@ namespace LORVINOR.Tests
             Assert.IsType<BlackCardKeytagView>(HomeJobs.Descendants(HomeJobs.Top(app)).OfType<KeyTagBaseView>().Single());
             Assert.Contains("10030003", screen);
             Assert.Equal("10030003", HomeJobs.ReadKeytagQrCode(app));
-            Assert.Contains("Massage chairs", screen);
+            Assert.Contains("Massage Chairs", screen);
             Assert.Equal(1.0f, HomeJobs.Brightness);
 
             screen = app.Run("back");
