@@ -835,11 +835,9 @@ namespace LORVINOR.Forms
             });
             // A one-shot timer re-queries the commands when the time window ends, so they become
             // enabled again without any other trigger. The interval is read now, so later changes
-            // to the minimum do not affect this timer. The timer's clock can run a few ms ahead of
-            // DateTime.UtcNow, which IsBlocked reads, so it fires a little past the window: fired
-            // inside it, the last re-query would find the commands still blocked and leave them
-            // disabled for good.
-            var timer = new Timer(this.MinimumMillisecondsRequiredBetweenBlockingOperations + 50);
+            // to the minimum do not affect this timer. With the default, that happens 300 ms after
+            // this call.
+            var timer = new Timer(this.MinimumMillisecondsRequiredBetweenBlockingOperations);
             timer.AutoReset = false;
             timer.Elapsed += (sender, e) =>
             {
