@@ -37,7 +37,7 @@ namespace LORVINOR.Host
         public static string PicturePath { get; set; }
 
         /// <summary>The page shown above every page, if any.</summary>
-        public static ContentPage Overlay { get; private set; }
+        public static ContentPage Overlay { get; internal set; }
 
         /// <summary>A text screen draws no animation.</summary>
         public bool AreAnimationsEnabled => false;

@@ -31,9 +31,9 @@ namespace LORVINOR.Forms
 
 		public DeepLinksTestViewModel(ContentPageBase page) : base(page)
 		{
-			// One item per IntentTypes value, in the order Enum.GetValues returns them, which is
-			// sorted by underlying value.
-			_deepLinks = Enum.GetValues(typeof(IntentTypes)).Cast<IntentTypes>().Select(iType => new DeepLinkItem(iType)).ToList();
+			// One item per IntentTypes value (the names of one value count once), in the order
+			// Enum.GetValues returns them, which is sorted by underlying value.
+			_deepLinks = Enum.GetValues(typeof(IntentTypes)).Cast<IntentTypes>().Distinct().Select(iType => new DeepLinkItem(iType)).ToList();
 			FilteredDeepLinks = new SmartObservableCollection<DeepLinkItem>(_deepLinks);
 		}
 

@@ -77,6 +77,10 @@ namespace LORVINOR.Forms.Debug
                 if (IsMockCheckinHistoryServiceEnabled)
                 {
                     Dependencies.Register<IPFX, GALDALINServices>();
+                    // As at start (InitialState, then LoggingInState): a token handler for the stored session, then
+                    // the new instance's services on it.
+                    AuthenticationManager.HasValidSession();
+                    Dependencies.GALDALINServices.InitializeServices();
                 }
                 else
                 {

@@ -22,7 +22,8 @@ namespace LORVINOR.OSDepend.Mocks
 
         public string GetSdkState()
         {
-            return null;
+            // No SDK runs behind the mock: its state is an empty JSON object (SalesforceLogsPage shows it as text).
+            return "{}";
         }
 
         public string GetContactKey()

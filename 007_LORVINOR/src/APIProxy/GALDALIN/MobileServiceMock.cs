@@ -234,7 +234,7 @@ namespace LORVINOR.APIProxy.Mock
         public Task<GALDALINResponse<System.Collections.ObjectModel.ObservableCollection<BlackCardGuestProgramDetails>>> GetProgramsConfigurationAsync(System.Collections.Generic.IEnumerable<string> includePrograms, CancellationToken cancellationToken) => Respond<System.Collections.ObjectModel.ObservableCollection<BlackCardGuestProgramDetails>>(Empty<System.Collections.ObjectModel.ObservableCollection<BlackCardGuestProgramDetails>>, cancellationToken);
 
         public Task<GALDALINResponse<CheckInHistoryResponse>> GetCheckinsAsync(System.DateTime? from, int? page, string galdalinMembershipId, int? size, System.DateTime? to) => GetCheckinsAsync(from, page, galdalinMembershipId, size, to, CancellationToken.None);
-        public Task<GALDALINResponse<CheckInHistoryResponse>> GetCheckinsAsync(System.DateTime? from, int? page, string galdalinMembershipId, int? size, System.DateTime? to, CancellationToken cancellationToken) => Respond<CheckInHistoryResponse>(Empty<CheckInHistoryResponse>, cancellationToken);
+        public Task<GALDALINResponse<CheckInHistoryResponse>> GetCheckinsAsync(System.DateTime? from, int? page, string galdalinMembershipId, int? size, System.DateTime? to, CancellationToken cancellationToken) => Respond(() => new CheckInHistoryResponse { Checkins = new ObservableCollection<ReportCheckin>(), HasNext = false }, cancellationToken);
 
         public Task<GALDALINResponse<RedirectView>> GetDashboardCallToActionContentAsync() => GetDashboardCallToActionContentAsync(CancellationToken.None);
         public Task<GALDALINResponse<RedirectView>> GetDashboardCallToActionContentAsync(CancellationToken cancellationToken) => Respond<RedirectView>(Empty<RedirectView>, cancellationToken);
