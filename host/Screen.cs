@@ -41,17 +41,15 @@ namespace LORVINOR.Host
             public string Text;
             public List<(string Text, Action Answer)> Answers = new List<(string, Action)>();
             public Action Cancel;
-            public Picker Picker;
-            public DatePicker DatePicker;
+            public (string Kind, string Label, Action<string> Set) Choice;
         }
 
         readonly Application app;
         readonly List<object> dialogs = new List<object>();
         readonly ConditionalWeakTable<ITabBarController, StrongBox<bool>> tabBars = new ConditionalWeakTable<ITabBarController, StrongBox<bool>>();
         readonly ConditionalWeakTable<ItemsView, Dictionary<object, View>> itemViews = new ConditionalWeakTable<ItemsView, Dictionary<object, View>>();
-        readonly ConditionalWeakTable<Picker, object> pickers = new ConditionalWeakTable<Picker, object>();
-        readonly ConditionalWeakTable<DatePicker, object> datePickers = new ConditionalWeakTable<DatePicker, object>();
-        readonly ConditionalWeakTable<WebView, StrongBox<string>> webLoads = new ConditionalWeakTable<WebView, StrongBox<string>>();
+        readonly ConditionalWeakTable<VisualElement, object> pickers = new ConditionalWeakTable<VisualElement, object>();
+        readonly ConditionalWeakTable<FormsWebView, HostWebView> webViews = new ConditionalWeakTable<FormsWebView, HostWebView>();
         StringBuilder text;
         List<Target> targets;
         bool numbering;
@@ -230,26 +228,8 @@ namespace LORVINOR.Host
                     Line(forms.Message);
                 if (forms.Kind == "prompt")
                     Add("entry", $"{forms.Placeholder} = {forms.Text}", type: t => forms.Text = t);
-                if (forms.Picker != null)
-                    Add("picker", $"{forms.Title} ({string.Join(" | ", forms.Picker.Items)})", pick: choice =>
-                    {
-                        var index = Choice(forms.Picker.Items, choice);
-                        Close(forms, () =>
-                        {
-                            FromUser(forms.Picker, Picker.SelectedIndexProperty, index);
-                            forms.Cancel();
-                        });
-                    });
-                if (forms.DatePicker != null)
-                    Add("date", forms.DatePicker.Date.ToString(forms.DatePicker.Format), pick: choice =>
-                    {
-                        var date = DateTime.Parse(choice).Date;
-                        Close(forms, () =>
-                        {
-                            FromUser(forms.DatePicker, DatePicker.DateProperty, date);
-                            forms.Cancel();
-                        });
-                    });
+                if (forms.Choice.Set != null)
+                    Add(forms.Choice.Kind, forms.Choice.Label, pick: choice => forms.Choice.Set(choice));
                 foreach (var answer in forms.Answers)
                     Add("button", answer.Text, tap: () => Close(forms, answer.Answer));
             }
@@ -268,20 +248,29 @@ namespace LORVINOR.Host
             Line("--");
         }
 
-        bool OpenPicker(Picker picker)
+        /// <summary>The list (or calendar, or clock) a focused picker opens; picking sets its value and closes it.</summary>
+        bool OpenPicker(VisualElement input)
         {
-            FromUser(picker, VisualElement.IsFocusedProperty, true);
-            var dialog = new FormsDialog { Kind = "picker", Title = picker.Title, Picker = picker, Cancel = () => FromUser(picker, VisualElement.IsFocusedProperty, false) };
-            dialog.Answers.Add(("Cancel", dialog.Cancel));
-            Show(dialog);
-            return true;
-        }
-
-        /// <summary>As the phone's date picker dialog: the picker has the focus while it is open and loses it when it closes (chosen or cancelled).</summary>
-        bool OpenDatePicker(DatePicker picker)
-        {
-            ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, true);
-            var dialog = new FormsDialog { Kind = "date picker", DatePicker = picker, Cancel = () => ((IElementController)picker).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, false) };
+            FromUser(input, VisualElement.IsFocusedProperty, true);
+            var dialog = new FormsDialog { Kind = "picker", Cancel = () => FromUser(input, VisualElement.IsFocusedProperty, false) };
+            void Set(BindableProperty property, object value) => Close(dialog, () =>
+            {
+                FromUser(input, property, value);
+                dialog.Cancel();
+            });
+            switch (input)
+            {
+                case Picker picker:
+                    dialog.Title = picker.Title;
+                    dialog.Choice = ("picker", $"{picker.Title} ({string.Join(" | ", picker.Items)})", choice => Set(Picker.SelectedIndexProperty, Choice(picker.Items, choice)));
+                    break;
+                case DatePicker date:
+                    dialog.Choice = ("date", $"{date.Date.ToString(date.Format)} ({date.MinimumDate:yyyy-MM-dd} to {date.MaximumDate:yyyy-MM-dd})", choice => Set(DatePicker.DateProperty, DateTime.Parse(choice).Date));
+                    break;
+                case TimePicker time:
+                    dialog.Choice = ("time", DateTime.Today.Add(time.Time).ToString(time.Format), choice => Set(TimePicker.TimeProperty, TimeSpan.Parse(choice)));
+                    break;
+            }
             dialog.Answers.Add(("Cancel", dialog.Cancel));
             Show(dialog);
             return true;
@@ -324,22 +313,11 @@ namespace LORVINOR.Host
 
         void Walk(Element element)
         {
-            if (element is Picker shown && !pickers.TryGetValue(shown, out _))
+            if ((element is Picker || element is DatePicker || element is TimePicker) && element is VisualElement shown && !pickers.TryGetValue(shown, out _))
             {
-                // As the phone's picker renderer: a picker given the focus (even one kept hidden behind a field) opens its list.
+                // As the phone's picker renderers: a picker given the focus (even one kept hidden behind a field) opens its dialog.
                 pickers.Add(shown, null);
                 shown.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenPicker(shown);
-            }
-            if (element is WebView loading && loading.Source is UrlWebViewSource source && webLoads.GetOrCreateValue(loading).Value != source.Url)
-            {
-                // As the web view's renderer, shown or hidden: it loads its source (Navigating, then Navigated once loaded).
-                webLoads.GetOrCreateValue(loading).Value = source.Url;
-                Device.BeginInvokeOnMainThread(() => Navigate(loading, source.Url, TimeSpan.FromMilliseconds(500)));
-            }
-            if (element is DatePicker datePicker && !datePickers.TryGetValue(datePicker, out _))
-            {
-                datePickers.Add(datePicker, null);
-                datePicker.FocusChangeRequested += (sender, request) => request.Result = !request.Focus || OpenDatePicker(datePicker);
             }
             if (element is VisualElement visual && !visual.IsVisible)
                 return;
@@ -347,7 +325,15 @@ namespace LORVINOR.Host
             switch (element)
             {
                 case FormsWebView web:
-                    Add("web", web.CurrentUrl ?? "(page)", go: url => web.HandleNavigationStartRequest(url));
+                    if (!webViews.TryGetValue(web, out var page))
+                        webViews.Add(web, page = new HostWebView(web));
+                    Add("web", Uri.TryCreate(web.CurrentUrl, UriKind.Absolute, out var address) ? address.GetLeftPart(UriPartial.Path) : web.CurrentUrl ?? "(page)", go: page.Go);
+                    foreach (var line in page.Lines)
+                        Line(line);
+                    foreach (var field in page.VisibleFields)
+                        Add("entry", $"{field.Label} = {field.Value}", type: t => field.Value = t);
+                    if (!string.IsNullOrEmpty(page.SubmitText))
+                        Add("button", page.SubmitText, tap: page.Submit);
                     return;
                 case WebView web:
                     Add("web", (web.Source as UrlWebViewSource)?.Url ?? "(page)", go: url => Navigate(web, url));
@@ -379,10 +365,10 @@ namespace LORVINOR.Host
                     return;
                 case Picker picker:
                     Add("picker", $"{picker.Title} = {(picker.SelectedIndex >= 0 && picker.SelectedIndex < picker.Items.Count ? picker.Items[picker.SelectedIndex] : "")} ({string.Join(" | ", picker.Items)})",
-                        pick: choice => FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice)), enabled: enabled);
+                        pick: choice => Pick(picker, choice), enabled: enabled);
                     return;
                 case DatePicker date:
-                    Add("date", date.Date.ToString(date.Format), pick: choice => FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date), enabled: enabled);
+                    Add("date", date.Date.ToString(date.Format), pick: choice => { SetFocus(date, true); FromUser(date, DatePicker.DateProperty, DateTime.Parse(choice).Date); SetFocus(date, false); }, enabled: enabled);
                     return;
                 case TimePicker time:
                     Add("time", DateTime.Today.Add(time.Time).ToString(time.Format), pick: choice => FromUser(time, TimePicker.TimeProperty, TimeSpan.Parse(choice)), enabled: enabled);
@@ -419,8 +405,10 @@ namespace LORVINOR.Host
         void WalkChildren(Element element)
         {
             IEnumerable<Element> children = ((IElementController)element).LogicalChildren;
-            if (element is Grid)
-                children = children.OrderBy(c => Grid.GetRow(c)).ThenBy(c => Grid.GetColumn(c)).ToList();
+            if (element is Grid grid)
+                // What stands only in rows of a fixed height of 0 has no room on the screen (a collapsed row).
+                children = children.Where(c => !Enumerable.Range(Grid.GetRow(c), Grid.GetRowSpan(c)).All(r => r < grid.RowDefinitions.Count && grid.RowDefinitions[r].Height.IsAbsolute && grid.RowDefinitions[r].Height.Value == 0))
+                    .OrderBy(c => Grid.GetRow(c)).ThenBy(c => Grid.GetColumn(c)).ToList();
             foreach (var child in children.ToList())
                 Walk(child);
         }
@@ -564,6 +552,12 @@ namespace LORVINOR.Host
             {
                 if (e is VisualElement ve && !ve.IsVisible)
                     return;
+                // A view that names itself to the screen reader (e.g. a drawn meter) is read by that name.
+                if (AutomationProperties.GetIsInAccessibleTree(e) == true && AutomationProperties.GetName(e) != null && !(e is Label))
+                {
+                    parts.Add(AutomationProperties.GetName(e));
+                    return;
+                }
                 switch (e)
                 {
                     case Label label:
@@ -628,9 +622,27 @@ namespace LORVINOR.Host
         {
             if (input.MaxLength >= 0 && value.Length > input.MaxLength)
                 value = value.Substring(0, input.MaxLength);
-            FromUser(input, VisualElement.IsFocusedProperty, true);
+            SetFocus(input, true);
             FromUser(input, InputView.TextProperty, value);
-            FromUser(input, VisualElement.IsFocusedProperty, false);
+            SetFocus(input, false);
+        }
+
+        /// <summary>The field takes or leaves the focus as a touch gives it (a date picker's dialog opens on focus and closes with the choice).</summary>
+        static void SetFocus(VisualElement element, bool focused) =>
+            ((IElementController)element).SetValueFromRenderer(VisualElement.IsFocusedPropertyKey, focused);
+
+        /// <summary>What picking does: the picker gets the focus (its list opens), the choice is made among the items it then holds, and the focus leaves.</summary>
+        static void Pick(Picker picker, string choice)
+        {
+            SetFocus(picker, true);
+            try
+            {
+                FromUser(picker, Picker.SelectedIndexProperty, Choice(picker.Items, choice));
+            }
+            finally
+            {
+                SetFocus(picker, false);
+            }
         }
 
         static void Press(VisualElement button)

@@ -39,6 +39,9 @@ namespace LORVINOR.Forms
             PerformanceProfiler.Checkpoint(label, "CarouselHeight calculated");
 
             InitializeComponent();
+            // XamlC sets no field for a name inside the tab items' x:Array: the inbox tab's layout and badge come from the tab.
+            InboxButton = (AbsoluteLayout)TabbedControl.Items[0].CustomContent;
+            InboxBadge = InboxButton.Children.OfType<CountIndicator>().First();
             
             PerformanceProfiler.Checkpoint(label, "UI Initialized");
 
@@ -65,12 +68,12 @@ namespace LORVINOR.Forms
             BindingContext = viewModel;
             PerformanceProfiler.Checkpoint(label, "ViewModels Initialized");
 
-            // Built after InitializeComponent because the two templates come from the XAML. Items
+            // Built after InitializeComponent, which builds the page's resources the templates use. Items
             // are matched by their view model type.
             CarouselTemplateSelector = new ViewModelToDataTemplateMapping(
                 new Dictionary<Type, DataTemplate> {
-                    { typeof(WeeklyViewViewModel), WeeklyStatsTemplate},
-                    { typeof(DashboardBarGraphViewModel), MonthlyStatsTemplate}
+                    { typeof(WeeklyViewViewModel), CreateWeeklyStatsTemplate()},
+                    { typeof(DashboardBarGraphViewModel), new DataTemplate(LoadDataTemplate)}
                 });
 
             Carousel.PropertyChanged += CarouselPropertyChanged;
@@ -108,6 +111,13 @@ namespace LORVINOR.Forms
         protected override void OnAppearing()
         {
             base.OnAppearing();
+
+            // The inbox badge that OnDisappearing (DashboardPage.3.xaml.cs) takes off is put back, as that piece's OnAppearing did.
+            if (InboxButton.Children.Contains(InboxBadge))
+            {
+                InboxButton.Children.Remove(InboxBadge);
+            }
+            InboxButton.Children.Add(InboxBadge, new Point(20, -5));
 
             LoadCarouselIfNecessary();
 

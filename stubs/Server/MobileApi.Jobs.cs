@@ -33,8 +33,8 @@ public static partial class MobileApi
 
     static void MapClubs(WebApplication app, RouteGroupBuilder any, RouteGroupBuilder member)
     {
-        // Near a point: the clubs within 100 miles, nearest first; with a search text: the clubs whose name, city,
-        // state or ZIP holds it (nearest first when a point comes too).
+        // Near a point (the device's, or the geocoded place the search text names): the clubs within 100 miles,
+        // nearest first; with a search text alone: the clubs whose name, city, state or ZIP holds it.
         any.MapGet(MobileServiceRoutes.GetClubs, (Store store, string lat, string @long, string searchQuery) =>
         {
             bool hasPoint = double.TryParse(lat, NumberStyles.Float, CultureInfo.InvariantCulture, out var latitude)
@@ -42,13 +42,13 @@ public static partial class MobileApi
             lock (store)
             {
                 var found = store.Clubs.Select(c => (Club: c.Club, Miles: hasPoint ? Store.Miles(latitude, longitude, Num(c.Club.Location?.Latitude), Num(c.Club.Location?.Longitude)) : 0));
-                if (!string.IsNullOrWhiteSpace(searchQuery))
+                if (hasPoint) found = found.Where(f => f.Miles <= 100);
+                else if (!string.IsNullOrWhiteSpace(searchQuery))
                 {
                     var q = searchQuery.Trim();
                     var address = (Func<BffExtendedClub, string[]>)(c => new[] { c.Name, c.Location?.Address?.City, c.Location?.Address?.StateCode, c.Location?.Address?.PostalCode });
                     found = found.Where(f => address(f.Club).Any(s => s?.Contains(q, StringComparison.OrdinalIgnoreCase) == true));
                 }
-                else if (hasPoint) found = found.Where(f => f.Miles <= 100);
                 var clubs = found.OrderBy(f => f.Miles).Select(f => Copy<BffBaseClub>(f.Club));
                 return Auth.Json(new BffClubs { Clubs = new ObservableCollection<BffBaseClub>(clubs) });
             }
@@ -122,21 +122,23 @@ public static partial class MobileApi
         });
 
         // The geocoding web API MapBoxService calls (forward geocoding), answered from places.json: the places
-        // whose name starts with the text (or holds it), at most `limit`, in Mapbox's feature form.
+        // whose name holds the text or whose full name (as place_name gives it) starts with it, at most `limit`,
+        // in Mapbox's feature form.
         app.MapGet("/geocoding/v5/mapbox.places/{query}.json", (Store store, string query, string country, string types, int? limit) =>
         {
             var q = Uri.UnescapeDataString(query ?? "").Trim();
             var countries = country?.Split(',', StringSplitOptions.RemoveEmptyEntries);
             var allowed = types?.Split(',', StringSplitOptions.RemoveEmptyEntries);
+            var placeName = (Func<Place, string>)(p => $"{p.Name}, {p.Region}, {(p.Country == "us" ? "United States" : p.Country.ToUpperInvariant())}");
             var features = store.Places
-                .Where(p => q.Length > 0 && (p.Name.Contains(q, StringComparison.OrdinalIgnoreCase) || $"{p.Name}, {p.Region}".StartsWith(q, StringComparison.OrdinalIgnoreCase)))
+                .Where(p => q.Length > 0 && (p.Name.Contains(q, StringComparison.OrdinalIgnoreCase) || placeName(p).StartsWith(q, StringComparison.OrdinalIgnoreCase)))
                 .Where(p => countries == null || countries.Contains(p.Country, StringComparer.OrdinalIgnoreCase))
                 .Where(p => allowed == null || allowed.Contains(p.Type))
                 .OrderBy(p => p.Name.StartsWith(q, StringComparison.OrdinalIgnoreCase) ? 0 : 1)
                 .Take(limit ?? 5)
                 .Select(p => new
                 {
-                    place_name = $"{p.Name}, {p.Region}, {(p.Country == "us" ? "United States" : p.Country.ToUpperInvariant())}",
+                    place_name = placeName(p),
                     text = p.Name,
                     center = new[] { p.Longitude, p.Latitude },
                     place_type = new[] { p.Type },
@@ -272,6 +274,26 @@ public static partial class MobileApi
         });
     }
 
+    /// <summary>
+    /// The member's details with the programs asked for: a black-card guest (someone on a Black Card member's guest
+    /// list) gets the BLACK_CARD_GUEST program with the host's club and, when unlocked today, the guest pass barcode.
+    /// </summary>
+    static object WithPrograms(Store store, Account me, string[] includePrograms)
+    {
+        var host = includePrograms?.Contains(nameof(MarketingProgramType.BLACK_CARD_GUEST)) == true
+            ? store.Accounts.FirstOrDefault(a => IsBlackCard(a) && a.Guests.Any(g => g.UserId == me.Id)) : null;
+        if (host == null) return me.Details;
+        var guest = host.Guests.First(g => g.UserId == me.Id);
+        var details = JsonConvert.DeserializeObject<BffUserDetails>(JsonConvert.SerializeObject(me.Details));
+        details.EnrolledMarketingPrograms = new ObservableCollection<MarketingProgramType>((details.EnrolledMarketingPrograms ?? new ObservableCollection<MarketingProgramType>()).Append(MarketingProgramType.BLACK_CARD_GUEST).Distinct());
+        details.ProgramsSettings = new ObservableCollection<MarketingProgramSettingsobject> { new MarketingProgramSettingsobject { Type = MarketingProgramType.BLACK_CARD_GUEST,
+            Configuration = Newtonsoft.Json.Linq.JObject.FromObject(new Prospect { GaldalinClubId = host.Membership?.GaldalinClubId, AbcBarcode = guest.UnlockedToday ? guest.Barcode : null }) } };
+        // The program's BlackCardGuestDetails is the app's reading of its configuration, not a field of the API.
+        var json = Newtonsoft.Json.Linq.JObject.FromObject(details);
+        foreach (var program in json["programsSettings"].Children<Newtonsoft.Json.Linq.JObject>()) program.Remove(nameof(MarketingProgramSettingsobject.BlackCardGuestDetails));
+        return json;
+    }
+
     static bool IsBlackCard(Account account) => account.Details.Memberships?.Any(m => m.DigitalExperience == DigitalExperience.Black_Card || m.DigitalExperience == DigitalExperience.Black_Card_Plus) == true;
 
     static BffBlackCardGuestUnlockedResponse Unlocked(Account host, GuestRecord guest) =>
@@ -355,12 +377,20 @@ public static partial class MobileApi
         {
             var request = await Body<CreateActivityRequest>(ctx);
             if (request?.Date == null || request.Type == null || string.IsNullOrEmpty(request.GaldalinWorkoutId)) return Errors("date, type and galdalinWorkoutId are required.");
-            var seconds = request.DurationInSeconds ?? (request.Duration?.ExerciseDurationInSeconds ?? 0) + (request.Duration?.RestDurationInSeconds ?? 0);
+            // a routine's time comes as its exercise and rest parts (the app sends durationInSeconds 0 with them)
+            var seconds = request.Duration != null ? (request.Duration.ExerciseDurationInSeconds ?? 0) + (request.Duration.RestDurationInSeconds ?? 0) : request.DurationInSeconds ?? 0;
             if (seconds <= 0) return Errors("The duration must be more than zero.");
             lock (store)
             {
                 var name = request.Type == ActivityType.SPORT ? store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name : store.Workouts.FirstOrDefault(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId)?.Name;
                 if (name == null) return Error(404, "NOT_FOUND", "No such sport or workout.");
+                // calories left out (a routine's, a sport's left empty): the member's weight (kg) x the MET (the routine's,
+                // or the sport's level, its first by default) x the hours
+                var weight = Caller(ctx).Details.FitnessProfile?.Weight;
+                var kilos = weight?.Value == null ? 0 : weight.Unit == WeightUnit.POUNDS ? LORVINOR.Utilities.Measurement.PoundsToKilograms((double)weight.Value.Value) : (double)weight.Value.Value;
+                var levels = store.Sports.FirstOrDefault(s => s.GaldalinWorkoutId == request.GaldalinWorkoutId)?.IntensityLevels;
+                var met = request.Type == ActivityType.ROUTINE ? store.Workouts.First(w => w.GaldalinWorkoutId == request.GaldalinWorkoutId).Met : (levels?.FirstOrDefault(l => l.Name == request.IntensityLevel) ?? levels?.FirstOrDefault())?.Met;
+                request.CaloriesBurned ??= (int)Math.Round(kilos * (met ?? 1) * seconds / 3600d);
                 var activity = new BffActivity
                 {
                     GaldalinActivityId = NewActivityId(store), ActivityDate = request.Date.Value.ToUniversalTime(), CaloriesBurned = request.CaloriesBurned ?? 0,
@@ -396,12 +426,14 @@ public static partial class MobileApi
             lock (store)
             {
                 var visible = VisibleWorkouts(store).ToList();
-                var collections = store.Collections.Select(c => new BffWorkoutCollection { Name = c.Name, Routines = new ObservableCollection<BffWorkoutCollectionItem>(c.Routines.Where(r => visible.Any(w => w.GaldalinWorkoutId == r.GaldalinWorkoutId))) }).ToList();
+                Func<BffWorkoutCollection, BffWorkoutCollection> visibleOnly = c => new BffWorkoutCollection { Name = c.Name, Routines = new ObservableCollection<BffWorkoutCollectionItem>(c.Routines.Where(r => visible.Any(w => w.GaldalinWorkoutId == r.GaldalinWorkoutId))) };
+                var collections = store.Collections.Select(visibleOnly).ToList();
                 return Auth.Json(new BffWorkoutsResponse
                 {
                     Routines = includeRoutines == false ? null : new ObservableCollection<BffRoutine>(visible),
                     Collections = new ObservableCollection<BffWorkoutCollection>(collections),
-                    ContentGroups = new ObservableCollection<BffWorkoutContentGroup> { new BffWorkoutContentGroup { Name = "Workouts", Collections = new ObservableCollection<BffWorkoutCollection>(collections) } },
+                    ContentGroups = new ObservableCollection<BffWorkoutContentGroup>(new[] { new BffWorkoutContentGroup { Name = "Workouts", Collections = new ObservableCollection<BffWorkoutCollection>(collections) } }
+                        .Concat(store.ContentGroups.Select(g => new BffWorkoutContentGroup { Name = g.Name, Collections = new ObservableCollection<BffWorkoutCollection>(g.Collections.Select(visibleOnly)) }))),
                     FeaturedRoutine = store.FeaturedRoutine,
                 });
             }
@@ -425,7 +457,8 @@ public static partial class MobileApi
         });
         any.MapGet(MobileServiceRoutes.GetExercises, (Store store) =>
         {
-            lock (store) return Auth.Json(new BffExercises { Exercises = new ObservableCollection<BffExercise>(store.Exercises.Select(e => Brief(e))) });
+            // with their descriptions and tips: the app's exercise pages are built from this list
+            lock (store) return Auth.Json(new BffExercises { Exercises = new ObservableCollection<BffExercise>(store.Exercises) });
         });
         any.MapGet(MobileServiceRoutes.GetExerciseById, (Store store, string galdalinExerciseId, bool? extended) =>
         {
@@ -436,7 +469,7 @@ public static partial class MobileApi
             }
         });
         // A scanned machine code ("<exercise id>" or a link ending in it) becomes the app link that opens the exercise
-        // (LinkIntent: path "exercises", the exercise in video_id).
+        // (LinkIntent: path "exercises", the exercise in the last path segment, as WorkoutVideosViewModel reads it).
         any.MapPost(MobileServiceRoutes.ProcessLink, async (HttpContext ctx, Store store) =>
         {
             var draft = await Body<DraftDeeplink>(ctx);
@@ -446,7 +479,7 @@ public static partial class MobileApi
             {
                 var exercise = store.Exercises.FirstOrDefault(e => string.Equals(e.GaldalinExerciseId, code, StringComparison.OrdinalIgnoreCase));
                 if (exercise == null) return Error(404, "UNKNOWN_CODE", "This code is not known.");
-                return Auth.Json(new ConvertedDeeplink { Url = store.GlobalSettings.AdditionalProperties?.TryGetValue("exerciseLinkFormat", out var format) == true ? string.Format(format.ToString(), exercise.GaldalinExerciseId) : $"{Auth.Issuer(ctx)}mobile/exercises?video_id={exercise.GaldalinExerciseId}" });
+                return Auth.Json(new ConvertedDeeplink { Url = store.GlobalSettings.AdditionalProperties?.TryGetValue("exerciseLinkFormat", out var format) == true ? string.Format(format.ToString(), exercise.GaldalinExerciseId) : $"{Auth.Issuer(ctx)}mobile/exercises/{exercise.GaldalinExerciseId}" });
             }
         });
         member.MapGet(MobileServiceRoutes.GetSchedule, (Store store) =>
@@ -693,8 +726,8 @@ public static partial class MobileApi
             var club = store.FindClub(clubId ?? offer.ClubIds.FirstOrDefault())?.Club;
             var fees = offer.Offer.Fees?.Standard;
             var html = $"<html><body><h1>Join {Html(club?.Name)}</h1><p>{Html(offer.Offer.Content?.Title ?? offer.Offer.Details?.Plan)}: ${Html(fees?.Monthly?.Amount1)} a month, ${Html(fees?.Startup?.Amount1)} today</p>" +
-                $"<form method='post'><input type='hidden' name='clubId' value='{Html(club?.GaldalinClubId)}'/>" + (string.IsNullOrEmpty(access_token) ? "Access token: <input name='access_token'/><br/>" : $"<input type='hidden' name='access_token' value='{Html(access_token)}'/>") + "ZIP code: <input name='zip'/><br/>Date of birth (yyyy-mm-dd): <input name='birthDate'/><br/><button type='submit'>Join</button></form>" +
-                $"<a href='com.example.memberapp://back'>Back</a></body></html>";
+                $"<form method=\"post\"><input type=\"hidden\" name=\"clubId\" value=\"{Html(club?.GaldalinClubId)}\"/>" + (string.IsNullOrEmpty(access_token) ? "<label>Access token <input name=\"access_token\"/></label><br/>" : $"<input type=\"hidden\" name=\"access_token\" value=\"{Html(access_token)}\"/>") + "<label>ZIP code <input name=\"zip\"/></label><br/><label>Date of birth (yyyy-mm-dd) <input name=\"birthDate\"/></label><br/><button type=\"submit\">Join</button></form>" +
+                $"<a href=\"com.example.memberapp://back\">Back</a></body></html>";
             return Results.Content(html, "text/html");
         });
         app.MapPost("/join/{galdalinOfferId}", async (HttpContext ctx, Store store, Tokens tokens, string galdalinOfferId) =>
@@ -761,11 +794,15 @@ public static partial class MobileApi
             lock (store)
             {
                 var me = Caller(ctx);
-                if (me.Details.User.MemberDetails?.Address?.ZipCode == null)
-                    return Auth.Json(new BffDigitalMembershipCreatedResponse { MemberStatus = BffDigitalMembershipCreatedResponseMemberStatus.PERSONAL_INFO_REQUIRED, SubscriptionStatus = BffDigitalMembershipCreatedResponseSubscriptionStatus.PENDING_PAYMENT });
                 me.Details.Memberships ??= new ObservableCollection<BffMembership>();
                 if (me.Details.Memberships.Count == 0)
                     me.Details.Memberships.Add(new BffMembership { GaldalinMembershipId = "m-d" + me.Id.Substring(2), DigitalExperience = DigitalExperience.Digital_Only, ValidatedMembership = true, IsActive = true });
+                // Without the member's address the membership waits for it: UpdateAccount makes it active.
+                if (me.Details.User.MemberDetails?.Address?.ZipCode == null)
+                {
+                    me.Details.MemberStatus = BffUserDetailsMemberStatus.PERSONAL_INFO_REQUIRED;
+                    return Auth.Json(new BffDigitalMembershipCreatedResponse { MemberStatus = BffDigitalMembershipCreatedResponseMemberStatus.PERSONAL_INFO_REQUIRED, SubscriptionStatus = BffDigitalMembershipCreatedResponseSubscriptionStatus.PENDING_PAYMENT });
+                }
                 me.Details.MemberStatus = BffUserDetailsMemberStatus.ACTIVE;
                 return Auth.Json(new BffDigitalMembershipCreatedResponse { MemberStatus = BffDigitalMembershipCreatedResponseMemberStatus.ACTIVE, SubscriptionStatus = BffDigitalMembershipCreatedResponseSubscriptionStatus.ACTIVE });
             }
