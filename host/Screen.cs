@@ -251,8 +251,8 @@ namespace LORVINOR.Host
         /// <summary>The list (or calendar, or clock) a focused picker opens; picking sets its value and closes it.</summary>
         bool OpenPicker(VisualElement input)
         {
-            FromUser(input, VisualElement.IsFocusedProperty, true);
-            var dialog = new FormsDialog { Kind = "picker", Cancel = () => FromUser(input, VisualElement.IsFocusedProperty, false) };
+            SetFocus(input, true);
+            var dialog = new FormsDialog { Kind = "picker", Cancel = () => SetFocus(input, false) };
             void Set(BindableProperty property, object value) => Close(dialog, () =>
             {
                 FromUser(input, property, value);

@@ -105,7 +105,8 @@ namespace LORVINOR.Tests
             Assert.StartsWith("== Inbox", app.Run("wait"));
             app.Run("back");
             MenuTap(app, "Scan and learn]");
-            Assert.StartsWith("== ScannerPage", app.Run("wait"));
+            Assert.StartsWith("== Scan and learn", app.Run("wait"));
+            Assert.Contains("[camera 1: scanning]", app.Screen);
 
             app.Run("back");
             Tap(app, "My account]");
