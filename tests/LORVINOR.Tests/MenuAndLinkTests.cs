@@ -62,6 +62,9 @@ namespace LORVINOR.Tests
 
             app.Run("link https://orbitgym.example/mobile/homeperks", "wait");
             Assert.Contains("[tab 2: *Perks]", app.Screen);
+
+            app.Run("link https://orbitgym.example/mobile/quickworkouts", "wait");
+            Assert.StartsWith("== PredefinedWorkoutsCardPage", app.Screen);
         }
 
         [Fact]
@@ -119,10 +122,10 @@ namespace LORVINOR.Tests
             MenuTap(app, "Club tour]");
             Assert.StartsWith("== FullscreenVideoPage", app.Run("wait"));
 
-            // The mini menu's Workouts closes the menu and opens the quick workouts.
+            // The short row's Settings (wearables are on here; else its Workouts, the quick workouts link).
             app.Run("back");
-            MenuTap(app, "Workouts]");
-            Assert.StartsWith("== PredefinedWorkoutsCardPage", app.Run("wait"));
+            MenuTap(app, "Settings]");
+            Assert.StartsWith("== Settings", app.Run("wait"));
         }
 
         [Fact]
