@@ -56,7 +56,6 @@ namespace LORVINOR.Host
             Dependencies.Register<ILocalize, HostLocalize>();
             Dependencies.Register<INotificationService, HostNotificationService>();
             Dependencies.Register<INativeUIService, HostNativeUIService>();
-            HostNativeUIService.Overlay = null; // a new start shows no overlay of an earlier one
             Dependencies.Register<Core.IPFX, GALDALINServices>();
             Dependencies.Register<ILegacyServices, LegacyServices>();
             Dependencies.Register<IGeocoder, MapBoxService>(new MapBoxService());

@@ -21,7 +21,8 @@ namespace LORVINOR.Tests
 
         public HostApp Host { get; }
 
-        public AppSession(string dataDir = null)
+        /// <summary>environmentName: the build's environment when it is not the seed's (a development build shows the debug pages).</summary>
+        public AppSession(string dataDir = null, string environmentName = null)
         {
             if (server == null)
             {
@@ -33,7 +34,14 @@ namespace LORVINOR.Tests
                     .Replace("http://127.0.0.1:5080", address.TrimEnd('/')).Replace("127.0.0.1:5080", new Uri(address).Authority));
             }
             DataDir = dataDir ?? Directory.CreateTempSubdirectory("lorvinor-tests-").FullName;
-            System.Environment.SetEnvironmentVariable("LORVINOR_SETTINGS", settingsFile);
+            var settings = settingsFile;
+            if (environmentName != null)
+            {
+                settings = Path.Combine(Path.GetTempPath(), "lorvinor-tests-" + environmentName + ".json");
+                File.WriteAllText(settings, File.ReadAllText(settingsFile).Replace("\"RemoteConfiguration\": {",
+                    $"\"RemoteConfiguration\": {{\n    \"Environment_EnvironmentName\": \"{environmentName}\","));
+            }
+            System.Environment.SetEnvironmentVariable("LORVINOR_SETTINGS", settings);
             System.Environment.SetEnvironmentVariable("LORVINOR_DATA_DIR", DataDir);
             Host = Program.Start();
             Screen = Host.Run("wait");

@@ -159,7 +159,10 @@ namespace LORVINOR.Tests
         [Fact]
         public void TheDebugPagesOpenAndTheMockCheckInServiceSwitchesOnAndBack()
         {
-            using var app = SignedIn("dana.kim@example.com", "Trial#2024");
+            using var app = new AppSession(environmentName: "Development");
+            app.SignIn("dana.kim@example.com", "Trial#2024");
+            if (app.Screen.StartsWith("== IntroEditProfilePage"))
+                app.Run($"tap {app.Number("Maybe later]")}", "wait");
             app.Run("tap 1", "wait");
             Tap(app, "Legal]");
             Tap(app, "Debug]");
