@@ -5,6 +5,7 @@ namespace LORVINOR.Forms
 {
     public partial class GALDALINCreateAccountPage : ContentPageBase
     {
+        GALDALINCreateAccountViewModel ViewModel => BindingContext as GALDALINCreateAccountViewModel;
         public GALDALINCreateAccountPage(string email = null, string headerText = null, string subheaderText = null, bool suppressGoToLoginButton = false)
         {
 
