@@ -235,7 +235,7 @@ namespace LORVINOR.Forms
 
         async Task ReferAFriend()
         {
-            await PushPageAsync(new ReferAFriendPage(), true);
+            await PushPageAsync(new ReferAFriend.ReferAFriendPage(), true);
         }
 
         /// <summary>
