@@ -695,7 +695,7 @@ public static partial class MobileApi
         {
             lock (store)
             {
-                var offers = store.Offers.Where(o => galdalinClubId == null || o.ClubIds.Contains(galdalinClubId))
+                var offers = store.Offers.Where(o => !o.UpgradeOnly && (galdalinClubId == null || o.ClubIds.Contains(galdalinClubId)))
                     .Where(o => o.Offer.Validity?.Deleted != true && (o.Offer.Validity?.EndDate ?? DateTime.MaxValue) >= DateTime.UtcNow)
                     .Where(o => string.IsNullOrEmpty(type) || string.Equals(o.Offer.Details?.Category?.ToString(), type, StringComparison.OrdinalIgnoreCase))
                     .Select(o => Offer(ctx, o, galdalinClubId)).ToList();
@@ -838,7 +838,7 @@ public static partial class MobileApi
                 var lines = new[]
                 {
                     $"Member: {me.GivenName} {me.FamilyName}", $"Current membership: {me.Membership?.DigitalExperience} ({me.Membership?.AgreementNumber})", $"Home club: {club?.Name}",
-                    $"New membership: {offer.Details?.DigitalExperience} - {offer.Content?.Title ?? offer.Details?.Plan}", $"Monthly: ${fees?.Monthly?.Amount1}   Annual fee: ${fees?.Yearly?.Amount1}   Due today: ${fees?.Startup?.Amount1}",
+                    $"New membership: {Makes(offer.Details?.DigitalExperience)} - {offer.Content?.Title ?? offer.Details?.Plan}", $"Monthly: ${fees?.Monthly?.Amount1}   Annual fee: ${fees?.Yearly?.Amount1}   Due today: ${fees?.Startup?.Amount1}",
                     $"Starts: {DateTime.UtcNow:MM/dd/yyyy}", "", string.Join(", ", offer.Amenities ?? new ObservableCollection<string>()),
                 };
                 return Results.File(Pdf.Make("Membership agreement (preview)", lines), "application/pdf", "agreement-preview.pdf");
@@ -855,7 +855,7 @@ public static partial class MobileApi
                 if (me.UpgradeIneligibleReason != null) return Error(409, "NOT_ELIGIBLE", me.UpgradeIneligibleReason);
                 var offer = UpgradeOffers(store, membership).FirstOrDefault(o => o.Offer.GaldalinOfferId == offerId);
                 if (offer == null) return Error(400, "OFFER_NOT_UPGRADABLE", "This offer is not an upgrade for the membership.");
-                membership.DigitalExperience = offer.Offer.Details.DigitalExperience;
+                membership.DigitalExperience = Makes(offer.Offer.Details.DigitalExperience);
                 if (me.Agreement != null)
                 {
                     me.Agreement.MonthlyPreTaxAmount = Money(offer.Offer.Fees?.Standard?.Monthly?.Amount1);
@@ -945,8 +945,16 @@ public static partial class MobileApi
             DigitalExperience.Black_Card_Plus => 4,
             _ => 5,
         });
-        return store.Offers.Where(o => (membership.GaldalinClubId == null || o.ClubIds.Contains(membership.GaldalinClubId)) && rank(o.Offer.Details?.DigitalExperience) > rank(membership.DigitalExperience) && rank(o.Offer.Details?.DigitalExperience) < 5);
+        return store.Offers.Where(o => (membership.GaldalinClubId == null || o.ClubIds.Contains(membership.GaldalinClubId)) && rank(Makes(o.Offer.Details?.DigitalExperience)) > rank(membership.DigitalExperience) && rank(Makes(o.Offer.Details?.DigitalExperience)) < 5);
     }
+
+    /// <summary>The membership an offer makes: the upgrade bundles (Classic upgrade, VA: Classic Plus; IAP: Black Card Plus) make the plan they bundle.</summary>
+    static DigitalExperience? Makes(DigitalExperience? offer) => offer switch
+    {
+        DigitalExperience.ClassicUpgrade or DigitalExperience.VA => DigitalExperience.Classic_Plus,
+        DigitalExperience.IAP => DigitalExperience.Black_Card_Plus,
+        _ => offer,
+    };
 
     /// <summary>The offer as served: its join address points at this server's checkout page.</summary>
     static BffMultipleOffer Offer(HttpContext ctx, OfferRecord record, string clubId)

@@ -46,6 +46,8 @@ public class OfferRecord
 {
     public List<string> ClubIds { get; set; } = new List<string>();
     public BffMultipleOffer Offer { get; set; }
+    /// <summary>A bundle offered only as an upgrade (the upgradable offers), not on the join lists.</summary>
+    public bool UpgradeOnly { get; set; }
 }
 
 /// <summary>A membership known to the club system that no app account holds yet (linking takes it).</summary>
