@@ -16,7 +16,6 @@ namespace FFImageLoading.Forms
         public static readonly BindableProperty LoadingPlaceholderProperty = BindableProperty.Create(nameof(LoadingPlaceholder), typeof(ImageSource), typeof(CachedImage));
         public static readonly BindableProperty RetryCountProperty = BindableProperty.Create(nameof(RetryCount), typeof(int), typeof(CachedImage), 3);
         public static readonly BindableProperty CacheTypeProperty = BindableProperty.Create(nameof(CacheType), typeof(CacheType), typeof(CachedImage), CacheType.All);
-        public static readonly BindableProperty CacheDurationProperty = BindableProperty.Create(nameof(CacheDuration), typeof(TimeSpan?), typeof(CachedImage));
         public static readonly BindableProperty LoadingPriorityProperty = BindableProperty.Create(nameof(LoadingPriority), typeof(LoadingPriority), typeof(CachedImage), LoadingPriority.Normal);
         public static readonly BindableProperty SuccessCommandProperty = BindableProperty.Create(nameof(SuccessCommand), typeof(System.Windows.Input.ICommand), typeof(CachedImage));
         public static readonly BindableProperty ErrorCommandProperty = BindableProperty.Create(nameof(ErrorCommand), typeof(System.Windows.Input.ICommand), typeof(CachedImage));
@@ -57,12 +56,6 @@ namespace FFImageLoading.Forms
             set => SetValue(CacheTypeProperty, value);
         }
 
-        public TimeSpan? CacheDuration
-        {
-            get => (TimeSpan?)GetValue(CacheDurationProperty);
-            set => SetValue(CacheDurationProperty, value);
-        }
-
         public LoadingPriority LoadingPriority
         {
             get => (LoadingPriority)GetValue(LoadingPriorityProperty);
@@ -88,11 +81,6 @@ namespace FFImageLoading.Forms
     {
         public class SuccessEventArgs : EventArgs
         {
-            public SuccessEventArgs(ImageInformation imageInformation)
-            {
-                ImageInformation = imageInformation;
-            }
-
             public ImageInformation ImageInformation { get; }
         }
     }

@@ -23,8 +23,6 @@ namespace Fitbit.Models
     {
         public string ErrorType { get; set; }
 
-        public string FieldName { get; set; }
-
         public string Message { get; set; }
     }
 }
@@ -186,18 +184,12 @@ namespace Fitbit.Api.Portable.OAuth2
         [JsonProperty("access_token")]
         public string Token { get; set; }
 
-        [JsonProperty("token_type")]
-        public string TokenType { get; set; }
-
         /// <summary>Seconds.</summary>
         [JsonProperty("expires_in")]
         public int ExpiresIn { get; set; }
 
         [JsonProperty("refresh_token")]
         public string RefreshToken { get; set; }
-
-        [JsonProperty("user_id")]
-        public string UserId { get; set; }
 
         public DateTime UtcExpirationDate { get; set; }
 

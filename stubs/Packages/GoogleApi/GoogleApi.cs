@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using GoogleApi.Entities;
 using GoogleApi.Entities.Maps.Common.Enums;
 using GoogleApi.Entities.Maps.Geocoding;
-using GoogleApi.Entities.Maps.Geocoding.Address.Request;
 using GoogleApi.Entities.Maps.Geocoding.Location.Request;
 using GoogleApi.Entities.Places.AutoComplete.Request;
 using GoogleApi.Entities.Places.AutoComplete.Response;
@@ -72,8 +71,6 @@ namespace GoogleApi
     public static class GoogleMaps
     {
         public static HttpEngine<LocationGeocodeRequest, GeocodeResponse> LocationGeocode { get; } = new HttpEngine<LocationGeocodeRequest, GeocodeResponse>();
-
-        public static HttpEngine<AddressGeocodeRequest, GeocodeResponse> AddressGeocode { get; } = new HttpEngine<AddressGeocodeRequest, GeocodeResponse>();
     }
 
     public static class GooglePlaces
@@ -209,16 +206,9 @@ namespace GoogleApi.Entities.Maps.Geocoding.Location.Request
 
 namespace GoogleApi.Entities.Maps.Geocoding.Address.Request
 {
-    public class AddressGeocodeRequest : BaseRequest
+    /// <summary>Named by the app's imports; it asks for no address geocoding.</summary>
+    public class AddressGeocodeRequest
     {
-        public string Address { get; set; }
-
-        protected internal override string Path => "geocode/json";
-
-        protected internal override IEnumerable<KeyValuePair<string, string>> GetQueryStringParameters()
-        {
-            return base.GetQueryStringParameters().Append(new KeyValuePair<string, string>("address", Address));
-        }
     }
 }
 

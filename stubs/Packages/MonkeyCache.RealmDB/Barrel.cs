@@ -24,17 +24,8 @@ namespace MonkeyCache
 
 namespace MonkeyCache.RealmDB
 {
-    /// <summary>Barrel.Current is called as Barrel.Current() or Barrel.Current(encryptionKey), and also used
-    /// directly as Barrel.Current.EmptyAll() (through <see cref="BarrelAccessorExtensions"/>).</summary>
+    /// <summary>Barrel.Current is called as Barrel.Current() or Barrel.Current(encryptionKey).</summary>
     public delegate IBarrel BarrelAccessor(string encryptionKey = null);
-
-    public static class BarrelAccessorExtensions
-    {
-        public static void EmptyAll(this BarrelAccessor current)
-        {
-            current().EmptyAll();
-        }
-    }
 
     public class Barrel : IBarrel
     {
@@ -118,16 +109,6 @@ namespace MonkeyCache.RealmDB
         {
             var now = DateTimeOffset.UtcNow;
             Remove(b => b.ExpirationDate <= now);
-        }
-
-        public void EmptyContainsKey(string key)
-        {
-            Remove(b => b.Id.Contains(key));
-        }
-
-        public void CleanUp()
-        {
-            EmptyExpired();
         }
 
         private void Remove(Func<Banana, bool> match)

@@ -20,11 +20,5 @@ namespace MonkeyCache
         void EmptyAll();
 
         void EmptyExpired();
-
-        /// <summary>Removes every entry whose key contains the given text.</summary>
-        void EmptyContainsKey(string key);
-
-        /// <summary>Removes the expired entries and compacts the store.</summary>
-        void CleanUp();
     }
 }

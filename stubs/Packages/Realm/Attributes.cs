@@ -20,7 +20,5 @@ namespace Realms
     public class PreserveAttribute : Attribute
     {
         public bool AllMembers { get; set; }
-
-        public bool Conditional { get; set; }
     }
 }

@@ -34,12 +34,6 @@ namespace Realms.Schema
     /// <summary>The stored shape of one class.</summary>
     public class ObjectSchema
     {
-        public ObjectSchema(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; }
     }
 
     public class RealmSchema

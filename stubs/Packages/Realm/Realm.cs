@@ -47,19 +47,12 @@ namespace Realms
 
         public RealmConfiguration Config { get; }
 
-        public bool IsInTransaction => store.InTransaction;
-
         /// <summary>Every instance for the same file shares one store, so a transaction begun on one
         /// instance is seen by another on the same thread.</summary>
         public static Realm GetInstance(RealmConfiguration config = null)
         {
             config = config ?? new RealmConfiguration();
             return new Realm(config, RealmStore.Open(config));
-        }
-
-        public static void DeleteRealm(RealmConfiguration configuration)
-        {
-            RealmStore.Delete(configuration.DatabasePath);
         }
 
         /// <summary>Runs the action as one transaction: saved to the file when it ends, undone when it throws.</summary>
@@ -130,15 +123,6 @@ namespace Realms
                     throw new RealmException($"Realm at {config.DatabasePath} is already open with another encryption key.");
                 }
                 return store;
-            }
-        }
-
-        internal static void Delete(string path)
-        {
-            lock (openStores)
-            {
-                openStores.Remove(path);
-                File.Delete(path);
             }
         }
 

@@ -188,8 +188,7 @@ namespace Xamarin.Essentials
 
     public enum HapticFeedbackType
     {
-        Click,
-        LongPress
+        Click
     }
 
     /// <summary>This machine has no vibration motor, so a haptic tap is felt by no one and does nothing.</summary>

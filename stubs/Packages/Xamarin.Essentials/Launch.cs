@@ -87,11 +87,6 @@ namespace Xamarin.Essentials
 
     public class FileResult
     {
-        public FileResult(string fullPath)
-        {
-            FullPath = fullPath;
-        }
-
         public string FullPath { get; }
 
         public string FileName => Path.GetFileName(FullPath);

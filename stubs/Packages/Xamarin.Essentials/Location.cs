@@ -37,12 +37,7 @@ namespace Xamarin.Essentials
 
     public enum GeolocationAccuracy
     {
-        Default,
-        Lowest,
-        Low,
-        Medium,
-        High,
-        Best
+        Medium
     }
 
     public class GeolocationRequest

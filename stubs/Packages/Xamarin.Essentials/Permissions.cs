@@ -10,9 +10,7 @@ namespace Xamarin.Essentials
     {
         Unknown,
         Denied,
-        Disabled,
-        Granted,
-        Restricted
+        Granted
     }
 
     public class PermissionException : UnauthorizedAccessException
@@ -25,18 +23,10 @@ namespace Xamarin.Essentials
 
     public class FeatureNotSupportedException : NotSupportedException
     {
-        public FeatureNotSupportedException(string message)
-            : base(message)
-        {
-        }
     }
 
     public class FeatureNotEnabledException : InvalidOperationException
     {
-        public FeatureNotEnabledException(string message)
-            : base(message)
-        {
-        }
     }
 
     public static class Permissions

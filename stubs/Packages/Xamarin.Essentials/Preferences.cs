@@ -41,12 +41,6 @@ namespace Xamarin.Essentials
             }
         }
 
-        public static bool ContainsKey(string key)
-        {
-            lock (locker)
-                return Load().ContainsKey(key);
-        }
-
         public static void Remove(string key)
         {
             lock (locker)
@@ -55,12 +49,6 @@ namespace Xamarin.Essentials
                 if (values.Remove(key))
                     Save(values);
             }
-        }
-
-        public static void Clear()
-        {
-            lock (locker)
-                Save(new Dictionary<string, string>());
         }
     }
 }
