@@ -11,10 +11,6 @@ namespace AndroidX.Fragment.App
 	[Register ("androidx/fragment/app/Fragment", DoNotGenerateAcw = true)]
 	public class Fragment : Java.Lang.Object
 	{
-		public Fragment ()
-		{
-		}
-
 		public int ContainerId { get; internal set; }
 	}
 
@@ -115,9 +111,6 @@ namespace AndroidX.AppCompat.Graphics.Drawable
 	[Register ("androidx/appcompat/graphics/drawable/DrawerArrowDrawable", DoNotGenerateAcw = true)]
 	public class DrawerArrowDrawable : Android.Graphics.Drawables.Drawable
 	{
-		public DrawerArrowDrawable (Context context)
-		{
-		}
 	}
 }
 

@@ -15,17 +15,7 @@ namespace AndroidX.RecyclerView.Widget
 		{
 		}
 
-		public Adapter GetAdapter ()
-		{
-			return adapter;
-		}
-
 		Adapter adapter;
-
-		public LayoutManager GetLayoutManager ()
-		{
-			return layoutManager;
-		}
 
 		LayoutManager layoutManager;
 
@@ -65,10 +55,6 @@ namespace AndroidX.RecyclerView.Widget
 			public abstract ViewHolder OnCreateViewHolder (Android.Views.ViewGroup parent, int viewType);
 
 			public abstract void OnBindViewHolder (ViewHolder holder, int position);
-
-			public void NotifyDataSetChanged ()
-			{
-			}
 		}
 
 		[Register ("androidx/recyclerview/widget/RecyclerView$State", DoNotGenerateAcw = true)]
@@ -104,11 +90,6 @@ namespace AndroidX.RecyclerView.Widget
 			public int ScrolledToPosition { get; private set; } = -1;
 
 			public virtual bool CanScrollHorizontally ()
-			{
-				return false;
-			}
-
-			public virtual bool CanScrollVertically ()
 			{
 				return false;
 			}
@@ -151,11 +132,6 @@ namespace AndroidX.RecyclerView.Widget
 		public override bool CanScrollHorizontally ()
 		{
 			return Orientation == Horizontal;
-		}
-
-		public override bool CanScrollVertically ()
-		{
-			return Orientation == Vertical;
 		}
 	}
 

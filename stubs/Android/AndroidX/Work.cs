@@ -85,11 +85,6 @@ namespace AndroidX.Work
 			{
 				return new Outcome ();
 			}
-
-			public static Result InvokeFailure ()
-			{
-				return new Outcome ();
-			}
 		}
 	}
 

@@ -66,10 +66,5 @@ namespace Auth0.OidcClient
 		{
 			ActivityMessageReceived?.Invoke (response);
 		}
-
-		public void Cancel ()
-		{
-			Send ("UserCancel");
-		}
 	}
 }

@@ -8,17 +8,11 @@ namespace GoogleGson
 	[Register ("com/google/gson/Gson", DoNotGenerateAcw = true)]
 	public class Gson : Java.Lang.Object
 	{
-		protected Gson (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
 	}
 
 	[Register ("com/google/gson/TypeAdapter", DoNotGenerateAcw = true)]
 	public abstract class TypeAdapter : Java.Lang.Object
 	{
-		protected TypeAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
 	}
 
 	[Register ("com/google/gson/TypeAdapterFactory", "", "GoogleGson.ITypeAdapterFactoryInvoker")]

@@ -10,16 +10,10 @@ namespace Android.BillingClient.Api
 {
 	public enum BillingResponseCode
 	{
-		ServiceDisconnected = -1,
 		Ok = 0,
 		UserCanceled = 1,
-		ServiceUnavailable = 2,
 		BillingUnavailable = 3,
-		ItemUnavailable = 4,
-		DeveloperError = 5,
-		Error = 6,
 		ItemAlreadyOwned = 7,
-		ItemNotOwned = 8,
 	}
 
 	public interface IPurchasesUpdatedListener

@@ -13,13 +13,8 @@ namespace Java.Interop
 		[FieldOffset (0)] float f;
 		[FieldOffset (0)] double d;
 		[FieldOffset (0)] IntPtr l;
-
-		public JniArgumentValue (bool value) : this () { z = value; }
 		public JniArgumentValue (int value) : this () { i = value; }
-		public JniArgumentValue (long value) : this () { j = value; }
-		public JniArgumentValue (float value) : this () { f = value; }
 		public JniArgumentValue (double value) : this () { d = value; }
 		public JniArgumentValue (IntPtr value) : this () { l = value; }
-		public JniArgumentValue (JniObjectReference value) : this () { l = value.Handle; }
 	}
 }

@@ -35,7 +35,6 @@ namespace Com.Mapbox.Geojson
 {
 	public sealed class Feature : Java.Lang.Object
 	{
-		public string Id { get; set; }
 	}
 }
 
@@ -86,8 +85,6 @@ namespace Com.Mapbox.Mapboxsdk.Annotations
 	public class Marker : Java.Lang.Object
 	{
 		public long Id { get; set; }
-		public LatLng Position { get; set; }
-		public string Title { get; set; }
 	}
 }
 
@@ -299,31 +296,19 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 			CameraIdle?.Invoke (this, EventArgs.Empty);
 		}
 
-		/// <summary>A tap on the map at a point (as the screen would report it).</summary>
-		public bool OnMapClick (LatLng point)
-		{
-			var args = new MapClickEventArgs (point);
-			MapClick?.Invoke (this, args);
-			return args.Handled;
-		}
-
 		public interface IInfoWindowAdapter
 		{
-			Android.Views.View GetInfoWindow (Marker marker);
 		}
 
 		public class MapClickEventArgs : EventArgs
 		{
-			public MapClickEventArgs (LatLng p0) { P0 = p0; }
 			public LatLng P0 { get; }
 			public bool Handled { get; set; }
 		}
 
 		public class InfoWindowClickEventArgs : EventArgs
 		{
-			public InfoWindowClickEventArgs (Marker p0) { P0 = p0; }
 			public Marker P0 { get; }
-			public bool Handled { get; set; }
 		}
 
 		public class CameraMoveStartedEventArgs : EventArgs

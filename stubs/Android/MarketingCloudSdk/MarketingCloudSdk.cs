@@ -35,10 +35,7 @@ namespace Com.Salesforce.Marketingcloud
 
 		public enum Status
 		{
-			Success,
-			CompletedWithDegradedFunctionality,
-			Failed
-		}
+			Success		}
 	}
 
 	public sealed class MarketingCloudConfig : Java.Lang.Object
@@ -189,12 +186,6 @@ namespace Com.Salesforce.Marketingcloud.Notifications
 
 	public sealed class NotificationMessage : Java.Lang.Object
 	{
-		public NotificationMessage (IDictionary<string, string> payload)
-		{
-			Payload = payload;
-		}
-
-		public IDictionary<string, string> Payload { get; }
 	}
 
 	public sealed class NotificationManager : Java.Lang.Object
@@ -309,15 +300,6 @@ namespace Com.Salesforce.Marketingcloud.Messages.Inbox
 	{
 		readonly string id, subject, url, requestId;
 		readonly Java.Util.Date startDateUtc;
-
-		public InboxMessage (string id, string subject, string url, string requestId, Java.Util.Date startDateUtc)
-		{
-			this.id = id;
-			this.subject = subject;
-			this.url = url;
-			this.requestId = requestId;
-			this.startDateUtc = startDateUtc;
-		}
 
 		internal bool IsRead { get; set; }
 		internal bool IsDeleted { get; set; }

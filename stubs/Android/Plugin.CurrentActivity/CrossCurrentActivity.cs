@@ -10,12 +10,7 @@ namespace Plugin.CurrentActivity
 	public enum ActivityEvent
 	{
 		Created,
-		Resumed,
 		Paused,
-		Destroyed,
-		SaveInstanceState,
-		Started,
-		Stopped,
 	}
 
 	public class ActivityEventArgs : EventArgs

@@ -63,8 +63,6 @@ namespace Sharpnado.Infrastructure.Tasks
 
 		public Task Task { get; }
 		public Task TaskCompleted { get; }
-		public bool IsFaulted => Task.IsFaulted;
-		public Exception InnerException => Task.Exception?.InnerException;
 
 		public static NotifyTask Create (Func<Task> asyncAction)
 		{

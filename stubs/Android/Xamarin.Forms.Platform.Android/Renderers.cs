@@ -34,7 +34,6 @@ namespace Xamarin.Forms.Platform.Android
 
 	public interface IVisualElementRenderer
 	{
-		VisualElement Element { get; }
 		AView View { get; }
 		void SetElement (VisualElement element);
 		void UpdateLayout ();
@@ -47,8 +46,6 @@ namespace Xamarin.Forms.Platform.Android
 		}
 
 		public TElement Element { get; private set; }
-
-		VisualElement IVisualElementRenderer.Element => Element;
 
 		public AView View => this;
 
@@ -113,13 +110,6 @@ namespace Xamarin.Forms.Platform.Android
 		protected virtual void OnFocusChangeRequested (object sender, VisualElement.FocusRequestArgs e)
 		{
 			e.Result = true;
-		}
-	}
-
-	public class ViewRenderer : ViewRenderer<View, AView>
-	{
-		public ViewRenderer (Context context) : base (context)
-		{
 		}
 	}
 

@@ -70,9 +70,6 @@ namespace Google.ZXing.QRCode.Decoder
 	/// <summary>Its name ("L", "M", "Q", "H") is what ZXing.Net reads from an ERROR_CORRECTION hint.</summary>
 	public sealed class ErrorCorrectionLevel : Java.Lang.Object
 	{
-		public static readonly ErrorCorrectionLevel L = new ErrorCorrectionLevel ("L");
-		public static readonly ErrorCorrectionLevel M = new ErrorCorrectionLevel ("M");
-		public static readonly ErrorCorrectionLevel Q = new ErrorCorrectionLevel ("Q");
 		public static readonly ErrorCorrectionLevel H = new ErrorCorrectionLevel ("H");
 
 		readonly string name;

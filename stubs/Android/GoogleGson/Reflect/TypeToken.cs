@@ -7,8 +7,5 @@ namespace GoogleGson.Reflect
 	[Register ("com/google/gson/reflect/TypeToken", DoNotGenerateAcw = true)]
 	public class TypeToken : Java.Lang.Object
 	{
-		protected TypeToken (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
 	}
 }

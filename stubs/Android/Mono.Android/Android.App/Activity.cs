@@ -11,45 +11,21 @@ namespace Android.App
 	public enum Result
 	{
 		Canceled = 0,
-		FirstUser = 1,
 		Ok = -1,
 	}
 
 	[Register ("android/app/Activity", DoNotGenerateAcw = true)]
 	public class Activity : Android.Views.ContextThemeWrapper
 	{
-		public Activity ()
-		{
-		}
-
-		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		public Intent Intent { get; set; }
 		public Application Application { get; internal set; }
 		public Android.Views.Window Window { get; } = new Android.Views.Window ();
 		public Android.Content.PM.ScreenOrientation RequestedOrientation { get; set; }
 		public bool IsFinishing { get; private set; }
 
-		public Android.Views.View FindViewById (int id)
-		{
-			return null;
-		}
-
 		public T FindViewById<T> (int id) where T : Android.Views.View
 		{
 			return null;
-		}
-
-		public virtual void Finish ()
-		{
-			IsFinishing = true;
-		}
-
-		public void RunOnUiThread (Action action)
-		{
-			action ();
 		}
 
 		public virtual void StartActivityForResult (Intent intent, int requestCode)
@@ -93,11 +69,6 @@ namespace Android.App
 	public class Application : ContextWrapper
 	{
 		static Context context;
-
-		public Application ()
-		{
-			context = this;
-		}
 
 		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{

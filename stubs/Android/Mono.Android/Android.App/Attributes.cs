@@ -10,12 +10,10 @@ namespace Android.App
 	public sealed class ActivityAttribute : Attribute
 	{
 		public ConfigChanges ConfigurationChanges { get; set; }
-		public bool Exported { get; set; }
 		public string Icon { get; set; }
 		public string Label { get; set; }
 		public LaunchMode LaunchMode { get; set; }
 		public bool MainLauncher { get; set; }
-		public string Name { get; set; }
 		public bool NoHistory { get; set; }
 		public string RoundIcon { get; set; }
 		public ScreenOrientation ScreenOrientation { get; set; }
@@ -26,23 +24,16 @@ namespace Android.App
 	public sealed class ApplicationAttribute : Attribute
 	{
 		public bool LargeHeap { get; set; }
-		public string Label { get; set; }
-		public string Icon { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
 	public sealed class ServiceAttribute : Attribute
 	{
-		public bool Exported { get; set; }
-		public string Name { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
 	public sealed class BroadcastReceiverAttribute : Attribute
 	{
-		public bool Enabled { get; set; }
-		public bool Exported { get; set; }
-		public string Name { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true, Inherited = false)]

@@ -11,21 +11,17 @@ namespace Android.Content.PM
 
 	public enum Permission
 	{
-		Denied = -1,
 		Granted = 0,
 	}
 
 	public enum LaunchMode
 	{
 		Multiple = 0,
-		SingleTop = 1,
 		SingleTask = 2,
-		SingleInstance = 3,
 	}
 
 	public enum ScreenOrientation
 	{
-		Unspecified = -1,
 		Landscape = 0,
 		Portrait = 1,
 		User = 2,

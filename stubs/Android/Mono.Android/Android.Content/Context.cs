@@ -117,12 +117,6 @@ namespace Android.Content
 			Action = action;
 		}
 
-		public Intent (string action, Android.Net.Uri uri)
-		{
-			Action = action;
-			Data = uri;
-		}
-
 		public Intent (Context packageContext, Type type)
 		{
 		}

@@ -31,11 +31,6 @@ namespace Android.Graphics.Drawables
 	[Register ("android/graphics/drawable/BitmapDrawable", DoNotGenerateAcw = true)]
 	public class BitmapDrawable : Drawable
 	{
-		public BitmapDrawable (Bitmap bitmap)
-		{
-			Bitmap = bitmap;
-		}
-
 		public Bitmap Bitmap { get; }
 	}
 

@@ -8,7 +8,6 @@ namespace Android.Graphics.Pdf
 	public enum PdfRenderMode
 	{
 		ForDisplay = 1,
-		ForPrint = 2,
 	}
 
 	[Register ("android/graphics/pdf/PdfRenderer", DoNotGenerateAcw = true)]

@@ -178,7 +178,6 @@ namespace Android.Graphics
 	{
 		Normal = 0,
 		Bold = 1,
-		Italic = 2,
 	}
 
 	[Register ("android/graphics/Typeface", DoNotGenerateAcw = true)]
@@ -194,7 +193,6 @@ namespace Android.Graphics
 	public class Paint : Java.Lang.Object
 	{
 		public Color Color { get; set; }
-		public bool AntiAlias { get; set; }
 		public float StrokeWidth { get; set; }
 		public float TextSize { get; set; }
 		public Align TextAlign { get; set; }
@@ -225,13 +223,11 @@ namespace Android.Graphics
 		public sealed class Style : Java.Lang.Object
 		{
 			public static readonly Style Fill = new Style ();
-			public static readonly Style Stroke = new Style ();
 		}
 
 		public sealed class Align : Java.Lang.Object
 		{
 			public static readonly Align Center = new Align ();
-			public static readonly Align Left = new Align ();
 		}
 	}
 

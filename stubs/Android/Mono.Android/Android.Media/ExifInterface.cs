@@ -9,9 +9,6 @@ namespace Android.Media
 	public enum Orientation
 	{
 		Undefined = 0,
-		Normal = 1,
-		Rotate90 = 6,
-		Rotate270 = 8,
 	}
 
 	[Register ("android/media/ExifInterface", DoNotGenerateAcw = true)]

@@ -13,12 +13,6 @@ namespace Android.Runtime
 		[FieldOffset (0)] float f;
 		[FieldOffset (0)] double d;
 		[FieldOffset (0)] IntPtr l;
-
-		public JValue (bool value) : this () { z = value; }
-		public JValue (int value) : this () { i = value; }
-		public JValue (long value) : this () { j = value; }
-		public JValue (float value) : this () { f = value; }
-		public JValue (double value) : this () { d = value; }
 		public JValue (IntPtr value) : this () { l = value; }
 	}
 }

@@ -10,7 +10,6 @@ namespace Android.Views.InputMethods
 	public enum HideSoftInputFlags
 	{
 		None = 0,
-		ImplicitOnly = 1,
 		NotAlways = 2,
 	}
 

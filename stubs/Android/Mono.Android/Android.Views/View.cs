@@ -12,10 +12,6 @@ namespace Android.Views
 		public ContextThemeWrapper ()
 		{
 		}
-
-		protected ContextThemeWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
 	}
 
 	[Flags]
@@ -35,10 +31,7 @@ namespace Android.Views
 	public enum GravityFlags
 	{
 		CenterHorizontal = 1,
-		Left = 3,
 		Right = 5,
-		CenterVertical = 16,
-		Center = 17,
 	}
 
 	public enum MotionEventActions
@@ -46,7 +39,6 @@ namespace Android.Views
 		Down = 0,
 		Up = 1,
 		Move = 2,
-		Cancel = 3,
 	}
 
 	[Register ("android/view/WindowManager$LayoutParams", DoNotGenerateAcw = true)]
@@ -160,15 +152,11 @@ namespace Android.Views
 	public enum MeasureSpecMode
 	{
 		Unspecified = 0,
-		Exactly = 1073741824,
-		AtMost = -2147483648,
 	}
 
 	public enum ViewStates
 	{
 		Visible = 0,
-		Invisible = 4,
-		Gone = 8,
 	}
 
 	[Register ("android/view/ViewTreeObserver", DoNotGenerateAcw = true)]
@@ -197,10 +185,6 @@ namespace Android.Views
 			Context = context;
 		}
 
-		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		static int lastGeneratedId;
 
 		public Context Context { get; }
@@ -208,7 +192,6 @@ namespace Android.Views
 		public int Width { get; private set; }
 		public int Height { get; private set; }
 		public int Id { get; set; }
-		public ViewStates Visibility { get; set; }
 		public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver ();
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		public Android.Graphics.Drawables.Drawable Background { get; set; }
@@ -293,10 +276,6 @@ namespace Android.Views
 			IsLayoutRequested = true;
 		}
 
-		public virtual void SetBackgroundColor (Android.Graphics.Color color)
-		{
-		}
-
 		public void SetWillNotDraw (bool willNotDraw)
 		{
 		}
@@ -320,12 +299,6 @@ namespace Android.Views
 
 		public class TouchEventArgs : EventArgs
 		{
-			public TouchEventArgs (bool handled, MotionEvent e)
-			{
-				Handled = handled;
-				Event = e;
-			}
-
 			public bool Handled { get; set; }
 			public MotionEvent Event { get; }
 		}
@@ -335,10 +308,6 @@ namespace Android.Views
 	public abstract class ViewGroup : View
 	{
 		protected ViewGroup (Context context) : base (context)
-		{
-		}
-
-		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}
 
@@ -396,11 +365,7 @@ namespace Android.Views
 			public MarginLayoutParams (int width, int height) : base (width, height)
 			{
 			}
-
-			public int LeftMargin { get; set; }
 			public int TopMargin { get; set; }
-			public int RightMargin { get; set; }
-			public int BottomMargin { get; set; }
 		}
 
 		public virtual bool OnInterceptTouchEvent (MotionEvent ev)

@@ -17,13 +17,11 @@ namespace Android.Webkit
 	{
 		AlwaysAllow = 0,
 		NeverAllow = 1,
-		CompatibilityMode = 2,
 	}
 
 	[Register ("android/webkit/ValueCallback", "", "Android.Webkit.IValueCallbackInvoker")]
 	public interface IValueCallback : IJavaObject
 	{
-		void OnReceiveValue (Java.Lang.Object value);
 	}
 
 	[Register ("android/webkit/WebSettings", DoNotGenerateAcw = true)]

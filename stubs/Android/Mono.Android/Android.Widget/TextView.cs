@@ -13,10 +13,6 @@ namespace Android.Widget
 		{
 		}
 
-		protected TextView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		public string Text { get; set; }
 		public Android.Views.GravityFlags Gravity { get; set; }
 		public Android.Graphics.Typeface Typeface { get; set; }

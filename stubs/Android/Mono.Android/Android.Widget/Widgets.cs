@@ -14,10 +14,6 @@ namespace Android.Widget
 		{
 		}
 
-		protected FrameLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer)
-		{
-		}
-
 		protected override void OnLayout (bool changed, int l, int t, int r, int b)
 		{
 		}
@@ -78,7 +74,6 @@ namespace Android.Widget
 		public sealed class ScaleType : Java.Lang.Object
 		{
 			public static readonly ScaleType FitXy = new ScaleType ();
-			public static readonly ScaleType CenterCrop = new ScaleType ();
 		}
 	}
 
@@ -88,8 +83,6 @@ namespace Android.Widget
 		public ProgressBar (Context context) : base (context)
 		{
 		}
-
-		public int Progress { get; set; }
 	}
 
 	[Register ("android/widget/ListView", DoNotGenerateAcw = true)]

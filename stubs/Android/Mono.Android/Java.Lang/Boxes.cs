@@ -9,7 +9,6 @@ namespace Java.Lang
 	public sealed class Boolean : Java.Lang.Object, Java.IO.ISerializable
 	{
 		public static readonly Boolean True = new Boolean (true);
-		public static readonly Boolean False = new Boolean (false);
 
 		readonly bool value;
 
@@ -21,22 +20,12 @@ namespace Java.Lang
 		internal Boolean (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
 		{
 		}
-
-		public bool BooleanValue ()
-		{
-			return value;
-		}
 	}
 
 	[Register ("java/lang/Integer", DoNotGenerateAcw = true)]
 	public sealed class Integer : Java.Lang.Object, Java.IO.ISerializable
 	{
 		readonly int value;
-
-		public Integer (int value)
-		{
-			this.value = value;
-		}
 
 		internal Integer (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
 		{
@@ -52,11 +41,6 @@ namespace Java.Lang
 	public sealed class Double : Java.Lang.Object, Java.IO.ISerializable
 	{
 		readonly double value;
-
-		public Double (double value)
-		{
-			this.value = value;
-		}
 
 		internal Double (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer)
 		{

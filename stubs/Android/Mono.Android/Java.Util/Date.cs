@@ -6,11 +6,6 @@ namespace Java.Util
 	[Register ("java/util/Date", DoNotGenerateAcw = true)]
 	public class Date : Java.Lang.Object
 	{
-		public Date (long date)
-		{
-			Time = date;
-		}
-
 		public long Time { get; set; }
 	}
 }

@@ -46,7 +46,6 @@ namespace Java.Util.Concurrent
 	public sealed class TimeUnit : Java.Lang.Object
 	{
 		public static readonly TimeUnit Seconds = new TimeUnit (TimeSpan.TicksPerSecond);
-		public static readonly TimeUnit Milliseconds = new TimeUnit (TimeSpan.TicksPerMillisecond);
 
 		readonly long ticks;
 
