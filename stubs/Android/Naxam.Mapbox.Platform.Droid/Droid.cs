@@ -2,7 +2,6 @@
 // and the conversions between the Forms and the Mapbox SDK types. No screen here: an info window has no view to show.
 using Android.Content;
 using Android.Graphics;
-using Com.Mapbox.Mapboxsdk.Annotations;
 using Com.Mapbox.Mapboxsdk.Maps;
 
 namespace Naxam.Controls.Mapbox.Platform.Droid
@@ -31,22 +30,12 @@ namespace Naxam.Controls.Mapbox.Platform.Droid
 
 namespace Naxam.Mapbox.Platform.Droid
 {
-	/// <summary>Builds a marker's info window from the map's InfoWindowTemplate; with no screen here there is no
-	/// native view to build, so the map's default window is used.</summary>
+	/// <summary>The map's info-window adapter; with no screen here there is no native view to build, so the
+	/// map's default window is used.</summary>
 	public class CustomInfoWindowAdapter : Java.Lang.Object, MapboxMap.IInfoWindowAdapter
 	{
-		readonly Context context;
-		readonly Naxam.Controls.Forms.MapView map;
-
 		public CustomInfoWindowAdapter (Context context, Naxam.Controls.Forms.MapView map)
 		{
-			this.context = context;
-			this.map = map;
-		}
-
-		public Android.Views.View GetInfoWindow (Marker marker)
-		{
-			return null;
 		}
 	}
 }

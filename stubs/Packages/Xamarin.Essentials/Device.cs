@@ -150,8 +150,6 @@ namespace Xamarin.Essentials
     public enum NetworkAccess
     {
         Unknown,
-        None,
-        Local,
         ConstrainedInternet,
         Internet
     }

@@ -154,11 +154,6 @@ namespace Android.Views
 		Unspecified = 0,
 	}
 
-	public enum ViewStates
-	{
-		Visible = 0,
-	}
-
 	[Register ("android/view/ViewTreeObserver", DoNotGenerateAcw = true)]
 	public sealed class ViewTreeObserver : Java.Lang.Object
 	{
