@@ -150,8 +150,6 @@ namespace Xamarin.Essentials
     public enum NetworkAccess
     {
         Unknown,
-        None,
-        Local,
         ConstrainedInternet,
         Internet
     }
@@ -188,8 +186,7 @@ namespace Xamarin.Essentials
 
     public enum HapticFeedbackType
     {
-        Click,
-        LongPress
+        Click
     }
 
     /// <summary>This machine has no vibration motor, so a haptic tap is felt by no one and does nothing.</summary>
