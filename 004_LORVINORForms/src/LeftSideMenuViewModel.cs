@@ -263,7 +263,6 @@ namespace LORVINOR.Forms
 
         {
             await HandleMenuEvent(this, MenuItemViewModel.LinkAction.Logout);
-            LogoutFromWatch();
         }
 
         async Task EditProfile()
@@ -902,6 +901,7 @@ namespace LORVINOR.Forms
                     {
                         // The logout state change happens only after the member confirms.
                         Dependencies.StateMachine.SetLogout();
+                        LogoutFromWatch();
                     }
 
                     break;
