@@ -70,8 +70,9 @@ namespace LORVINOR.Tests
             var screen = app.Run($"tap {OpenMenuGroupOf(app, "Classes]")}", "wait");
             Assert.True(screen.StartsWith("== Classes =="), screen);
 
-            // The first day ahead with a class that has room (the list holds the club's classes, not only the member's).
-            for (var day = 1; day <= 7 && !app.Screen.Contains("Book Session]"); day++)
+            // The first day ahead with a class that has room (the list holds the club's classes, not only the member's),
+            // from the day after tomorrow: tomorrow's classes take a reminder only until the evening.
+            for (var day = 2; day <= 8 && !app.Screen.Contains("Book Session]"); day++)
             {
                 screen = app.Run($"pick {app.Number("[date")} {DateTime.Today.AddDays(day):yyyy-MM-dd}");
                 foreach (var session in screen.Split('\n').Where(l => l.StartsWith("[item") && l.Contains(" / ")).ToList())

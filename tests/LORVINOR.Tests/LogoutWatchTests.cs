@@ -1,7 +1,6 @@
-using System;
-using System.IO;
 using Xunit;
 using static LORVINOR.Tests.BillingTests;
+using static LORVINOR.Tests.MenuAndLinkTests;
 
 namespace LORVINOR.Tests
 {
@@ -9,22 +8,6 @@ namespace LORVINOR.Tests
     [Collection("app")]
     public class LogoutWatchTests
     {
-        static string Printed(AppSession app, string command)
-        {
-            var screen = Console.Out;
-            var printed = new StringWriter();
-            Console.SetOut(printed);
-            try
-            {
-                app.Run(command);
-            }
-            finally
-            {
-                Console.SetOut(screen);
-            }
-            return printed.ToString();
-        }
-
         [Fact]
         public void AnsweringNoLeavesTheWatchSignedInAndYesSignsItOut()
         {

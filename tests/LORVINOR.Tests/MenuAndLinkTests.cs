@@ -14,7 +14,7 @@ namespace LORVINOR.Tests
     public class MenuAndLinkTests
     {
         /// <summary>Runs the command and answers what the phone printed meanwhile (the browser stand-in's "[phone] open ...").</summary>
-        static string Printed(AppSession app, string command)
+        internal static string Printed(AppSession app, string command)
         {
             app.Run("wait");
             var screen = Console.Out;
