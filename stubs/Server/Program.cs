@@ -13,6 +13,7 @@ public static class ServerHost
         Auth.Map(app);
         MobileApi.Map(app);
         Fitbit.Map(app);
+        app.MapGet("/media/share-placeholder.png", () => Results.File(Path.Combine(AppContext.BaseDirectory, "share-placeholder.png"), "image/png"));
         return app;
     }
 
