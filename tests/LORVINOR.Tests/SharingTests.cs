@@ -1,7 +1,7 @@
-using System;
-using System.IO;
 using System.Linq;
 using Xunit;
+using static LORVINOR.Tests.MenuAndLinkTests;
+using static LORVINOR.Tests.WorkoutsTests;
 
 namespace LORVINOR.Tests
 {
@@ -28,24 +28,10 @@ namespace LORVINOR.Tests
             app.Run($"tap {app.Number("Share]")}", "wait");
             Assert.StartsWith("== Share", app.Screen);
             Assert.DoesNotContain("Something went wrong", app.Screen);
-            var shared = new StringWriter();
-            var console = Console.Out;
-            Console.SetOut(shared);
-            try
-            {
-                app.Run($"tap {app.Number("Continue]")}");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
-            var file = shared.ToString().Split('\n').Single(l => l.StartsWith("[phone] share file: ")).Split(' ').Last().Trim();
+            var shared = Printed(app, $"tap {app.Number("Continue]")}");
+            var file = shared.Split('\n').Single(l => l.StartsWith("[phone] share file: ")).Split(' ').Last().Trim();
             var picture = SkiaSharp.SKBitmap.Decode(file);
             Assert.Equal((1586, 2360), (picture.Width, picture.Height));
         }
-
-        /// <summary>The number of the n-th (from 1) element of a kind whose line has no text (the player's image buttons: play; stop is the third).</summary>
-        static int Unnamed(AppSession app, string kind, int n) =>
-            app.Screen.Split('\n').Where(l => l.StartsWith($"[{kind} ") && l.EndsWith(": ]")).Select(l => int.Parse(l.Split(' ', ':')[1])).ElementAt(n - 1);
     }
 }

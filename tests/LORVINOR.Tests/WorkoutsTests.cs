@@ -27,7 +27,7 @@ namespace LORVINOR.Tests
         }
 
         /// <summary>The number of the n-th (from 1) element of a kind whose line has no text, as the player's image buttons.</summary>
-        static int Unnamed(AppSession app, string kind, int n) =>
+        internal static int Unnamed(AppSession app, string kind, int n) =>
             app.Screen.Split('\n').Where(l => l.StartsWith($"[{kind} ") && l.EndsWith(": ]")).Select(l => int.Parse(l.Split(' ', ':')[1])).ElementAt(n - 1);
 
         /// <summary>The number of the first tappable view ([tap N: ...]) whose line holds the text.</summary>
