@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
+using LORVINOR.APIProxy.GALDALIN;
 using LORVINOR.Core;
 using LORVINOR.Forms;
 using LORVINOR.Host;
@@ -97,31 +99,36 @@ namespace LORVINOR.Tests
         public void ABlackCardMemberSeesTheirWeekMonthAndClubOnTheDashboard()
         {
             using var app = new AppSession();
+            // He logs two activities today, so his week holds some.
+            foreach (var (sport, minutes, calories) in new[] { ("s-501", 30, 250), ("s-502", 20, 150) })
+                ProfileSettingsMembershipTests.Server.Send(HttpMethod.Post, "carlos.diaz@example.com", "BlackCard#2024", MobileServiceRoutes.CreateActivity,
+                    new { date = DateTime.UtcNow, type = "SPORT", galdalinWorkoutId = sport, durationInSeconds = minutes * 60, caloriesBurned = calories });
             var screen = app.SignIn("carlos.diaz@example.com", "BlackCard#2024");
             screen = app.Run("wait");
 
-            // The figures the server holds for him: his activities of this week and this month, his home club's crowd.
+            // The figures the server holds for him: his week's summary, his activities of this month, his home club's crowd.
             var store = Server.Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
-            var carlos = store.FindByEmail("carlos.diaz@example.com");
             var today = DateTime.Today;
             var monthStart = new DateTime(today.Year, today.Month, 1);
             var weekStart = today.AddDays(-(((int)today.DayOfWeek - (int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek + 7) % 7));
-            var month = carlos.Activities.Where(a => a.ActivityDate >= monthStart && a.ActivityDate < monthStart.AddMonths(1)).ToList();
-            var week = carlos.Activities.Where(a => a.ActivityDate >= weekStart && a.ActivityDate < weekStart.AddDays(7)).ToList();
+            var activities = ProfileSettingsMembershipTests.Server.Get("carlos.diaz@example.com", "BlackCard#2024", MobileServiceRoutes.GetActivities)["activities"];
+            var month = activities.Where(a => (DateTime)a["activityDate"] >= monthStart && (DateTime)a["activityDate"] < monthStart.AddMonths(1)).ToList();
+            var week = ProfileSettingsMembershipTests.Server.Get("carlos.diaz@example.com", "BlackCard#2024", MobileServiceRoutes.GetActivitySummary
+                + $"?startDate={weekStart.ToUniversalTime():yyyy-MM-ddTHH:mm:ssZ}&endDate={weekStart.AddDays(7).ToUniversalTime():yyyy-MM-ddTHH:mm:ssZ}");
             var occupancy = Server.Store.Occupancy(store.FindClub("c-101"));
 
             Assert.StartsWith("== DashboardPage ==", screen);
             Assert.Contains("[tap 2: Springfield Downtown]", screen);
             Assert.Contains($"CrowdMeterIndicator, Value={occupancy}]", screen);
-            // The weekly view: its title, then the week's activity count (a dash when none); the month's bar graph: calories, then minutes.
+            // The weekly view: its title, the minutes and their goal, then the week's activity count and calories; the month's bar graph: calories, then minutes.
             var lines = screen.Split('\n').Select(l => l.Trim()).ToList();
             var weekly = lines.IndexOf("Your weekat a glance");
             Assert.True(weekly >= 0, screen);
-            Assert.Contains(week.Count == 0 ? "-" : week.Count.ToString(), lines.Skip(weekly).Take(8));
+            Assert.Equal(new[] { (string)week["activityCount"], (string)week["caloriesBurned"] }, lines.Skip(weekly + 5).Take(2));
             var monthly = lines.FindIndex(l => l.EndsWith("at a glance") && l != "Your weekat a glance");
             Assert.True(monthly >= 0, screen);
-            Assert.Equal(month.Sum(a => a.CaloriesBurned ?? 0).ToString(), lines[monthly + 2]);
-            Assert.Equal((month.Sum(a => a.DurationInSeconds ?? 0) / 60).ToString(), lines[monthly + 3]);
+            Assert.Equal(month.Sum(a => (int?)a["caloriesBurned"] ?? 0).ToString(), lines[monthly + 2]);
+            Assert.Equal((month.Sum(a => (int?)a["durationInSeconds"] ?? 0) / 60).ToString(), lines[monthly + 3]);
             foreach (var tab in new[] { "*Home]", "Perks]", "Workouts]", "Black Card]", "Refer]" })
                 Assert.Contains(tab, screen);
 

@@ -13,6 +13,12 @@ namespace LORVINOR.Models
         public ActivitySummary(
             BffActivitySummaryResponse summary)
         {
+            ActivityCount = summary.ActivityCount ?? 0;
+            Duration = TimeSpan.FromSeconds(summary.DurationInSeconds ?? 0);
+            DistanceTraveled = summary.DistanceTraveled?.Value ?? 0;
+            DistanceTraveledUnit = summary.DistanceTraveled?.Unit == DistanceUnit.KILOMETERS ? ActivityModelExtension.DistanceUnit.Kilometers
+                : summary.DistanceTraveled?.Unit == DistanceUnit.MILES ? ActivityModelExtension.DistanceUnit.Miles : ActivityModelExtension.DistanceUnit.None;
+            Calories = summary.CaloriesBurned ?? 0;
         }
 
         public int ActivityCount { get; set; }
