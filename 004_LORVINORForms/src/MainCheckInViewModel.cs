@@ -166,9 +166,9 @@ namespace LORVINOR.Forms
         /// </summary>
         public bool IsClassicUnlockedBCG => (_userManager.UserMembershipType == UserMembershipType.Black || _userManager.UserMembershipType == UserMembershipType.Signature) && _userManager.IsBlackCardGuest ? _userManager.UserHasUnlockedBarcode : false;
         /// <summary>
-        /// For a user with no membership type and an unlocked barcode.
+        /// For a Black Card guest with no membership of their own and an unlocked barcode.
         /// </summary>
-        public bool IsUnlockedBCG => _userManager.UserMembershipType == UserMembershipType.None && _userManager.UserHasUnlockedBarcode;
+        public bool IsUnlockedBCG => _userManager.UserMembershipType == UserMembershipType.Guest && _userManager.UserHasUnlockedBarcode;
         public string CardTypeText => Resources.Strings.ClassicMembership;
         public string KeytagTitle => Resources.Strings.KeytagTitle;
         public string EnjoyAllPerks => Resources.Strings.CheckIn_BlackCard_EnjoyAllThePerks;

@@ -319,6 +319,10 @@ namespace LORVINOR.Tests
                 Assert.IsType<BCGuestUnlockedView>(HomeJobs.Descendants(HomeJobs.Top(hana)).OfType<KeyTagBaseView>().Single());
                 Assert.Contains(barcode, unlocked);
                 Assert.Equal(barcode, HomeJobs.ReadKeytagQrCode(hana));
+
+                // Not a member herself: the pass offers to join, and Join now opens the clubs to join.
+                hana.Run($"tap {hana.Number("Join now]")}", "wait");
+                Assert.IsType<ChooseAClubPage>(HomeJobs.Top(hana));
             }
         }
 
@@ -333,6 +337,23 @@ namespace LORVINOR.Tests
 
             app.Run($"tap {app.Number("Upgrade to Black Card]")}");
             Assert.IsType<UpgradeMembershipPage>(HomeJobs.Top(app));
+
+            // Signed in again: a Classic Plus member is offered the upgrade too; a Digital-only member, with no club membership, is asked to join.
+            foreach (var (email, password, prompt, button, next) in new[] {
+                ("bianca.chen@example.com", "ClassicPlus#2024", "Bringing a guest is a Black Card perk. Upgrade to invite guests.", "Upgrade to Black Card]", typeof(UpgradeMembershipPage)),
+                ("evan.walsh@example.com", "Digital#2024", "Bringing a guest is a member perk. Join to invite guests.", "Join now]", typeof(LoginSelectionPage)) })
+            {
+                app.Run("back");
+                app.Run($"tap {app.Number("Home]")}", "tap 1", "wait");
+                app.Run($"tap {app.Number("Log out]")}");
+                app.Run($"tap {app.Number("Yes]")}", "wait");
+                HomeJobs.SignInPastIntro(app, email, password);
+
+                screen = app.Run($"tap {app.Number("Black Card]")}", "wait");
+                Assert.Contains(prompt, screen);
+                app.Run($"tap {app.Number(button)}", "wait");
+                Assert.IsType(next, HomeJobs.Top(app));
+            }
         }
     }
 }
