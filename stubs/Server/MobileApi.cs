@@ -95,7 +95,13 @@ public static partial class MobileApi
             if (account == null) return Error(404, "NOT_FOUND", "No account for this email.");
             lock (store)
             {
-                var code = account.Hash != null ? LookupCode.HAS_PASSWORD : account.ResetRequested != null ? LookupCode.RESET_PASSWORD_TRIGGERED : LookupCode.NEEDS_PASSWORD;
+                var code = account.Hash != null ? LookupCode.HAS_PASSWORD : account.NeedsMigration ? LookupCode.RESET_PASSWORD_TRIGGERED : LookupCode.NEEDS_PASSWORD;
+                // A member still to migrate: the account is made (as MigrateAccount makes it) and the reset email sent; the member sets a password next.
+                if (account.NeedsMigration)
+                {
+                    account.NeedsMigration = false;
+                    store.RequestPasswordReset(account.Email, out _);
+                }
                 return Auth.Json(new BffAccountLookupResponse { Code = code, GivenName = account.GivenName });
             }
         });

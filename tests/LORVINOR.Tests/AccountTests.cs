@@ -90,6 +90,7 @@ namespace LORVINOR.Tests
         public void ALegacyMemberMigratesSetsAPasswordAndSignsIn()
         {
             using var app = new AppSession();
+            SignInTests.GusStillToMigrate();
             app.Run($"tap {app.Number("Sign in]")}");
             app.WaitFor("== User Migration");
             app.Run($"type {app.Number("[entry 1")} gus.okafor@example", $"tap {app.Number("Let's get this started!]")}");

@@ -51,6 +51,9 @@ namespace LORVINOR.Tests
 
         public string DataDir { get; }
 
+        /// <summary>The backend's state, which the sessions of a test run share.</summary>
+        public static LORVINOR.Server.Store Store => server.Services.GetRequiredService<LORVINOR.Server.Store>();
+
         public string Screen { get; private set; }
 
         /// <summary>Runs the commands in turn; answers the screen after the last.</summary>

@@ -5,6 +5,14 @@ namespace LORVINOR.Tests
     [Collection("app")]
     public class SignInTests
     {
+        /// <summary>gus.okafor still to migrate, as the seed has him: the sessions share one backend, and a migration spends him.</summary>
+        internal static void GusStillToMigrate()
+        {
+            var gus = AppSession.Store.FindByEmail("gus.okafor@example.com");
+            gus.NeedsMigration = true;
+            gus.Hash = null;
+        }
+
         [Fact]
         public void AMemberSignsInAndReachesHomeWithTheirClub()
         {
@@ -34,7 +42,7 @@ namespace LORVINOR.Tests
         }
 
         [Fact]
-        public void AnEmptyFieldOrAWrongPasswordIsToldAndStaysOnTheSignInPage()
+        public void AnEmptyFieldOrAWrongPasswordIsToldAndAMemberStillToMigrateSetsAPassword()
         {
             using var app = new AppSession();
             app.OpenGuidedLogin();
@@ -49,6 +57,21 @@ namespace LORVINOR.Tests
 
             Assert.True(screen.StartsWith("== GuidedLoginCredentialsPage =="), screen);
             Assert.Contains("Wrong email or password.", screen);
+
+            // A member still to migrate is sent the reset email; back at sign-in, they set a password and sign in with it.
+            GusStillToMigrate();
+            app.Run($"type {app.Number("[entry 1")} gus.okafor@example.com", $"tap {app.Number("Next]")}");
+            Assert.StartsWith("== CheckEmailPage", app.Screen);
+            Assert.Contains("Check your email to update your login", app.Screen);
+            app.Run($"tap {app.Number("I received my email!]")}");
+            app.Run($"type {app.Number("[entry 1")} gus.okafor@example.com", $"tap {app.Number("Next]")}");
+            app.Run($"type {app.Number("[entry 1")} Letmein#99", $"type {app.Number("[entry 3")} Letmein#99", $"tap {app.Number("Create Password]")}");
+            app.Run($"tap {app.Number("Got it]")}");
+            app.Run($"type {app.Number("[entry 1")} gus.okafor@example.com", $"tap {app.Number("Next]")}");
+            app.Run($"type {app.Number("[entry 4")} Letmein#99", $"tap {app.Number("Sign in]")}");
+            if (app.WaitFor("== IntroEditProfilePage", "== DashboardPage").StartsWith("== IntroEditProfilePage"))
+                app.Run($"tap {app.Number("Maybe later]")}");
+            Assert.StartsWith("== DashboardPage", app.WaitFor("== DashboardPage"));
         }
     }
 }
