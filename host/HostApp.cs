@@ -144,7 +144,7 @@ namespace LORVINOR.Host
         }
 
         /// <summary>A link opened on the phone: the user had left the app; the intent reaches it, then it comes back.</summary>
-        void Link(string url)
+        internal void Link(string url)
         {
             if (!background)
                 MainThread.Invoke(() => App.SendSleep());

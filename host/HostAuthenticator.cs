@@ -17,6 +17,7 @@ namespace LORVINOR.Host
     public class HostAuthenticator : AbstractAuth0Authenticator
     {
         private readonly IBrowser browser;
+        private HostBrowser waiting;
 
         private OnLoginCompleted onLoginCompleted;
         private OnBrowserDisplayed onBrowserDisplayed;
@@ -30,12 +31,12 @@ namespace LORVINOR.Host
         }
 
         /// <summary>
-        /// The host's browser follows the redirect to the app itself and ends the sign-in with it, so a callback
-        /// link has nothing left to hand on (on the phone, ActivityMediator hands it to the waiting tab).
+        /// The redirect the app was handed as a link goes to the waiting browser, as ActivityMediator hands it to the phone's tab.
         /// </summary>
         public override void ProcessOAuthURLCallback(string callbackURI)
         {
             Logger.Current.Debug("HostAuthenticator callback: " + callbackURI);
+            waiting?.Callback(callbackURI);
         }
 
         /// <summary>
@@ -56,8 +57,9 @@ namespace LORVINOR.Host
             });
             this.onLoginCompleted = onLoginCompleted;
             this.onBrowserDisplayed = onBrowserDisplayed;
-            if (tab is HostBrowser hostBrowser)
-                hostBrowser.OnBrowserDisplayed += HostBrowser_OnBrowserDisplayed;
+            waiting = tab as HostBrowser;
+            if (waiting != null)
+                waiting.OnBrowserDisplayed += HostBrowser_OnBrowserDisplayed;
 
             try
             {

@@ -1,7 +1,8 @@
 // Stands in for the phone's browser tab (Chrome Custom Tabs) in the universal login: IdentityModel.OidcClient's
 // IBrowser. It loads the sign-in service's login page, shows it over the app as a screen block (its heading and
-// messages, an entry a form field, the submit button), posts what the user typed to the page's form, and
-// answers the address the service sends the browser back to (the app's redirect URL) as the BrowserResult.
+// messages, an entry a form field, the submit button), posts what the user typed to the page's form, and hands
+// the address the service sends the browser back to (the app's redirect URL) to the app as a link, as the phone
+// does; the app hands it back (Callback) as the BrowserResult.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,14 +74,20 @@ namespace LORVINOR.Host
             result.TrySetResult(answer);
         }
 
-        /// <summary>Whether the browser goes no further than this address: the app's redirect URL ends the browser step.</summary>
+        /// <summary>Whether the browser goes no further than this address: at the app's redirect URL the tab goes behind
+        /// the app and the redirect reaches the app as a link (the phone's intent).</summary>
         protected virtual bool Leaves(string url)
         {
             if (!url.StartsWith(endUrl, StringComparison.OrdinalIgnoreCase))
                 return false;
-            Finish(new BrowserResult { ResultType = BrowserResultType.Success, Response = url });
+            if (Open == this)
+                Open = null;
+            HostApp.Current.Link(url);
             return true;
         }
+
+        /// <summary>The redirect the app hands back (on the phone, through ActivityMediator): ends the browser step.</summary>
+        public void Callback(string url) => Finish(new BrowserResult { ResultType = BrowserResultType.Success, Response = url });
 
         /// <summary>Follows redirects until the page to show, or an address the browser leaves at (see Leaves).</summary>
         protected async Task Load(HttpRequestMessage request)

@@ -13,12 +13,32 @@ namespace LORVINOR.Forms
         /// <summary>
         /// An intent a page builds (it has no link) goes straight to the app's flow controller. A
         /// link goes to the state machine, which keeps it until a state can take it; the Fitbit
-        /// sign-in's redirect goes to FitbitSource.
+        /// sign-in's redirect goes to FitbitSource, the universal sign-in's to the waiting sign-in,
+        /// and its failed sign-in of a member still to migrate starts the migration.
         /// </summary>
         public static void HandleDeepLink(LinkIntent intent)
         {
             if (intent == null)
             {
+                return;
+            }
+
+            if (intent.IntentType == LinkIntent.IntentTypes.Auth0Login)
+            {
+                AuthenticationManager.ProcessOAuthCallbackUrl(intent.Link);
+                return;
+            }
+
+            // As MigrateIntentService: the migration started, the sign-in page tells the member to check their email.
+            if (intent.IntentType == LinkIntent.IntentTypes.NetpulseMigration)
+            {
+                AuthenticationManager.ProcessFailedLoginForMigration(intent.Link).ContinueWith(started =>
+                {
+                    if (started.Result)
+                    {
+                        Device.BeginInvokeOnMainThread(() => App.Current?.NotifyUserMigrationInitiated());
+                    }
+                });
                 return;
             }
 

@@ -14,11 +14,22 @@ namespace LORVINOR.Tests
         }
 
         [Fact]
-        public void AMemberSignsInAndReachesHomeWithTheirClub()
+        public void AMemberSignsInThroughTheBrowserAndReachesHomeWithTheirClub()
         {
             using var app = new AppSession();
+            HomeJobs.RemoteConfiguration(("FeatureToggles_EnableGuidedLogin", "false"), ("FeatureToggles_EnableNativeLogin", "false"));
+            GusStillToMigrate();
+            // With guided and native sign-in off, Sign in (past the migration question) opens the browser.
+            app.OpenGuidedLogin();
 
-            var screen = app.SignIn("alex.rivera@example.com", "Classic#2024");
+            // The sign-in service sends a member still to migrate back to the app with userAuthFailure: the migration starts.
+            BrowserSignIn(app, "gus.okafor@example.com", "Unknown#2024");
+            Assert.StartsWith("== CheckEmailPage", app.WaitFor("== CheckEmailPage"));
+            Assert.Contains("Check your email to update your login", app.Screen);
+
+            app.Run($"tap {app.Number("I received my email!]")}");
+            BrowserSignIn(app, "alex.rivera@example.com", "Classic#2024");
+            var screen = app.WaitFor("== DashboardPage");
 
             Assert.True(screen.StartsWith("== DashboardPage =="), screen);
             Assert.Contains("Springfield Downtown", screen);
@@ -72,6 +83,12 @@ namespace LORVINOR.Tests
             if (app.WaitFor("== IntroEditProfilePage", "== DashboardPage").StartsWith("== IntroEditProfilePage"))
                 app.Run($"tap {app.Number("Maybe later]")}");
             Assert.StartsWith("== DashboardPage", app.WaitFor("== DashboardPage"));
+        }
+
+        /// <summary>The sign-in service's page in the browser: the email and password, then Continue.</summary>
+        static void BrowserSignIn(AppSession app, string email, string password)
+        {
+            app.Run($"type {app.Number("Email =")} {email}", $"type {app.Number("Password =")} {password}", $"tap {app.Number("Continue]")}");
         }
     }
 }
