@@ -1,7 +1,9 @@
 // The backend replacement's state: loaded at start from seed.json (in the DTOs' own JSON form), held in
 // memory and changed by the calls. Every read and change of the state runs under the store's lock.
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using LORVINOR.Models.DTO.GALDALIN.MobileService;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -50,9 +52,23 @@ public partial class Store
     public List<ClubRecord> Clubs { get; set; } = new List<ClubRecord>();
     public AppGlobalSettings GlobalSettings { get; set; } = new AppGlobalSettings();
 
+    /// <summary>Loads seed.json with its dates moved from its seedDay to today: a date at midnight on the 1st of a
+    /// month (dues, billing and agreement dates) by whole months, so it stays on the 1st and this month keeps its
+    /// dues; any other by days, keeping its time of day. Birth dates and the holiday calendar stay as written.</summary>
     public static Store Load(string path)
     {
-        var store = JsonConvert.DeserializeObject<Store>(System.IO.File.ReadAllText(path));
+        var seed = JsonConvert.DeserializeObject<JObject>(System.IO.File.ReadAllText(path), new JsonSerializerSettings { DateParseHandling = DateParseHandling.None });
+        var seedDay = DateTime.ParseExact((string)seed["seedDay"], "yyyy-MM-dd", CultureInfo.InvariantCulture);
+        var days = (DateTime.Today - seedDay).Days;
+        var months = (DateTime.Today.Year - seedDay.Year) * 12 + DateTime.Today.Month - seedDay.Month;
+        foreach (var value in seed.Descendants().OfType<JValue>().Where(v => v.Value is string text && Regex.IsMatch(text, @"^\d{4}-\d{2}-\d{2}(T|$)") && !v.Path.Contains("holidayHours") && !v.Path.EndsWith("birthDate")))
+        {
+            var text = (string)value.Value;
+            var date = DateTime.ParseExact(text[..10], "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            var moved = date.Day == 1 && (text.Length == 10 || text[10..].StartsWith("T00:00:00")) ? date.AddMonths(months) : date.AddDays(days);
+            value.Value = moved.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + text[10..];
+        }
+        var store = JsonConvert.DeserializeObject<Store>(seed.ToString());
         foreach (var account in store.Accounts.Where(a => a.Password != null)) account.SetPassword(account.Password);
         store.LoadJobData(Path.GetDirectoryName(path));
         return store;
