@@ -629,7 +629,7 @@ public static partial class MobileApi
             lock (store)
             {
                 var me = Caller(ctx);
-                var all = me.Checkins.Where(c => (from == null || c.DateTime >= from) && (to == null || c.DateTime <= to)).OrderByDescending(c => c.DateTime).ToList();
+                var all = me.Checkins.Where(c => (from == null || c.DateTime >= from) && (to == null || c.DateTime.Date <= to)).OrderByDescending(c => c.DateTime).ToList();
                 var (items, hasNext) = Page(all, page, size);
                 return Auth.Json(new CheckInHistoryResponse
                 {
@@ -645,7 +645,7 @@ public static partial class MobileApi
             lock (store)
             {
                 var me = Caller(ctx);
-                var checkins = me.Checkins.Where(c => (request.DateFrom == null || c.DateTime >= request.DateFrom) && (request.DateTo == null || c.DateTime <= request.DateTo)).OrderByDescending(c => c.DateTime).Select(c => Checkin(store, c)).ToList();
+                var checkins = me.Checkins.Where(c => (request.DateFrom == null || c.DateTime >= request.DateFrom) && (request.DateTo == null || c.DateTime.Date <= request.DateTo)).OrderByDescending(c => c.DateTime).Select(c => Checkin(store, c)).ToList();
                 var lines = ReportHeader(me, store, request.Name, request.AgreementNumber, request.AddressAvailable == false ? null : request.AddressLine, request.City, request.State, request.PostalCode, request.DateFrom, request.DateTo)
                     .Concat(checkins.Select(c => $"{c.Date}   {c.Time,-9}   {c.ClubName}")).Append("").Append($"Total: {checkins.Count} check-in(s)");
                 return Results.File(Pdf.Make("Check-in history", lines), "application/pdf", "checkin-history.pdf");
