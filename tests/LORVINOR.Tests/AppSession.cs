@@ -51,6 +51,9 @@ namespace LORVINOR.Tests
 
         public string DataDir { get; }
 
+        /// <summary>The in-process server's state (a test adds what the seed does not hold).</summary>
+        public static LORVINOR.Server.Store Store => server.Services.GetRequiredService<LORVINOR.Server.Store>();
+
         public string Screen { get; private set; }
 
         /// <summary>Runs the commands in turn; answers the screen after the last.</summary>

@@ -69,20 +69,21 @@ namespace LORVINOR.Tests
             using var app = new AppSession();
             app.SignIn("alex.rivera@example.com", "Classic#2024");
             var services = Dependencies.GALDALINServices;
-            var from = new DateTime(2026, 8, 1);
-            var to = new DateTime(2026, 12, 31, 23, 59, 59);
+            var checkins = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json")).FindByEmail("alex.rivera@example.com").Checkins;
+            var from = checkins.Min(c => c.DateTime).Date;
+            var to = checkins.Max(c => c.DateTime);
 
             var first = services.GetCheckInsHistoryAsync(from, to, 1, 10).GetAwaiter().GetResult().Result;
             var second = services.GetCheckInsHistoryAsync(from, to, 2, 10).GetAwaiter().GetResult().Result;
             var last = services.GetCheckInsHistoryAsync(from, to, 3, 10).GetAwaiter().GetResult().Result;
 
-            Assert.Equal(new[] { 10, 10, 3 }, new[] { first.CheckIns.Count, second.CheckIns.Count, last.CheckIns.Count });
+            Assert.Equal(new[] { 10, 10, checkins.Count - 20 }, new[] { first.CheckIns.Count, second.CheckIns.Count, last.CheckIns.Count });
             Assert.True(first.HasNext);
             Assert.True(second.HasNext);
             Assert.False(last.HasNext);
             var all = first.CheckIns.Concat(second.CheckIns).Concat(last.CheckIns).Select(c => c.Date).ToList();
             Assert.Equal(all.OrderByDescending(d => d), all);
-            Assert.Equal(23, all.Distinct().Count());
+            Assert.Equal(checkins.Count, all.Distinct().Count());
             Assert.Equal("Springfield Downtown", first.HomeClub);
         }
     }

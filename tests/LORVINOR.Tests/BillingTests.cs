@@ -1,6 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using LORVINOR.Server;
 using Xunit;
 
 namespace LORVINOR.Tests
@@ -36,6 +40,9 @@ namespace LORVINOR.Tests
             app.Run($"tap {app.Number(field)}");
             app.Run($"pick {app.Number("[picker")} {choice}");
         }
+
+        /// <summary>The seed's data with its dates moved to today, as the server loads it.</summary>
+        internal static Store Seed() => Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
 
         internal static AppSession SignedIn(string email, string password)
         {
@@ -137,26 +144,33 @@ namespace LORVINOR.Tests
         public void BillingHistoryListsPaymentsNewestFirstForTheChosenDatesAndSharesTheReport()
         {
             using var app = SignedIn("alex.rivera@example.com", "Classic#2024");
+            var payments = Seed().FindByEmail("alex.rivera@example.com").Payments.OrderByDescending(p => p.Date).ToList();
+            string[] Listed() => app.Screen.Split('\n').Where(l => l.StartsWith("[item")).Select(l => l.Split(" / ")[1]).ToArray();
+            var today = DateTime.Today;
+            var month = today.AddDays(1 - today.Day);
 
+            // The 30 days up to today: this month's dues and what else falls in them.
             OpenFromMenu(app, "My account", "Billing history");
             Assert.StartsWith("== Billing history", app.Screen);
-            Assert.Contains("Monthly dues / 12/01/2026 / $ 10.00", app.Screen);
-            Assert.DoesNotContain("11/01/2026", app.Screen);
+            Assert.Contains($"Monthly dues / {month:MM/dd/yyyy} / $ 10.00", app.Screen);
+            Assert.Equal(payments.Where(p => p.Date >= today.AddDays(-30) && p.Date <= today).Select(p => $"{p.Date:MM/dd/yyyy}"), Listed());
 
             // A start half a year back pulls the end in to 179 days after it, and says so.
+            var (start, end) = (month.AddMonths(-6), month.AddMonths(-6).AddDays(179));
             app.Run("tap 1");
-            app.Run($"pick {app.Number("[date")} 2026-06-01", "wait");
-            Assert.Contains("[tap 1: Jun 01, 2026]", app.Screen);
-            Assert.Contains("[tap 2: Nov 27, 2026]", app.Screen);
+            app.Run($"pick {app.Number("[date")} {start:yyyy-MM-dd}", "wait");
+            Assert.Contains($"[tap 1: {start:MMM dd, yyyy}]", app.Screen);
+            Assert.Contains($"[tap 2: {end:MMM dd, yyyy}]", app.Screen);
             Assert.Contains("Contact your club for older records.", app.Screen);
-            var dates = app.Screen.Split('\n').Where(l => l.StartsWith("[item")).Select(l => l.Split(" / ")[1]).ToList();
-            Assert.Equal(new[] { "11/01/2026", "10/15/2026", "10/01/2026", "09/01/2026", "08/01/2026", "07/01/2026", "06/01/2026" }, dates);
+            var shown = payments.Where(p => p.Date >= start && p.Date <= end).ToList();
+            Assert.Equal(shown.Select(p => $"{p.Date:MM/dd/yyyy}"), Listed());
 
             app.Run($"tap {app.Number("Share report]")}", "wait");
-            var report = SharedPdf(app, "Payment History from 01-June-2026 to 27-November-2026");
+            var report = SharedPdf(app, $"Payment History from {start:dd-MMMM-yyyy} to {end:dd-MMMM-yyyy}");
             Assert.Contains("(Member: Alex Rivera)", report);
-            Assert.Contains("10/15/2026   Annual fee", report);
-            Assert.Contains("Total: $109.00 in 7 payment\\(s\\)", report);
+            foreach (var p in shown)
+                Assert.Contains($"({p.Date:MM/dd/yyyy}   {p.Description}", report);
+            Assert.Contains($"Total: ${shown.Sum(p => p.Amount):0.00} in {shown.Count} payment\\(s\\)", report);
         }
 
         [Fact]
@@ -180,29 +194,53 @@ namespace LORVINOR.Tests
         public void CheckInHistoryGoesByMonthShowsAnEmptyMonthAndSharesTheMonthsReport()
         {
             using var app = SignedIn("alex.rivera@example.com", "Classic#2024");
+            var seed = Seed();
+            var checkins = seed.FindByEmail("alex.rivera@example.com").Checkins;
+            var month = DateTime.Today.AddDays(1 - DateTime.Today.Day);
+            List<CheckinRecord> In(DateTime m) => checkins.Where(c => c.DateTime >= m && c.DateTime < m.AddMonths(1)).OrderByDescending(c => c.DateTime).ToList();
+            void Shows(DateTime m)
+            {
+                Assert.Contains($"{m:MMMM yyyy}", app.Screen);
+                Assert.Equal(In(m).Count, app.Screen.Split('\n').Count(l => l.StartsWith("[item") && l.Contains($": {m:MMM} ")));
+            }
+            // The nearest of the five months back without check-ins; the month after it gets one late on its last day
+            // (the app asks up to that day's midnight).
+            var empty = month.AddMonths(-Enumerable.Range(1, 5).First(i => In(month.AddMonths(-i)).Count == 0));
+            var lastDay = new CheckinRecord { DateTime = empty.AddMonths(2).AddHours(-4), ClubId = "c-101" };
+            checkins.Add(lastDay);
+            lock (AppSession.Store)
+                AppSession.Store.FindByEmail("alex.rivera@example.com").Checkins.Add(lastDay);
+            try
+            {
+                OpenFromMenu(app, "My club", "Check-in history");
+                Assert.StartsWith("== Check-In History", app.Screen);
+                Shows(month);
+                var newest = In(month).FirstOrDefault();
+                if (newest != null)
+                    Assert.Contains($"[item 2: {newest.DateTime:MMM dd} / {newest.DateTime.ToString("hh:mm tt").ToLower()} / {seed.FindClub(newest.ClubId).Club.Name}]", app.Screen);
 
-            OpenFromMenu(app, "My club", "Check-in history");
-            Assert.StartsWith("== Check-In History", app.Screen);
-            Assert.Contains("December 2026", app.Screen);
-            Assert.Contains("[item 2: Dec 12 / 07:25 am / Springfield Downtown]", app.Screen);
-            Assert.Equal(4, app.Screen.Split('\n').Count(l => l.StartsWith("[item")));
+                for (var m = month.AddMonths(-1); m > empty; m = m.AddMonths(-1))
+                {
+                    app.Run("tap 1", "wait");
+                    Shows(m);
+                }
+                Assert.Contains($"{lastDay.DateTime:MMM dd} / {lastDay.DateTime.ToString("hh:mm tt").ToLower()} / Springfield Downtown]", app.Screen);
+                app.Run($"tap {app.Number("Share report]")}", "wait");
+                var report = SharedPdf(app, $"Check-In History {empty.AddMonths(1):MMMM-yyyy}");
+                Assert.Contains($"(Period: {empty.AddMonths(1):MM/dd/yyyy} - {lastDay.DateTime:MM/dd/yyyy})", report);
+                Assert.Contains($"({lastDay.DateTime:MM/dd/yyyy}   {lastDay.DateTime.ToString("h:mm tt", CultureInfo.InvariantCulture)}", report);
+                Assert.Contains($"Total: {In(empty.AddMonths(1)).Count} check-in\\(s\\)", report);
 
-            app.Run("tap 1", "wait");
-            Assert.Contains("November 2026", app.Screen);
-            Assert.Equal(4, app.Screen.Split('\n').Count(l => l.StartsWith("[item") && l.Contains("Nov ")));
-
-            // Five months back: no check-ins that month (and no further month to go to).
-            app.Run("tap 1", "wait", "tap 1", "wait", "tap 1", "wait", "tap 1", "wait");
-            Assert.Contains("July 2026", app.Screen);
-            Assert.Contains("No check-ins yet.", app.Screen);
-            Assert.DoesNotContain("Share report", app.Screen);
-
-            app.Run("tap 1", "wait");
-            Assert.Contains("August 2026", app.Screen);
-            app.Run($"tap {app.Number("Share report]")}", "wait");
-            var report = SharedPdf(app, "Check-In History August-2026");
-            Assert.Contains("(Period: 08/01/2026 - 08/31/2026)", report);
-            Assert.Contains("Total: 2 check-in\\(s\\)", report);
+                app.Run("tap 1", "wait");
+                Shows(empty);
+                Assert.Contains("No check-ins yet.", app.Screen);
+                Assert.DoesNotContain("Share report", app.Screen);
+            }
+            finally
+            {
+                lock (AppSession.Store)
+                    AppSession.Store.FindByEmail("alex.rivera@example.com").Checkins.Remove(lastDay);
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using LORVINOR.APIProxy.Mock;
 using LORVINOR.Core;
 using Xunit;
@@ -202,9 +203,12 @@ namespace LORVINOR.Tests
             Tap(app, "Check-in history]");
             // The month the mock answered stays cached for a minute; the month before comes from the server.
             app.Run("wait", "tap 1", "wait");
-            Assert.Contains("November 2026", app.Screen);
-            Assert.Contains("[item 3: Nov 26 / ", app.Screen);
-            Assert.Contains("Chatham Crossing]", app.Screen);
+            var before = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1);
+            var seed = Seed();
+            var newest = seed.FindByEmail("dana.kim@example.com").Checkins.Where(c => c.DateTime >= before && c.DateTime < before.AddMonths(1)).MaxBy(c => c.DateTime);
+            Assert.Contains($"{before:MMMM yyyy}", app.Screen);
+            Assert.Contains($"[item 3: {newest.DateTime:MMM dd} / ", app.Screen);
+            Assert.Contains(seed.FindClub(newest.ClubId).Club.Name + "]", app.Screen);
 
             // The deep links test page hands an intent to the app by its name.
             app.Run("back", "wait");
