@@ -120,7 +120,7 @@ namespace LORVINOR.Tests
             Assert.Contains(week.Count == 0 ? "-" : week.Count.ToString(), lines.Skip(weekly).Take(8));
             var monthly = lines.FindIndex(l => l.EndsWith("at a glance") && l != "Your weekat a glance");
             Assert.True(monthly >= 0, screen);
-            Assert.Equal(month.Sum(a => a.CaloriesBurned ?? 0).ToString(), lines[monthly + 2]);
+            Assert.Equal(month.Count == 0 ? "-" : month.Sum(a => a.CaloriesBurned ?? 0).ToString(), lines[monthly + 2]);
             Assert.Equal((month.Sum(a => a.DurationInSeconds ?? 0) / 60).ToString(), lines[monthly + 3]);
             foreach (var tab in new[] { "*Home]", "Perks]", "Workouts]", "Black Card]", "Refer]" })
                 Assert.Contains(tab, screen);
