@@ -51,7 +51,7 @@ namespace LORVINOR.Tests
 
         public string DataDir { get; }
 
-        /// <summary>The backend's state, which the sessions of a test run share.</summary>
+        /// <summary>The in-process server's state (a test adds what the seed does not hold).</summary>
         public static LORVINOR.Server.Store Store => server.Services.GetRequiredService<LORVINOR.Server.Store>();
 
         public string Screen { get; private set; }
