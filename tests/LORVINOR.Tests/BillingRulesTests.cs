@@ -69,7 +69,7 @@ namespace LORVINOR.Tests
             using var app = new AppSession();
             app.SignIn("alex.rivera@example.com", "Classic#2024");
             var services = Dependencies.GALDALINServices;
-            var checkins = Store.Load(Path.Combine(AppContext.BaseDirectory, "seed.json")).FindByEmail("alex.rivera@example.com").Checkins;
+            var checkins = BillingTests.Seed().FindByEmail("alex.rivera@example.com").Checkins;
             var from = checkins.Min(c => c.DateTime).Date;
             var to = checkins.Max(c => c.DateTime);
 
