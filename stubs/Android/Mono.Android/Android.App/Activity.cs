@@ -32,6 +32,11 @@ namespace Android.App
 		{
 		}
 
+		public virtual void Finish ()
+		{
+			IsFinishing = true;
+		}
+
 		protected virtual void OnCreate (Bundle savedInstanceState)
 		{
 		}

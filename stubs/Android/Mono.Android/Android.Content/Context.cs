@@ -64,6 +64,11 @@ namespace Android.Content
 		public virtual void StartActivity (Intent intent)
 		{
 		}
+
+		public virtual ComponentName StartService (Intent service)
+		{
+			return null;
+		}
 	}
 
 	[Register ("android/content/ContextWrapper", DoNotGenerateAcw = true)]
@@ -123,6 +128,7 @@ namespace Android.Content
 
 		public string Action { get; set; }
 		public Android.Net.Uri Data { get; set; }
+		public string DataString => Data?.ToString ();
 		public ActivityFlags Flags { get; private set; }
 		public Android.OS.Bundle Extras { get; private set; }
 
