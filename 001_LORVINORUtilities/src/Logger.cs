@@ -51,6 +51,10 @@ namespace LORVINOR.Utilities
 
                             var consoleTarget = new ConsoleTarget { Layout = format };
                             var consoleLoggingRule = new LoggingRule("*", CurrentLevel, consoleTarget);
+                            if (LogManager.Configuration == null)
+                            {
+                                LogManager.Configuration = new LoggingConfiguration();
+                            }
                             LogManager.Configuration.AddTarget(ConsoleTargetName, consoleTarget);
                             LogManager.Configuration.LoggingRules.Add(consoleLoggingRule);
 
@@ -83,7 +87,11 @@ namespace LORVINOR.Utilities
                 // Renders the file name for the current time, so only today's file is read.
                 // Returns the path, a blank line, then the contents, or null if nothing has been
                 // written today.
-                var target = (FileTarget)LogManager.Configuration.FindTargetByName(FileTargetName);
+                var target = LogManager.Configuration?.FindTargetByName(FileTargetName) as FileTarget;
+                if (target == null)
+                {
+                    return null;
+                }
                 var logEventInfo = new LogEventInfo { TimeStamp = DateTime.Now };
 
                 string path = target.FileName.Render(logEventInfo);
