@@ -29,8 +29,8 @@ namespace LORVINOR.Utilities
         private readonly object executionLock = new object();
         private int minimumMillisecondsBetweenExecutions;
         /// <summary>
-        /// Keyed by the delegate itself, so one delegate instance may be in progress only once;
-        /// Dictionary.Add throws on a duplicate key.
+        /// Keyed by the delegate itself; a repeat run of the same delegate replaces its entry,
+        /// and only the run that owns the entry removes it.
         /// </summary>
         private readonly Dictionary<Func<CancellationToken, Task>, CancellationTokenSource> inProgressFunctions = new Dictionary<Func<CancellationToken, Task>, CancellationTokenSource>();
         private Timer debounceTimer;
@@ -72,8 +72,11 @@ namespace LORVINOR.Utilities
                             {
                                 // cancelInProgressFunctions is the value from the request that
                                 // scheduled the delay, not from any later request.
-                                this.ExecuteFunctionWithMinimumTimeThrottling(this.latestDeferredFunction, cancelInProgressFunctions);
-                                this.hasDeferredFunction = false;
+                                lock (this.updateLock)
+                                {
+                                    this.hasDeferredFunction = false;
+                                    this.ExecuteFunctionWithMinimumTimeThrottling(this.latestDeferredFunction, cancelInProgressFunctions);
+                                }
                             });
                         }
                     }
@@ -86,19 +89,19 @@ namespace LORVINOR.Utilities
                         // Read under executionLock because completion continuations remove entries
                         // from other threads.
                         canExecute = this.inProgressFunctions.Count == 0;
-                    }
-                    if (canExecute)
-                    {
-                        // No functions are still running; can execute
-                        this.ExecuteFunctionOneAtATime(function);
-                    }
-                    else
-                    {
-                        // Another function is still running; defer; overwrite any deferred function
-                        this.latestDeferredFunction = function;
-                        // The completion continuation of the running function picks this up and
-                        // runs it next.
-                        this.hasDeferredFunction = true;
+                        if (canExecute)
+                        {
+                            // No functions are still running; can execute
+                            this.ExecuteFunctionOneAtATime(function);
+                        }
+                        else
+                        {
+                            // Another function is still running; defer; overwrite any deferred function
+                            this.latestDeferredFunction = function;
+                            // The completion continuation of the running function picks this up and
+                            // runs it next.
+                            this.hasDeferredFunction = true;
+                        }
                     }
                 }
                 else
@@ -157,13 +160,17 @@ namespace LORVINOR.Utilities
                 }
 
                 var tokenSource = new CancellationTokenSource();
-                this.inProgressFunctions.Add(function, tokenSource);
+                this.inProgressFunctions[function] = tokenSource;
                 var task = function.Invoke(tokenSource.Token).ContinueWith(arg =>
                 {
                     lock (this.executionLock)
                     {
                         // Remove from in progress list
-                        this.inProgressFunctions.Remove(function);
+                        CancellationTokenSource current;
+                        if (this.inProgressFunctions.TryGetValue(function, out current) && current == tokenSource)
+                        {
+                            this.inProgressFunctions.Remove(function);
+                        }
                     }
                 });
 
