@@ -75,6 +75,14 @@ namespace LORVINOR.Utilities
 			}
 		}
 
+		private void CollectionNotifyReplace(object newItem, object oldItem, int index)
+		{
+			if (CollectionChanged != null)
+			{
+				this.CollectionChanged(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Replace, newItem, oldItem, index));
+			}
+		}
+
 		#region INotifyCollectionChanged implementations
 
 		public event NotifyCollectionChangedEventHandler CollectionChanged;
@@ -140,9 +148,10 @@ namespace LORVINOR.Utilities
 			{
 				lock (this.collectionLock)
 				{
+					var oldItem = this.source[index];
 					this.source[index] = value;
 					NotifyChanged("Item[]");
-					CollectionNotify(NotifyCollectionChangedAction.Replace, value, index);
+					CollectionNotifyReplace(value, oldItem, index);
 				}
 			}
 		}
@@ -324,9 +333,14 @@ namespace LORVINOR.Utilities
 		{
 			lock (this.collectionLock)
 			{
-				this.source.Remove((T)value);
-				NotifyChanged("Count");
-				NotifyChanged("Item[]");
+				var current = this.source.IndexOf((T)value);
+				if (current >= 0)
+				{
+					this.source.RemoveAt(current);
+					NotifyChanged("Count");
+					NotifyChanged("Item[]");
+					CollectionNotify(NotifyCollectionChangedAction.Remove, value, current);
+				}
 			}
 		}
 
@@ -348,9 +362,10 @@ namespace LORVINOR.Utilities
 			{
 				lock (this.collectionLock)
 				{
+					var oldItem = this.source[index];
 					this.source[index] = (T)value;
 					NotifyChanged("Item[]");
-					CollectionNotify(NotifyCollectionChangedAction.Replace, value, index);
+					CollectionNotifyReplace(value, oldItem, index);
 				}
 			}
 		}
@@ -425,7 +440,7 @@ namespace LORVINOR.Utilities
 				// ... Notify changes.
 				NotifyChanged("Count");
 				NotifyChanged("Item[]");
-				CollectionNotify(NotifyCollectionChangedAction.Replace, newItems, oldItems);
+				CollectionNotifyReset();
 			}
 		}
 
