@@ -22,6 +22,7 @@ namespace LORVINOR.Android
     {
         private int tabBarInitialHeight;
         private bool isTabBarHidden;
+        private Animation hideTabBarAnimation;
 
         private float _badgeRadius = 6.5f.DpToPixels();
         private float _badgeOffsetY = 0.45f.DpToPixels();
@@ -315,7 +316,7 @@ namespace LORVINOR.Android
 
         private void OnTabBarVisibilityToggled(object sender, bool hide)
         {
-            if (isTabBarHidden != hide)
+            if (isTabBarHidden != hide || (!hide && hideTabBarAnimation != null))
             {
                 var bottomBar = GetBottomBar();
                 // The first non-zero measured height is kept for restoring; until the bar has been
@@ -334,11 +335,19 @@ namespace LORVINOR.Android
                         var animation = new HideTabBarAnimation(bottomBar, 0);
                         animation.Duration = 100;
                         animation.AnimationEnd += OnHideTabBarAnimationEnd;
+                        hideTabBarAnimation = animation;
                         bottomBar.StartAnimation(animation);
                     }
                     else
                     {
                         // Showing restores the stored height at once, with no animation.
+                        if (hideTabBarAnimation != null)
+                        {
+                            hideTabBarAnimation.AnimationEnd -= OnHideTabBarAnimationEnd;
+                            hideTabBarAnimation.Cancel();
+                            bottomBar.ClearAnimation();
+                            hideTabBarAnimation = null;
+                        }
                         var layoutParams = bottomBar.LayoutParameters;
                         layoutParams.Height = tabBarInitialHeight;
                         bottomBar.LayoutParameters = layoutParams;
@@ -353,6 +362,7 @@ namespace LORVINOR.Android
         {
             // Detaching stops this handler from keeping the finished animation referenced.
             e.Animation.AnimationEnd -= OnHideTabBarAnimationEnd;
+            hideTabBarAnimation = null;
             isTabBarHidden = true;
             this.Invalidate();
 

@@ -26,6 +26,11 @@ namespace Android.Views.Animations
 			return false;
 		}
 
+		// An animation here has already ended when StartAnimation returns, so there is nothing left to cancel.
+		public void Cancel ()
+		{
+		}
+
 		internal void RunToEnd ()
 		{
 			ApplyTransformation (1f, new Transformation ());

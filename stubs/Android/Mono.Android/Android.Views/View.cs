@@ -255,6 +255,10 @@ namespace Android.Views
 			animation.RunToEnd ();
 		}
 
+		public void ClearAnimation ()
+		{
+		}
+
 		public event EventHandler<TouchEventArgs> Touch;
 		public event EventHandler Click;
 
