@@ -67,11 +67,13 @@ namespace LORVINOR.Android
             var cornerRadiuts = BarGraph.CornreRadius;
             
             var backgroundColorPaint = new Paint { Color = Element.BackgroundColor.ToAndroid() };
-            canvas.DrawRoundRect(new RectF(0, 0, canvas.Width, canvas.Height), cornerRadiuts, cornerRadiuts, backgroundColorPaint);
+            var barLength = BarGraph.IsVertical ? Height : Width;
+            var barThickness = BarGraph.IsVertical ? Width : Height;
+            canvas.DrawRoundRect(new RectF(0, 0, barLength, barThickness), cornerRadiuts, cornerRadiuts, backgroundColorPaint);
 
-            // Complete is a fraction of the full width, e.g. a 400 px canvas at 0.25 fills 100 px.
-            var width = (float) (canvas.Width * Complete);
-            var height = canvas.Height;
+            // Complete is a fraction of the full bar length, e.g. a 400 px bar at 0.25 fills 100 px.
+            var width = (float) (barLength * Complete);
+            var height = barThickness;
             // The gradient spans only the filled width, so the whole colour ramp shows at any
             // progress.
             var linearGradient = new LinearGradient(0,0, width, 0, BarGraph.GradientStart.ToAndroid(), BarGraph.GradientEnd.ToAndroid(), Shader.TileMode.Clamp);           
