@@ -26,11 +26,12 @@ namespace LORVINOR.Android
         protected override float CalculateSpeedPerPixel(DisplayMetrics displayMetrics)
         {
             // standard swipe
-            MillisecondsPerInch = 1f;
+            if (MillisecondsPerInch < 0) MillisecondsPerInch = 1f;
 
-            // Converts to milliseconds per pixel, and a non-positive value gives 0. Example: 1 ms
+            // Converts to milliseconds per pixel, and a non-positive value gives a near-zero value,
+            // so each scroll step lasts 1 ms (RecyclerView refuses a 0 ms step). Example: 1 ms
             // per inch at density 2 gives 0.5 ms per pixel.
-            return MillisecondsPerInch <= 0 ? 0 : MillisecondsPerInch / displayMetrics.Density;
+            return MillisecondsPerInch <= 0 ? 0.000001f : MillisecondsPerInch / displayMetrics.Density;
         }
 	}
 }
