@@ -16,7 +16,7 @@ namespace LORVINOR.Android
     /// One of the challenges when adding autosizing to a UI is ensuring the text remains legible.
     /// AutoSizeMinTextSize lets you set the minimum text size to use when resizing your TextView.
     /// </summary>
-    public class ExtendedLabelRenderer : LabelRenderer
+    public class ExtendedLabelRenderer : global::Xamarin.Forms.Platform.Android.LabelRenderer
     {
         public ExtendedLabelRenderer(global::Android.Content.Context context) : base(context)
         { }

@@ -1,6 +1,7 @@
 // Stand-in for the renderers of Xamarin.Forms.Platform.Android.dll: ElementChangedEventArgs, IVisualElementRenderer,
-// VisualElementRenderer, ViewRenderer and the label, picker, progress bar, scroll view, web view, page, view cell,
-// navigation page and tabbed page renderers that 002 derives from, plus Platform (renderer lookup) and PlatformEffect.
+// VisualElementRenderer, ViewRenderer and the label (plain and fast), picker, progress bar, scroll view, web view,
+// page, view cell, navigation page and tabbed page renderers that 002 derives from, plus Platform (renderer lookup)
+// and PlatformEffect.
 // No screen here: a renderer keeps its element and its native view, and forwards the element's property changes.
 using System;
 using System.Collections.Generic;
@@ -124,6 +125,29 @@ namespace Xamarin.Forms.Platform.Android
 			if (e.NewElement != null && Control == null)
 				SetNativeControl (new global::Android.Widget.EditText (Context));
 			base.OnElementChanged (e);
+		}
+	}
+
+	public class LabelRenderer : ViewRenderer<Label, global::Android.Widget.TextView>
+	{
+		public LabelRenderer (Context context) : base (context)
+		{
+		}
+
+		protected override void OnElementChanged (ElementChangedEventArgs<Label> e)
+		{
+			if (e.NewElement != null && Control == null)
+				SetNativeControl (new global::Android.Widget.TextView (Context));
+			if (Control != null)
+				Control.Text = e.NewElement?.Text;
+			base.OnElementChanged (e);
+		}
+
+		protected override void OnElementPropertyChanged (object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == Label.TextProperty.PropertyName && Control != null)
+				Control.Text = Element.Text;
+			base.OnElementPropertyChanged (sender, e);
 		}
 	}
 
