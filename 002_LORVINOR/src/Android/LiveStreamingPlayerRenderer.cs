@@ -59,15 +59,7 @@ namespace LORVINOR.Android
 
                         // Playback pauses whenever the current activity pauses; nothing here
                         // resumes it afterwards.
-                        CrossCurrentActivity.Current.ActivityStateChanged += (sender, eventArgs) =>
-                        {
-                            switch (eventArgs.Event)
-                            {
-                                case Plugin.CurrentActivity.ActivityEvent.Paused:
-                                    Pause();
-                                    break;
-                            }
-                        };
+                        CrossCurrentActivity.Current.ActivityStateChanged += OnActivityStateChanged;
                     }
 
                     // Hides the status bar for the whole activity; Dispose clears the flag again.
@@ -109,6 +101,16 @@ namespace LORVINOR.Android
             Restart();
         }
 
+        private void OnActivityStateChanged(object sender, ActivityEventArgs eventArgs)
+        {
+            switch (eventArgs.Event)
+            {
+                case Plugin.CurrentActivity.ActivityEvent.Paused:
+                    Pause();
+                    break;
+            }
+        }
+
         /// <summary>
         /// Prepares the same source again, so a play request starts the stream afresh rather than
         /// resuming.
@@ -135,6 +137,7 @@ namespace LORVINOR.Android
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            CrossCurrentActivity.Current.ActivityStateChanged -= OnActivityStateChanged;
             _player?.Release();
             _activity.Window.ClearFlags(WindowManagerFlags.Fullscreen);
 
