@@ -183,7 +183,7 @@ namespace LORVINOR.Android
             return features.Where(x => x != null).ToArray();
         }
 
-        protected void Dispose(bool disposing)
+        protected override void Dispose(bool disposing)
         {
             RemoveMapEvents();
             if (fragment != null)
