@@ -7,12 +7,12 @@ namespace LORVINOR.Android
     [Service]
     public class MigrateIntentService : IntentService
     {
-        protected override async void OnHandleIntent(Intent intent)
+        protected override void OnHandleIntent(Intent intent)
         {
             // The "callback" extra is handed to the migration login.
             var callback = intent.GetStringExtra("callback");
 
-            var authenticationSuccessful = await AuthenticationManager.ProcessFailedLoginForMigration(callback);
+            var authenticationSuccessful = AuthenticationManager.ProcessFailedLoginForMigration(callback).GetAwaiter().GetResult();
 
             if (authenticationSuccessful)
             {
