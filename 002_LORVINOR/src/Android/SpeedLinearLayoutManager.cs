@@ -35,14 +35,12 @@ namespace LORVINOR.Android
                 millisecondsPerInch = 0;
             }
 
-            using (var smoothScroller = new CustomSmoothScroller(recyclerView.Context)
+            var smoothScroller = new CustomSmoothScroller(recyclerView.Context)
             {
                 MillisecondsPerInch = millisecondsPerInch,
                 TargetPosition = position
-            })
-            {
-                StartSmoothScroll(smoothScroller);
-            }
+            };
+            StartSmoothScroll(smoothScroller);
 
             // The state passed in is disposed here, so callers must not reuse it.
             state.Dispose();
