@@ -119,6 +119,11 @@ namespace LORVINOR.Android
         protected override void OnAttachedToWindow()
         {
             base.OnAttachedToWindow();
+            if (lastKnownElement == null && Element != null)
+            {
+                lastKnownElement = Element;
+                lastKnownElement.PropertyChanged += Element_PropertyChanged;
+            }
             SetupPage(GetCurrentPage());
         }
 
