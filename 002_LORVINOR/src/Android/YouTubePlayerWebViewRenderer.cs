@@ -22,7 +22,22 @@ namespace LORVINOR.Android
         {
             // Every backgrounding sets the flag; only a completed seek clears it. Each renderer
             // instance adds its own handler.
-            global::LORVINOR.Forms.App.Current.AppBackgrounded += (sender, e) => _wasPlayerInBackground = true;
+            global::LORVINOR.Forms.App.Current.AppBackgrounded += OnAppBackgrounded;
+        }
+
+        private void OnAppBackgrounded(object sender, object e)
+        {
+            _wasPlayerInBackground = true;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                global::LORVINOR.Forms.App.Current.AppBackgrounded -= OnAppBackgrounded;
+            }
+
+            base.Dispose(disposing);
         }
 
         protected override void OnElementChanged(ElementChangedEventArgs<global::Xamarin.Forms.WebView> e)
