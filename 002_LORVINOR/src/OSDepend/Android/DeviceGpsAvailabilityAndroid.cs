@@ -43,6 +43,7 @@ namespace LORVINOR.OSDepend.Android
                 if (await UserDialogs.Instance.ConfirmAsync("You need to turn on your device's location service in order to use your current location.", "Location Services", "Location Settings", "Cancel"))
                 {
                     var intent = new Intent(global::Android.Provider.Settings.ActionLocationSourceSettings);
+                    intent.AddFlags(ActivityFlags.NewTask);
                     context.StartActivity(intent);
 
                 }
