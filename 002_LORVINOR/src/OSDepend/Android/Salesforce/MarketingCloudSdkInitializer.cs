@@ -289,11 +289,12 @@ namespace LORVINOR.OSDepend.Android.Salesforce
         private Task handlePushDataTask;
         public Task HandlePushDataAsync(IDictionary<string, object> pushData)
         {
-            // While one push is being handled, a new call returns the running task and its own
-            // pushData is not processed.
+            // While one push is being handled, a new call waits for the running task and then
+            // processes its own pushData.
+            Task previousTask = null;
             if (handlePushDataTask != null && !handlePushDataTask.IsCompleted)
             {
-                return handlePushDataTask;
+                previousTask = handlePushDataTask;
             }
 
             // Values are converted to strings before the task starts, and null values stay null.
@@ -302,6 +303,11 @@ namespace LORVINOR.OSDepend.Android.Salesforce
 
             handlePushDataTask = Task.Run(async () =>
             {
+                if (previousTask != null)
+                {
+                    await previousTask.ContinueWith(_ => { });
+                }
+
                 var completionSource = new TaskCompletionSource<MarketingCloudSdk>();
 
                 // Handling waits for the SDK ready callback instead of reading Instance directly.
