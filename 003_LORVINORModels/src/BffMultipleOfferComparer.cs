@@ -21,9 +21,8 @@ namespace LORVINOR.Models
             // ordering rules are never mixed within one comparison.
             if(left == NotParsedMonthlyFee || right == NotParsedMonthlyFee)
             {
-                // Details is dereferenced with no null check, so an offer without Details throws
-                // here.
-                return Comparer<DigitalExperience?>.Default.Compare(leftOffer?.Details.DigitalExperience, rightOffer?.Details.DigitalExperience);
+                // An offer without Details compares as having no digital experience.
+                return Comparer<DigitalExperience?>.Default.Compare(leftOffer?.Details?.DigitalExperience, rightOffer?.Details?.DigitalExperience);
             }
 
             return Comparer<double>.Default.Compare(left, right);
