@@ -479,10 +479,10 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 				};
 			}
 
-			// When no image matches the description, ignoring case, the first image with a
+			// When no image with a location matches the description, ignoring case, the first image with a
 			// location is returned. Such an image always exists here because the check above
 			// failed.
-			if (!media.Images.Any(r => r.Description.Equals(thumbnailDescription, System.StringComparison.OrdinalIgnoreCase))) {
+			if (!media.Images.Any(r => !string.IsNullOrWhiteSpace(r.Location) && r.Description.Equals(thumbnailDescription, System.StringComparison.OrdinalIgnoreCase))) {
 				return media.Images.First(m => !string.IsNullOrWhiteSpace(m.Location));
 			}
 
@@ -501,7 +501,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 				};
 			}
 
-			if (!media.Video.Any(r => r.Description.Equals(streamingDescription, System.StringComparison.OrdinalIgnoreCase))) {
+			if (!media.Video.Any(r => !string.IsNullOrWhiteSpace(r.Location) && r.Description.Equals(streamingDescription, System.StringComparison.OrdinalIgnoreCase))) {
 				return media.Video.First(m => !string.IsNullOrWhiteSpace(m.Location));
 			}
 
