@@ -520,7 +520,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
             // An image whose description matches the requested one, ignoring case, takes priority.
             // Otherwise the first image that has a location is used.
-            if (media.Images.Any(r => r.Description.Equals(thumbnailDescription, StringComparison.OrdinalIgnoreCase)))
+            if (media.Images.Any(r => !string.IsNullOrWhiteSpace(r.Location) && r.Description.Equals(thumbnailDescription, StringComparison.OrdinalIgnoreCase)))
                 return media.Images.Where(m => !string.IsNullOrWhiteSpace(m.Location)).First(r => r.Description.Equals(thumbnailDescription, StringComparison.OrdinalIgnoreCase));
 
             return media.Images.First(m => !string.IsNullOrWhiteSpace(m.Location));
@@ -531,7 +531,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             if (media.Video.All(m => string.IsNullOrWhiteSpace(m.Location)))
                 return new Item() { Description = streamingDescription, Location = string.Empty };
 
-            if (media.Video.Any(r => r.Description.Equals(streamingDescription, StringComparison.OrdinalIgnoreCase)))
+            if (media.Video.Any(r => !string.IsNullOrWhiteSpace(r.Location) && r.Description.Equals(streamingDescription, StringComparison.OrdinalIgnoreCase)))
                 return media.Video.Where(m => !string.IsNullOrWhiteSpace(m.Location)).First(r => r.Description.Equals(streamingDescription, StringComparison.OrdinalIgnoreCase));
 
             return media.Video.First(m => !string.IsNullOrWhiteSpace(m.Location));
