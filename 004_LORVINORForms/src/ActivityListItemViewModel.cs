@@ -68,9 +68,9 @@ namespace LORVINOR.Forms
 			// now.
 			double.TryParse(duration, out double durationParsed);
 			double durationAsHours = TimeSpan.FromMinutes(durationParsed).TotalHours;
-			// DEFAULT_MET applies only when Sport or its IntensityLevels is null; otherwise the
-			// first intensity level is used.
-			double met = Sport?.IntensityLevels?.FirstOrDefault().Met ?? DEFAULT_MET;
+			// DEFAULT_MET applies only when Sport or its IntensityLevels is null or empty; otherwise
+			// the first intensity level is used.
+			double met = Sport?.IntensityLevels?.FirstOrDefault()?.Met ?? DEFAULT_MET;
 			// Calories are kilograms × MET × hours, e.g. 70 kg × MET 8 × 30 min (0.5 h) = 280.
 			int calories = (int)Math.Round(WeightInKilosForCalories * met * durationAsHours);
 
@@ -83,7 +83,7 @@ namespace LORVINOR.Forms
 				Date = DateTime.Now.AddMinutes(-durationParsed),
 				Duration = TimeSpan.FromMinutes(durationParsed),
 				Calories = calories,
-				IntensityLevel = Sport?.IntensityLevels?.FirstOrDefault().Name ?? ""
+				IntensityLevel = Sport?.IntensityLevels?.FirstOrDefault()?.Name ?? ""
 			};
 			
 			var serviceResponse = await _galdalinServices.CreateActivity(activity);
