@@ -904,7 +904,6 @@ namespace LORVINOR.Forms
                     return;
                 }
 
-                await PopPageAsync();
             }
             else
             {
