@@ -37,6 +37,7 @@ namespace LORVINOR.Forms
             // starts with the dialog already off screen.
             await PopPageAsync(true);
             await wearable.RequestPermissions();
+            closeTask.TrySetResult(true);
         }
 
         /// <summary>
