@@ -45,6 +45,8 @@ namespace LORVINOR.Forms
             if (scrollView != null)
             {
                 var scrollPointY = scrollView.ScrollY;
+                if (startPointY == double.MinValue)
+                    startPointY = scrollPointY;
                 var maxValue = 10;
                 var diff = startPointY - scrollPointY;
                 // Fade is a tenth of the scroll distance from startPointY. A distance of 5 gives
