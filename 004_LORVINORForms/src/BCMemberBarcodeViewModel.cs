@@ -191,7 +191,7 @@ namespace LORVINOR.Forms
 			{
 				IsPendingBlackCardPlus = _userManager.UserUpgradeStatus ==
 					UserManager.PendingUpgradeStatus.BlackCardPlusUpgradePending;
-				IsInviteAGuestVisible = !IsPendingBlackCardPlus;
+				IsInviteAGuestVisible = _featureAvailability.EnableBlackCardGuest.IsAvailable && !IsPendingBlackCardPlus;
 
 				if (_userManager != null)
 				{
@@ -211,7 +211,7 @@ namespace LORVINOR.Forms
 								// Confetti is only switched on here or by the constructor
 								// argument; nothing shown turns it off.
 								IsConfettiAnimating = recentlySucceeded;
-								IsInviteAGuestVisible = !IsPendingBlackCardPlus;
+								IsInviteAGuestVisible = _featureAvailability.EnableBlackCardGuest.IsAvailable && !IsPendingBlackCardPlus;
 							}
 						}
 					}				
