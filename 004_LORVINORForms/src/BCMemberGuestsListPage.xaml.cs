@@ -24,8 +24,23 @@ namespace LORVINOR.Forms
 
             NavigationBarBGColor = Color.Transparent;
 
-            // Reloads on every network change, gained or lost, through the same path as appearing.
-            Connectivity.ConnectivityChanged += async (sender,args) => await model.OnAppear();
+            // While the page is showing, reloads on every network change, gained or lost, through the same path as appearing.
+            connectivityChangedHandler = async (sender,args) => await model.OnAppear();
+        }
+
+        private readonly EventHandler<ConnectivityChangedEventArgs> connectivityChangedHandler;
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            Connectivity.ConnectivityChanged -= connectivityChangedHandler;
+            Connectivity.ConnectivityChanged += connectivityChangedHandler;
+        }
+
+        protected override void OnDisappearing()
+        {
+            Connectivity.ConnectivityChanged -= connectivityChangedHandler;
+            base.OnDisappearing();
         }
 
         public bool IsTabPage { get; set; }
