@@ -412,6 +412,8 @@ namespace LORVINOR.Forms
             // Collections bound to the view are changed only on the main thread.
             Device.BeginInvokeOnMainThread(() =>
             {
+                if (allClassesAtClub != null)
+                    Sessions.Clear();
                 InsertSessionsToList(allClassesAtClub, classesImAttending);
                 LoadListByDate();
             });
