@@ -79,7 +79,7 @@ namespace LORVINOR.Forms
             {
                 lastKnownPage = CurrentPage;
             }
-            else
+            else if (lastKnownPage != null)
             {
                 CurrentPage = lastKnownPage;
             }
