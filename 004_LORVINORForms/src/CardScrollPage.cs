@@ -343,12 +343,12 @@ namespace LORVINOR.Forms
 
 
         /// <summary>
-        /// Returns false, removing nothing, when any stored range overlaps the given one. Spacer
+        /// Returns false, removing nothing, when the given lock point is not stored. Spacer
         /// height is not recalculated after a removal.
         /// </summary>
         public bool RemoveLockPoint(LockPointParameter lockPoint)
         {
-            if (lockPoints.Any(l => l.DoLockPointParametersOverlap(lockPoint)))
+            if (!lockPoints.Contains(lockPoint))
             {
                 return false;
             }
