@@ -145,14 +145,20 @@ namespace LORVINOR.Forms
 
         bool OnTimerTick()
         {
-            Duration = 3000;
+            var duration = Duration;
             // Phase of the shine in [0, 1): elapsed time modulo the period. E.g. 4500 ms elapsed
             // with a 3000 ms period gives 1500 / 3000 = 0.5.
-            animationPercentage = (float)(stopwatch.ElapsedMilliseconds % Duration / Duration);
+            animationPercentage = (float)(stopwatch.ElapsedMilliseconds % duration / duration);
 
             if (this.IsOnScreen())
             {
                 InvalidateSurface();
+            }
+            else
+            {
+                // The next paint pass restarts the timer when the view is drawn again.
+                isAnimating = false;
+                stopwatch.Stop();
             }
 
             // Returning false ends the Device.StartTimer loop. The paint pass clears isAnimating
@@ -173,8 +179,8 @@ namespace LORVINOR.Forms
             strokeBorder = strokeBorder / 2;
 
             float diameter = info.Width < info.Height ? info.Width : info.Height;
-            WidthRequest = diameter;
-            HeightRequest = diameter;
+            WidthRequest = diameter * Width / info.Width;
+            HeightRequest = diameter * Width / info.Width;
 
             if (HasGlow)
             {
