@@ -187,6 +187,8 @@ namespace LORVINOR.Forms
             catch (Exception ex)
             {
                 Logger.Current.Error(ex);
+                _showError = true;
+                ShowErrorIfNeeded();
             }
             finally
             {
