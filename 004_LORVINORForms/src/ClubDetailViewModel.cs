@@ -362,6 +362,8 @@ namespace LORVINOR.Forms
         }
 
         Naxam.Mapbox.Annotations.SymbolAnnotation? lastAnnotationSelected;
+        System.Collections.Specialized.INotifyCollectionChanged? observedItems;
+        System.Collections.Specialized.NotifyCollectionChangedEventHandler? itemsChangedHandler;
         /// <summary>
         /// Share of the visible latitude span added to the north edge when centring on a selected
         /// pin.
@@ -391,11 +393,19 @@ namespace LORVINOR.Forms
         /// </summary>
         protected void OnUpdateItems()
         {
+            if (observedItems != null && itemsChangedHandler != null)
+            {
+                observedItems.CollectionChanged -= itemsChangedHandler;
+            }
+            observedItems = null;
+
             if (ItemsSource == null || ItemTemplate == null)
             {
                 return;
             }
 
+            lastAnnotationSelected = null;
+            ((SmartObservableCollection<Naxam.Mapbox.Annotations.Annotation>)Annotations).Clear();
             foreach (var d in ItemsSource)
             {
                 ((SmartObservableCollection<Naxam.Mapbox.Annotations.Annotation>)Annotations).Add(GetTemplatedPin(d)!);
@@ -404,7 +414,7 @@ namespace LORVINOR.Forms
             // Pins then follow later changes to the source collection.
             if (ItemsSource is System.Collections.Specialized.INotifyCollectionChanged incc)
             {
-                incc.CollectionChanged += (object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e) =>
+                itemsChangedHandler = (object? sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e) =>
                 {
                     switch (e.Action)
                     {
@@ -420,7 +430,7 @@ namespace LORVINOR.Forms
                         {
                             foreach (var annotation in e.OldItems)
                             {
-                                var found = Annotations.FirstOrDefault(p => p == annotation);
+                                var found = Annotations.FirstOrDefault(p => p.Id == ((ClubDetailViewModel)annotation).GaldalinClubId);
                                 if (found != null)
                                 {
                                     if(found == lastAnnotationSelected)
@@ -447,6 +457,8 @@ namespace LORVINOR.Forms
                         return;
                     }
                 };
+                observedItems = incc;
+                incc.CollectionChanged += itemsChangedHandler;
             }
         }
 
