@@ -189,7 +189,7 @@ namespace LORVINOR.Forms
             ClubName = clubData.Name;
             ClubAddress = clubData.Location?.Address.FormatAddress();
             ClubPhone = clubData.Telephone;
-            ClubOpenHours = clubData.Hours?.Description?.Replace("<br />\r\n", string.Empty)?.Replace("<br />", "\n");
+            ClubOpenHours = clubData.Hours?.Description?.Replace("<br />\r\n", "\n")?.Replace("<br />", "\n");
             ClubOccupancy = clubData.OccupancyPercentage;
 
             // Not awaited. LoadData returns with the other fields set, and CrowdMeterSource

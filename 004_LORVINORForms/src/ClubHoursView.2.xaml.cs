@@ -40,9 +40,9 @@ namespace LORVINOR.Forms
 		public ClubHoursViewModel(ContentPageBase page, String galdalinClubHours)
 			: base(page)
 		{
-			// The "<br />\r\n" form is removed before bare tags become "\n"; "Mon<br />Tue" gives
+			// The "<br />\r\n" form becomes a single "\n" before bare tags become "\n"; "Mon<br />Tue" gives
 			// "Mon\nTue". Null hours stay null.
-			this.DisplayHours = galdalinClubHours?.Replace("<br />\r\n", String.Empty)?.Replace("<br />","\n");
+			this.DisplayHours = galdalinClubHours?.Replace("<br />\r\n", "\n")?.Replace("<br />","\n");
                 
 		}  
 

@@ -331,9 +331,9 @@ namespace LORVINOR.Forms
             Amenities = string.Join("\n", _amenitiesService.GetAmenitiesForMembershipLocalized(galdalinClub.Amenities, _membershipCategory));
             ClubAddress = galdalinClub.Location.Address.FormatAddress();
             ClubPhoneNumber = galdalinClub.Telephone;
-            // The "<br />\r\n" form must be replaced before plain "<br />", and it is removed
-            // outright; a bare "<br />" becomes a newline.
-            formattedHours = galdalinClub.Hours?.Description?.Replace("<br />\r\n", string.Empty)?.Replace("<br />", "\n");
+            // The "<br />\r\n" form must be replaced before plain "<br />", and it becomes a single
+            // newline; a bare "<br />" becomes a newline.
+            formattedHours = galdalinClub.Hours?.Description?.Replace("<br />\r\n", "\n")?.Replace("<br />", "\n");
             // A missing description becomes empty, which lands in the single-line branch with the
             // generic title and an empty subtitle.
             formattedHours = formattedHours?.Replace("\r", string.Empty) ?? string.Empty;
