@@ -71,6 +71,9 @@ namespace LORVINOR.Forms
 
             var random = new Random();
 
+            stars.Clear();
+            squares.Clear();
+
             // Builds 49 stars and 49 squares. Acceleration falls in [1, 1.5), opacity in [0.5, 1),
             // and the other fields in [0, 1).
             for (int i = 1; i < 50; i++)
