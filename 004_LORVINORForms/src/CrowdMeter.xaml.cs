@@ -53,6 +53,7 @@ namespace LORVINOR.Forms
         BoxView _dayIndicatorView;
         SKCanvasView _dashedLine;
         ElementData _initialData;
+        ElementData _selectedData;
         bool sizeReady;
         readonly int MAX_HOURS = 24;
         
@@ -97,13 +98,13 @@ namespace LORVINOR.Forms
 
         /// <summary>
         /// Runs once both a size and a DataSource exist, whichever comes last. _initialData is
-        /// cleared, so afterwards DaySelected(null) does nothing and only a day tap redraws.
+        /// cleared, so later calls redraw the last selected day.
         /// </summary>
         public void InitializeDataSource()
         {
             if (sizeReady && DataSource != null)
             {
-                DaySelected(_initialData);
+                DaySelected(_initialData ?? _selectedData);
                 _initialData = null;
             }
         }
@@ -190,6 +191,7 @@ namespace LORVINOR.Forms
         {
             if (data != null)
             {
+                _selectedData = data;
                 SetDayIndicatorPosition(data.Index, data.Day);
                 CurrentDay = data.Day;
                 FillGraph();
