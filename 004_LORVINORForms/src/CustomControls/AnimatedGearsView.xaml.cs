@@ -123,18 +123,26 @@ namespace LORVINOR.Forms.CustomControls
         public AnimatedGearsView()
         {
             InitializeComponent();
-            Battery.EnergySaverStatusChanged += (sender,args) =>
+            var weakView = new System.WeakReference<AnimatedGearsView>(this);
+            System.EventHandler<EnergySaverStatusChangedEventArgs> handler = null;
+            handler = (sender,args) =>
             {
+                if (!weakView.TryGetTarget(out var view))
+                {
+                    Battery.EnergySaverStatusChanged -= handler;
+                    return;
+                }
                 // Any status other than On restarts the spin.
                 if (args.EnergySaverStatus == EnergySaverStatus.On)
                 {
-                    StopAnimation();
+                    view.StopAnimation();
                 }
                 else
                 {
-                    StartAnimation();
+                    view.StartAnimation();
                 }
             };
+            Battery.EnergySaverStatusChanged += handler;
         }
 
         public void StartAnimation()
