@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -38,6 +39,8 @@ namespace LORVINOR.Forms.CustomControls
 
         private TabControlItem[] _items;
 
+        private readonly List<View> _tabViews = new List<View>();
+
         public TabControlItem[] Items
         {
             get { return _items; }
@@ -71,6 +74,20 @@ namespace LORVINOR.Forms.CustomControls
         {
             var count = items.Length;
 
+            foreach (var oldView in _tabViews)
+            {
+                Children.Remove(oldView);
+                ColumnDefinitions.RemoveAt(ColumnDefinitions.Count - 1);
+                for (int g = oldView.GestureRecognizers.Count - 1; g >= 0; --g)
+                {
+                    if ((oldView.GestureRecognizers[g] as TapGestureRecognizer)?.Command == _itemTappedCommand)
+                    {
+                        oldView.GestureRecognizers.RemoveAt(g);
+                    }
+                }
+            }
+            _tabViews.Clear();
+
             for (int i = 0; i < count; ++i)
             {
                 var item = items[i];
@@ -87,6 +104,7 @@ namespace LORVINOR.Forms.CustomControls
                 ColumnDefinitions.Add(new ColumnDefinition());
 
                 Children.Add(view, i, 0);
+                _tabViews.Add(view);
             }
 
             // Spanning every column lets the Start-aligned underline translate across the whole
