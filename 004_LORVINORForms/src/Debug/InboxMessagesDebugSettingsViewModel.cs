@@ -145,9 +145,9 @@ namespace LORVINOR.Forms.Debug
             // active.
             if (IsMockInboxServiceEnabled)
             {
-                // Throws if the text isn't a whole number in int range, including when it is
+                // Does nothing if the text isn't a whole number in int range, including when it is
                 // empty.
-                var count = int.Parse(GeneratedMessageCount);
+                if (!int.TryParse(GeneratedMessageCount, out var count)) return;
                 SalesforceServiceMock.AddGeneratedMessages(count);
                 
                 Page.DisplayAlert(null, $"{count} messages generated", "Ok");
