@@ -38,6 +38,12 @@ namespace LORVINOR.Forms.Debug
 			// the main thread.
 			Device.BeginInvokeOnMainThread(async () =>
 			{
+				if (!this.ScannerView.IsScanning)
+				{
+					return;
+				}
+
+				this.ScannerView.IsScanning = false;
 				ScannerView.Opacity = 0;
 				LoadingIndicator.IsVisible = true;
 
