@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using static LORVINOR.Core.Analytics;
@@ -66,7 +67,7 @@ namespace LORVINOR.Forms
         public void OpenMaps(double latitude, double longitude)
         {
             // Gives "lat,long", e.g. 51.5 and -0.12 become "51.5,-0.12".
-            string msg = latitude.ToString() + "," + longitude.ToString();
+            string msg = latitude.ToString(CultureInfo.InvariantCulture) + "," + longitude.ToString(CultureInfo.InvariantCulture);
             // Platforms other than iOS and Android open nothing.
             switch(Device.RuntimePlatform)
             {
