@@ -73,8 +73,8 @@ namespace LORVINOR.Forms
             {
                 GALDALINServicesResponse<ObservableCollection<SubscriptionConfiguration>> result = await _galdalinService.GetSubscriptionConfigurationsAsync();
 
-                // A null result gets the same popup as having no connection.
-                if (result.Result != null)
+                // A null or empty result gets the same popup as having no connection.
+                if (result.Result != null && result.Result.Any())
                 {
                     // Only the first configuration entry is used.
                     SubscriptionConfiguration subscription = result.Result.FirstOrDefault();

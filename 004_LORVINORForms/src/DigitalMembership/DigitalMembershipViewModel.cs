@@ -143,7 +143,7 @@ namespace LORVINOR.Forms.DigitalMembership
             {
                 var dscResult = await _galdalinService.GetSubscriptionConfigurationsAsync();
 
-                if (dscResult.Result != null)
+                if (dscResult.Result != null && dscResult.Result.Any())
                 {
                     SubscriptionConfiguration dsc = dscResult.Result.FirstOrDefault();
                     // The backend holds a separate store product id for each platform.
