@@ -24,7 +24,7 @@ namespace LORVINOR.Forms
         private void OnEntryTextChanged(object sender, TextChangedEventArgs e)
         {
             var entry = (Entry)sender;
-            if (entry.Text.Length > MaxLength)
+            if (entry.Text != null && entry.Text.Length > MaxLength)
             {
                 var text = entry.Text;
                 text = text.Remove(text.Length - 1);
