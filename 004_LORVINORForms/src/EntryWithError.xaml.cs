@@ -460,6 +460,10 @@ namespace LORVINOR.Forms
         }
         private async void Handle_Focused(object sender, FocusEventArgs e)
         {
+            if (string.IsNullOrEmpty(this.Text))
+            {
+                await TransitionToTitle(true);
+            }
             if (IsDatePickerField)
             {
                 // The flag lets only one delayed picker open run per focus cycle. It is cleared
