@@ -34,10 +34,15 @@ namespace LORVINOR.Forms
 
         private static void CommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            // Only a non-null ICommand passes this test, so a null new value changes nothing here.
-            if (newValue is ICommand && bindable is ExtendedContentView) {
+            // A null new value clears the recognizer's command and disables gestures.
+            if (bindable is ExtendedContentView) {
                 var command = newValue as ICommand;
                 var userControl = bindable as ExtendedContentView;
+
+                var oldCommand = oldValue as ICommand;
+                if (oldCommand != null) {
+                    oldCommand.CanExecuteChanged -= userControl.IsViewAvailableChanged;
+                }
 
                 userControl._tapGestureRecognizer.Command = command;
                 userControl.GesturesEnabled = command != null;
@@ -47,6 +52,12 @@ namespace LORVINOR.Forms
                     // assigned more than once, whether here or through the Command setter.
                     command.CanExecuteChanged -= userControl.IsViewAvailableChanged;
                     command.CanExecuteChanged += userControl.IsViewAvailableChanged;
+                }
+
+                // Opacity follows the new command only where its availability differs from the old
+                // one's, so a set or bound Opacity stays while the command can execute.
+                if ((oldCommand == null || oldCommand.CanExecute(null)) != (command == null || command.CanExecute(null))) {
+                    userControl.IsViewAvailableChanged(null, null);
                 }
             }
         }
