@@ -122,12 +122,23 @@ namespace LORVINOR.Forms
         /// <param name="e">E.</param>
         private void ItemsSourceCollectionChangedEvent(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Positions in Children follow collection indices. No grid row or column is set for
-            // views added here.
+            // Positions in Children follow collection indices. After an Add with MaxColumnCount
+            // above zero, every child is placed by its index; otherwise no row or column is set.
             switch (e.Action) {
                 case NotifyCollectionChangedAction.Add:
                     foreach (var item in e.NewItems) {
                         Children.Insert(e.NewStartingIndex, CreateChildView(item));
+                    }
+                    if (MaxColumnCount > 0) {
+                        for (int i = 0; i < Children.Count; i++) {
+                            if (i / MaxColumnCount >= RowDefinitions.Count) {
+                                RowDefinitions.Add(new RowDefinition {
+                                    Height = GridLength.Auto
+                                });
+                            }
+                            SetRow(Children[i], i / MaxColumnCount);
+                            SetColumn(Children[i], i % MaxColumnCount);
+                        }
                     }
                     break;
 
