@@ -46,7 +46,7 @@ namespace LORVINOR.Forms {
             if ((propertyName == "Text") || (propertyName == "TextCase")) {
                 // In case we built our label out of placeholder text (maybe it's overkill since text for label
                 // doesn't default to empty string -- but we're not taking any chances)
-                if ((originalText == null) || (!originalText.Equals(Text, StringComparison.InvariantCultureIgnoreCase))) {
+                if ((originalText == null) || ((propertyName == "Text") && (TextCase == Casing.None)) || (!originalText.Equals(Text, StringComparison.InvariantCultureIgnoreCase))) {
                     originalText = Text;
                 }
 
@@ -122,7 +122,7 @@ namespace LORVINOR.Forms {
                             // when no frame matches, and the event is then sent without a Context.
                             var firstPageViewString = currentCasingInfo.StackTrace.Split(new string[] { "\n", "\\n" }, StringSplitOptions.None).Where(s => s.Contains("LORVINOR.Forms.") && !s.Contains("LORVINOR.Forms.ExtendedLabel") && !s.Contains("LORVINOR.Forms.ScalingLabel")).First();
                             var pageClassStart = firstPageViewString.IndexOf("LORVINOR.Forms.");
-                            var pageClassEnd = firstPageViewString.IndexOf(".", pageClassStart);
+                            var pageClassEnd = firstPageViewString.IndexOf(".", pageClassStart + "LORVINOR.Forms.".Length);
                             var pageClass = firstPageViewString.Substring(pageClassStart, pageClassEnd - pageClassStart);
                             ec.AddOrUpdate(Analytics.PropertyKeys.Context, "View/Page: " + pageClass);
                         } catch (Exception e) {
