@@ -126,8 +126,9 @@ namespace LORVINOR.Forms
             // above zero, every child is placed by its index; otherwise no row or column is set.
             switch (e.Action) {
                 case NotifyCollectionChangedAction.Add:
+                    var newIndex = e.NewStartingIndex;
                     foreach (var item in e.NewItems) {
-                        Children.Insert(e.NewStartingIndex, CreateChildView(item));
+                        Children.Insert(newIndex++, CreateChildView(item));
                     }
                     if (MaxColumnCount > 0) {
                         for (int i = 0; i < Children.Count; i++) {

@@ -55,8 +55,8 @@ namespace LORVINOR.Forms
 
                     MainThread.BeginInvokeOnMainThread(() =>
                     {
-                        foreach (var view in newViews)
-                            Children.Insert(e.NewStartingIndex, view);
+                        for (int i = 0; i < newViews.Count; i++)
+                            Children.Insert(e.NewStartingIndex + i, newViews[i]);
                     });
                     break;
                 case NotifyCollectionChangedAction.Move:
