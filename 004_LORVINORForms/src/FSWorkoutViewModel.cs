@@ -224,7 +224,7 @@ namespace LORVINOR.Forms
                 RoutineDuration = new LORVINOR.Models.DTO.GALDALIN.MobileService.Duration()
                 {
                     ExerciseDurationInSeconds = exerciseDuration,
-                    RestDurationInSeconds = 0
+                    RestDurationInSeconds = restDuration
                 },
                 ID = this.workoutVM.ID,
                 Category = this.workoutVM.CategoryForTracking
