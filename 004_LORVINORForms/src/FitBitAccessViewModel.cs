@@ -31,6 +31,7 @@ namespace LORVINOR.Forms
             // The page closes only after the request finishes; if it throws, the page stays open.
             await wearable.RequestPermissions();
             await PopPageAsync(true);
+            closeTask.TrySetResult(true);
         }
     }
 }
