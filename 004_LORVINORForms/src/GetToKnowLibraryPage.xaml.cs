@@ -106,6 +106,8 @@ namespace LORVINOR.Forms
             // Serializes overlapping appear events so only one fetch and list update runs at a
             // time; every path reaches the release at the end.
             await _refreshDataLock.WaitAsync();
+            try
+            {
 
             // Reloads on the first appearance, after an error, or when the task limiter reports no
             // run within the configured number of minutes; otherwise the current list stays as it
@@ -152,7 +154,11 @@ namespace LORVINOR.Forms
                 }
             }
 
-            _refreshDataLock.Release();
+            }
+            finally
+            {
+                _refreshDataLock.Release();
+            }
         }
 
         private SmartObservableCollection<WorkoutCategoryViewModel> BuildWorkoutCategoriesCollection(LORVINOR.Models.WorkoutContentGroup contentGroup)
