@@ -800,8 +800,8 @@ namespace LORVINOR.Forms
         /// </summary>
         private void SetWeightOptionsInPounds(int currentWeightInPounds)
         {
-            int min = AppConfiguration.Current.Get(x => x.Settings.ProfileMinimumWeightInPounds);
-            int max = AppConfiguration.Current.Get(x => x.Settings.ProfileMaximumWeightInPounds) - 1;
+            int min = Math.Min(currentWeightInPounds, AppConfiguration.Current.Get(x => x.Settings.ProfileMinimumWeightInPounds));
+            int max = Math.Max(currentWeightInPounds, AppConfiguration.Current.Get(x => x.Settings.ProfileMaximumWeightInPounds));
 
             SmartObservableCollection<string> poundOptions = new SmartObservableCollection<string>();
 
@@ -822,11 +822,11 @@ namespace LORVINOR.Forms
         private void SetWeightOptionsInKilograms(double currentWeightInKilograms)
         {            
             int min = Math.Min((int)currentWeightInKilograms, (int)Math.Ceiling(ImperialMetricConversion.PoundsToKilograms(AppConfiguration.Current.Get(x => x.Settings.ProfileMinimumWeightInPounds))));
-            int max = Math.Max((int)currentWeightInKilograms - 1, (int)Math.Ceiling(ImperialMetricConversion.PoundsToKilograms(AppConfiguration.Current.Get(x => x.Settings.ProfileMaximumWeightInPounds))));
+            int max = Math.Max((int)currentWeightInKilograms, (int)Math.Ceiling(ImperialMetricConversion.PoundsToKilograms(AppConfiguration.Current.Get(x => x.Settings.ProfileMaximumWeightInPounds))));
 
             SmartObservableCollection<string> kgsOptions = new SmartObservableCollection<string>();
 
-            for (int i = min; i <= max - 1; i++)
+            for (int i = min; i <= max; i++)
             {
                 kgsOptions.Add(i.ToString());
             }
