@@ -86,7 +86,7 @@ namespace LORVINOR.Forms
         /// Refer-a-friend appears only while the home-workouts footer is hidden, so the two
         /// sections never show together.
         /// </summary>
-        public bool ShowReferAFriend => !ShowHomeWorkInsFooter && parentVM.ReferAFriendVisible;
+        public bool ShowReferAFriend => !ShowHomeWorkInsFooter && (parentVM?.ReferAFriendVisible ?? false);
         
         /// <summary>
         /// The footer shows for detail text alone, or for a prompt paired with a URL. A prompt
