@@ -133,7 +133,7 @@ namespace LORVINOR.Forms {
 
             // Login headers go only to URLs on the app's host. Other URLs end up with an empty
             // header set after the clear below.
-            if (url.StartsWith(Dependencies.Get<IHostService>().GetBaseUlrHost())) {
+            if (IsOnHost(url, Dependencies.Get<IHostService>().GetBaseUlrHost())) {
                 GALDALINHttpClient httpClient = new GALDALINHttpClient(false);
                 foreach (var header in httpClient.DefaultRequestHeaders) {
                     // Only the first value of each default client header is copied.
@@ -151,6 +151,23 @@ namespace LORVINOR.Forms {
             foreach (var header in headerDictionary) {
                 LocalRegisteredHeaders.Add(header.Key, header.Value);
             }
+        }
+
+        /// <summary>
+        /// Whether the url is on the given host, ending at a host boundary.
+        /// </summary>
+        /// <returns><c>true</c>, if the url is on the host, <c>false</c> otherwise.</returns>
+        /// <param name="url">URL string.</param>
+        /// <param name="host">Host string.</param>
+        private static bool IsOnHost(string url, string host) {
+            if (url == null || string.IsNullOrEmpty(host) || !url.StartsWith(host)) {
+                return false;
+            }
+            if (url.Length == host.Length || host.EndsWith("/")) {
+                return true;
+            }
+            char next = url[host.Length];
+            return next == '/' || next == '?' || next == '#';
         }
     }
 }
