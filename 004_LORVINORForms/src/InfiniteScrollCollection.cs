@@ -153,14 +153,15 @@ namespace LORVINOR.Forms
         /// </summary>
         public override void AddRange(IEnumerable<T> range)
         {
-            foreach (var item in range)
+            var items = new List<T>(range);
+            foreach (var item in items)
             {
                 Items.Add(item);
             }
 
             OnPropertyChanged(new PropertyChangedEventArgs("Count"));
             OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
-            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, range));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items));
         }
     }
 
