@@ -117,7 +117,7 @@ namespace LORVINOR.Forms
                 UserManager.PendingUpgradeStatus status = _userManager.UserUpgradeStatus;
                 IsPendingUpgrade = _userManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.REQUESTED;
 
-                IsUpgradeButtonVisible = !IsPendingUpgrade || (IsPendingUpgrade && status != UserManager.PendingUpgradeStatus.COMPLETE);
+                IsUpgradeButtonVisible = !IsPendingUpgrade;
 
                 if (_userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.COMPLETE)
                 {
