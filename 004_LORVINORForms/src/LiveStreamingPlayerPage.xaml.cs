@@ -10,6 +10,8 @@ namespace LORVINOR.Forms
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class LiveStreamingPlayerPage : ContentPageBase
     {
+        private readonly EventHandler<ConnectivityChangedEventArgs> connectivityChangedHandler;
+
         public LiveStreamingPlayerPage(string streamingURL)
         {
             InitializeComponent();
@@ -19,7 +21,7 @@ namespace LORVINOR.Forms
             // A lost connection only raises an alert. When access returns, the player for the
             // current platform is started again. OnPlatform builds only one of the two named
             // players, so the ?. calls keep the missing one from throwing.
-            Connectivity.ConnectivityChanged += async (sender, current) =>
+            connectivityChangedHandler = async (sender, current) =>
             {
                 if (current.NetworkAccess != NetworkAccess.Internet)
                 {
@@ -43,6 +45,8 @@ namespace LORVINOR.Forms
         {
             base.OnAppearing();
 
+            Connectivity.ConnectivityChanged += connectivityChangedHandler;
+
             // Landscape is allowed while the stream plays.
             RequestOrientation(new OrientationRequestArgs
             {
@@ -52,6 +56,8 @@ namespace LORVINOR.Forms
 
         protected override void OnDisappearing()
         {
+            Connectivity.ConnectivityChanged -= connectivityChangedHandler;
+
             // Portrait is restored before leaving, so the page underneath doesn't inherit a
             // rotated layout.
             RequestOrientation(new OrientationRequestArgs
