@@ -124,9 +124,8 @@ namespace LORVINOR.Forms
             // to empty does nothing.
             if (e.OldTextValue != null && e.NewTextValue == string.Empty)
             {
-                var chooseAClubVM = new ChooseAClubViewModel(this, Dependencies.Get<IDeviceService>(), Dependencies.Get<IPermissionService>(), ChooseAClubPage.ChooserMode.MemberViewClubs, false);
-                var locViewModel = new LocationSearchViewModel(this, chooseAClubVM);
-                locViewModel.ClearList();
+                var locViewModel = BindingContext as LocationSearchViewModel;
+                locViewModel?.ClearList();
                 this.LocationsList.SeparatorVisibility = SeparatorVisibility.None;
                 LocationSearchPage_SearchBar.Focus();
             }
