@@ -125,7 +125,7 @@ namespace LORVINOR.Forms
             Content.FadeTo(1, 1500, Easing.CubicIn);
             // The XAML trigger ties View's input to its opacity: at 0 it passes touches through,
             // at 1 it takes them again.
-            View.Content = null;
+            View.Opacity = 0;
         }
 
         private void UserManager_UserDetailsChanged(object sender, UserManager.UserDetailsChangedEventArgs e)
