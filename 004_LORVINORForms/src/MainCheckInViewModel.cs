@@ -100,6 +100,8 @@ namespace LORVINOR.Forms
             }
             set
             {
+                _isBlackCard = value;
+                OnPropertyChanged(nameof(IsBlackCard));
                 UpdateSentenceText();
                 OnPropertyChanged(nameof(IsLearnMoreButtonVisible));
             }
@@ -493,8 +495,8 @@ namespace LORVINOR.Forms
             }
             else
             {
-                IsBlackCard = false;
                 IsPendingUpgrade = true;
+                IsBlackCard = false;
             }
             // Computed after IsPendingUpgrade is set, because a pending upgrade hides the invite
             // option even when the feature is available.
@@ -543,7 +545,7 @@ namespace LORVINOR.Forms
             lock (dataLock)
             {
                 Username = $"{_userManager.UserDetails?.User?.GivenName}!";
-                IsInviteAGuestVisible = !IsPendingUpgrade;
+                IsInviteAGuestVisible = _featureAvailability.EnableBlackCardGuest.IsAvailable && !IsPendingUpgrade;
                 if (!_isTransitionViewModel)
                 {
                     IsPendingUpgrade = _userManager?.UserUpgradeStatus == UserManager.PendingUpgradeStatus.UpgradeInProgress;
@@ -564,7 +566,7 @@ namespace LORVINOR.Forms
                                 IsPendingUpgrade = _userManager.UserUpgradeStatus == UserManager.PendingUpgradeStatus.UpgradeInProgress;
                                 IsBlackCardCongrats = upgradeSuccess;
                                 IsConfettiAnimating = upgradeSuccess;
-                                IsInviteAGuestVisible = !IsPendingUpgrade;
+                                IsInviteAGuestVisible = _featureAvailability.EnableBlackCardGuest.IsAvailable && !IsPendingUpgrade;
                                 IsUpgradeButtonVisible = !IsPendingUpgrade;
                                 vc.FadeToUpgrade(this);
                             }
