@@ -243,6 +243,8 @@ namespace LORVINOR.Forms
             await Task.Run(async () => 
             {
                 await _refreshDataLock.WaitAsync();
+                try
+                {
 
                 var identifier = "NewPremiumContentViewModelDataReload";
 
@@ -256,8 +258,11 @@ namespace LORVINOR.Forms
 
                     await FetchWorkouts(false);
                 }
-
+                }
+                finally
+                {
                 _refreshDataLock.Release();
+                }
             });
         }
 
@@ -409,6 +414,7 @@ namespace LORVINOR.Forms
         {
             // The filter page receives the cached premium collections and the trainers from the
             // last load. Its callback pushes the results page with whatever the filter returns.
+            if (lastLoadedWorkouts == null) return;
             await TryPushPageModalAsync(new TransparentNavigationPage(new WorkoutFilterPage(async (filteredCollections, selectedFilters, lastLoadedPremiumWorkouts, trainersList) =>
             {
                 await TryPushPageAsync(new WorkoutFiltersResultsPage(filteredCollections, selectedFilters, lastLoadedPremiumWorkouts, trainersList), true);
