@@ -95,15 +95,19 @@ namespace LORVINOR.Forms
                 MainTextColor = ResourceHelper.Get<Color>(ResourceKeys.Global_Colors_PFWhite);
             }
 
-            var startup = galdalinOffer.Fees.Standard.Startup;
-            var monthly = galdalinOffer.Fees.Standard.Monthly;
-            var yearly = galdalinOffer.Fees.Standard.Yearly;
+            var standardFees = galdalinOffer.Fees?.Standard;
+            if (standardFees != null)
+            {
+                var startup = standardFees.Startup;
+                var monthly = standardFees.Monthly;
+                var yearly = standardFees.Yearly;
 
-            // Startup, monthly and yearly amounts are formatted separately from the headline Fee
-            // and FeeDescriptor above.
-            StartupFee = FormatHelper.FormatCurrency(startup);
-            MonthlyDues = FormatHelper.FormatCurrency(monthly);
-            AnnualFee = FormatHelper.FormatCurrency(yearly);
+                // Startup, monthly and yearly amounts are formatted separately from the headline Fee
+                // and FeeDescriptor above.
+                StartupFee = FormatHelper.FormatCurrency(startup);
+                MonthlyDues = FormatHelper.FormatCurrency(monthly);
+                AnnualFee = FormatHelper.FormatCurrency(yearly);
+            }
 
             Commitment = GetCommitmentText(galdalinOffer.Details?.DurationInMonths);
             // Must run last: it reads Amenities, DigitalExperience and ClubInfoViewModel, which
