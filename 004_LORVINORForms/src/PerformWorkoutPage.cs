@@ -359,7 +359,7 @@ namespace LORVINOR.Forms
 				RowSpacing = 0
 			};
 			AbsoluteLayout.SetLayoutFlags(BottomLayout, AbsoluteLayoutFlags.All);
-			AbsoluteLayout.SetLayoutBounds(BottomLayout, new Rectangle(0, 0, 1, 0.67));
+			AbsoluteLayout.SetLayoutBounds(BottomLayout, new Rectangle(0, 1, 1, 0.67));
 			BottomLayout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
 			BottomLayout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
 			BottomLayout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
