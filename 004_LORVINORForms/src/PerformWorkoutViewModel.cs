@@ -288,7 +288,7 @@ namespace LORVINOR.Forms
             AlreadyPlayed = true;
             lock (controlsLock)
             {
-                isPauseButtonVisible = true;
+                IsPauseButtonVisible = true;
                 CurrentControlState = Controls.PlayControls;
                 HidePlayControlsDelayed();
             }
@@ -319,11 +319,11 @@ namespace LORVINOR.Forms
                 {
                     CurrentControlState = Controls.HidePlayControls;
                     pausePressedTime = DateTime.UtcNow;
-                    isPauseButtonVisible = false;
+                    IsPauseButtonVisible = false;
                 }
                 else
                 {
-                    isPauseButtonVisible = true;
+                    IsPauseButtonVisible = true;
                     CurrentControlState = Controls.PlayControls;
                     HidePlayControlsDelayed();
                 }
