@@ -180,6 +180,8 @@ namespace LORVINOR.Forms
             => await Task.Run(async () =>
             {
                 await refreshDataLock.WaitAsync();
+                try
+                {
                 var key = "PredefinedWorkoutsViewModelDataReload";
                 if (!hasInitiatedFirstFetch ||
                 WorkoutListState == ExtendedStackLayoutState.Error ||
@@ -190,7 +192,11 @@ namespace LORVINOR.Forms
                     TaskLimiter.SetExecutedToCurrentTime(key);
                     await FetchWorkouts(false);
                 }
+                }
+                finally
+                {
                 refreshDataLock.Release();
+                }
             });
 
         /// <summary>
