@@ -31,15 +31,16 @@ namespace LORVINOR.Forms
 
 			// A NotNeeded fetch clears the last loaded markup so that unchanged markup is still
 			// reloaded; other states keep it, so identical markup is skipped.
-			AppConfiguration.RemoteConfigFetchCompleted += (sender, args) =>  {
-				if (args is RemoteConfigReceivedEventEventArgs configFetchArgs)
-				{
-					lastLoadedXaml = configFetchArgs.State == FetchState.NotNeeded
-						? string.Empty
-						: lastLoadedXaml;
-				}
-			    ReloadContent();
+			var weakSelf = new WeakReference<RemoteConfigContentView>(this);
+			EventHandler fetchCompletedHandler = null;
+			fetchCompletedHandler = (sender, args) =>
+			{
+				if (weakSelf.TryGetTarget(out var self))
+					self.OnRemoteConfigFetchCompleted(sender, args);
+				else
+					AppConfiguration.RemoteConfigFetchCompleted -= fetchCompletedHandler;
 			};
+			AppConfiguration.RemoteConfigFetchCompleted += fetchCompletedHandler;
 
 			_rootImageLoadingErrorCommand = new Command(OnRootImageLoadingError);
 			_rootImageLoadingSuccessCommand = new Command(OnRootImageLoadingSuccess);
@@ -97,6 +98,17 @@ namespace LORVINOR.Forms
 		#endregion
 
 		#region Methods
+		private void OnRemoteConfigFetchCompleted(object sender, EventArgs args)
+		{
+			if (args is RemoteConfigReceivedEventEventArgs configFetchArgs)
+			{
+				lastLoadedXaml = configFetchArgs.State == FetchState.NotNeeded
+					? string.Empty
+					: lastLoadedXaml;
+			}
+			ReloadContent();
+		}
+
 		public async Task ReloadContent()
 		{
 			// Both names must be set. The first one assigned triggers a reload that returns here.
