@@ -138,6 +138,10 @@ namespace LORVINOR.Forms
         public bool ScrollTo(object item, bool animated = true)
         {
             int count = 0;
+            if (ItemsSource == null)
+            {
+                return false;
+            }
             foreach (var i in ItemsSource)
             {
                 if (item == i)
@@ -269,16 +273,26 @@ namespace LORVINOR.Forms
                     {
                         lock (_mainGridLock)
                         {
+                            int index = e.NewStartingIndex;
                             foreach(var view in views)
                             {
-                                _itemSourceGrid.Children.Insert(e.NewStartingIndex, view);
-                                Grid.SetRow(view, RowCount);
+                                _itemSourceGrid.Children.Insert(index++, view);
+                                var rowDefinition = new RowDefinition() { BindingContext = this };
+                                rowDefinition.SetBinding(RowDefinition.HeightProperty, "GridLengthRowHeight");
+                                _itemSourceGrid.RowDefinitions.Add(rowDefinition);
                                 // RowCount's setter raises "RowCount", which recomputes row
                                 // heights.
                                 RowCount++;
                             }
+
+                            int j = 0;
+                            foreach (var child in _itemSourceGrid.Children)
+                            {
+                                Grid.SetRow(child, j++);
+                            }
                         }
                     });
+                    ResetScrollOverGrid(e.NewStartingIndex);
                     break;
                 case NotifyCollectionChangedAction.Move:
                     MainThread.BeginInvokeOnMainThread(() =>
@@ -313,6 +327,7 @@ namespace LORVINOR.Forms
                             }
                         }
                     });
+                    ResetScrollOverGrid(Math.Min(e.OldStartingIndex, e.NewStartingIndex));
                     break;
                 case NotifyCollectionChangedAction.Remove:
                     MainThread.BeginInvokeOnMainThread(() =>
@@ -324,6 +339,7 @@ namespace LORVINOR.Forms
                             {
                                 // Same index each time, as the later children shift down.
                                 _itemSourceGrid.Children.RemoveAt(e.OldStartingIndex);
+                                _itemSourceGrid.RowDefinitions.RemoveAt(_itemSourceGrid.RowDefinitions.Count - 1);
                                 RowCount--;
                             }
 
@@ -334,6 +350,7 @@ namespace LORVINOR.Forms
                             }
                         }
                     });
+                    ResetScrollOverGrid(e.OldStartingIndex);
                     break;
                 case NotifyCollectionChangedAction.Reset:
                     ResetItemSourceGrid();
