@@ -254,6 +254,7 @@ namespace LORVINOR.Forms
                 if (taskAccessScreen.Task.IsCompleted)
                 {
                     accessScreenOpenFlag = false;
+                    taskAccessScreen = null;
                     RecheckAccess();
                 }
                 else
@@ -268,6 +269,7 @@ namespace LORVINOR.Forms
                     }
 
                     taskAccessScreen?.TrySetResult(true);
+                    taskAccessScreen = null;
                     RecheckAccess();
                 }
             }
