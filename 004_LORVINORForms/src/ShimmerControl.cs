@@ -16,6 +16,7 @@ namespace LORVINOR.Forms
         private bool isAnimating;
         private DateTime startTime;
         private double percentage;
+        private Page page;
 
         public double Duration { get; set; } = 1500;
 
@@ -87,8 +88,38 @@ namespace LORVINOR.Forms
                 this.AbortAnimation(shimmerAnimationName);
         }
 
+        protected override void OnParentSet()
+        {
+            base.OnParentSet();
+            if (Parent == null)
+            {
+                isAnimating = false;
+                StopAnimation();
+            }
+            else if (!isAnimating)
+            {
+                isAnimating = true;
+                StartAnimation();
+            }
+        }
+
         private void OnTimerTick(double arg)
         {
+            // A closed page keeps its tree, so the shimmer stops when its page disappears and starts
+            // again when it appears.
+            if (page == null)
+            {
+                Element element = Parent;
+                while (element != null && !(element is Page))
+                    element = element.Parent;
+                page = element as Page;
+                if (page != null)
+                {
+                    page.Disappearing += (sender, e) => { isAnimating = false; StopAnimation(); };
+                    page.Appearing += (sender, e) => { if (!isAnimating) { isAnimating = true; StartAnimation(); } };
+                }
+            }
+
             var elapsed = Math.Abs((DateTime.UtcNow - startTime).TotalMilliseconds);
             // Duration must be positive: zero makes this NaN. The result lies in [0, 1). For
             // example, 2250 ms elapsed with a Duration of 1500 gives 750 / 1500 = 0.5.
