@@ -19,6 +19,7 @@ namespace LORVINOR.Forms
 			// Behaviors do not inherit the binding context. Copying it lets State and the
 			// templates bind to the view's view model.
 			BindingContext = bindable.BindingContext;
+			UpdateTemplate();
 			// Each binding-context change reapplies the template, because the new context may
 			// bring a different State.
 			bindable.BindingContextChanged += delegate ( object sender, System.EventArgs e )
