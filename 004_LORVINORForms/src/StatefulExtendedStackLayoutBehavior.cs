@@ -34,6 +34,7 @@ namespace LORVINOR.Forms
 			// OnBindingContextChanged, and that calls UpdateItemsSource, which uses the layout.
 			associatedExtendedStackLayout = bindable;
 			BindingContext = bindable.BindingContext;
+			UpdateItemsSource();
 			bindable.BindingContextChanged += delegate ( object sender, System.EventArgs _ )
 			{
 				this.BindingContext = ((BindableObject)sender).BindingContext;
@@ -180,6 +181,12 @@ namespace LORVINOR.Forms
 
 		private void UpdateItemsSource()
 		{
+			// Values set before the behavior is attached are applied from OnAttachedTo.
+			if (associatedExtendedStackLayout == null)
+			{
+				return;
+			}
+
 			// Clearing first makes the layout rebuild even when the same collection is assigned
 			// again with a different template.
 			associatedExtendedStackLayout.ItemsSource = null;
