@@ -160,7 +160,14 @@ namespace LORVINOR.Forms
 		}
 
 		public static readonly BindableProperty LoadingPlaceholderCountProperty = BindableProperty.Create(
-			nameof(LoadingPlaceholderCount), typeof(int), typeof(StatefulExtendedStackLayoutBehavior), defaultValue: 2);
+			nameof(LoadingPlaceholderCount), typeof(int), typeof(StatefulExtendedStackLayoutBehavior), defaultValue: 2, propertyChanged: (b, o, n) =>
+			{
+				var behavior = (StatefulExtendedStackLayoutBehavior)b;
+				if (behavior.loadingItems != null)
+				{
+					behavior.UpdatePlaceholderCount((int)n);
+				}
+			});
 
 		/// <summary>
 		/// The count edits loadingItems in place, so a visible loading list grows or shrinks

@@ -115,7 +115,15 @@ namespace LORVINOR.Forms
                 returnType: typeof(int),
                 declaringType: typeof(StatefulListViewBehavior),
                 defaultValue: 2,
-                defaultBindingMode: BindingMode.OneWay);
+                defaultBindingMode: BindingMode.OneWay,
+                propertyChanged: (b, o, n) =>
+                {
+                    var behavior = (b as StatefulListViewBehavior)!;
+                    if (behavior.loadingItems != null)
+                    {
+                        behavior.UpdatePlaceholderCount((int)n);
+                    }
+                });
 
         public static readonly BindableProperty DefaultSelectionModeProperty =
             BindableProperty.Create(
@@ -168,6 +176,7 @@ namespace LORVINOR.Forms
             this.associatedListView.SeparatorVisibility = SeparatorVisibility.None;
             // Uneven rows let placeholder templates differ in height from data rows.
             this.associatedListView.HasUnevenRows = true;
+            this.UpdateItemsSource();
             base.OnAttachedTo(bindable);
         }
 
@@ -187,7 +196,12 @@ namespace LORVINOR.Forms
         {
             // Clearing first makes reassigning the same collection still count as a change. Rows
             // are then recreated with the template for the current State.
-            this.associatedListView!.ItemsSource = null;
+            if (this.associatedListView == null)
+            {
+                return;
+            }
+
+            this.associatedListView.ItemsSource = null;
             switch (this.State)
             {
                 case ListViewState.Default:
