@@ -63,6 +63,8 @@ namespace LORVINOR.Forms.Upgrade
         private async Task ShowClassicSubscriptionHandler()
         {
             IsBusy = true;
+            try
+            {
             var eligibity = await UserManager.CanUserUpgrade();
 
             // FirstOrDefault yields null when no offer has that DigitalExperience, so the page
@@ -75,14 +77,20 @@ namespace LORVINOR.Forms.Upgrade
                       ));
                       
            
-            // Cleared once the handler's task completes, so the busy indicator covers the whole
+            }
+            finally
+            {
+            // Cleared once the handler's task completes or fails, so the busy indicator covers the whole
             // check.
             IsBusy = false;
+            }
         }
 
         private async Task ShowTrialToClassicSubscriptionHandler()
         {
             IsBusy = true;
+            try
+            {
             var eligibity = await UserManager.CanUserUpgrade();
 
             await _membershipUpgradeHandler.HandleUpgradeEligibilityAsync(Page.Navigation, eligibity.Result, async offers =>
@@ -92,12 +100,18 @@ namespace LORVINOR.Forms.Upgrade
                         offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Black_Card))
                 ));
             
+            }
+            finally
+            {
             IsBusy = false;
+            }
         }
 
         private async Task ShowBcSubscriptionHandler()
         {
             IsBusy = true;
+            try
+            {
             var eligibity = await UserManager.CanUserUpgrade();
 
             // Only the Bc offer is passed here, unlike the two-offer pages above.
@@ -105,7 +119,11 @@ namespace LORVINOR.Forms.Upgrade
                 await PushPageAsync(new BlackCardPlusSubscriptionPage(offers.FirstOrDefault(offer => offer.Details.DigitalExperience == DigitalExperience.Black_Card))));
                       
            
+            }
+            finally
+            {
             IsBusy = false;
+            }
         }
     }
 }
