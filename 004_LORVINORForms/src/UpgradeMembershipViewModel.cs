@@ -93,7 +93,8 @@ namespace LORVINOR.Forms
 				this.PlanName = offerResponse.Result.Details?.DigitalExperience.ToPlanName();
 				this._analyticsPlanName = offerResponse.Result.Details?.DigitalExperience.ToAnalyticsPlanName();
 
-				Amenities.Reset(_amenitiesService.ConvertToLocalizedList(offerResponse.Result.Amenities));
+				var localizedAmenities = _amenitiesService.ConvertToLocalizedList(offerResponse.Result.Amenities);
+				Device.BeginInvokeOnMainThread(() => Amenities.Reset(localizedAmenities));
 
 				SetOfferFee(offerResponse.Result.Fees);
 
