@@ -63,7 +63,7 @@ namespace LORVINOR.Forms
                 validationMessages += validationMessagePrefix;
             }
 
-            foreach (var validationRule in ValidationRules)
+            foreach (var validationRule in ValidationRules ?? Array.Empty<IValidationRule<T>>())
             {
                 validationMessages = $"{validationMessages}{Environment.NewLine}{validationRule.ValidationMessage}";
             }
@@ -99,7 +99,7 @@ namespace LORVINOR.Forms
                 MinimumInputLength = 8;
             }
 
-            if (ValidationMessage is null)
+            if (string.IsNullOrEmpty(ValidationMessage))
             {
                 ValidationMessage = "Must be at least {0} charcters.";
             }
