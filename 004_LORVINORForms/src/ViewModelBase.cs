@@ -325,6 +325,10 @@ namespace LORVINOR.Forms
                 if (navStack.Any(p => p.GetType() == typeof(T)))
                 {
                     var count = navStack.Count;
+                    if (!navStack.Take(count - 1).Any(p => p.GetType() == typeof(T)))
+                    {
+                        return;
+                    }
                     // Walks down from just below the top page and removes every page above the
                     // nearest page of type T. The final pop then takes off the top page and
                     // reveals that T page. For example, with [Root, T, A, B], A is removed and B
