@@ -39,9 +39,9 @@ namespace LORVINOR.Forms
 				string rgbaColor = $"style='background-color:rgba({(int)(purpleColor.R * 255)}, {(int)(purpleColor.G * 255)}, {(int)(purpleColor.B * 255)}, {purpleColor.A});'";
 				resourceText = resourceText.Replace("%%BodyStyle%%", rgbaColor);
 				resourceText = resourceText.Replace("%%JoinURL%%", this.JoinURL);
-				resourceText = resourceText.Replace("%%FirstName%%", this.FirstName);
-				resourceText = resourceText.Replace("%%LastName%%", this.LastName);
-				resourceText = resourceText.Replace("%%Email%%", this.Email);
+				resourceText = resourceText.Replace("%%FirstName%%", System.Net.WebUtility.HtmlEncode(this.FirstName));
+				resourceText = resourceText.Replace("%%LastName%%", System.Net.WebUtility.HtmlEncode(this.LastName));
+				resourceText = resourceText.Replace("%%Email%%", System.Net.WebUtility.HtmlEncode(this.Email));
 				resourceText = resourceText.Replace("%%ReturnURL%%", this.ReturnURL);
 				resourceText = resourceText.Replace("%%ReturnURLFailure%%", this.ReturnURLFailure);
 				resourceText = resourceText.Replace("%%GaldalinUserId%%", this.GaldalinUserId);
