@@ -48,10 +48,16 @@ namespace LORVINOR.Forms
             // DisplayConnectionError reads Connectivity.NetworkAccess, which has no setter here to
             // raise change notices. The visibility flags must be re-raised whenever the network
             // changes.
-            Connectivity.ConnectivityChanged += (sender, args) =>
+            var weakSelf = new WeakReference<DashboardBarGraphViewModel>(this);
+            EventHandler<ConnectivityChangedEventArgs> connectivityHandler = null;
+            connectivityHandler = (sender, args) =>
             {
-                UpdateVisibilityViews();
+                if (weakSelf.TryGetTarget(out var self))
+                    self.UpdateVisibilityViews();
+                else
+                    Connectivity.ConnectivityChanged -= connectivityHandler;
             };
+            Connectivity.ConnectivityChanged += connectivityHandler;
         }
 
         public SmartObservableCollection<ActivityBarGraphViewModel> ActivityBarGraph { get; set; }

@@ -56,10 +56,16 @@ namespace LORVINOR.Forms
 
 			// DisplayConnectionError reads NetworkAccess live, so a network change has to re-raise
 			// the Display* properties or the view keeps its old state.
-			Connectivity.ConnectivityChanged += (sender, args) =>
+			var weakSelf = new WeakReference<WeeklyViewViewModel>(this);
+			EventHandler<ConnectivityChangedEventArgs> connectivityHandler = null;
+			connectivityHandler = (sender, args) =>
 			{
-				UpdateVisibilityViews();
+				if (weakSelf.TryGetTarget(out var self))
+					self.UpdateVisibilityViews();
+				else
+					Connectivity.ConnectivityChanged -= connectivityHandler;
 			};
+			Connectivity.ConnectivityChanged += connectivityHandler;
 		}
 
 		public string MinsOfExcercise
