@@ -221,7 +221,7 @@ namespace LORVINOR.Forms
                     }
                     else if (action == WorkoutAction.FinishWorkout)
                     {
-                        RestTimeList.Add(CurrentExcercise?.RestTime - timerTimeLeft ?? 0);
+                        RestTimeList.Add(GetRestTime() - timerTimeLeft);
                         RunState(WorkoutState.FinishWorkoutState);
                     }
 
