@@ -249,6 +249,7 @@ namespace LORVINOR.Forms
 
                 if (response.Error != null && !setError)
                 {
+                    isFetchingMasterList = false;
                     return;
                 }
 
@@ -373,6 +374,16 @@ namespace LORVINOR.Forms
             catch (Exception ex)
             {
                 Logger.Current.Error(ex, "Error fetching exercise videos list: ");
+                isFetchingMasterList = false;
+                if (setError)
+                {
+                    ErrorOnLastFetch = ex;
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        VideosHeaderState = ContentViewState.Error;
+                        VideosListState = ListViewState.Error;
+                    });
+                }
             }
         }
 
