@@ -4,6 +4,7 @@ namespace LORVINOR.Forms
 	{
 		public RemoteBaseMembershipUpgradeView()
 		{
+			InitializeComponent();
 		}
 	}
 }

@@ -6,6 +6,7 @@ namespace LORVINOR.Forms
     {
         public CallToActionRemote()
         {
+            InitializeComponent();
         }
     }
 }

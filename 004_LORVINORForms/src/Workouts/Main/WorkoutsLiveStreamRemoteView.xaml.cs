@@ -7,6 +7,7 @@ namespace LORVINOR.Forms.Workouts.Main
     {
         public WorkoutsLiveStreamRemoteView()
         {
+            InitializeComponent();
         }
     }
 }
