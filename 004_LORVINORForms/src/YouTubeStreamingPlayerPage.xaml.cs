@@ -32,6 +32,7 @@ namespace LORVINOR.Forms
 
         private string _startedAt;
         private string _endedIn;
+        private bool _handlesConnectivityChanges;
 
         private readonly string _videoId;
         private readonly string _videoTitle;
@@ -109,18 +110,8 @@ namespace LORVINOR.Forms
             // built. Otherwise the page alerts and dismisses.
             if (Connectivity.NetworkAccess == NetworkAccess.Internet)
             {
-                Connectivity.ConnectivityChanged += async (sender, current) =>
-                {
-                    if (current.NetworkAccess != NetworkAccess.Internet)
-                    {
-                        await UserDialogs.Instance.AlertAsync(Strings.General_Error_NoInternet);
-                    }
-                    else if (Device.RuntimePlatform == Device.iOS)
-                    {
-                        // On iOS the player is rebuilt once the connection returns.
-                        InitWebPlayer();
-                    }
-                };
+                _handlesConnectivityChanges = true;
+                Connectivity.ConnectivityChanged += OnConnectivityChanged;
             }
             else
             {
@@ -137,9 +128,28 @@ namespace LORVINOR.Forms
         }
 
 
+        private async void OnConnectivityChanged(object sender, ConnectivityChangedEventArgs current)
+        {
+            if (current.NetworkAccess != NetworkAccess.Internet)
+            {
+                await UserDialogs.Instance.AlertAsync(Strings.General_Error_NoInternet);
+            }
+            else if (Device.RuntimePlatform == Device.iOS)
+            {
+                // On iOS the player is rebuilt once the connection returns.
+                InitWebPlayer();
+            }
+        }
+
         protected override void OnAppearing()
         {
             base.OnAppearing();
+
+            if (_handlesConnectivityChanges)
+            {
+                Connectivity.ConnectivityChanged -= OnConnectivityChanged;
+                Connectivity.ConnectivityChanged += OnConnectivityChanged;
+            }
 
             RequestOrientation(new OrientationRequestArgs() { RequestedOrientation = Orientation.AllButUpsideDown });
         }
@@ -153,6 +163,8 @@ namespace LORVINOR.Forms
             RequestOrientation(new OrientationRequestArgs() { RequestedOrientation = Orientation.Portrait });
 
             _cancellationTokenSource.Cancel();
+
+            Connectivity.ConnectivityChanged -= OnConnectivityChanged;
 
             base.OnDisappearing();
         }
