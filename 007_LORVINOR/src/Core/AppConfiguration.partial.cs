@@ -90,9 +90,9 @@ namespace LORVINOR.Core
 
                 Dependencies.RemoteConfiguration.UpdateUserProperties(AppInfo.BuildString);
 
-                // FetchConfigTask is never reset, so later calls await the same completed task and
-                // do not start a new fetch.
-                if (FetchConfigTask == null)
+                // A running FetchConfigTask is shared; once it has completed, a later call starts a
+                // new fetch.
+                if (FetchConfigTask == null || FetchConfigTask.IsCompleted)
                 {
                     FetchConfigTask = Dependencies.RemoteConfiguration.FetchAsync(minimumFetchIntervalInSeconds);
                 }
