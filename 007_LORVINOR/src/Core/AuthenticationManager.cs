@@ -114,18 +114,21 @@ namespace LORVINOR.Core
 
         public static void ResetRefreshTokenDelegatingHandler(string refreshToken, string accessToken = null)
         {
-            // This runs before the null check below, so calling it with no handler throws a
-            // NullReferenceException.
-            RefreshTokenDelegatingHandler.TokenRefreshed -= TokenRefresh;
+            // The old handler, if any, is unsubscribed before it is disposed.
+            if (RefreshTokenDelegatingHandler != null)
+            {
+                RefreshTokenDelegatingHandler.TokenRefreshed -= TokenRefresh;
+            }
 
 
             RefreshTokenDelegatingHandler?.Dispose();
             RefreshTokenDelegatingHandler = null;
 
-            // The new handler is not subscribed to TokenRefreshed, so tokens it renews are not
+            // The new handler is subscribed to TokenRefreshed, so tokens it renews are
             // written to the secure store.
             RefreshTokenDelegatingHandler = new PFRefreshTokenDelegatingHandler(Environment.Auth0AccessTokenUrl, Environment.Auth0AuthorizationFlowClientId,
                 null, refreshToken, accessToken, new HttpClientHandler());
+            RefreshTokenDelegatingHandler.TokenRefreshed += TokenRefresh;
         }
 
         public static void LogOut()
@@ -283,8 +286,8 @@ namespace LORVINOR.Core
                         // needing email verification.
                         if (!status.Equals("Invalid state.", StringComparison.OrdinalIgnoreCase) && !status.Equals("UserCancel", StringComparison.OrdinalIgnoreCase))
                         {
-                            // response may be null on this path, which would throw here.
-                            Logger.Current.Debug("Login Error Exception" + response.ErrorMessage);
+                            // response may be null on this path.
+                            Logger.Current.Debug("Login Error Exception" + response?.ErrorMessage);
                             authenticationManagerDelegate.OnLoginCompleted(LoginCompletionStatus.EmailVerificationRequired);
                         }
                         else
