@@ -122,7 +122,7 @@ namespace LORVINOR.Core
 				// UpdateActivity then skips creating the replacement.
 				var bool_result = r.StatusCode == (int)HttpStatusCode.NoContent;
 
-				if (!isActivityUpdate)
+				if (!isActivityUpdate && bool_result)
 				{
 					// When part of an update the event is suppressed, so UpdateActivity raises a
 					// single Modified event instead of separate Deleted and Added events.
