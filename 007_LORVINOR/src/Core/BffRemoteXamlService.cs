@@ -27,11 +27,11 @@ namespace LORVINOR.Core
 
         private void InitializeXamlMap()
         {
-            // The entries pick CTA keys from the user's CtaConfiguration; indices 0 and 1 assume
-            // MainCtas has at least two items and throw if it is null or shorter.
+            // The entries pick CTA keys from the user's CtaConfiguration; indices 0 and 1 yield
+            // null if MainCtas is null or shorter.
             RemoteXamlMap.Add(RemoteXamlContent.HomeCTA, x => x?.HomePage?.MainCta);
-            RemoteXamlMap.Add(RemoteXamlContent.PromoCTA, x => x?.HomePage?.MainCtas[0]);
-            RemoteXamlMap.Add(RemoteXamlContent.HomeCTA_V2, x => x?.HomePage?.MainCtas[1]);
+            RemoteXamlMap.Add(RemoteXamlContent.PromoCTA, x => x?.HomePage?.MainCtas?.ElementAtOrDefault(0));
+            RemoteXamlMap.Add(RemoteXamlContent.HomeCTA_V2, x => x?.HomePage?.MainCtas?.ElementAtOrDefault(1));
             // This content type always resolves to a null key.
             RemoteXamlMap.Add(RemoteXamlContent.ReferDashboardCTA, x => null);
         }
