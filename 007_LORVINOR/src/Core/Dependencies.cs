@@ -268,11 +268,11 @@ namespace LORVINOR.Core
         public static TinyIoCContainer.RegisterOptions RegisterLazy<RegisterType>(Func<RegisterType> factory)
            where RegisterType : class
         {
-            // Each resolve first checks the container for this type and falls back to the factory,
+            // Each resolve calls the factory,
             // so the factory result is not stored by this wrapper.
             return TinyIoCContainer.Current.Register<RegisterType>((s, p) =>
             {
-                return s.CanResolve<RegisterType>() ? s.Resolve<RegisterType>() : factory();
+                return factory();
             });
         }
 
