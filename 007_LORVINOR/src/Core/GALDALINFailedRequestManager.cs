@@ -18,6 +18,7 @@ namespace LORVINOR.Core
         private List<GALDALINRequestWrapper> RequestList { get; set; } = new List<GALDALINRequestWrapper>();
         private Timer timer;
         private readonly string requestListCachePrefix = "Core.Caching.RequestList";
+        private readonly object requestListLock = new object();
 
         public GALDALINFailedRequestManager() 
         {
@@ -48,12 +49,15 @@ namespace LORVINOR.Core
             }
             else
             {
-                RequestList.Add(request);
-                // The whole list is saved for a year so queued requests survive an app restart.
-                Dependencies.Caching.Set(requestListCachePrefix, RequestList, TimeSpan.FromDays(365));
-                if (!timer.Enabled)
+                lock (requestListLock)
                 {
-                    timer.Start();
+                    RequestList.Add(request);
+                    // The whole list is saved for a year so queued requests survive an app restart.
+                    Dependencies.Caching.Set(requestListCachePrefix, RequestList, TimeSpan.FromDays(365));
+                    if (!timer.Enabled)
+                    {
+                        timer.Start();
+                    }
                 }
             }
             
@@ -84,27 +88,30 @@ namespace LORVINOR.Core
         private void OnTimerElapsed(object sender, ElapsedEventArgs e)
         {
 
-            // Walks backwards because each entry is removed while iterating; every entry is
-            // dropped after one pass, and a retry that fails again is expected to re-register
-            // itself.
-            for (int i = RequestList.Count - 1; i >= 0; i--)
+            lock (requestListLock)
             {
-                var retryRequest = RequestList.ElementAt(i);
-                // With a limit of 3, attempts 1 to 3 retry here; a request past the limit is
-                // dropped without a retry.
-                if (retryRequest.RetryParams.RetryAttemptCount <= AppConfiguration.Current.Get(x => x.Settings.RequestRetryMaxAttempts))
+                // Walks backwards because each entry is removed while iterating; every entry is
+                // dropped after one pass, and a retry that fails again is expected to re-register
+                // itself.
+                for (int i = RequestList.Count - 1; i >= 0; i--)
                 {
-                    retryRequest.RetryParams.RetryAttemptCount++;
-                    PerformRetry(retryRequest);
+                    var retryRequest = RequestList.ElementAt(i);
+                    // With a limit of 3, attempts 1 to 3 retry here; a request past the limit is
+                    // dropped without a retry.
+                    if (retryRequest.RetryParams.RetryAttemptCount <= AppConfiguration.Current.Get(x => x.Settings.RequestRetryMaxAttempts))
+                    {
+                        retryRequest.RetryParams.RetryAttemptCount++;
+                        PerformRetry(retryRequest);
+                    }
+                    RequestList.RemoveAt(i);
                 }
-                RequestList.RemoveAt(i);
-            }
 
-            Dependencies.Caching.Set(requestListCachePrefix, RequestList, TimeSpan.FromDays(365));
+                Dependencies.Caching.Set(requestListCachePrefix, RequestList, TimeSpan.FromDays(365));
 
-            if (RequestList.Count == 0)
-            {
-                timer.Stop();
+                if (RequestList.Count == 0)
+                {
+                    timer.Stop();
+                }
             }
 
         }
