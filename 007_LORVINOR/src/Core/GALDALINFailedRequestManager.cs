@@ -12,7 +12,7 @@ namespace LORVINOR.Core
     /// Keeps failed back-end requests, persisted in the cache, and replays them by method name on a
     /// timer until the attempt limit is reached.
     /// </summary>
-    public class GALDALINFailedRequestManager
+    public class GALDALINFailedRequestManager : IDisposable
     {
 
         private List<GALDALINRequestWrapper> RequestList { get; set; } = new List<GALDALINRequestWrapper>();
@@ -125,6 +125,12 @@ namespace LORVINOR.Core
             int retryAttemptCount = requestObj.RetryParams.RetryAttemptCount;
             method.Invoke(Dependencies.GALDALINServices, new object[] { data, retryAttemptCount });
 
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
         }
 
     }

@@ -95,6 +95,7 @@ namespace LORVINOR.Core
 
                     Dependencies.Register<IUserManager, UserManager>(new UserManager());
 
+                    Dependencies.TearDownAndUnregisterImplementation<GALDALINFailedRequestManager>();
                     Dependencies.Register<GALDALINFailedRequestManager, GALDALINFailedRequestManager>(new GALDALINFailedRequestManager());
                 }
             }
