@@ -156,10 +156,8 @@ namespace LORVINOR.Core
                     // ask for 2.0 or higher.
                     instance.HttpClient.DefaultRequestVersion = HttpVersion.Version20;
                     instance.HttpClient.DefaultVersionPolicy = HttpVersionPolicy.RequestVersionOrHigher;
+                    // The caller's timeout replaces the 90 seconds set in the constructor.
                     instance.HttpClient.Timeout = _timeout;
-                    // This runs last, so the client's timeout ends up at 30 seconds; it replaces
-                    // the 90 seconds set in the constructor.
-                    instance.HttpClient.Timeout = TimeSpan.FromSeconds(DefaultHttpRequestTimeoutSeconds);
                 }
             }
         }
