@@ -240,6 +240,11 @@ namespace LORVINOR.Core
                 var parameters = HttpUtility.ParseQueryString(query);
                 foreach (var key in parameters.AllKeys)
                 {
+                    if (key == null)
+                    {
+                        continue;
+                    }
+
                     // Dictionary.Add throws if a key repeats. That exception is caught above and
                     // turns the whole link into Unknown.
                     Parameters.Add(key, parameters[key]);
