@@ -141,6 +141,7 @@ namespace LORVINOR.Core
         public override bool CanDoState(AppState appState)
         {
             return (appState is LoggingOutState ||
+                appState is LoggedOutState ||
                 appState is HomeState ||
                 appState is JoinState ||
                 appState is DeprecatedState ||
