@@ -131,9 +131,9 @@ namespace LORVINOR.Core
                     urlBase += $"&types=country,region,district,postcode,locality,neighborhood,place,address";
                     urlBase += $"&limit=10";
 
-                    // The address goes into the URL path through string.Format without escaping;
-                    // Uri does its own escaping of characters it considers invalid.
-                    var url = new Uri(string.Format(urlBase, address, Environment.MapboxApiKey));
+                    // The address is escaped as a data string before string.Format puts it into
+                    // the URL path.
+                    var url = new Uri(string.Format(urlBase, Uri.EscapeDataString(address), Environment.MapboxApiKey));
                     var responseMessage = await client.GetAsync(url);
 
                     if (responseMessage.IsSuccessStatusCode)
@@ -181,7 +181,7 @@ namespace LORVINOR.Core
                     urlBase += $"&types=country,region,district,postcode,locality,neighborhood,place,address";
                     urlBase += $"&limit=10";
 
-                    var url = new Uri(string.Format(urlBase, partialAddress, Environment.MapboxApiKey));
+                    var url = new Uri(string.Format(urlBase, Uri.EscapeDataString(partialAddress), Environment.MapboxApiKey));
 					var responseMessage = await client.GetAsync(url);
 
 					if (responseMessage.IsSuccessStatusCode)
