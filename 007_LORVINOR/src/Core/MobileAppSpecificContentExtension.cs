@@ -50,7 +50,7 @@ namespace LORVINOR.Core
             var displayStrings = strings?.Where(p => Checker.IsInititalized(p.Key) && Checker.IsInititalized(p.Value))?.GroupBy(p => p.Key)?.Select(p => p.Key)?.ToList();
             // If the filtered key list counts as uninitialized, it starts as an empty list so that
             // the AddRange below has a list to add to.
-            var stringErrors = !Checker.IsInititalized(displayStrings) ? new List<string>() : countries.SelectMany(a => languages.Where(b => !displayStrings.Contains($"{a}-{b}")))?.ToList();
+            var stringErrors = !Checker.IsInititalized(displayStrings) ? new List<string>() : countries.SelectMany(a => languages.Where(b => !displayStrings.Contains($"{a}-{b}")).Select(b => $"{a}-{b}"))?.ToList();
 
             if (!Checker.IsInititalized(displayStrings))
             {
@@ -60,7 +60,7 @@ namespace LORVINOR.Core
             }
 
             var displayImages = images?.Where(p => Checker.IsInititalized(p.Key) && Checker.IsInititalized(p.Value))?.GroupBy(p => p.Key)?.Select(p => p.Key)?.ToList();
-            var imageErrors = !Checker.IsInititalized(displayImages) ? new List<string>() : countries.SelectMany(a => languages.Where(b => !displayImages.Contains($"{a}-{b}")))?.ToList();
+            var imageErrors = !Checker.IsInititalized(displayImages) ? new List<string>() : countries.SelectMany(a => languages.Where(b => !displayImages.Contains($"{a}-{b}")).Select(b => $"{a}-{b}"))?.ToList();
 
             if (!Checker.IsInititalized(displayImages))
             {
@@ -68,7 +68,7 @@ namespace LORVINOR.Core
             }
 
             var displayLinks = links?.Where(p => Checker.IsInititalized(p.Key) && Checker.IsInititalized(p.Value))?.GroupBy(p => p.Key)?.Select(p => p.Key)?.ToList();
-            var linkErrors = !Checker.IsInititalized(displayLinks) ? new List<string>() : countries.SelectMany(a => languages.Where(b => !displayLinks.Contains($"{a}-{b}")))?.ToList();
+            var linkErrors = !Checker.IsInititalized(displayLinks) ? new List<string>() : countries.SelectMany(a => languages.Where(b => !displayLinks.Contains($"{a}-{b}")).Select(b => $"{a}-{b}"))?.ToList();
 
             if (!Checker.IsInititalized(displayLinks))
             {
