@@ -101,7 +101,9 @@ namespace LORVINOR.Forms
 				// Empties the cached agreement info for this view model, only after the offer has
 				// loaded and been applied without throwing.
 				_caching.Empty(MonkeyCacheCaching.GetCacheKey(_galdalinServices.AgreementInfoCacheKeyPrefix,
-								typeof(UpgradeMembershipViewModel)));
+								typeof(AgreementInformation)),
+							MonkeyCacheCaching.GetCacheKey(_galdalinServices.AgreementInfoCacheKeyPrefix,
+								typeof(LORVINOR.Models.DTO.GALDALIN.CdeService.BillingInfoDetails)));
 
 				Device.BeginInvokeOnMainThread(() => ViewState = ContentViewState.Default);
 			}

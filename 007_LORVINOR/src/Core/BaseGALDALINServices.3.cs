@@ -63,7 +63,7 @@ namespace LORVINOR.Core
 		[MethodCallInterceptor(OnEntryLogPrefix = "GALDALIN API Request sent:")]
 		public async Task<GALDALINServicesResponse<UpgradeEligibilityResponse>> GetUserUpgradeEligibility(Action<CachingResponse<UpgradeEligibilityResponse>> asyncEligibilityFetchCompleted = null)
 		{
-			var eligibilityCacheKey = MonkeyCacheCaching.GetCacheKey(upgradeEligibilityCacheKeyPrefix);
+			var eligibilityCacheKey = MonkeyCacheCaching.GetCacheKey(upgradeEligibilityCacheKeyPrefix, typeof(UpgradeEligibilityResponse), 1);
 			var response = await MakeAccessTokenRequest(accessToken => SendMobileServiceGet("/user/upgrade/eligibility", accessToken: accessToken, checkCache: true, cacheKey: eligibilityCacheKey, asyncEligibilityFetchCompleted: asyncEligibilityFetchCompleted));
 
 			if (response.ResponseContent != null)

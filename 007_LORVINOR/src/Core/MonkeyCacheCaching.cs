@@ -77,9 +77,9 @@ namespace LORVINOR.Core
         /// <param name="version">A Cache State version, used to invalidate old data.</param>
         public static string GetCacheKey(string uniqueKey, Type type = null, int version = 1)
         {
-            // The type argument is not part of the key, so two types sharing a uniqueKey and
-            // version map to the same entry; bumping version makes older entries unreachable.
-            return $"GeneratedCache_{uniqueKey}_v{version}";
+            // The type is part of the key, so two types sharing a uniqueKey and version map to
+            // separate entries; bumping version makes older entries unreachable.
+            return $"GeneratedCache_{uniqueKey}_{type?.FullName}_v{version}";
         }
 
         /// <inheritdoc/>
