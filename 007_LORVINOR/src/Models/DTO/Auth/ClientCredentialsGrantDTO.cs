@@ -11,7 +11,7 @@ namespace LORVINOR.Models.DTO.Auth
         private string _audience;
         private string _clientId;
         private string _clientSecret;
-        private string _grantType;
+        private string _grantType = "client_credentials";
 
         [JsonProperty("audience", Required = Required.Always)]
         public string Audience { set => _audience = value; }
@@ -23,8 +23,8 @@ namespace LORVINOR.Models.DTO.Auth
         public string ClientSecret { set => _clientSecret = value; }
 
         /// <summary>
-        /// Has only a private setter and no assignment here, so it stays null unless set through
-        /// deserialization, and serializing then fails the Always requirement.
+        /// Has only a private setter and defaults to the client-credentials grant type unless set
+        /// through deserialization.
         /// </summary>
         [JsonProperty("grant_type", Required = Required.Always)]
         public string GrantType { get => _grantType; private set => _grantType = value; }
