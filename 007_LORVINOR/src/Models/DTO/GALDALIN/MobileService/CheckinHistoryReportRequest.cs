@@ -226,7 +226,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
             get
             {
                 if (this._checkins == null)
-                    return new System.Collections.ObjectModel.ObservableCollection<ReportCheckin>();
+                    this._checkins = new System.Collections.ObjectModel.ObservableCollection<ReportCheckin>();
                 return this._checkins;
             }
 
@@ -492,7 +492,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
             get
             {
                 if (this._errors == null)
-                    return new System.Collections.ObjectModel.ObservableCollection<APIError>();
+                    this._errors = new System.Collections.ObjectModel.ObservableCollection<APIError>();
                 return this._errors;
             }
 
@@ -675,7 +675,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
             get
             {
                 if (this._address == null)
-                    return new Address();
+                    this._address = new Address();
                 return this._address;
             }
 
@@ -853,7 +853,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService {
             get
             {
                 if (this._offerIds == null)
-                    return new System.Collections.ObjectModel.ObservableCollection<string>();
+                    this._offerIds = new System.Collections.ObjectModel.ObservableCollection<string>();
                 return this._offerIds;
             }
 
