@@ -12,10 +12,10 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
     [JsonInheritance("DIGITAL_DAY_PASS", typeof(DayPassProgramDetails))]
     public class MarketingProgramSettingObject 
     {
-        public Prospect BlackCardGuestDetails { get; }
-        public Prospect TeenSummerChallengeDetails { get; }
-        public Prospect DayPassDetails { get; }
-        public Prospect HSS2024Details { get; }
+        public Prospect BlackCardGuestDetails { get; set; }
+        public Prospect TeenSummerChallengeDetails { get; set; }
+        public Prospect DayPassDetails { get; set; }
+        public Prospect HSS2024Details { get; set; }
         [JsonExtensionData]
         public IDictionary<string, object> AdditionalProperties { get; set; }
     }
