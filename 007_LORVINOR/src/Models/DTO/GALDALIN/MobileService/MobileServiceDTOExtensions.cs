@@ -384,9 +384,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             if (historicalDataPoint == null || historicalDataPoint.Count == 0)
                 return null;
 
-            // The average is taken over every input item, not just those that gave an occupancy
-            // percentage above. Example: items at 40% and 60% average to 50.
-            var items = crowdHistoryItems.Select(crowdHistoryItem => crowdHistoryItem.ConvertFrom()).ToList();
+            // The average is taken only over the items that gave an occupancy percentage
+            // above. Example: items at 40% and 60% average to 50.
+            var items = crowdHistoryItems.Where(crowdHistoryItem => ClubLocatorViewModel.CalcOccupancyPercentage(crowdHistoryItem) != null).Select(crowdHistoryItem => crowdHistoryItem.ConvertFrom()).ToList();
 
             CrowdHistoryModel crowdHistoryModel = new CrowdHistoryModel
             {
