@@ -21,7 +21,7 @@ namespace LORVINOR.Utilities
 		/// <summary>
 		/// Also used as SyncRoot, so outside code that locks on SyncRoot blocks the collection.
 		/// </summary>
-		Lock collectionLock = new Lock();
+		object collectionLock = new object();
 		List<T> source = new List<T>();
 		/*INotifyCollectionChanged*/
 		public event NotifyCollectionChangedEventHandler CollectionChanged;
