@@ -216,6 +216,21 @@ namespace LORVINOR.Tests
             Assert.Equal(LinkIntent.IntentTypes.LiveWorkouts, new LinkIntent("https://x.example/mobile/liveworkouts").IntentType);
         }
 
+        [Fact]
+        public void AWorkoutWhoseNamedThumbnailAndVideoHaveNoLocationTakesTheFirstOnesThatHave()
+        {
+            Models.DTO.GALDALIN.MobileService.Item Item(string description, string location) => new Models.DTO.GALDALIN.MobileService.Item { Description = description, Location = location };
+            var media = new Models.DTO.GALDALIN.MobileService.Media
+            {
+                Images = new System.Collections.ObjectModel.ObservableCollection<Models.DTO.GALDALIN.MobileService.Item> { Item("thumbnail", ""), Item("banner", "https://x.example/banner.png") },
+                Video = new System.Collections.ObjectModel.ObservableCollection<Models.DTO.GALDALIN.MobileService.Item> { Item("streaming", " "), Item("preview", "https://x.example/preview.mp4") },
+            };
+            Assert.Equal("https://x.example/banner.png", Models.DTO.GALDALIN.MobileService.MobileServiceDTOExtensions.GetThumbnail(media, "Thumbnail").Location);
+            Assert.Equal("https://x.example/preview.mp4", Models.DTO.GALDALIN.MobileService.MobileServiceDTOExtensions.GetStreaming(media, "Streaming").Location);
+            Assert.Equal("https://x.example/banner.png", Models.DTO.GALDALIN.ActivitiesService.ActivitiesServiceDTOExtensions.GetThumbnail(media, "Thumbnail").Location);
+            Assert.Equal("https://x.example/preview.mp4", Models.DTO.GALDALIN.ActivitiesService.ActivitiesServiceDTOExtensions.GetStreaming(media, "Streaming").Location);
+        }
+
         // ---- WorkoutStateMachine ----
 
         sealed class Handler : IWorkoutStateHandler
