@@ -182,5 +182,17 @@ namespace LORVINOR.Tests
             Assert.Equal("XX", ClubServiceDTOExtensions.GetCountryByCode("XX"));
             Assert.Equal("us", ClubServiceDTOExtensions.GetCountryByCode("us"));
         }
+
+        [Fact]
+        public void OffersWithoutAFeeOrDetailsSortByDigitalExperienceAsHavingNone()
+        {
+            Models.DTO.GALDALIN.MobileService.BffMultipleOffer Offer(string id, Models.DTO.GALDALIN.MobileService.DigitalExperience? experience) => new Models.DTO.GALDALIN.MobileService.BffMultipleOffer
+            {
+                GaldalinOfferId = id,
+                Details = experience == null ? null : new Models.DTO.GALDALIN.MobileService.BffMultipleOfferDetails { DigitalExperience = experience },
+            };
+            var offers = new[] { Offer("black", Models.DTO.GALDALIN.MobileService.DigitalExperience.Black_Card), Offer("none", null), Offer("classic", Models.DTO.GALDALIN.MobileService.DigitalExperience.Classic) };
+            Assert.Equal(new[] { "black", "classic", "none" }, offers.OrderByDescending(o => o, new BffMultipleOfferComparer()).Select(o => o.GaldalinOfferId));
+        }
     }
 }
