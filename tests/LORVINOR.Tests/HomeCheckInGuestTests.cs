@@ -251,6 +251,8 @@ namespace LORVINOR.Tests
             var screen = app.Run($"tap {app.Number("I accept")}", "wait");
             Assert.IsType<BCMemberBarcodePage>(HomeJobs.Top(app));
             Assert.Contains("10030003", screen);
+            // guests switched off: the keytag offers no guest invitation
+            Assert.DoesNotContain("Invite a guest", screen);
 
             // Once answered, the questionnaire waits its delay (a day here): the keytag opens at once.
             app.Run("back", "wait");
