@@ -33,6 +33,18 @@ namespace LORVINOR.Tests
             var phone = Phone(() => app.Run($"tap {app.Number("+1 217 555 0103]")}", $"tap {app.Number("Directions]")}"));
             Assert.Contains("[phone] dial +1 217 555 0103", phone);
             Assert.Contains("[phone] open http://maps.google.com/?daddr=39.685,-89.704", phone);
+            // A phone in a language that writes decimal commas (the app's Spanish) gets the same link.
+            var culture = app.Host.MainThread.Invoke(() => System.Globalization.CultureInfo.CurrentCulture);
+            app.Host.MainThread.Invoke(() => { System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("es-ES"); });
+            try
+            {
+                phone = Phone(() => app.Run($"tap {app.Number("Directions]")}"));
+            }
+            finally
+            {
+                app.Host.MainThread.Invoke(() => { System.Globalization.CultureInfo.CurrentCulture = culture; });
+            }
+            Assert.Contains("[phone] open http://maps.google.com/?daddr=39.685,-89.704", phone);
 
             // A place with no club within reach shows the list's empty state.
             app.Run("back");
