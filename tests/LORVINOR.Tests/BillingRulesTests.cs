@@ -86,5 +86,18 @@ namespace LORVINOR.Tests
             Assert.Equal(checkins.Count, all.Distinct().Count());
             Assert.Equal("Springfield Downtown", first.HomeClub);
         }
+
+        [Fact]
+        public void APageTheScrollAddsReachesTheListAsItsItems()
+        {
+            var history = new LORVINOR.Forms.InfiniteScrollCollection<string> { "a" };
+            System.Collections.IList added = null;
+            history.CollectionChanged += (sender, e) => added = e.NewItems;
+
+            history.AddRange(new[] { "b", "c" }.Select(x => x));
+
+            Assert.Equal(new[] { "a", "b", "c" }, history);
+            Assert.Equal(new[] { "b", "c" }, added.Cast<string>());
+        }
     }
 }
