@@ -197,11 +197,18 @@ namespace LORVINOR.Tests
             Assert.Contains("10030003", screen);
             Assert.Equal("10030003", HomeJobs.ReadKeytagQrCode(app));
             Assert.Contains("Massage Chairs", screen);
+            Assert.Contains("Invite a guest", screen);
             Assert.Equal(1.0f, HomeJobs.Brightness);
 
             screen = app.Run("back");
             Assert.StartsWith("== DashboardPage ==", screen);
             Assert.Equal(0.5f, HomeJobs.Brightness);
+
+            // With guests switched off, the keytag offers no guest invitation.
+            HomeJobs.RemoteConfiguration(("FeatureToggles_EnableBlackCardGuest", "false"));
+            screen = app.Run("tap 3", "wait");
+            Assert.StartsWith("== Keytag ==", screen);
+            Assert.DoesNotContain("Invite a guest", screen);
         }
 
         [Fact]
