@@ -324,6 +324,13 @@ namespace LORVINOR.Tests
             // the exercise it was getting ready for counts as skipped in part
             Assert.Single(machine.SkippedExercisePartialTime);
             Assert.False(machine.PressContinue());
+
+            // quitting while getting ready for the first exercise records the part of the starting rest that ran, not the exercise's own rest
+            var initial = AppConfiguration.Current.Get(x => x.Settings.WorkoutInitialRestTimeInSeconds);
+            var quitter = new WorkoutStateMachine(new Handler(), Circuits(app, (1, 0, new[] { ("a", 40, 300) })), "w-3");
+            quitter.PressPlay();
+            quitter.QuitWorkout();
+            Assert.InRange(Assert.Single(quitter.RestTimeList), 0, initial);
         }
     }
 }
