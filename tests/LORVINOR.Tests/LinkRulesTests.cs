@@ -29,6 +29,10 @@ namespace LORVINOR.Tests
             Assert.Equal(IntentTypes.Join, join.IntentType);
             Assert.Equal("c-101", join.Parameters["clubId"]);
             Assert.Equal("o-1", join.Parameters["offer"]);
+            // A bare flag in the query (no '=') leaves the link and its other parameters as they are.
+            var flagged = new LinkIntent("https://orbitgym.example/mobile/join?clubId=c-101&promo");
+            Assert.Equal(IntentTypes.Join, flagged.IntentType);
+            Assert.Equal("c-101", flagged.Parameters["clubId"]);
             Assert.Empty(new LinkIntent(IntentTypes.ClubTour).Parameters);
         }
 
