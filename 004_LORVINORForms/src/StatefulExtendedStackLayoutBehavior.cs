@@ -34,6 +34,7 @@ namespace LORVINOR.Forms
 			// OnBindingContextChanged, and that calls UpdateItemsSource, which uses the layout.
 			associatedExtendedStackLayout = bindable;
 			BindingContext = bindable.BindingContext;
+			UpdateItemsSource();
 			bindable.BindingContextChanged += delegate ( object sender, System.EventArgs _ )
 			{
 				this.BindingContext = ((BindableObject)sender).BindingContext;
@@ -159,7 +160,14 @@ namespace LORVINOR.Forms
 		}
 
 		public static readonly BindableProperty LoadingPlaceholderCountProperty = BindableProperty.Create(
-			nameof(LoadingPlaceholderCount), typeof(int), typeof(StatefulExtendedStackLayoutBehavior), defaultValue: 2);
+			nameof(LoadingPlaceholderCount), typeof(int), typeof(StatefulExtendedStackLayoutBehavior), defaultValue: 2, propertyChanged: (b, o, n) =>
+			{
+				var behavior = (StatefulExtendedStackLayoutBehavior)b;
+				if (behavior.loadingItems != null)
+				{
+					behavior.UpdatePlaceholderCount((int)n);
+				}
+			});
 
 		/// <summary>
 		/// The count edits loadingItems in place, so a visible loading list grows or shrinks
@@ -180,6 +188,12 @@ namespace LORVINOR.Forms
 
 		private void UpdateItemsSource()
 		{
+			// Values set before the behavior is attached are applied from OnAttachedTo.
+			if (associatedExtendedStackLayout == null)
+			{
+				return;
+			}
+
 			// Clearing first makes the layout rebuild even when the same collection is assigned
 			// again with a different template.
 			associatedExtendedStackLayout.ItemsSource = null;

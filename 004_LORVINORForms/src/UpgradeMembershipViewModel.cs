@@ -93,14 +93,17 @@ namespace LORVINOR.Forms
 				this.PlanName = offerResponse.Result.Details?.DigitalExperience.ToPlanName();
 				this._analyticsPlanName = offerResponse.Result.Details?.DigitalExperience.ToAnalyticsPlanName();
 
-				Amenities.Reset(_amenitiesService.ConvertToLocalizedList(offerResponse.Result.Amenities));
+				var localizedAmenities = _amenitiesService.ConvertToLocalizedList(offerResponse.Result.Amenities);
+				Device.BeginInvokeOnMainThread(() => Amenities.Reset(localizedAmenities));
 
 				SetOfferFee(offerResponse.Result.Fees);
 
 				// Empties the cached agreement info for this view model, only after the offer has
 				// loaded and been applied without throwing.
 				_caching.Empty(MonkeyCacheCaching.GetCacheKey(_galdalinServices.AgreementInfoCacheKeyPrefix,
-								typeof(UpgradeMembershipViewModel)));
+								typeof(AgreementInformation)),
+							MonkeyCacheCaching.GetCacheKey(_galdalinServices.AgreementInfoCacheKeyPrefix,
+								typeof(LORVINOR.Models.DTO.GALDALIN.CdeService.BillingInfoDetails)));
 
 				Device.BeginInvokeOnMainThread(() => ViewState = ContentViewState.Default);
 			}
