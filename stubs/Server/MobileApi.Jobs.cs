@@ -29,7 +29,7 @@ public static partial class MobileApi
         MapMembership(app, any, member);
     }
 
-    // ---- (issue 9) clubs, capacity, classes, support, geocoding ----
+    // ---- clubs, capacity, classes, support, geocoding ----
 
     static void MapClubs(WebApplication app, RouteGroupBuilder any, RouteGroupBuilder member)
     {
@@ -173,7 +173,7 @@ public static partial class MobileApi
         }
     }
 
-    // ---- (issue 10) dashboard figures, black-card guests ----
+    // ---- dashboard figures, black-card guests ----
 
     static void MapDashboard(RouteGroupBuilder member)
     {
@@ -299,7 +299,7 @@ public static partial class MobileApi
     static BffBlackCardGuestUnlockedResponse Unlocked(Account host, GuestRecord guest) =>
         new BffBlackCardGuestUnlockedResponse { ProspectId = "p-" + guest.UserId, UserId = guest.UserId, Barcode = guest.Barcode };
 
-    // ---- (issue 12) account name and details, wearables sync ----
+    // ---- account name and details, wearables sync ----
 
     static void MapAccount(RouteGroupBuilder member)
     {
@@ -360,7 +360,7 @@ public static partial class MobileApi
         });
     }
 
-    // ---- (issue 11) activities, sports, workouts, exercises, links, live schedule ----
+    // ---- activities, sports, workouts, exercises, links, live schedule ----
 
     static void MapWorkouts(RouteGroupBuilder any, RouteGroupBuilder member)
     {
@@ -504,7 +504,7 @@ public static partial class MobileApi
         return new BffActivitiesResponse { Activities = new ObservableCollection<BffActivity>(list) }.Convert(sports, routines);
     }
 
-    // ---- (issue 14) billing, payments, agreements, check-ins ----
+    // ---- billing, payments, agreements, check-ins ----
 
     static void MapBilling(RouteGroupBuilder any, RouteGroupBuilder member)
     {
@@ -676,7 +676,7 @@ public static partial class MobileApi
     static bool Luhn(string number) =>
         number.Reverse().Select((c, i) => (c - '0') * (i % 2 == 1 ? 2 : 1)).Sum(d => d > 9 ? d - 9 : d) % 10 == 0;
 
-    // ---- (issues 8, 13) linking, offers, checkout, digital membership, upgrades, referrals ----
+    // ---- linking, offers, checkout, digital membership, upgrades, referrals ----
 
     static void MapMembership(WebApplication app, RouteGroupBuilder any, RouteGroupBuilder member)
     {

@@ -6,7 +6,7 @@ using static LORVINOR.Models.DTO.GALDALIN.MobileService.MobileServiceDTOExtensio
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// Issue 7's jobs as a new user runs them: create an account, forgot password, migration and set password,
+    /// The account jobs as a new user runs them: create an account, forgot password, migration and set password,
     /// choosing how to become a member; then the branches they rest on.
     /// </summary>
     [Collection("app")]

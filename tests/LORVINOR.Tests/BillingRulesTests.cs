@@ -11,7 +11,7 @@ using Xunit;
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// The rules issue 14's jobs rest on: the card type the edit form reads from the number, the billing data that only
+    /// The rules the billing and check-in history jobs rest on: the card type the edit form reads from the number, the billing data that only
     /// the server whose key the billing key signed can open, and the check-in pages the infinite scroll asks for.
     /// </summary>
     [Collection("app")]

@@ -10,7 +10,7 @@ using Xunit;
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// Issue 14's jobs through the app as a member drives it: billing information (view, edit, the security gate),
+    /// The billing, agreement and check-in history jobs through the app as a member drives it: billing information (view, edit, the security gate),
     /// billing history and its report, agreements and their documents, check-in history by month and its report.
     /// </summary>
     [Collection("app")]

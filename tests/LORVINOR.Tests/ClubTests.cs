@@ -5,7 +5,7 @@ using Xunit;
 
 namespace LORVINOR.Tests
 {
-    /// <summary>Issue 9's jobs through the app: find a club and its details, club capacity, book club classes, get help.</summary>
+    /// <summary>The club jobs through the app: find a club and its details, club capacity, book club classes, get help.</summary>
     [Collection("app")]
     public class ClubTests
     {

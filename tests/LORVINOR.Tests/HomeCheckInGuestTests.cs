@@ -17,7 +17,7 @@ using Xunit;
 
 namespace LORVINOR.Tests
 {
-    /// <summary>What the jobs of issue 10 share: the page on top, the views it holds, remote config as a test sets it.</summary>
+    /// <summary>What the home, check-in and guest jobs share: the page on top, the views it holds, remote config as a test sets it.</summary>
     static class HomeJobs
     {
         public static Page Top(AppSession app) => Screen.VisiblePages(app.Host.App).Last();

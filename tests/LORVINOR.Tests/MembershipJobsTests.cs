@@ -7,7 +7,7 @@ using Xunit;
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// The membership jobs (issue 8): link an existing membership, join a gym online, buy a digital membership,
+    /// The membership jobs: link an existing membership, join a gym online, buy a digital membership,
     /// upgrade a membership; each through the app as host/ joins it, against the in-process server.
     /// </summary>
     [Collection("app")]

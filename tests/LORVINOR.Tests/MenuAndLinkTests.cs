@@ -9,7 +9,7 @@ using static LORVINOR.Tests.BillingTests;
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// Issue 15's jobs through the app: deep links, the left menu's other items, signing out, the debug pages.
+    /// The menu and link jobs through the app: deep links, the left menu's other items, signing out, the debug pages.
     /// </summary>
     [Collection("app")]
     public class MenuAndLinkTests

@@ -8,7 +8,7 @@ using static LORVINOR.Tests.ProfileSettingsMembershipTests;
 
 namespace LORVINOR.Tests
 {
-    /// <summary>Issue 13: perks, refer a friend, inbox messages.</summary>
+    /// <summary>Perks, refer a friend, inbox messages.</summary>
     [Collection("app")]
     public class PerksReferInboxTests
     {

@@ -17,7 +17,7 @@ using Xunit;
 
 namespace LORVINOR.Tests
 {
-    /// <summary>Issue 12: the fitness profile, settings and wearables (Fitbit), my membership and the account name.</summary>
+    /// <summary>The fitness profile, settings and wearables (Fitbit), my membership and the account name.</summary>
     [Collection("app")]
     public class ProfileSettingsMembershipTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// Issue 8, job 4 with bundle upgrades on (the member's own toggles): the upgrade page for the member's type,
+    /// Upgrading a membership with bundle upgrades on (the member's own toggles): the upgrade page for the member's type,
     /// the subscription page, the agreement preview the server generates, the upgrade; and the page a member the
     /// server holds as not eligible reaches.
     /// </summary>

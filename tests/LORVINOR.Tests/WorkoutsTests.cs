@@ -10,7 +10,7 @@ using Xunit;
 namespace LORVINOR.Tests
 {
     /// <summary>
-    /// Issue 11: workouts, the exercise library and machine codes, live classes, logged activities.
+    /// Workouts, the exercise library and machine codes, live classes, logged activities.
     /// wes.morgan (154 lb, per-user flags: workout filters, live tile, scanner, activity log) against the seed's workouts.
     /// </summary>
     [Collection("app")]
