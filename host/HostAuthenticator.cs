@@ -1,4 +1,4 @@
-// Stands in for AuthenticatorAndroidAuth0 (002_LORVINOR/src/OSDepend/Android/AuthenticatorAndroidAuth0.cs): the
+// Stands in for AuthenticatorAndroidAuth0 (LORVINOR.Android/src/OSDepend/Android/AuthenticatorAndroidAuth0.cs): the
 // universal login through IdentityModel.OidcClient against Environment's sign-in domain, shown in the host's browser
 // (HostBrowser) where the phone opens a Chrome custom tab. The client-credential token is AbstractAuth0Authenticator's.
 using System;

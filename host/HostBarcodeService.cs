@@ -1,4 +1,4 @@
-// Stands in for BarcodeService (002_LORVINOR/src/OSDepend/Android/BarcodeService.cs): the QR code encoded by the
+// Stands in for BarcodeService (LORVINOR.Android/src/OSDepend/Android/BarcodeService.cs): the QR code encoded by the
 // served ZXing.Net (error correction H), drawn with SkiaSharp in the request's colours (dots, background, the three
 // finder squares), a logo from imageStream centred over it at a quarter of the width, as JPEG bytes.
 using System;

@@ -1,4 +1,4 @@
-// Stands in for InAppPurchaseService (002_LORVINOR/src/OSDepend/Android/InAppPurchaseService.cs, Google Play Billing):
+// Stands in for InAppPurchaseService (LORVINOR.Android/src/OSDepend/Android/InAppPurchaseService.cs, Google Play Billing):
 // the store lists the products settings.json names (Device.StoreProducts, as the store's console would), but nothing
 // is owned and no payment goes through: a purchase or a restore answers Failed, as the phone's service does when the
 // billing flow ends without a purchase. The member stays unpaid; only a test's own call to SetPaid makes it answer paid.

@@ -1,4 +1,4 @@
-// Stands in for NotificationServiceAndroid (002_LORVINOR/src/Android/NotificationServiceAndroid.cs): local
+// Stands in for NotificationServiceAndroid (LORVINOR.Android/src/Android/NotificationServiceAndroid.cs): local
 // notifications are kept by tag and printed when scheduled or cancelled (the phone hands them to WorkManager);
 // whether the phone allows notifications comes from settings.json (Device.NotificationsEnabled).
 using System;

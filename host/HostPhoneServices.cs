@@ -1,4 +1,4 @@
-// Stands in for the Android head's small phone services (002_LORVINOR/src/OSDepend/Android, WatchService.cs):
+// Stands in for the Android head's small phone services (LORVINOR.Android/src/OSDepend/Android, WatchService.cs):
 // one class each below, each saying which one it replaces. What the phone would show or send is printed.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stands in for the phone's service registrations: what MainActivity.RegisterIoCDependencies registers
-// (002_LORVINOR/src/Android/MainActivity.cs), in its order, after the Salesforce service that
+// (LORVINOR.Android/src/Android/MainActivity.cs), in its order, after the Salesforce service that
 // VelleNiaApplication.OnCreate registers before it. The project's own classes where they run here, its mocks where
 // the real one is a phone SDK (remote configuration fed from settings.json, badge, Salesforce), and the host's
 // stand-ins (Host*.cs) for the other phone services. settings.json also holds the device's location and where Fitbit's web API is.
@@ -79,7 +79,7 @@ namespace LORVINOR.Host
             Dependencies.Register<Core.Wearables.Interfaces.IFitbitSource, Core.Wearables.FitbitSource>();
             Dependencies.Register<IWearableInitializer, HostWearableInitializer>(new HostWearableInitializer());
             Dependencies.Register<IAppTrackingPermission, HostAppTrackingPermission>(new HostAppTrackingPermission());
-            // IChromeCastService is the Android head's own interface (002), which no shared code names: nothing to register.
+            // IChromeCastService is the Android head's own interface (LORVINOR.Android), which no shared code names: nothing to register.
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stands in for the phone's web view under the app's FormsWebView (002_LORVINOR/src/Android/Renderers/FormsWebViewRenderer.cs):
+// Stands in for the phone's web view under the app's FormsWebView (LORVINOR.Android/src/Android/Renderers/FormsWebViewRenderer.cs):
 // the page it shows (the app's own HTML, or one loaded from the web), shown on the screen as HostBrowser shows a page
 // (its headings and texts, an entry a form field, the submit button). Every address the page goes to (a refresh, a
 // link, a redirect) first reaches the app as a navigation it may stop; web addresses are then loaded, others (the

@@ -1,4 +1,4 @@
-// The start: what Android's MainActivity.OnCreate does (002_LORVINOR/src/Android/MainActivity.cs), with this
+// The start: what Android's MainActivity.OnCreate does (LORVINOR.Android/src/Android/MainActivity.cs), with this
 // machine's stand-ins; then the console is the phone's screen and touch (see HostApp and Screen).
 using System.Linq;
 using LORVINOR.Core;

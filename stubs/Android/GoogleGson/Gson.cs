@@ -1,5 +1,5 @@
 // Stand-in for GoogleGson.dll (the Android binding of com.google.gson): Gson, TypeAdapter and TypeAdapterFactory,
-// as the Mapbox binding (006) names them. Their Java side runs on a phone only.
+// as the Mapbox binding (Com.Mapbox.Api) names them. Their Java side runs on a phone only.
 using System;
 using Android.Runtime;
 

@@ -1,6 +1,6 @@
 // Stand-in for the renderers of Xamarin.Forms.Platform.Android.dll: ElementChangedEventArgs, IVisualElementRenderer,
 // VisualElementRenderer, ViewRenderer and the label (plain and fast), picker, progress bar, scroll view, web view,
-// page, view cell, navigation page and tabbed page renderers that 002 derives from, plus Platform (renderer lookup)
+// page, view cell, navigation page and tabbed page renderers that LORVINOR.Android derives from, plus Platform (renderer lookup)
 // and PlatformEffect.
 // No screen here: a renderer keeps its element and its native view, and forwards the element's property changes.
 using System;
