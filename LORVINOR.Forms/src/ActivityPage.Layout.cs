@@ -4,7 +4,7 @@ namespace LORVINOR.Forms
 {
     /// <summary>
     /// The page has no XAML: its view tree is built here in code (moved unchanged from
-    /// ActivityPage.2.xaml.cs, whose other members belong to another version and stay out of the build).
+    /// ActivityPage.ActCoNavigation.cs, whose other members belong to another version and stay out of the build).
     /// </summary>
     public partial class ActivityPage
     {
