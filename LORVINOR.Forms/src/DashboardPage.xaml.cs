@@ -112,7 +112,7 @@ namespace LORVINOR.Forms
         {
             base.OnAppearing();
 
-            // The inbox badge that OnDisappearing (DashboardPage.3.xaml.cs) takes off is put back, as that piece's OnAppearing did.
+            // The inbox badge that OnDisappearing (DashboardPage.NavigationAndWeeklyStats.cs) takes off is put back, as that piece's OnAppearing did.
             if (InboxButton.Children.Contains(InboxBadge))
             {
                 InboxButton.Children.Remove(InboxBadge);

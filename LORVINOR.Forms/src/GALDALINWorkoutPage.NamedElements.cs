@@ -8,7 +8,7 @@ namespace LORVINOR.Forms
 {
     public partial class GALDALINWorkoutPage : ContentPageBase
     {
-        // the named elements GALDALINWorkoutPage.2.xaml.cs's InitializeComponent sets
+        // the named elements GALDALINWorkoutPage.Layout.cs's InitializeComponent sets
         private ContentPageBase GALDALINPredefinedWorkoutPage;
         private GradientBox Overlay;
         private ListView WorkoutsListView;
