@@ -52,7 +52,7 @@ namespace LORVINOR.Forms.Workouts.Main
             var tags = new Xamarin.Forms.Label();
             tags.SetBinding(Xamarin.Forms.Label.TextProperty, new Xamarin.Forms.Binding(nameof(WorkoutVideoItemViewModel.TagsListDisplay)));
             var cell = new Xamarin.Forms.StackLayout { Children = { description, tags } };
-            // as WorkoutsMainPage.2.xaml's cell: a tap opens the exercise through the page's ExerciseSelectedCommand
+            // as WorkoutsMainPage.ExerciseSearchCopy.xaml's cell: a tap opens the exercise through the page's ExerciseSelectedCommand
             var tap = new Xamarin.Forms.TapGestureRecognizer();
             tap.SetBinding(Xamarin.Forms.TapGestureRecognizer.CommandProperty, new Xamarin.Forms.Binding("BindingContext." + nameof(WorkoutsMainViewModel.ExerciseSelectedCommand), source: new Xamarin.Forms.RelativeBindingSource(Xamarin.Forms.RelativeBindingSourceMode.FindAncestor, typeof(Xamarin.Forms.ListView))));
             tap.SetBinding(Xamarin.Forms.TapGestureRecognizer.CommandParameterProperty, new Xamarin.Forms.Binding("."));
