@@ -15,8 +15,7 @@ namespace LORVINOR.Models.Exceptions
         {
             // Reads innerException.Message, so a null innerException throws here. Example:
             // "isVideoEmpty: True; isListenerEmpty: False; Message: timeout".
-            var message = string.Format(MessageFormat, isVideoPlayerEmpty, isListenerEmpty, innerException.Message);
-            return message;
+            return string.Format(MessageFormat, isVideoPlayerEmpty, isListenerEmpty, innerException.Message);
         }
     }
 }
