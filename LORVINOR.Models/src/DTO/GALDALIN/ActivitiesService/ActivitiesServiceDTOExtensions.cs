@@ -229,7 +229,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 			// Calories are set only when positive. Otherwise the request keeps whatever value it
 			// already held.
 			if (activity.Calories > 0)
-				request.CaloriesBurned = (int)activity.Calories;
+				request.CaloriesBurned = activity.Calories;
 			request.Category = activity.Category;
 
 			switch (activity.ActivityType) {
