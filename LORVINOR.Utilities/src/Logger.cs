@@ -92,9 +92,7 @@ namespace LORVINOR.Utilities
                 {
                     return null;
                 }
-                var logEventInfo = new LogEventInfo { TimeStamp = DateTime.Now };
-
-                string path = target.FileName.Render(logEventInfo);
+                string path = target.FileName.Render(new LogEventInfo { TimeStamp = DateTime.Now });
                 if (File.Exists(path))
                 {
                     return string.Format("{0}\n\n{1}",path,File.ReadAllText(path));
