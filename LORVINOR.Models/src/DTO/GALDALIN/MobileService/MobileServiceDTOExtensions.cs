@@ -48,18 +48,18 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
                    galdalinResponse.Result != null;
         }
 
-        public static bool Validate(this GALDALINResponse<BffBlackCardGuestUnlockedResponse> galdaLinResponse)
+        public static bool Validate(this GALDALINResponse<BffBlackCardGuestUnlockedResponse> galdalinResponse)
         {
-            return galdaLinResponse.StatusCode == 200 &&
-                   galdaLinResponse.Result != null;
+            return galdalinResponse.StatusCode == 200 &&
+                   galdalinResponse.Result != null;
         }
 
-        public static bool Validate(this GALDALINResponse<BlackCardInvitation> galdaLinResponse)
+        public static bool Validate(this GALDALINResponse<BlackCardInvitation> galdalinResponse)
         {
             // The invitation is usable only with both a URL and a description, so the status code
             // and non-null result alone are not enough here.
-            return galdaLinResponse.StatusCode == 200 &&
-                   galdaLinResponse.Result != null && !galdaLinResponse.Result.Url.IsNullOrEmpty() && !galdaLinResponse.Result.Description.IsNullOrEmpty();
+            return galdalinResponse.StatusCode == 200 &&
+                   galdalinResponse.Result != null && !galdalinResponse.Result.Url.IsNullOrEmpty() && !galdalinResponse.Result.Description.IsNullOrEmpty();
         }
 
         #endregion Validate
