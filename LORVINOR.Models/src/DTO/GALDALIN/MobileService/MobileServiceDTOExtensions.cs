@@ -103,23 +103,23 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             model.Collections = new List<WorkoutCollection>();
             model.ContentGroups = new List<WorkoutContentGroup>();
 
-            foreach (BffWorkoutCollection workout in galdalinResponse.Collections)
+            foreach (BffWorkoutCollection galdalinCollection in galdalinResponse.Collections)
             {
-                WorkoutCollection workOuts = new WorkoutCollection();
-                workOuts.DisplayName = workout.Name;
-                workOuts.Routines = new List<PredefinedRoutine>();
+                WorkoutCollection collection = new WorkoutCollection();
+                collection.DisplayName = galdalinCollection.Name;
+                collection.Routines = new List<PredefinedRoutine>();
 
                 // Collection entries whose id has no converted routine are dropped, not mapped to
                 // placeholders. The earlier empty list is always replaced by this one.
-                workOuts.Routines = workout.Routines.AsNotNull()
+                collection.Routines = galdalinCollection.Routines.AsNotNull()
                    .Select(routine => modelRoutines.FirstOrDefault(r => r.GaldalinWorkoutId == routine.GaldalinWorkoutId))
                    .Where(r => r != null)
                    .ToList();
 
                 // Top-level collections with no matching routines are left out entirely.
-                if (workOuts.Routines.Any())
+                if (collection.Routines.Any())
                 {
-                    model.Collections.Add(workOuts);
+                    model.Collections.Add(collection);
                 }
             }
 
@@ -127,9 +127,9 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             // sorted by name. For example, [B, A, B] becomes [A, B].
             List<string> trainersList = new List<string>();
 
-            model.Collections.ForEach(routines =>
+            model.Collections.ForEach(collection =>
             {
-                routines.Routines.ForEach(routine =>
+                collection.Routines.ForEach(routine =>
                 {
                     trainersList.AddRange(routine.Trainers);
                 });
@@ -141,27 +141,27 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
             // collections at all.
             foreach (BffWorkoutContentGroup contentGroup in galdalinResponse.ContentGroups)
             {
-                var workoutCollection = new WorkoutContentGroup();
-                workoutCollection.DisplayName = contentGroup.Name;
-                workoutCollection.Collections = new List<WorkoutCollection>();
+                var workoutContentGroup = new WorkoutContentGroup();
+                workoutContentGroup.DisplayName = contentGroup.Name;
+                workoutContentGroup.Collections = new List<WorkoutCollection>();
 
-                foreach (BffWorkoutCollection workout in contentGroup.Collections)
+                foreach (BffWorkoutCollection galdalinCollection in contentGroup.Collections)
                 {
-                    WorkoutCollection workOuts = new WorkoutCollection();
-                    workOuts.DisplayName = workout.Name;
-                    workOuts.Routines = new List<PredefinedRoutine>();
+                    WorkoutCollection collection = new WorkoutCollection();
+                    collection.DisplayName = galdalinCollection.Name;
+                    collection.Routines = new List<PredefinedRoutine>();
 
-                    workOuts.Routines = workout.Routines.AsNotNull()
+                    collection.Routines = galdalinCollection.Routines.AsNotNull()
                        .Select(routine => modelRoutines.FirstOrDefault(r => r.GaldalinWorkoutId == routine.GaldalinWorkoutId))
                        .Where(r => r != null)
                        .ToList();
 
-                    workoutCollection.Collections.Add(workOuts);
+                    workoutContentGroup.Collections.Add(collection);
                 }
 
-                if (workoutCollection.Collections.Any())
+                if (workoutContentGroup.Collections.Any())
                 {
-                    model.ContentGroups.Add(workoutCollection);
+                    model.ContentGroups.Add(workoutContentGroup);
                 }
             }
 
@@ -171,11 +171,11 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
 
             model.ContentGroups.ForEach(contentGroup =>
             {
-                contentGroup.Collections.ForEach(routine =>
+                contentGroup.Collections.ForEach(collection =>
                 {
-                    routine.Routines.ForEach(e =>
+                    collection.Routines.ForEach(routine =>
                     {
-                        trainersList.AddRange(e.Trainers);
+                        trainersList.AddRange(routine.Trainers);
                     });
                 });
             });
