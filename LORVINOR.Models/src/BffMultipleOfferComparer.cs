@@ -28,9 +28,9 @@ namespace LORVINOR.Models
             return Comparer<double>.Default.Compare(left, right);
         }
 
-        private double GetMonthlyFee(BffMultipleOffer leftOffer)
+        private double GetMonthlyFee(BffMultipleOffer offer)
         {
-            var monthlyFee = leftOffer?.Fees?.Standard?.Monthly;
+            var monthlyFee = offer?.Fees?.Standard?.Monthly;
 
             // The amount is parsed with the invariant culture, so "9.99" reads the same whatever
             // the device locale is.
