@@ -10,13 +10,13 @@ namespace LORVINOR.Models
             if (appGlobalSettings is null) return;
             // Each step returns early on failure. An unparsable server time leaves the translation
             // date and recommended category unset too.
-            if (appGlobalSettings.ServerTime is not DateTime dt) return;
-            ServerTime = dt;
+            if (appGlobalSettings.ServerTime is not DateTime serverTime) return;
+            ServerTime = serverTime;
 
             // If this date fails to parse, RecommendedCategory is skipped even when it has a
             // value.
-            if (appGlobalSettings.TranslationChangeDate is not DateTime dt2) return;
-            TranslationChangeDate = dt2;
+            if (appGlobalSettings.TranslationChangeDate is not DateTime translationChangeDate) return;
+            TranslationChangeDate = translationChangeDate;
 
             // A null or empty category leaves the property null rather than empty.
             if (!string.IsNullOrEmpty(appGlobalSettings.RecommendedCategory)) RecommendedCategory = appGlobalSettings.RecommendedCategory;
