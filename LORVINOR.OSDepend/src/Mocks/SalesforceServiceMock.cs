@@ -111,14 +111,13 @@ namespace LORVINOR.OSDepend.Mocks
                     url = "https://pages.example/test202";
                     break;
             }
-            var msg = new InboxMessage(null)
+            return new InboxMessage(null)
             {
                 StartDate = date,
                 Subject = $"{date} {body}",
                 Url = url,
                 Id = Guid.NewGuid().ToString()
             };
-            return msg;
         }
 
         public void ClearAllInboxMessages()

@@ -359,7 +359,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 		}
 
 		public static MemberProfile Convert(this BffProfile bffProfile) {
-			var UserProfile = new MemberProfile {
+			return new MemberProfile {
 				Height = (double?)bffProfile.Height?.Value,
 				Weight = (double?)bffProfile.Weight?.Value,
 				FitnessGoal = bffProfile.FitnessGoal.ToRealmFitnessGoal(),
@@ -367,8 +367,6 @@ namespace LORVINOR.Models.DTO.GALDALIN.ActivitiesService {
 				WeightUnit = bffProfile.Weight != null ? bffProfile.Weight.Unit.ToRealmWeightUnit() : MemberProfile.WeightUnits.None,
 				HeightUnit = bffProfile.Height != null ? bffProfile.Height.Unit.ToRealmHeightUnit() : MemberProfile.HeightUnits.None,
 			};
-
-			return UserProfile;
 		}
 
 		#region Conversion Helpers

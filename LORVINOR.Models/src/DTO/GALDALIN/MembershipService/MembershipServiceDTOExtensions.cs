@@ -10,15 +10,13 @@ namespace LORVINOR.Models.DTO.GALDALIN.MembershipService
         /// </summary>
         public static UpgradeEligibilityResponse Convert(this MobileService.UpgradeEligibilityResponse response)
         {
-			var payload = new UpgradeEligibilityResponse
+			return new UpgradeEligibilityResponse
 			{
 				CanUpgrade = response.Eligible.GetValueOrDefault(),
 				ReasonCode = response.Reason?.Code,
 				ReasonMessage = response.Reason?.Message,
 				GaldalinOfferIds = response.GaldalinOfferIds
 			};
-
-			return payload;
         }
 
     }
