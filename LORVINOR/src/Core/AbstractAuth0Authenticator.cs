@@ -44,8 +44,7 @@ namespace LORVINOR.Core
                         // missing access_token throws KeyNotFoundException; both are wrapped
                         // below.
                         var responseObject = JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, string>>(responseBody);
-                        var accessToken = responseObject["access_token"];
-                        return accessToken;
+                        return responseObject["access_token"];
                     }
                 }
                 catch (Exception ex)

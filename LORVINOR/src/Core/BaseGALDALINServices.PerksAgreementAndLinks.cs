@@ -85,8 +85,7 @@ namespace LORVINOR.Core
 
         public bool IsPerksCacheExpired()
         {
-            var mcr = Dependencies.Caching.IsExpired(GetPerksCacheKey);
-            return mcr;
+            return Dependencies.Caching.IsExpired(GetPerksCacheKey);
         }
 
 

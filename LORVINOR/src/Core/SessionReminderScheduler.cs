@@ -120,8 +120,7 @@ namespace LORVINOR.Core
             }
             // The local wall-clock time is paired with the club's offset, so the reminder fires at
             // club time rather than device time.
-            var time = notificationTime.LocalDateTimeToDateTimeOffset(session.StartDateClubLocalTime.Offset);
-            return time;
+            return notificationTime.LocalDateTimeToDateTimeOffset(session.StartDateClubLocalTime.Offset);
         }
 
         private static int GetSessionNotificationId(Session session)

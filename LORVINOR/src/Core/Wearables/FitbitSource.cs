@@ -376,8 +376,7 @@ namespace LORVINOR.Core.Wearables
 
     private async Task<T> PerformRequest<T>(Func<PFFitbitClient, Task<T>> request)
     {
-      var result = await request(fitbitClient).ConfigureAwait(true);
-      return result;
+      return await request(fitbitClient).ConfigureAwait(true);
     }
 
     /// <summary>
