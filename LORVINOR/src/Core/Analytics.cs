@@ -483,7 +483,7 @@ namespace LORVINOR.Core
                 if (exception != null) {
                 // Each inner exception of an aggregate is reported on its own, recursively. The
                 // aggregate itself is never sent.
-                if ((object)exception is AggregateException)
+                if (exception is AggregateException)
                 {
                     TrackAggregateException(exception as AggregateException);
                     return;
@@ -494,15 +494,15 @@ namespace LORVINOR.Core
                 // directly and skips Track. They count toward MaxErrorPropertyCount, which leaves
                 // fewer slots for Data entries.
                 properties = AppendCommonProperties(properties);
-                if ((object)exception is GALDALINException<APIError>)
+                if (exception is GALDALINException<APIError>)
                 {
-                    properties.Add(GALDALINResponseStatusCode, ((exception as GALDALINException<APIError>) as GALDALINException).StatusCode.ToString());
+                    properties.Add(GALDALINResponseStatusCode, (exception as GALDALINException<APIError>).StatusCode.ToString());
                     properties.Add(GALDALINResponseCode, (exception as GALDALINException<APIError>).Result.Code);
                     properties.Add(GALDALINResponseCorrelationId, (exception as GALDALINException<APIError>).Result.CorrelationId);
                     properties.Add(GALDALINResponseResourceId, (exception as GALDALINException<APIError>).Result.ResourceIdentifier);
                     properties.Add(GALDALINResponseMessage, (exception as GALDALINException<APIError>).Result.Message);
                 }
-                else if ((object)exception is GALDALINException<ErrorResponse>)
+                else if (exception is GALDALINException<ErrorResponse>)
                 {
                     var errors = exception as GALDALINException<ErrorResponse>;
                     // Each error in the response is reported as its own APIError exception, which
@@ -513,7 +513,7 @@ namespace LORVINOR.Core
                         TrackException(new GALDALINException<APIError>(null, errors.StatusCode, null, null, error, null));
                     }
                 }
-                else if ((object)exception is GALDALINException)
+                else if (exception is GALDALINException)
                 {
                     // For an untyped GALDALINException, the fields are taken from the exception's
                     // string text with these patterns. A field whose pattern does not match is
@@ -526,7 +526,7 @@ namespace LORVINOR.Core
                     // 125 characters.
                     properties.Add(PropertyKeys.GALDALINResponse, (exception as GALDALINException).Response);
                 }
-                else if ((object)exception is RefreshTokenHandlerException)
+                else if (exception is RefreshTokenHandlerException)
                 {
                     properties.Add(PropertyKeys.Message, (exception as RefreshTokenHandlerException).Message);
                     properties.Add(PropertyKeys.HttpStatusCode, (exception as RefreshTokenHandlerException).HttpStatusCode.ToString());
