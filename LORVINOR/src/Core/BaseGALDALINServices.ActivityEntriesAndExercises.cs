@@ -292,9 +292,7 @@ namespace LORVINOR.Core
 							throw new Exception("GetExercise response validation failed.");
 						}
 
-						var w = w_res.Result.Convert(ThumbnailDescription, StreamingDescription);
-
-						return w;
+						return w_res.Result.Convert(ThumbnailDescription, StreamingDescription);
 					},
 					TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.ExerciseVideosCachingLifespanInMinutes)),
 					CacheRetrievalMode.UseCache,

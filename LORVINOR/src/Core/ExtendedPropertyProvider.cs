@@ -16,8 +16,7 @@ namespace LORVINOR.Core
         /// </summary>
         public bool Get<T>(Expression<Func<T, bool>> lambda, T source) where T : class
         {
-            var f = ExtendedPropertyService.TryGetExtendedBool(GetName(lambda));
-            return f ?? GetDefaultValue(lambda, source);
+            return ExtendedPropertyService.TryGetExtendedBool(GetName(lambda)) ?? GetDefaultValue(lambda, source);
         }
 
         public string Get<T>(Expression<Func<T, string>> lambda, T source) where T : class
@@ -27,14 +26,12 @@ namespace LORVINOR.Core
 
         public int Get<T>(Expression<Func<T, int>> lambda, T source) where T : class
         {
-            var f = ExtendedPropertyService.TryGetExtendedInt(GetName(lambda));
-            return f ?? GetDefaultValue(lambda, source);
+            return ExtendedPropertyService.TryGetExtendedInt(GetName(lambda)) ?? GetDefaultValue(lambda, source);
         }
 
         public double Get<T>(Expression<Func<T, double>> lambda, T source) where T : class
         {
-            var f = ExtendedPropertyService.TryGetExtendedDouble(GetName(lambda));
-            return f ?? GetDefaultValue(lambda, source);
+            return ExtendedPropertyService.TryGetExtendedDouble(GetName(lambda)) ?? GetDefaultValue(lambda, source);
         }
 
         private T GetDefaultValue<TSource, T>(Expression<Func<TSource, T>> lambda, TSource source) where TSource : class
