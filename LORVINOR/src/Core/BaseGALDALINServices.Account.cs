@@ -41,12 +41,12 @@ namespace LORVINOR.Core
 
                 // A missing code in the response maps to unknown; otherwise the service code is
                 // converted.
-                var result_Code = result?.Result?.Code == null ? LookupDetailsCode.Unknown : ConvertCode(result.Result?.Code);
-                eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, result_Code.ToString());
+                var resultCode = result?.Result?.Code == null ? LookupDetailsCode.Unknown : ConvertCode(result.Result?.Code);
+                eventProperties.AddOrUpdate(Analytics.PropertyKeys.Result, resultCode.ToString());
 
                 // If the service returned a null response, this line throws a
                 // NullReferenceException, which the general catch turns into unknown.
-                return new LORVINOR.Models.AccountLookupResponse { Email = email, GivenName = result.Result?.GivenName, Code = result_Code };
+                return new LORVINOR.Models.AccountLookupResponse { Email = email, GivenName = result.Result?.GivenName, Code = resultCode };
             }
             catch (Models.DTO.GALDALIN.GALDALINException exception)
             {

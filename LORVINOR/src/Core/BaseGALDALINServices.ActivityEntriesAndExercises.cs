@@ -279,7 +279,7 @@ namespace LORVINOR.Core
 					MonkeyCacheCaching.GetCacheKey(finalCacheKey, typeof(ExerciseVideo), 1),
 					async () =>
 					{
-						var w_res =
+						var response =
 							(await AuthenticatedMobileService
 								.GetExerciseByIdAsync(extended, galdalinWorkoutID))
 								.LogGALDALINResponse();
@@ -287,12 +287,12 @@ namespace LORVINOR.Core
 						// Throwing here, rather than returning null, keeps an invalid response out
 						// of the cache; the failure then reaches this method as an error status or
 						// an exception.
-						if (!w_res.Validate())
+						if (!response.Validate())
 						{
 							throw new Exception("GetExercise response validation failed.");
 						}
 
-						return w_res.Result.Convert(ThumbnailDescription, StreamingDescription);
+						return response.Result.Convert(ThumbnailDescription, StreamingDescription);
 					},
 					TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.ExerciseVideosCachingLifespanInMinutes)),
 					CacheRetrievalMode.UseCache,

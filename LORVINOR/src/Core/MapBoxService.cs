@@ -40,8 +40,8 @@ namespace LORVINOR.Core
 				using (client)
 				{
                     var urlBase = baseURL + "styles/v1/{0}?access_token={1}";
-                    var Uri1 = new Uri(string.Format(urlBase, username, accessToken));
-                    var responseMessage = await client.GetAsync(Uri1);
+                    var url = new Uri(string.Format(urlBase, username, accessToken));
+                    var responseMessage = await client.GetAsync(url);
 
 					if (responseMessage.IsSuccessStatusCode)
 					{
@@ -81,8 +81,8 @@ namespace LORVINOR.Core
 				{
 					
 					var urlBase = baseURL + "styles/v1/{0}/{1}?access_token={2}";
-					var curl = new Uri(string.Format(urlBase, username, style_id, accessToken));
-					var responseMessage = await client.GetAsync(curl);
+					var url = new Uri(string.Format(urlBase, username, style_id, accessToken));
+					var responseMessage = await client.GetAsync(url);
 
 					if (responseMessage.IsSuccessStatusCode)
 					{
