@@ -202,15 +202,15 @@ namespace LORVINOR.Core
 
         private string CreateEncryptionKey(string userId)
         {
-            using (SHA384 hashService1 = SHA384.Create())
-            using (SHA256 hashService2 = SHA256.Create())
+            using (SHA384 sha384 = SHA384.Create())
+            using (SHA256 sha256 = SHA256.Create())
             {
                 // Both hashes are turned into text with UTF-8 decoding, so any byte sequence that
                 // is not valid UTF-8 becomes a replacement character. Changing this encoding step
                 // changes every derived key, and caches written under the old key can no longer be
                 // opened.
-                string key1 = Encoding.UTF8.GetString(hashService2.ComputeHash(Encoding.UTF8.GetBytes(Environment.RealmEncryptionSalt + userId)));
-                string key2 = Encoding.UTF8.GetString(hashService1.ComputeHash(Encoding.UTF8.GetBytes(userId + "" + Environment.RealmEncryptionSalt)));
+                string key1 = Encoding.UTF8.GetString(sha256.ComputeHash(Encoding.UTF8.GetBytes(Environment.RealmEncryptionSalt + userId)));
+                string key2 = Encoding.UTF8.GetString(sha384.ComputeHash(Encoding.UTF8.GetBytes(userId + "" + Environment.RealmEncryptionSalt)));
                 return key1 + key2;
             }
         }
