@@ -13,7 +13,7 @@ namespace LORVINOR.Forms
         /// </summary>
         private ListViewState _listViewState = ListViewState.Loading;
 
-        public ActivityLogListItemViewModel(ContentPageBase page) : base(page, (IExecutionDelegate)null) =>
+        public ActivityLogListItemViewModel(ContentPageBase page) : base(page, null) =>
             Activities = new SmartObservableCollection<ActivityListItemViewModel>();
 
         public SmartObservableCollection<ActivityListItemViewModel> Activities

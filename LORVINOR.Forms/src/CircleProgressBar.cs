@@ -334,9 +334,9 @@ namespace LORVINOR.Forms
 
                     // Transparent–white–transparent band spanning -W/2 to 1.5W, centred in the
                     // canvas before translation. Mirror tiling fills the space beyond its ends.
-                    var shader1 = SKShader.CreateLinearGradient(new SKPoint((float)(-1 * info.Width / 2.0), (float)info.Rect.MidY),
+                    var shader1 = SKShader.CreateLinearGradient(new SKPoint((float)(-1 * info.Width / 2.0), info.Rect.MidY),
                                                                 new SKPoint((float)(info.Width + (info.Width / 2.0)),
-                                                                            (float)info.Rect.MidY),
+                                                                            info.Rect.MidY),
                                                                 new[]
                                                                 {
                                                                     SKColors.Transparent,

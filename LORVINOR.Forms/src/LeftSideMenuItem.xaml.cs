@@ -80,7 +80,7 @@ namespace LORVINOR.Forms
                         viewModel.ArrowImage = _arrowDown;
                     }
 
-                    var animationTime = viewModel.Animation ? _animationSpeed : (uint)0;
+                    var animationTime = viewModel.Animation ? _animationSpeed : 0;
                     CommitAnimation(animationTime);
                 }
             }
@@ -101,7 +101,7 @@ namespace LORVINOR.Forms
         {
             // A length of 0 means no duration was given, so it falls back to the bound view
             // model's Animation flag.
-            animationTime = animationTime > 0 ? animationTime : (_viewModel.Animation ? _animationSpeed : (uint)0);
+            animationTime = animationTime > 0 ? animationTime : (_viewModel.Animation ? _animationSpeed : 0);
             // Committing under the same name replaces an animation already running on this grid,
             // so a second tap mid-animation restarts it.
             _animation.Commit(this, _animationName, length: animationTime, easing: Easing.SinInOut);

@@ -18,7 +18,7 @@ namespace LORVINOR.Forms
             }
             else if (!(page is ZXing.Net.Mobile.Forms.ZXingScannerPage))
             {
-                PFAssert.Fail($"[PageExtensions.CleanupPage] Page cannot be cleaned up{((Object)page).GetType().ToString()}");
+                PFAssert.Fail($"[PageExtensions.CleanupPage] Page cannot be cleaned up{page.GetType().ToString()}");
             }
         }
 

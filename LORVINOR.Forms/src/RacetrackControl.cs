@@ -21,10 +21,10 @@ namespace LORVINOR.Forms
     public class RacetrackControl : SKCanvasView
     {
         public static readonly BindableProperty BackgroundStrokeColorProperty =
-                BindableProperty.CreateAttached(nameof(BackgroundStrokeColor), typeof(Color), typeof(RacetrackControl), ((Color)SKColor.Parse("E5E5E5").ToFormsColor()), BindingMode.TwoWay);
+                BindableProperty.CreateAttached(nameof(BackgroundStrokeColor), typeof(Color), typeof(RacetrackControl), SKColor.Parse("E5E5E5").ToFormsColor(), BindingMode.TwoWay);
 
         public static readonly BindableProperty ForegroundStrokeColorProperty =
-                BindableProperty.CreateAttached(nameof(ForegroundStrokeColor), typeof(Color), typeof(RacetrackControl), (Color)SKColor.Parse("4B1874").ToFormsColor(), BindingMode.TwoWay);
+                BindableProperty.CreateAttached(nameof(ForegroundStrokeColor), typeof(Color), typeof(RacetrackControl), SKColor.Parse("4B1874").ToFormsColor(), BindingMode.TwoWay);
 
         public static readonly BindableProperty TotalPitStopsProperty =
                 BindableProperty.CreateAttached(nameof(TotalPitStops), typeof(int), typeof(RacetrackControl), 3, BindingMode.TwoWay);
@@ -759,7 +759,7 @@ namespace LORVINOR.Forms
         {
             // This is the start of the left side (.65), from which completed markers pack
             // backwards by distance.
-            var percentSides = 1.0d - (double)this.animationPercent[this.animationPercent.Count() - 1];
+            var percentSides = 1.0d - this.animationPercent[this.animationPercent.Count() - 1];
             var distance = .03d;
 
             if (visiblePositions == -1)
@@ -808,8 +808,8 @@ namespace LORVINOR.Forms
             {
                 // With 2 stops the positions are .175 and .35. Every stop in this branch is
                 // flagged completed.
-                double distance2 = (double)this.animationPercent[this.animationPercent.Count() - 1] / totalStops;
-                double offset = (double)this.animationPercent[this.animationPercent.Count() - 1] / totalStops;
+                double distance2 = this.animationPercent[this.animationPercent.Count() - 1] / totalStops;
+                double offset = this.animationPercent[this.animationPercent.Count() - 1] / totalStops;
 
                 // there are less stops than positions we want to show
                 for (int i = 0; i < totalStops; i++)
