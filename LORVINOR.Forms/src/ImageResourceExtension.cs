@@ -46,9 +46,7 @@ namespace LORVINOR.Forms
         public static string GetLocalResourceId(string resourceName)
         {
             var cultureLanguageName = Strings.ImageResourceIdLocalizationPrefix;
-            var resourceId = ImageResourceIdPrefix + cultureLanguageName + resourceName;
-
-            return resourceId;
+            return ImageResourceIdPrefix + cultureLanguageName + resourceName;
         }
 
         #endregion

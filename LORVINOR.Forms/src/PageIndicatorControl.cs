@@ -110,8 +110,7 @@ namespace LORVINOR.Forms
         /// </summary>
         float DpToDots(float dps)
         {
-            float output = (float)(dps * DeviceDisplay.MainDisplayInfo.Density);
-            return output;
+            return (float)(dps * DeviceDisplay.MainDisplayInfo.Density);
         }
 
         protected override void OnPaintSurface(SKPaintSurfaceEventArgs args)
