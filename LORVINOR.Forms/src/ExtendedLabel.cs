@@ -107,15 +107,15 @@ namespace LORVINOR.Forms {
 
                 // No event when the text was cased back to what it started as.
                 if (!currentCasingInfo.OldText.Equals(currentCasingInfo.NewText, StringComparison.InvariantCulture)) {
-                    var ec = new AnalyticsProperties();
-                    ec.AddOrUpdate(Analytics.PropertyKeys.OriginalText, currentCasingInfo.OldText ?? "");
-                    ec.AddOrUpdate(Analytics.PropertyKeys.CasingType, this.TextCase.ToString());
+                    var analyticsProperties = new AnalyticsProperties();
+                    analyticsProperties.AddOrUpdate(Analytics.PropertyKeys.OriginalText, currentCasingInfo.OldText ?? "");
+                    analyticsProperties.AddOrUpdate(Analytics.PropertyKeys.CasingType, this.TextCase.ToString());
 
                     // If there's a BindingContext, the page is something like RaffleDetailPage that is not the same as the class in which this object exists,
                     // which is called a "View." So we just want the name of the BindingContext class
                     // Otherwise, we have to parse the stacktrace to determine the View/Page class
                     if (BindingContext != null) {
-                        ec.AddOrUpdate(Analytics.PropertyKeys.Context, "BindingContext: " + BindingContext.GetType().Name);
+                        analyticsProperties.AddOrUpdate(Analytics.PropertyKeys.Context, "BindingContext: " + BindingContext.GetType().Name);
                     } else {
                         try {
                             // Frames from this label and ScalingLabel are skipped; First throws
@@ -124,13 +124,13 @@ namespace LORVINOR.Forms {
                             var pageClassStart = firstPageViewString.IndexOf("LORVINOR.Forms.");
                             var pageClassEnd = firstPageViewString.IndexOf(".", pageClassStart + "LORVINOR.Forms.".Length);
                             var pageClass = firstPageViewString.Substring(pageClassStart, pageClassEnd - pageClassStart);
-                            ec.AddOrUpdate(Analytics.PropertyKeys.Context, "View/Page: " + pageClass);
+                            analyticsProperties.AddOrUpdate(Analytics.PropertyKeys.Context, "View/Page: " + pageClass);
                         } catch (Exception e) {
                             Logger.Current.Error(e, "Unable to find context for AutoCasing event");
                         }
                     }
 
-                    Analytics.Current.TrackEvent(Analytics.EventKeys.AutoCasingApplied, ec);
+                    Analytics.Current.TrackEvent(Analytics.EventKeys.AutoCasingApplied, analyticsProperties);
                 }
                 // Cleared so the next rewrite starts a fresh record.
                 currentCasingInfo = null;

@@ -104,11 +104,11 @@ namespace LORVINOR.Forms
 
         void Collection_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-			var enU = LocationsList?.ItemsSource?.GetEnumerator();
+			var enumerator = LocationsList?.ItemsSource?.GetEnumerator();
 
 			// A successful MoveNext means at least one item. An empty or null source hides
 			// separators.
-			if (enU != null && enU.MoveNext())
+			if (enumerator != null && enumerator.MoveNext())
 			{
 				LocationsList.SeparatorVisibility = SeparatorVisibility.Default;
 			}

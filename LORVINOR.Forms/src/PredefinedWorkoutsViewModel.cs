@@ -313,10 +313,10 @@ namespace LORVINOR.Forms
         void SelectWorkout(string galdalinId)
             => MainThread.BeginInvokeOnMainThread(() =>
             {
-                var wc = PredefinedWorkouts.SelectMany(category => category.Workouts)
+                var workout = PredefinedWorkouts.SelectMany(category => category.Workouts)
                                            .FirstOrDefault(workoutVM => workoutVM.ID == galdalinId);
-                if (wc != null)
-                    WorkoutSelectedCommand.Execute(wc);
+                if (workout != null)
+                    WorkoutSelectedCommand.Execute(workout);
             });
 
         void GALDALINServices_ProfileDataChanged(object sender, MemberProfile profile)
