@@ -11,7 +11,7 @@ namespace LORVINOR.Forms
     {
         private readonly IDialogService _dialogService;
         private readonly LORVINOR.Core.IEssentialsService _essentialsService;
-        private readonly IPma3438WorkaroundPlatformService _pma3438WorkaroundPlatformService;
+        private readonly IPma3438WorkaroundPlatformService _phoneDialerPlatformService;
 
         public DeviceService(
             IDialogService dialogService,
@@ -21,7 +21,7 @@ namespace LORVINOR.Forms
             _essentialsService = essentialsService;
             // Resolved from DependencyService rather than injected, so a platform implementation
             // must be registered.
-            _pma3438WorkaroundPlatformService = DependencyService.Get<IPma3438WorkaroundPlatformService>();
+            _phoneDialerPlatformService = DependencyService.Get<IPma3438WorkaroundPlatformService>();
         }
 
         public void MakeCall(string phoneNumber)
@@ -32,7 +32,7 @@ namespace LORVINOR.Forms
                 // Essentials dialer.
                 if (Device.RuntimePlatform == Device.iOS)
                 {
-                    _pma3438WorkaroundPlatformService.OpenPhoneDialer(phoneNumber);
+                    _phoneDialerPlatformService.OpenPhoneDialer(phoneNumber);
                 }
                 else
                 {
