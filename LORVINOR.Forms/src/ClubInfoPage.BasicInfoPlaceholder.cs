@@ -6,7 +6,7 @@ namespace LORVINOR.Forms
 {
     public partial class ClubInfoPage : ContentPageBase
     {
-        private sealed partial class gm
+        private sealed partial class BasicInfoPlaceholderTemplate
         {
             internal object[] parentValues;
 

@@ -4,7 +4,7 @@ namespace LORVINOR.Forms
 {
     public partial class ClubInfoPage : ContentPageBase
     {
-        private sealed partial class go
+        private sealed partial class InfoDetailPlaceholderCellTemplate
         {
             internal object[] parentValues;
 

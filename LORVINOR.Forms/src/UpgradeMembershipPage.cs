@@ -7,7 +7,7 @@ using global::Xamarin.Forms.Internals;
 using global::Xamarin.Forms.Xaml;
 
 public partial class UpgradeMembershipPage : global::LORVINOR.Forms.ContentPageBase {
-	private sealed partial class vi {
+	private sealed partial class ErrorTemplate {
 		internal object[] parentValues;
 
 		internal object LoadDataTemplate() {
