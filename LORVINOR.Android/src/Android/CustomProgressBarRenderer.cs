@@ -64,12 +64,12 @@ namespace LORVINOR.Android
             if ((int)Build.VERSION.SdkInt > 23)
                 Foreground = null;
 
-            var cornerRadiuts = BarGraph.CornreRadius;
+            var cornerRadius = BarGraph.CornreRadius;
             
             var backgroundColorPaint = new Paint { Color = Element.BackgroundColor.ToAndroid() };
             var barLength = BarGraph.IsVertical ? Height : Width;
             var barThickness = BarGraph.IsVertical ? Width : Height;
-            canvas.DrawRoundRect(new RectF(0, 0, barLength, barThickness), cornerRadiuts, cornerRadiuts, backgroundColorPaint);
+            canvas.DrawRoundRect(new RectF(0, 0, barLength, barThickness), cornerRadius, cornerRadius, backgroundColorPaint);
 
             // Complete is a fraction of the full bar length, e.g. a 400 px bar at 0.25 fills 100 px.
             var width = (float) (barLength * Complete);
@@ -80,7 +80,7 @@ namespace LORVINOR.Android
             var progressColorPaint = new Paint();
             progressColorPaint.SetShader(linearGradient);
 
-            canvas.DrawRoundRect(new RectF(0, 0, width, height), cornerRadiuts, cornerRadiuts, progressColorPaint);
+            canvas.DrawRoundRect(new RectF(0, 0, width, height), cornerRadius, cornerRadius, progressColorPaint);
         }
     }
 }

@@ -126,7 +126,7 @@ namespace LORVINOR.Android
             return base.OnTouchEvent(ev);
         }
 
-        double DpToDiu(double pixels) => Context.FromPixels(pixels);
+        double PixelsToDiu(double pixels) => Context.FromPixels(pixels);
 
         /// <summary>
         /// The return value keeps the Device.StartTimer loop running while true.
@@ -146,7 +146,7 @@ namespace LORVINOR.Android
                     _lastEventScrollL = _lastScrollL;
                     _lastEventScrollT = _lastScrollT;
 
-                    (Element as ExtendedScrollView).SendFinishedScrollingEvent((int)DpToDiu(_lastScrollL), (int)DpToDiu(_lastScrollT));
+                    (Element as ExtendedScrollView).SendFinishedScrollingEvent((int)PixelsToDiu(_lastScrollL), (int)PixelsToDiu(_lastScrollT));
                 }
 
                 return _isScrolling;

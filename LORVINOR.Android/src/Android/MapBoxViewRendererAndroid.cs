@@ -206,7 +206,7 @@ namespace LORVINOR.Android
             base.Dispose(disposing);
         }
 
-        private void FocustoLocation(LatLng latLng)
+        private void FocusToLocation(LatLng latLng)
         {
             if (map == null || !mapReady || Element == null)
             {
@@ -238,7 +238,7 @@ namespace LORVINOR.Android
                     return;
                 }
 
-                FocustoLocation(Element.Center.ToLatLng());
+                FocusToLocation(Element.Center.ToLatLng());
             }
             else if (e.PropertyName == FormsMapView.MapStyleProperty.PropertyName)
             {
@@ -449,7 +449,7 @@ namespace LORVINOR.Android
 
             try
             {
-                // map and mapReady must be set first; FocustoLocation and OnMapRegionChanged
+                // map and mapReady must be set first; FocusToLocation and OnMapRegionChanged
                 // return early without them.
                 map = mapBox;
                 mapReady = true;
@@ -463,7 +463,7 @@ namespace LORVINOR.Android
                 OnMapRegionChanged();
                 if (Element.Center != new Naxam.Mapbox.LatLng())
                 {
-                    FocustoLocation(Element.Center.ToLatLng());
+                    FocusToLocation(Element.Center.ToLatLng());
                 }
 
                 AddMapEvents();

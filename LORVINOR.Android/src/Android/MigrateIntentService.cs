@@ -16,13 +16,13 @@ namespace LORVINOR.Android
 
             if (authenticationSuccessful)
             {
-                var intent1 = new Intent(this, typeof(MainActivity));
+                var mainActivityIntent = new Intent(this, typeof(MainActivity));
                 // ClearTop with SingleTop reuses an existing MainActivity instead of stacking a
                 // new one; NewTask is needed to start it from a service.
-                intent1.SetFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop);
-                intent1.PutExtra("IsMigratingUser", true);
-                intent1.AddFlags(ActivityFlags.NewTask);
-                StartActivity(intent1);
+                mainActivityIntent.SetFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop);
+                mainActivityIntent.PutExtra("IsMigratingUser", true);
+                mainActivityIntent.AddFlags(ActivityFlags.NewTask);
+                StartActivity(mainActivityIntent);
             }
         }
     }

@@ -10,7 +10,7 @@ namespace LORVINOR.Android.Notifications
     {
         private const string DomainTag = "PushNotificationHandler";
 
-        private const string SilentKey2 = "content-available";
+        private const string SilentKey = "content-available";
 
         /// <summary>
         /// Null data is ignored; every opened message is tracked, but only Marketing Cloud messages
@@ -43,7 +43,7 @@ namespace LORVINOR.Android.Notifications
         {
             // Silent pushes (content-available "1") and null payloads return before
             // base.OnReceived, so no notification is shown.
-            if (parameters == null || parameters.TryGetValue(SilentKey2, out var content1Available) && content1Available.ToString() == "1")
+            if (parameters == null || parameters.TryGetValue(SilentKey, out var contentAvailable) && contentAvailable.ToString() == "1")
             {
                 return;
             }

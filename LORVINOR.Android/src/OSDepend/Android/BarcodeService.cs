@@ -40,9 +40,9 @@ namespace LORVINOR.OSDepend.Android
             var bitMap = Render(bitMatrix, barCodeRequest);
 
             // The stream must decode to a bitmap, otherwise the cast throws.
-            var d1 = Drawable.CreateFromStream(imageStream, "logo");
-            var bitMap2 = ((BitmapDrawable)d1).Bitmap;
-            var mergeBitMap = MergeImages(bitMap, bitMap2, barCodeRequest);
+            var logoDrawable = Drawable.CreateFromStream(imageStream, "logo");
+            var logoBitmap = ((BitmapDrawable)logoDrawable).Bitmap;
+            var mergeBitMap = MergeImages(bitMap, logoBitmap, barCodeRequest);
 
             var stream = new MemoryStream();
             // JPEG keeps no alpha, so transparent areas are flattened.

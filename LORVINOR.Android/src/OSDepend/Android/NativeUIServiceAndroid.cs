@@ -108,13 +108,13 @@ namespace LORVINOR.OSDepend.Android
                         dialog.SetCancelable(false);
                         dialog.SetContentView(nativeView);
 
-                        var window2 = dialog.Window;
-                        window2.SetLayout(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
+                        var dialogWindow = dialog.Window;
+                        dialogWindow.SetLayout(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.MatchParent);
 
                         // No dimming and a transparent window, so only the page's own content
                         // covers the screen.
-                        window2.ClearFlags(WindowManagerFlags.DimBehind);
-                        window2.SetBackgroundDrawable(new ColorDrawable(global::Android.Graphics.Color.Transparent));
+                        dialogWindow.ClearFlags(WindowManagerFlags.DimBehind);
+                        dialogWindow.SetBackgroundDrawable(new ColorDrawable(global::Android.Graphics.Color.Transparent));
 
                         // Showing a dialog on a finishing activity fails, so the overlay is
                         // skipped then.
