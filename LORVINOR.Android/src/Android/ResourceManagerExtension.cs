@@ -12,9 +12,7 @@ namespace LORVINOR.Android
         internal static int IdFromTitle(string title, Type type)
         {
             string name = Path.GetFileNameWithoutExtension(title);
-            int value = GetId(type, name);
-
-            return value;
+            return GetId(type, name);
         }
         internal static int GetId(Type type, string propertyName)
         {

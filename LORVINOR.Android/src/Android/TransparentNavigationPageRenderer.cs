@@ -304,8 +304,7 @@ namespace LORVINOR.Android
             if (!animated)
             {
                 pagesHaveToolbarsStack.Push(!pageBase.HidesNavigationBar);
-                var result = await base.OnPushAsync(view, animated);
-                return result;
+                return await base.OnPushAsync(view, animated);
             }
             else
             {
@@ -404,8 +403,7 @@ namespace LORVINOR.Android
 
             ToggleBottomBarOnPageToView(true);
 
-            bool result = await base.OnPopToRootAsync(view, animated);
-            return result;
+            return await base.OnPopToRootAsync(view, animated);
 
         }
 

@@ -107,9 +107,7 @@ namespace LORVINOR.OSDepend.Android
             // Must be reset, or the second decode would also return no bitmap.
             optionsX.InJustDecodeBounds = false;
 
-            var bitmap = BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length, optionsX);
-
-            return bitmap;
+            return BitmapFactory.DecodeByteArray(bytes, 0, bytes.Length, optionsX);
         }
 
         static Bitmap CreateBitmapFromUri(global::Android.Net.Uri uri)
@@ -128,9 +126,7 @@ namespace LORVINOR.OSDepend.Android
                 // one.
                 using (var openInputStream = CrossCurrentActivity.Current.Activity.ContentResolver.OpenInputStream(uri))
                 {
-                    var bitmap = BitmapFactory.DecodeStream(openInputStream, null, options);
-
-                    return bitmap;
+                    return BitmapFactory.DecodeStream(openInputStream, null, options);
                 }
             }
         }

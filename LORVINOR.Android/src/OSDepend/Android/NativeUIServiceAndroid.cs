@@ -325,9 +325,7 @@ namespace LORVINOR.OSDepend.Android
                     size = (((int)width) * ((int)height));
                 }
 
-                var newBitmap = Bitmap.CreateScaledBitmap(realImage, (int)width, (int)height, true);
-
-                return newBitmap;
+                return Bitmap.CreateScaledBitmap(realImage, (int)width, (int)height, true);
             }
             return realImage;
         }

@@ -377,9 +377,7 @@ namespace LORVINOR.OSDepend.Android.Salesforce
             var requestedSdk = await completionSource.Task;
 
             // Uses the SDK from the ready callback and joins any refresh already in progress.
-            var refreshResult = await RefreshInboxMessagesAsyncInternal(requestedSdk);
-
-            return refreshResult;
+            return await RefreshInboxMessagesAsyncInternal(requestedSdk);
         }
 
         public override Task<int> GetUnreadMessagesCountAsync()
