@@ -50,7 +50,7 @@ namespace LORVINOR.Android
 
             // Channels exist only from API 26. Creation is skipped once a channel exists, so edits
             // to importance or visibility here do not reach installs that already have it.
-            if ((int)global::Android.OS.Build.VERSION.SdkInt >= (int)global::Android.OS.BuildVersionCodes.O && notificationManager.GetNotificationChannel(notificationType) == null) 
+            if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.O && notificationManager.GetNotificationChannel(notificationType) == null) 
             {
                 NotificationChannel notificationChannelObj = new NotificationChannel(notificationType, notificationChannel, NotificationImportance.High);
                 notificationChannelObj.LockscreenVisibility = NotificationVisibility.Public;

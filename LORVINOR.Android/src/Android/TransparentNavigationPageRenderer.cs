@@ -242,13 +242,13 @@ namespace LORVINOR.Android
         {
             double height = b - t;
 
-            Page element = (Page)Element;
+            Page element = Element;
 
             // The container area covers the whole renderer, not the area below the bar, so content
             // can run under a transparent bar.
             element.IgnoresContainerArea = false;
 
-            element.ContainerArea = new Rectangle(0.0, 0.0, this.Context.FromPixels((double)(r - l)), this.Context.FromPixels(height));
+            element.ContainerArea = new Rectangle(0.0, 0.0, this.Context.FromPixels(r - l), this.Context.FromPixels(height));
             // The flag is raised only while the base layout runs, so layout changes it triggers
             // can be told apart.
             TransparentNavigationPage.IgnoreLayoutChange = true;

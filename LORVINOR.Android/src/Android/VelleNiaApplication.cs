@@ -38,7 +38,7 @@ namespace LORVINOR.Android
             SharpnadoInitializer.Initialize(true);
 
             // Channel settings apply only on API 26+, where notification channels exist.
-            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.O)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 PushNotificationManager.DefaultNotificationChannelId = "FirebasePushNotificationChannel";
                 PushNotificationManager.DefaultNotificationChannelName = "General";                
