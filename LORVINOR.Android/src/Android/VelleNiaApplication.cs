@@ -70,7 +70,7 @@ namespace LORVINOR.Android
             Dependencies.Register<ISalesforceService, SalesforceService>(LORVINOR.OSDepend.Android.Salesforce.SalesforceService.Instance);
             MarketingCloudSdkInitializer.Initialize(this, Dependencies.SalesforceService);
 
-            BranchIOWrapper.Instance.GetAutoinstance(this);
+            BranchIOWrapper.Instance.GetAutoInstance(this);
 
             // Every lifecycle handler below is empty.
             RegisterActivityLifecycleCallbacks(this);

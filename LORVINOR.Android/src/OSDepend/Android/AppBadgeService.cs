@@ -25,7 +25,7 @@ namespace LORVINOR.OSDepend.Android
 
             if (IsAppBadgeSupported)
             {
-                BadgeNotificationHelper.CreateNotificationChanel(context);
+                BadgeNotificationHelper.CreateNotificationChannel(context);
             }
         }
 

@@ -57,7 +57,7 @@ namespace LORVINOR.OSDepend.Android
             }
         }
 
-        public void GetAutoinstance(Context context)
+        public void GetAutoInstance(Context context)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace LORVINOR.OSDepend.Android.Badge
         private const string ChannelName = "Badge";
         private const int BadgeNotificationId = 1001;
 
-        public static void CreateNotificationChanel(Context context)
+        public static void CreateNotificationChannel(Context context)
         {
             var manager = NotificationManager.FromContext(context);
             if (manager.GetNotificationChannel(ChannelId) != null)
@@ -37,7 +37,7 @@ namespace LORVINOR.OSDepend.Android.Badge
                 return;
             }
 
-            CreateNotificationChanel(context);
+            CreateNotificationChannel(context);
             var notification = new NotificationCompat.Builder(context, ChannelId)
                 .SetSmallIcon(Resource.Drawable.push_icon)
                 .SetNumber(badgeCount)
