@@ -65,7 +65,7 @@ namespace LORVINOR.Android
             {
                 // On API 26+ the TextView method is used directly. If it throws, the error is
                 // tracked and the compat helper is tried instead.
-                if ((int)global::Android.OS.Build.VERSION.SdkInt >= 26)  // Android Oreo and above
+                if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.O)  // Android Oreo and above
                 {
                     try
                     {

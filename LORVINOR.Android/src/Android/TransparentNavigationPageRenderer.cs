@@ -413,7 +413,7 @@ namespace LORVINOR.Android
             {
                 // From API 21, the duration is the stored value plus 100 ms, for example 400 gives
                 // 500. The setter stores the value without the extra 100.
-                if ((int)Build.VERSION.SdkInt >= 21)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                 {
                     return (int)animationDuration + 100;
                 }
