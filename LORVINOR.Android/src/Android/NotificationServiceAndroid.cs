@@ -130,19 +130,19 @@ namespace LORVINOR.Android
         /// Returns the channel's display name, not its id; the worker uses the type string as the
         /// id.
         /// </summary>
-        private string GetChannelName(NotificationType notificationId)
+        private string GetChannelName(NotificationType notificationType)
         {
-            string channelId = string.Empty;
-            if (notificationId == NotificationType.ClassScheduleReminder)
+            string channelName = string.Empty;
+            if (notificationType == NotificationType.ClassScheduleReminder)
             {
-                channelId = "Session Reminder";
+                channelName = "Session Reminder";
             }
             else
             {
-                channelId = "VelleNia Miscellaneous";
+                channelName = "VelleNia Miscellaneous";
             }
 
-            return channelId;
+            return channelName;
         }
 
         public override void TrackPermissionStatus(string trigger)
