@@ -315,9 +315,9 @@ namespace Com.Mapbox.Api.Directions.V5.Models {
 		public abstract unsafe string? Exclude ();
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.mapbox.api.directions.v5.models']/class[@name='RouteOptions']/method[@name='fromJson' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
-		[Register ("fromJson", "(Ljava/lang/String;)Lcom/mapbox/api/directions/v5/models/RouteLeg;", "")]
+		[Register ("fromJson", "(Ljava/lang/String;)Lcom/mapbox/api/directions/v5/models/RouteOptions;", "")]
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage ("trimming", "IL2026:RequiresUnreferencedCode", Justification = "https://github.com/xamarin/xamarin-android/issues/6249")]
-		public static unsafe Com.Mapbox.Api.Directions.V5.Models.RouteLeg? FromJson (string? p0)
+		public static unsafe Com.Mapbox.Api.Directions.V5.Models.RouteOptions? FromJson (string? p0)
 		{
 			// The Java string is created before the try block, so the finally block always has a
 			// reference to release, including when the invocation throws.
@@ -327,8 +327,8 @@ namespace Com.Mapbox.Api.Directions.V5.Models {
 				// duration of this call, so nothing may keep the pointer after the method returns.
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				__args [0] = new JniArgumentValue (native_p0);
-				var __rm = _members.StaticMethods.InvokeObjectMethod ("fromJson.(Ljava/lang/String;)Lcom/mapbox/api/directions/v5/models/RouteLeg;", __args);
-				return global::Java.Lang.Object.GetObject<Com.Mapbox.Api.Directions.V5.Models.RouteLeg> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+				var __rm = _members.StaticMethods.InvokeObjectMethod ("fromJson.(Ljava/lang/String;)Lcom/mapbox/api/directions/v5/models/RouteOptions;", __args);
+				return global::Java.Lang.Object.GetObject<Com.Mapbox.Api.Directions.V5.Models.RouteOptions> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// DeleteLocalRef runs even if the call fails. Without it, repeated calls on a
 				// long-lived thread would use up the JNI local reference table. Deleting a null
