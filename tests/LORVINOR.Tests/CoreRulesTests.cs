@@ -36,5 +36,14 @@ namespace LORVINOR.Tests
             Assert.Equal(new List<GeoCodingPlaceType> { GeoCodingPlaceType.place, GeoCodingPlaceType.poi }, location.PlaceType);
             Assert.Null(JsonConvert.DeserializeObject<GeoCodingLocationResponse>("{\"place_type\":null}").PlaceType);
         }
+
+        [Fact]
+        public void AGuestProgramWithoutItsConfigurationHasNoGuestDetails()
+        {
+            var details = JsonConvert.DeserializeObject<Models.DTO.GALDALIN.MobileService.BffUserDetails>("{\"programsSettings\":[{\"type\":\"BLACK_CARD_GUEST\"}]}");
+
+            Assert.Null(details.ProgramsSettings[0].BlackCardGuestDetails);
+            Assert.Contains("BLACK_CARD_GUEST", details.ProgramsSettings[0].ToJson());
+        }
     }
 }

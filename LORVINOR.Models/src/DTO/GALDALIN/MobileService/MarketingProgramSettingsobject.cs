@@ -25,7 +25,7 @@ namespace LORVINOR.Models.DTO.GALDALIN.MobileService
         {
             get
             {
-                return this.Type == MarketingProgramType.BLACK_CARD_GUEST ? JsonConvert.DeserializeObject<Prospect>(this.Configuration.ToString()) : null;
+                return this.Type == MarketingProgramType.BLACK_CARD_GUEST && this.Configuration != null ? JsonConvert.DeserializeObject<Prospect>(this.Configuration.ToString()) : null;
             }
         }
 
