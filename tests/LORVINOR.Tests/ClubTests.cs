@@ -120,6 +120,18 @@ namespace LORVINOR.Tests
             screen = app.Run($"tap {app.Number("Classes]")}", "wait");
             Assert.True(screen.StartsWith("== Classes =="), screen);
             Assert.DoesNotContain("Sessions Attending", screen);
+
+            // Reminders of this class on January 11 and November 1 at one time, and on January 11 a year on, are each kept.
+            var scheduled = ((LORVINOR.Host.HostNotificationService)Core.Dependencies.NotificationService).Scheduled;
+            var count = scheduled.Count;
+            var year = DateTime.Today.Year + 1;
+            foreach (var start in new[] { new DateTime(year, 1, 11, 10, 0, 0), new DateTime(year, 11, 1, 10, 0, 0), new DateTime(year + 1, 1, 11, 10, 0, 0) })
+            {
+                Phone(() => app.Host.MainThread.Invoke(() => Core.SessionReminderScheduler.ScheduleSessionNotification(new Models.Session { Title = title, StartDateClubLocalTime = new DateTimeOffset(start) })));
+                Assert.Contains("Reminder scheduled!", app.Run("wait"));
+                app.Run($"tap {app.Number("Ok]")}");
+            }
+            Assert.Equal(count + 3, scheduled.Count);
         }
 
         [Fact]

@@ -131,10 +131,10 @@ namespace LORVINOR.Core
             var sessionMonth = session.StartDateClubLocalTime.Month;
             var sessionYear = session.StartDateClubLocalTime.Year;
 
-            // Id is month, day, hour and minute joined without padding, so 7 March 18:30 gives
-            // "371830", which becomes 371830. The year is not included. The largest value,
-            // "12312359", fits in an int. If parsing fails, the id is 0.
-            var idString = $"{sessionMonth}{sessionDay}{sessionHour}{ sessionMinute}";
+            // Id is the year's last digit, then month, day, hour and minute as two digits each, so
+            // 7 March 2025 18:30 gives "503071830", which becomes 503071830. The largest value,
+            // "912312359", fits in an int. If parsing fails, the id is 0.
+            var idString = $"{sessionYear % 10}{sessionMonth:00}{sessionDay:00}{sessionHour:00}{sessionMinute:00}";
             int.TryParse(idString, out var result);
             return result;
         }
