@@ -28,9 +28,11 @@ namespace LORVINOR.Utilities
         public string HttpErrorReason { get; set; }
 
         /// <summary>
-        /// The message.
+        /// An exception whose Message is the given message.
         /// </summary>
-        /// <value>The message.</value>
-        public string Message { get; set; }
+        /// <param name="message">The message.</param>
+        public RefreshTokenHandlerException(string message) : base(message)
+        {
+        }
     }
 }

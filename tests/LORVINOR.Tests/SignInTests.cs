@@ -50,6 +50,12 @@ namespace LORVINOR.Tests
 
             Assert.True(screen.StartsWith("== DashboardPage =="), screen);
             Assert.Contains("Springfield Downtown", screen);
+
+            // A refresh token the sign-in service no longer knows fails the renewal with the service's reason as the message.
+            using var client = new System.Net.Http.HttpClient(new Core.PFRefreshTokenDelegatingHandler(Core.Environment.Auth0AccessTokenUrl,
+                Core.Environment.Auth0AuthorizationFlowClientId, null, "revoked", null, new System.Net.Http.HttpClientHandler()));
+            var failed = Assert.ThrowsAny<System.Exception>(() => client.GetAsync(Core.Environment.Auth0AccessTokenUrl).GetAwaiter().GetResult());
+            Assert.Equal("Unknown or invalid refresh token.", failed.Message);
         }
 
         [Fact]

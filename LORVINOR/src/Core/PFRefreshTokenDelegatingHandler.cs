@@ -90,12 +90,11 @@ namespace LORVINOR.Core
 
                 if (tokenResponse.IsError || string.IsNullOrEmpty(tokenResponse.AccessToken))
                 {
-                    throw new RefreshTokenHandlerException
+                    throw new RefreshTokenHandlerException(tokenResponse.ErrorDescription ?? tokenResponse.Error)
                     {
                         HttpStatusCode = tokenResponse.HttpStatusCode,
                         Error = tokenResponse.Error,
-                        HttpErrorReason = tokenResponse.HttpErrorReason,
-                        Message = tokenResponse.ErrorDescription ?? tokenResponse.Error
+                        HttpErrorReason = tokenResponse.HttpErrorReason
                     };
                 }
 
