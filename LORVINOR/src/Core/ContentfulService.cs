@@ -230,9 +230,10 @@ namespace LORVINOR.Core
 
         /// <summary>
         /// Makes two sequential requests, each of one page: the first starts at offset 0 and the
-        /// second skips 20 list and content entries and 120 strings. Anything beyond these two
-        /// pages is not loaded. Images are requested from offset 0 both times. A failed page is
-        /// skipped, and the result is null if both fail.
+        /// second skips 20 list and content entries and 15 images. Each entry's own strings and
+        /// links are read from offset 0 on either page, up to 120 strings and 20 links. Anything
+        /// beyond these two pages is not loaded. A failed page is skipped, and the result is null
+        /// if both fail.
         /// </summary>
         public async Task<CMSResources> LoadLanguageResources(string culture, bool isUnitTest, DateTime? fetchedUpdateDate)
         {
@@ -267,11 +268,11 @@ namespace LORVINOR.Core
                     StringsListLimit = 20,
                     StringsListSkip = 20,
                     StringsLimit = 120,
-                    StringsSkip = 120,
+                    StringsSkip = 0,
                     ImagesLimit = 15,
-                    ImagesSkip = 0,
+                    ImagesSkip = 15,
                     LinksLimit = 20,
-                    LinksSkip = 21
+                    LinksSkip = 0
                 });
             var cmsResourcesTask = await GetResources(request);
             var cmsResourcesTask2 = await GetResources(request2);
