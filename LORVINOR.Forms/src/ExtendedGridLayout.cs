@@ -27,7 +27,7 @@ namespace LORVINOR.Forms
         /// <summary>
         /// MaxColumnCountProperty
         /// </summary>
-        public static readonly BindableProperty MaxColumnCountProperty = BindableProperty.Create(propertyName: "ItemTemplate", returnType: typeof(int), declaringType: typeof(ExtendedGridLayout));
+        public static readonly BindableProperty MaxColumnCountProperty = BindableProperty.Create(propertyName: "MaxColumnCount", returnType: typeof(int), declaringType: typeof(ExtendedGridLayout));
 
         /// <summary>
         /// Gets or sets the Maximum colum count
@@ -62,15 +62,15 @@ namespace LORVINOR.Forms
         protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            // Only a new ItemsSource reference triggers a full rebuild. Setting null leaves
-            // existing children and rows in place.
-            if (propertyName == ItemsSourceProperty.PropertyName) {
-                if (ItemsSource != null) {
+            // A new ItemsSource or ItemTemplate reference triggers a full rebuild once both are set,
+            // in either order. Setting either to null leaves existing children and rows in place.
+            if (propertyName == ItemsSourceProperty.PropertyName || propertyName == ItemTemplateProperty.PropertyName) {
+                if (ItemsSource != null && ItemTemplate != null) {
                     Children.Clear();
                     var count = ItemsSource.GetCount();
                     var rowsToAdd = count;
-                    // MaxColumnCount is read only here, so it must be set before ItemsSource for
-                    // the column layout to apply.
+                    // MaxColumnCount is read only here, so it must be set before ItemsSource and
+                    // ItemTemplate are both set for the column layout to apply.
                     if (MaxColumnCount > 0) {
                         // Columns are cleared and rebuilt, but RowDefinitions are only appended
                         // to, so rows added for earlier sources remain.
@@ -124,6 +124,10 @@ namespace LORVINOR.Forms
         {
             // Positions in Children follow collection indices. After an Add with MaxColumnCount
             // above zero, every child is placed by its index; otherwise no row or column is set.
+            // Without an ItemTemplate no child is built; setting it builds them all.
+            if (ItemTemplate == null) {
+                return;
+            }
             switch (e.Action) {
                 case NotifyCollectionChangedAction.Add:
                     var newIndex = e.NewStartingIndex;
@@ -214,14 +218,15 @@ namespace LORVINOR.Forms
         private View CreateChildView(object item)
         {
             View view = null;
-            // A null ItemTemplate or a failing template is logged rather than thrown, and null is
-            // returned to the caller.
+            // A failing template is logged rather than thrown, and an empty view takes the item's
+            // place, so the children stay in step with the items.
             try {
                 ItemTemplate.SetValue(BindingContextProperty, item);
                 view = (View)ItemTemplate.CreateContent();
             }
             catch (Exception e) {
                 Logger.Current.Error(e);
+                view = new ContentView();
             }
             return view;
         }

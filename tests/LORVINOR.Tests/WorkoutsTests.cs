@@ -231,6 +231,19 @@ namespace LORVINOR.Tests
             Assert.Equal("https://x.example/preview.mp4", Models.DTO.GALDALIN.ActivitiesService.ActivitiesServiceDTOExtensions.GetStreaming(media, "Streaming").Location);
         }
 
+        [Fact]
+        public void TheFilterTagGridLaysOutItsTagsThreeToARowWhenItsTemplateComesAfterThem()
+        {
+            using var app = new AppSession();
+            var cells = app.Host.MainThread.Invoke(() =>
+            {
+                var grid = new ExtendedGridLayout { MaxColumnCount = 3, ItemsSource = new[] { "Beginner", "Intermediate", "Advanced", "All Levels" } };
+                grid.ItemTemplate = new Xamarin.Forms.DataTemplate(() => { var label = new Xamarin.Forms.Label(); label.SetBinding(Xamarin.Forms.Label.TextProperty, new Xamarin.Forms.Binding(".")); return label; });
+                return grid.Children.Select(c => $"{Xamarin.Forms.Grid.GetRow(c)},{Xamarin.Forms.Grid.GetColumn(c)} {((Xamarin.Forms.Label)c).Text}").ToList();
+            });
+            Assert.Equal(new[] { "0,0 Beginner", "0,1 Intermediate", "0,2 Advanced", "1,0 All Levels" }, cells);
+        }
+
         // ---- WorkoutStateMachine ----
 
         sealed class Handler : IWorkoutStateHandler
