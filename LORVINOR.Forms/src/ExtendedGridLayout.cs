@@ -122,8 +122,9 @@ namespace LORVINOR.Forms
         /// <param name="e">E.</param>
         private void ItemsSourceCollectionChangedEvent(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Positions in Children follow collection indices. After an Add with MaxColumnCount
-            // above zero, every child is placed by its index; otherwise no row or column is set.
+            // Positions in Children follow collection indices. After an Add, Replace or Reset with
+            // MaxColumnCount above zero, every child is placed by its index; after a Move or Remove
+            // no row or column is set.
             // Without an ItemTemplate no child is built; setting it builds them all.
             if (ItemTemplate == null) {
                 return;
@@ -182,6 +183,17 @@ namespace LORVINOR.Forms
                         Children.Clear();
                         foreach (var item in ItemsSource) {
                             Children.Add(CreateChildView(item));
+                        }
+                        if (MaxColumnCount > 0) {
+                            for (int i = 0; i < Children.Count; i++) {
+                                if (i / MaxColumnCount >= RowDefinitions.Count) {
+                                    RowDefinitions.Add(new RowDefinition {
+                                        Height = GridLength.Auto
+                                    });
+                                }
+                                SetRow(Children[i], i / MaxColumnCount);
+                                SetColumn(Children[i], i % MaxColumnCount);
+                            }
                         }
                     }
                     break;

@@ -232,16 +232,21 @@ namespace LORVINOR.Tests
         }
 
         [Fact]
-        public void TheFilterTagGridLaysOutItsTagsThreeToARowWhenItsTemplateComesAfterThem()
+        public void TheFilterTagGridLaysOutItsTagsThreeToARowWhenItsTemplateComesLastAndAfterAReset()
         {
             using var app = new AppSession();
+            var tags = new LORVINOR.Utilities.SmartObservableCollection<string> { "Beginner", "Intermediate", "Advanced", "All Levels" };
             var cells = app.Host.MainThread.Invoke(() =>
             {
-                var grid = new ExtendedGridLayout { MaxColumnCount = 3, ItemsSource = new[] { "Beginner", "Intermediate", "Advanced", "All Levels" } };
+                var grid = new ExtendedGridLayout { MaxColumnCount = 3, ItemsSource = tags };
                 grid.ItemTemplate = new Xamarin.Forms.DataTemplate(() => { var label = new Xamarin.Forms.Label(); label.SetBinding(Xamarin.Forms.Label.TextProperty, new Xamarin.Forms.Binding(".")); return label; });
-                return grid.Children.Select(c => $"{Xamarin.Forms.Grid.GetRow(c)},{Xamarin.Forms.Grid.GetColumn(c)} {((Xamarin.Forms.Label)c).Text}").ToList();
+                string Cells() => string.Join(" / ", grid.Children.Select(c => $"{Xamarin.Forms.Grid.GetRow(c)},{Xamarin.Forms.Grid.GetColumn(c)} {((Xamarin.Forms.Label)c).Text}"));
+                var built = Cells();
+                // the view model's fetch resets the tag lists
+                tags.Reset(tags.ToList());
+                return new[] { built, Cells() };
             });
-            Assert.Equal(new[] { "0,0 Beginner", "0,1 Intermediate", "0,2 Advanced", "1,0 All Levels" }, cells);
+            Assert.All(cells, c => Assert.Equal("0,0 Beginner / 0,1 Intermediate / 0,2 Advanced / 1,0 All Levels", c));
         }
 
         // ---- WorkoutStateMachine ----
