@@ -50,6 +50,7 @@ namespace LORVINOR.Forms
 
             var heightUnits = new StackLayout { Orientation = StackOrientation.Horizontal };
             heightUnits.SetBinding(BindableLayout.ItemsSourceProperty, nameof(HeightWeightViewModel.HeightUnitList));
+            BindableLayout.SetItemTemplate(heightUnits, CreateHeightUnitTemplate());
 
             var heightRow = new StackLayout
             {
@@ -76,6 +77,7 @@ namespace LORVINOR.Forms
 
             var weightUnits = new StackLayout { Orientation = StackOrientation.Horizontal };
             weightUnits.SetBinding(BindableLayout.ItemsSourceProperty, nameof(HeightWeightViewModel.WeightUnitList));
+            BindableLayout.SetItemTemplate(weightUnits, CreateWeightUnitTemplate());
 
             var weightRow = new StackLayout
             {
