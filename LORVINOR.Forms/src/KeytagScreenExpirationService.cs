@@ -22,9 +22,10 @@ namespace LORVINOR.Forms
         /// </summary>
         public void RestartTimer()
         {
-            ToggleEnteringBackgroundForAndroid(false);
             // Drops any earlier timer so only one countdown is pending.
             DisposeTimer();
+            // After DisposeTimer, which turns the Android page events back on.
+            ToggleEnteringBackgroundForAndroid(false);
             // The setting is in minutes, e.g. 5 gives 300000 ms.
             int timeUntilReturnToHomeScreen = (int)TimeSpan.FromMinutes(AppConfiguration.Current.Get(x => x.Settings.KeytagScreenExpirationDuration)).TotalMilliseconds;
             // A period of 0 makes the timer fire once, on a thread-pool thread.

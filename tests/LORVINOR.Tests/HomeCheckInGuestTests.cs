@@ -199,10 +199,15 @@ namespace LORVINOR.Tests
             Assert.Contains("Massage Chairs", screen);
             Assert.Contains("Invite a guest", screen);
             Assert.Equal(1.0f, HomeJobs.Brightness);
+            // While the keytag is up, Android's pause and resume send the pages no events; back home they do again.
+            bool PageEventsOnPauseAndResume() => app.Host.MainThread.Invoke(() => Xamarin.Forms.PlatformConfiguration.AndroidSpecific.AppCompat.Application.GetSendAppearingEventOnResume(app.Host.App)
+                || Xamarin.Forms.PlatformConfiguration.AndroidSpecific.AppCompat.Application.GetSendDisappearingEventOnPause(app.Host.App));
+            Assert.False(PageEventsOnPauseAndResume());
 
             screen = app.Run("back");
             Assert.StartsWith("== DashboardPage ==", screen);
             Assert.Equal(0.5f, HomeJobs.Brightness);
+            Assert.True(PageEventsOnPauseAndResume());
 
             // With guests switched off, the keytag offers no guest invitation.
             HomeJobs.RemoteConfiguration(("FeatureToggles_EnableBlackCardGuest", "false"));
