@@ -23,13 +23,14 @@ namespace LORVINOR.Forms
             myMembershipViewModel = new MyMembershipViewModel(this, Dependencies.Get<IAmenitiesService>(), Dependencies.UserManager, Dependencies.Get<IDeviceService>(), Dependencies.FeatureAvailability, Dependencies.Get<IMembershipUpgradeHandler>());
             BindingContext = myMembershipViewModel;
 
-            Dependencies.UserManager.UserDetailsChanged += UserManager_UserDetailsChanged;
-
             NavigationBarBGColor = Color.Transparent;
         }
         protected override async void OnAppearing()
         {
             base.OnAppearing();
+            // Subscribed here and removed in OnDisappearing, so the page follows user changes each
+            // time it is shown again.
+            Dependencies.UserManager.UserDetailsChanged += UserManager_UserDetailsChanged;
 
             // The full load runs only on the first appearance; later appearances refresh just the
             // profile image.

@@ -189,6 +189,22 @@ namespace LORVINOR.Tests
                 Assert.Contains(shown, app.Screen);
             Assert.DoesNotContain("Massage Chairs", app.Screen);
 
+            // Covered by another page and shown again, the page still follows the member's details as they change.
+            app.Run("link https://orbitgym.example/mobile/support", "wait");
+            app.Run("back", "wait");
+            Assert.StartsWith("== MyMembershipPage", app.Screen);
+            try
+            {
+                Server.Send(HttpMethod.Put, "alex.rivera@example.com", "Classic#2024", MobileServiceRoutes.UpdateAccount, new { givenName = "Alexandra" });
+                Dependencies.UserManager.RefreshUserDetails().GetAwaiter().GetResult();
+                Assert.Contains("Alexandra Rivera", app.Run("wait"));
+            }
+            finally
+            {
+                Server.Send(HttpMethod.Put, "alex.rivera@example.com", "Classic#2024", MobileServiceRoutes.UpdateAccount, new { givenName = "Alex" });
+                Dependencies.UserManager.RefreshUserDetails().GetAwaiter().GetResult();
+            }
+
             app.Run("back");
             Tap(app, "Alex Rivera]");
             try
