@@ -219,6 +219,12 @@ namespace LORVINOR.Tests
                 if (newest != null)
                     Assert.Contains($"[item 2: {newest.DateTime:MMM dd} / {newest.DateTime.ToString("hh:mm tt").ToLower()} / {seed.FindClub(newest.ClubId).Club.Name}]", app.Screen);
 
+                // Back a month and forward again before that month has come: its late answer does not replace the list.
+                Assert.Equal(new string[2], app.Host.MainThread.Invoke(() => new[] { app.Host.Screen.Touch("tap", 1, null), app.Host.Screen.Touch("tap", 2, null) }));
+                app.Run("wait");
+                Shows(month);
+                Assert.DoesNotContain($": {month.AddMonths(-1):MMM} ", app.Screen);
+
                 for (var m = month.AddMonths(-1); m > empty; m = m.AddMonths(-1))
                 {
                     app.Run("tap 1", "wait");

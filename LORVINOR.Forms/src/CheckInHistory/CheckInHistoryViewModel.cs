@@ -115,21 +115,24 @@ namespace LORVINOR.Forms.CheckInHistory
         {
             this.CurrentPage = 1;
             this.ListState = ListViewState.Loading;
-            this.loadItemCancellationToken = new CancellationTokenSource();
+            // The loads still running for the month shown before are cancelled, so their late
+            // responses cannot replace this month's list.
+            this.CancelLoading();
+            var loadCancellation = this.loadItemCancellationToken = new CancellationTokenSource();
 
             // HandleResult is passed to the request as a callback and is also applied to the
             // response it returns, so it can run more than once for a single load.
-            HandleResult(await this.ProcessRequest(x => x.GetCheckInsHistoryAsync(CurrentMonth, EndOfCurrentMonth, CurrentPage, PageSize, HandleResult)));
+            HandleResult(await this.ProcessRequest(x => x.GetCheckInsHistoryAsync(CurrentMonth, EndOfCurrentMonth, CurrentPage, PageSize, response => HandleResult(response, loadCancellation))), loadCancellation);
         }
 
         /// <summary>
         /// Handle the response from the API
         /// </summary>
-        private void HandleResult(GALDALINServicesResponse<CheckInsHistory> checkInHistoryResponse)
+        private void HandleResult(GALDALINServicesResponse<CheckInsHistory> checkInHistoryResponse, CancellationTokenSource loadCancellation)
         {
-            // Once CancelLoading has been called, late responses are dropped and the list keeps
-            // its current state.
-            if (this.loadItemCancellationToken != null && this.loadItemCancellationToken.IsCancellationRequested)
+            // Once CancelLoading has been called or a newer load has started, this load's late
+            // responses are dropped and the list keeps its current state.
+            if (loadCancellation.IsCancellationRequested)
                 return;
 
             // The bound collection and list state are only changed on the main thread.
