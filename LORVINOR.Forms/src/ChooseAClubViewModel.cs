@@ -684,20 +684,11 @@ namespace LORVINOR.Forms
                     location.LongitudeDegrees.ToString(CultureInfo.InvariantCulture),
                     isFromSearch ? LocationInput : null);
                 
-                // For a non-search load the map is centred before Clubs is replaced, so the bounds
-                // come from the clubs already in the list. For a search (below) they come from the
-                // newly returned clubs.
-                if (!isFromSearch)
-                {
-                    SetMapPositionAndDistance(TemporaryMapPosition);
-                }
-                
                 PopulateClubs(galdalinBasicClubs, true);
                 
-                if(isFromSearch)
-                {
-                    SetMapPositionAndDistance(TemporaryMapPosition);
-                }
+                // The map is centred after Clubs is replaced, so for a search and a device-location
+                // load alike the bounds come from the newly returned clubs.
+                SetMapPositionAndDistance(TemporaryMapPosition);
                 
                 // Computed after PopulateClubs, so it reflects the newly fetched list.
                 ClubsListState = Clubs.Count > 0 ? ListViewState.Default : ListViewState.Empty;

@@ -20,6 +20,7 @@ namespace LORVINOR.Tests
             // The device's location (host settings: downtown Springfield) gives the first list, nearest first.
             var screen = NearMe(app);
             AssertInOrder(screen, "Springfield Downtown /", "Springfield West /", "Chatham Crossing /");
+            var centre = MapCentre(app);
 
             // A place typed in the location search is geocoded; the clubs near it come nearest first.
             screen = Search(app, "Chatham");
@@ -46,8 +47,14 @@ namespace LORVINOR.Tests
             }
             Assert.Contains("[phone] open http://maps.google.com/?daddr=39.685,-89.704", phone);
 
-            // A place with no club within reach shows the list's empty state.
+            // The device's location again after that search: the map centres as it did the first time, on the clubs found now, not on those the search listed.
             app.Run("back");
+            for (var i = 0; i < 2 && !app.Screen.Contains("Current location]"); i++)
+                app.Run($"type {app.Number("Address, Zip Code, or City")} C");
+            app.Run($"tap {app.Number("Current location]")}", "wait");
+            Assert.Equal(centre, MapCentre(app));
+
+            // A place with no club within reach shows the list's empty state.
             screen = Search(app, "Anchorage");
             Assert.Contains("We couldn't find anything, sorry.", screen);
             Assert.DoesNotContain("View details]", screen);
@@ -206,6 +213,10 @@ namespace LORVINOR.Tests
             }
             return app.Number(item);
         }
+
+        /// <summary>Where the club map is centred.</summary>
+        static (double Lat, double Long) MapCentre(AppSession app) =>
+            app.Host.MainThread.Invoke(() => ((LORVINOR.Forms.ChooseAClubViewModel)HomeJobs.Top(app).BindingContext).MapPosition is { } centre ? (centre.Lat, centre.Long) : default);
 
         static string NearMe(AppSession app) =>
             app.Screen.Contains("Find clubs near me]") ? app.Run($"tap {app.Number("Find clubs near me]")}", "wait") : app.Run("wait");
