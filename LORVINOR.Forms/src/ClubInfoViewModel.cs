@@ -328,7 +328,7 @@ namespace LORVINOR.Forms
             // A null occupancy reads as 0. Use OccupancyAvalible to tell "unknown" from "0%": null
             // gives ClubOccupancy 0 and OccupancyAvalible false.
             get { return _clubOccupancy ?? 0; }
-            set { SetProperty(ref _clubOccupancy, value); }
+            set { SetProperty(ref _clubOccupancy, value, nameof(ClubOccupancy), new List<string> { nameof(OccupancyAvalible), nameof(ShowClubCapacity) }); }
         }
 
         public CrowdMeterModel DataSource
@@ -338,8 +338,8 @@ namespace LORVINOR.Forms
         }
 
         /// <summary>
-        /// These are computed on read. The setters shown raise change notifications only for their
-        /// own property names.
+        /// These are computed on read. ClubOccupancy's setter raises the notifications of
+        /// OccupancyAvalible and ShowClubCapacity; ShowOffers' setter raises only its own.
         /// </summary>
         public bool ShowCrowdMeterHistory =>  _isCrowdMeterHistoryVisible && !ShowOffers;
 

@@ -79,6 +79,11 @@ namespace LORVINOR.Tests
             // Monday's history: the club's usual visitors at 6 pm (110) times Monday's share (1.1).
             screen = app.Run($"tap {app.Number("MON]")}");
             Assert.Contains("HoursOfDay18Visits=121,", screen);
+
+            // With the capacity indicator switched on, the club's details show the crowd now once the club has loaded.
+            HomeJobs.RemoteConfiguration(("FeatureToggles_ShowClubCapacityIndicator", "true"));
+            screen = app.Run($"tap {app.Number("Club Details]")}", "wait");
+            Assert.True(screen.StartsWith("== Club details ==") && screen.Contains("\nClub capacity\n"), screen);
         }
 
         [Fact]
