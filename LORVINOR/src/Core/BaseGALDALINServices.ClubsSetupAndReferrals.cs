@@ -98,6 +98,11 @@ namespace LORVINOR.Core
                     offerRes = new GALDALINServicesResponse<BffSingleOffer>(true, null, pe.Message);
                     Logger.Current.Error(e);
                 }
+                else
+                {
+                    offerRes = new GALDALINServicesResponse<BffSingleOffer>(true, null, e.Message);
+                    Logger.Current.Error(e);
+                }
             }
 
             return offerRes;
