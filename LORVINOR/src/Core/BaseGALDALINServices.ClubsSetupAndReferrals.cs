@@ -131,6 +131,11 @@ namespace LORVINOR.Core
                     clubCapacity = new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(true, null, pe.Message);
                     Logger.Current.Error(e);
                 }
+                else
+                {
+                    clubCapacity = new GALDALINServicesResponse<BffClubCapacityHistoryResponse>(true, null, e.Message);
+                    Logger.Current.Error(e);
+                }
             }
 
             return clubCapacity;
