@@ -694,7 +694,7 @@ namespace LORVINOR.Forms
                 ClubsListState = Clubs.Count > 0 ? ListViewState.Default : ListViewState.Empty;
 
             }
-            catch (GALDALINException exception)
+            catch (Exception exception)
             {
 
                 Logger.Current.Error(exception);
