@@ -133,7 +133,7 @@ namespace LORVINOR.Forms
 
 
         /// <summary>
-        /// Offers are fetched only after LoadClub finishes. LoadClub handles GALDALINException itself,
+        /// Offers are fetched only after LoadClub finishes. LoadClub handles its failures itself,
         /// so offers still load after a club error.
         /// </summary>
         async Task InitializeAsync(string galdalinClubId)
@@ -415,10 +415,10 @@ namespace LORVINOR.Forms
                     ShowAmenities = !ShowOffers;
                 }
             }
-            catch (GALDALINException exc)
+            catch (Exception exc)
             {
-                // Only GALDALINException is handled here. The alert is awaited before the header
-                // switches to Error.
+                // Any failure of the load, such as no connection, is handled here. The alert is
+                // awaited before the header switches to Error.
                 Logger.Current.Error(exc);
                 await UserDialogs.Instance.AlertAsync(Strings.General_ErrorOccurredDescription, Strings.General_ErrorOccurredTitle, Strings.General_OkText);
                 ClubDetailsHeaderState = ContentViewState.Error;
