@@ -56,6 +56,8 @@ namespace LORVINOR.Tests
             app.Run($"tap {Unnamed(app, "tap", 3)}");
             app.Run($"tap {app.Number("End Workout]")}");
             app.WaitFor("== CompletedWorkoutPage");
+            // the page asks the server for the recorded workout after it opens
+            app.Run("wait");
             Assert.Contains("Nice Work!", app.Screen);
             // the server recorded it and worked out its calories (weight x the routine's MET x time): a number, not "- -"
             var calories = app.Screen.Split('\n').SkipWhile(l => l != "Nice Work!").Skip(1).First();
