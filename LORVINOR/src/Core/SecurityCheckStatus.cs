@@ -1,11 +1,12 @@
 namespace LORVINOR.Core
 {
     /// <summary>
-    /// Only these two states are defined.
+    /// SecurityCheckState runs the device check only for DEVICE_SECURITY_CHECK_REQUIRED.
     /// </summary>
     public enum SecurityCheckStatus
     {
         NotStarted,
-        Failed
+        Failed,
+        DEVICE_SECURITY_CHECK_REQUIRED
     }
 }
